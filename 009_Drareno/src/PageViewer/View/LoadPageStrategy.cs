@@ -1,0 +1,16 @@
+using Drareno.Services;
+using Drareno.Drawing; using Drareno.Drawing.Definitions;
+using System.Windows.Forms;
+using Drareno.PageViewer.Controllers;
+
+namespace Drareno.PageViewer.View
+{
+    /// <summary>
+    /// Declares no members of its own; all behavior comes from CopyStrategy.
+    /// </summary>
+    class LoadPageStrategy : CopyStrategy
+    {
+        public LoadPageStrategy(PvMainView view, XmlFormatOptions opt, DrawContext dc) : base(view, opt, dc) { }
+    }
+
+}

@@ -1,0 +1,10 @@
+namespace Drareno.Drawing
+{
+	/// <summary>
+	/// Holds the tolerance scale mode.
+	/// </summary>
+	public interface IScaleModeProvider
+	{
+		TolScaleMode TolScaleMode { get; set; }
+	}
+}

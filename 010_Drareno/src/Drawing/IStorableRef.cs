@@ -1,0 +1,12 @@
+using Drareno.Drawing.Base;
+
+namespace Drareno.Drawing
+{
+    /// <summary>
+    /// Gives access to the storable that owns an object.
+    /// </summary>
+    public interface IStorableRef
+    {
+        IStorable Storable { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Drareno.Services.Common
+{
+    /// <summary>
+    /// Parameterless callback.
+    /// </summary>
+    public delegate void VoidDelegate();
+}

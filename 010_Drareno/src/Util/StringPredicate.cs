@@ -1,0 +1,5 @@
+namespace Drareno.Util {
+	//	============================================================================
+
+	public delegate bool StringPredicate(string arg);
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using Drareno.Logging;
+using Drareno.Services;
+using Drareno.Services.Log;
+using Drareno.Services.Persistence;
+using Drareno.Persistence;
+
+namespace Drareno.Applic {
+public delegate void ApplicationInit();
+
+/// <summary>
+/// Starts a named STA thread that runs the init delegate and then a message loop until that
+/// thread's loop ends.
+/// </summary>
+public class ApplicationStarter {
+
+  public ApplicationStarter(string name, ApplicationInit init) : this(name, init, true) { }
+
+  public ApplicationStarter(string name, ApplicationInit init, bool blocking) {
+    if (blocking) {
+      this.Debug("<ctor>", init, "create Event");
+      _event = new ManualResetEvent(false);
+    }
+    _init = init;
+    this.Debug("<ctor>", init, "start Thread");
+    Thread t = new Thread(new ThreadStart(this.Run));
+    t.SetApartmentState(ApartmentState.STA);
+    t.Name = name;
+    t.Start();
+    // When blocking, the constructor returns only after init has finished on the new thread, so
+    // controls it created already exist.
+    if (blocking) {
+      this.Debug("<ctor>", init, "wait for Event...");
+      _event.WaitOne();
+      _event.Close();
+      _event = null;
+    }
+    this.Debug("<ctor>", init, "done.");
+  }
+
+  private void Run() {
+    ApplicationInit init = _init;
+    this.Debug("Run", init, "init Application");
+    // Init runs on the new thread before its message loop, so forms and controls it creates belong
+    // to this thread.
+    _init();
+    _init = null;
+    // Signalled only after init returns; if init throws, the event is never set and a blocking
+    // constructor waits forever.
+    if (_event != null) {
+      this.Debug("Run", init, "set Event");
+      _event.Set();
+    }
+    this.Debug("Run", init, "start Message Loop");
+    try {
+      // Runs a message loop without a main form; it lasts until Application.ExitThread or
+      // Application.Exit ends it.
+      Application.Run();
+    } catch (Exception e) {
+      string msg = e.ToString();
+      if (e.InnerException != null)
+        msg += "\n\n----------Inner Exception:----------\n" + e.InnerException.ToString();
+      MessageBox.Show(msg, "[ApplicationStarter.run] <<Panic>>", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+    }
+    this.Debug("Run", init, "Thread terminating.");
+  }
+
+  private void Debug(String m, ApplicationInit i, String s) {
+  }
+
+  private ManualResetEvent _event;
+  private ApplicationInit _init;
+}
+
+}

@@ -1,0 +1,10 @@
+namespace Drareno.Serial
+{
+	/// <summary>
+	/// Exposes message box definitions held by the implementer.
+	/// </summary>
+	public interface IMessageBoxContainer
+	{
+		MessageBoxInfo[] MessageBoxes { get; }
+	}
+}
