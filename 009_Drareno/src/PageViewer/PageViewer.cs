@@ -215,10 +215,10 @@ namespace Drareno.PageViewer
 		// new Interfaces
 		string IBrowsableService.Name { get { return Name; } }
 		Image IBrowsableService.Image { get { return Image; } }
-		void IPrinterHandler.UsePrinter( string a ) { UsePrinter( a ); }
-		void IPrinterHandler.OnPrinterChanged( string a ) { OnPrinterChanged( a ); }
-		string IPrinterHandler.PrinterName { get { return PrinterName; } }
-		event PrinterDelegate IPrinterHandler.PrinterChanged 
+		void Services.Common.IPrinterHandler.UsePrinter( string a ) { UsePrinter( a ); }
+		void Services.Common.IPrinterHandler.OnPrinterChanged( string a ) { OnPrinterChanged( a ); }
+		string Services.Common.IPrinterHandler.PrinterName { get { return PrinterName; } }
+		event PrinterDelegate Services.Common.IPrinterHandler.PrinterChanged 
 		{
 			add { PrinterChanged += value; }
 			remove { PrinterChanged -= value; }

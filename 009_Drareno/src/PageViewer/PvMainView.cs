@@ -947,7 +947,7 @@ namespace Drareno.PageViewer
           // it and -0.5 halves it. Zero or a positive factor is taken as the absolute new scale.
           if (factor < 0)
           {
-            page.ImagePanel.ScaleFactor *= Math.Abs (factor);
+            page.ImagePanel.ScaleFactor *= System.Math.Abs (factor);
           }
           else
           {
@@ -1064,8 +1064,8 @@ namespace Drareno.PageViewer
             // clamped to 0 so the dialog does not start off the top or left of the screen.
             int wdiff = (this.Width  - _pgPropsDialog.Width) / 2;
             int hdiff = (this.Height - _pgPropsDialog.Height) / 2;
-            _props.DialogBounds.X      = Math.Max (0, this.Left + wdiff);
-            _props.DialogBounds.Y      = Math.Max (0, this.Top  + hdiff);
+            _props.DialogBounds.X      = System.Math.Max (0, this.Left + wdiff);
+            _props.DialogBounds.Y      = System.Math.Max (0, this.Top  + hdiff);
             _props.DialogBounds.Width  = _pgPropsDialog.Width;
             _props.DialogBounds.Height = _pgPropsDialog.Height;
           }
@@ -1165,8 +1165,8 @@ namespace Drareno.PageViewer
             // editor's size.
             int wdiff = (this.Width  - _aliasEditor.Width) / 2;
             int hdiff = (this.Height - _aliasEditor.Height) / 2;
-            _props.AliasBounds.X      = Math.Max (0, this.Left + wdiff);
-            _props.AliasBounds.Y      = Math.Max (0, this.Top  + hdiff);
+            _props.AliasBounds.X      = System.Math.Max (0, this.Left + wdiff);
+            _props.AliasBounds.Y      = System.Math.Max (0, this.Top  + hdiff);
             _props.AliasBounds.Width  = _aliasEditor.Width;
             _props.AliasBounds.Height = _aliasEditor.Height;
           }

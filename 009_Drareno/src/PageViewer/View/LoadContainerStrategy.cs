@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using Drareno.Services;
 using Drareno.Drawing;
-using Drareno.Drawing.Definitions;
-using Drareno.PageViewer.Controllers;
-using Drareno.PageViewer.Paging2;
 
 namespace Drareno.PageViewer.View
 {

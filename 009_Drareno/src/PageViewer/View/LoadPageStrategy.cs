@@ -1,7 +1,6 @@
 using Drareno.Services;
-using Drareno.Drawing; using Drareno.Drawing.Definitions;
+using Drareno.Drawing;
 using System.Windows.Forms;
-using Drareno.PageViewer.Controllers;
 
 namespace Drareno.PageViewer.View
 {

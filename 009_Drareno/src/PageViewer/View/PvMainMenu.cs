@@ -10,16 +10,12 @@ using Drareno.Services;
 using Drareno.Services.Common;
 using Drareno.Services.Pages;
 using Drareno.Util;
-using Drareno.Util.Logging;
 using Drareno.Plotting;
-using Drareno.Print;
-using Drareno.Layout;
 using Drareno.Icons;
-using Drareno.Controls.DialogHelp;
 
 namespace Drareno.PageViewer.View
 {
-	internal class PvMainMenu : MruMainMenu
+	internal class PvMainMenu : MruMainMenu, IMenuContainer
 	{
 		//***	MENU ITEMS
 
@@ -580,7 +576,7 @@ namespace Drareno.PageViewer.View
 		/// in double the magnitude (1.414 × 1.414 = 2). Both values are passed negated, so the sign
 		/// convention of SetScale has to be kept if either is changed.
 		/// </summary>
-		private static readonly double SQRT2 = Math.Sqrt(2.0);
+		private static readonly double SQRT2 = System.Math.Sqrt(2.0);
 
 		private void OnClickZoomIn(object sender, EventArgs e) { _view.SetScale(-SQRT2); }
 
@@ -588,11 +584,11 @@ namespace Drareno.PageViewer.View
 		
 		private void OnClickCustomZoom(object sender, EventArgs e) { _view.CustomizeScale(); }
 
-		private void OnClickBestFit(object sender, EventArgs e) { _view.ScaleToFit(ScaleMode.FitBoth); }
+		private void OnClickBestFit(object sender, EventArgs e) { _view.ScaleToFit(Services.Common.ScaleMode.BestFit); }
 
-		private void OnClickFitWidth(object sender, EventArgs e) { _view.ScaleToFit(ScaleMode.FitWidth); }
+		private void OnClickFitWidth(object sender, EventArgs e) { _view.ScaleToFit(Services.Common.ScaleMode.MaxWidth); }
 
-		private void OnClickFitHeight(object sender, EventArgs e) { _view.ScaleToFit(ScaleMode.FitHeight); }
+		private void OnClickFitHeight(object sender, EventArgs e) { _view.ScaleToFit(Services.Common.ScaleMode.MaxHeight); }
 		
 		private void OnClickSettings(object sender, EventArgs e) { _view.ShowSettings(); }
 

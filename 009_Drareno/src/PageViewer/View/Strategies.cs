@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using Drareno.Drawing;
 using Drareno.Util;
-using Drareno.IO;
 using Drareno.Alias;
 using Drareno.Controls;
 using Drareno.Serial;
