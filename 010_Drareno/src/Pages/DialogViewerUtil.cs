@@ -2,7 +2,6 @@ using System;
 
 using Drareno.Services.Design;
 using Drareno.Services;
-using Drareno.UserServices;
 
 namespace Drareno.Pages
 {

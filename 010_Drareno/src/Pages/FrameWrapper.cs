@@ -1,6 +1,5 @@
 using	System.ComponentModel;
 
-using	Drareno.Adl;
 using	Drareno.Drawing;
 using	Drareno.Shapes;
 using	Drareno.Xml;

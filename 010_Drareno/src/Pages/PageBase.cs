@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 
 using Drareno.Util;
-using Drareno.Util.Config;
 using Drareno.Drawing;
 
 

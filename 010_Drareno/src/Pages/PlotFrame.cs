@@ -7,10 +7,7 @@ using Drareno.Drawing;
 using Drareno.Drawing.Design;
 using Drareno.Shapes;
 using Drareno.Plotting;
-using Drareno.Shapes.Serialization;
-using WindowsApplication;
 using Drareno.Collections;
-using Drareno.Xml.Serialization;
 
 
 namespace Drareno.Pages

@@ -1,7 +1,5 @@
 using Drareno.Drawing;
 using Drareno.Plotting3D.Cyl;
-using ServiceReg;
-using XmlAccess;
 
 namespace Drareno.Pages
 {

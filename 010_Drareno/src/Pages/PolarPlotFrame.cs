@@ -1,8 +1,6 @@
 using System;
-using WindowsApplication;
 using Drareno.Shapes;
 using Drareno.Drawing;
-using Drareno.Shapes.Graphs;
 using Drareno.Plotting;
 
 namespace Drareno.Pages

@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Xml;
-using xf = Drareno.Controls.XmlFormat;
 using Drareno.Collections;
 using Drareno.Plotting.Design;
-using XT = Drareno.Controls.XmlText;
-using XB = Drareno.Controls.XmlBinder;
 
 namespace Drareno.Plotting
 {

@@ -8,7 +8,6 @@ using Drareno.Alias;
 using Drareno.Collections;
 using Drareno.Drawing;
 
-using Drareno.Threading;
 using Drareno.Util;
 
 namespace Drareno.Plotting

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Xml;
 
-using xf = Drareno.Controls.XmlFormat;
 using Drareno.Alias;
 using Drareno.Applic;
 using Drareno.Collections;
@@ -15,8 +14,6 @@ using Drareno.Drawing.Design;
 using Drareno.Plotting.Design;
 using Drareno.Shapes;
 using Drareno.Pages;
-using XB = Drareno.Controls.XmlBinder;
-using XT = Drareno.Controls.XmlText;
 
 
 namespace Drareno.Plotting

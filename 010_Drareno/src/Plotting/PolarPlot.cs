@@ -6,12 +6,9 @@ using System.Drawing.Design;
 using System.Drawing.Text;
 using System.Xml;
 
-using xf = Drareno.Controls.XmlFormat;
 using Drareno.Drawing;
 using Drareno.Drawing.Design;
 using Drareno.Pages;
-using XB = Drareno.Controls.XmlBinder;
-using XT = Drareno.Controls.XmlText;
 
 namespace Drareno.Plotting
 {

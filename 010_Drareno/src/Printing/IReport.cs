@@ -2,7 +2,6 @@ using System.Drawing.Drawing2D;
 
 using Drareno.Services.Drawing;
 using Drareno.Drawing;
-using Drareno.Drawing.Base;
 using Drareno.Printing.Data;
 using Drareno.Services.Plotting;
 using Drareno.Alias;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Drareno.Drawing;
-using Drareno.Drawing.Shape;
 
 namespace Drareno.Shapes
 {

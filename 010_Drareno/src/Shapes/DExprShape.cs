@@ -1,6 +1,5 @@
 using Drareno.Alias;
 using Drareno.Drawing;
-using Drareno.Drawing.Shape;
 
 namespace Drareno.Shapes
 {

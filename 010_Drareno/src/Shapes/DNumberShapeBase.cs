@@ -1,5 +1,4 @@
 using Drareno.Drawing;
-using Drareno.Drawing.Shape;
 
 namespace Drareno.Shapes
 {

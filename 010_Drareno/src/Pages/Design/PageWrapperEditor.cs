@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
-using Drareno.Utilx;
 
 namespace Drareno.Pages.Design
 {  

@@ -4,10 +4,7 @@
 									using	System.Text;
 									using	System.Globalization;
 									//
-									using	Drareno.Utilities;
-									using	Drareno.Runtime.Exceptions;
 									using	Drareno.Services;
-									using Drareno.Debugging;
 									//
 									//
 									namespace	 Drareno.Pages.Hpgl

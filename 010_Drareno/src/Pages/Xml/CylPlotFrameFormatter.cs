@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using Drareno.Util;
-using Drareno.Utilx;
 using Drareno.Xml;
 using Drareno.Xml.Formatter;
 using Drareno.Plotting3D.Cyl;

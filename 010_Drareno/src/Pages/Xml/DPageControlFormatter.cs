@@ -4,7 +4,6 @@ using System.Xml;
 using Drareno.Xml;
 using Drareno.Xml.Formatter;
 using Drareno.Xml.Formatter.Controls;
-using Drareno.Utilx;
 using Drareno.Pages.Design;
 using Drareno.Drawing;
 

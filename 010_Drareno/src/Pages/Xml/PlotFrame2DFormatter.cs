@@ -3,7 +3,6 @@ using System.Xml;
 using System.Collections;
 
 using Drareno.Util;
-using Drareno.Utilx;
 using Drareno.Xml;
 using Drareno.Xml.Formatter;
 using Drareno.Drawing.Xml;

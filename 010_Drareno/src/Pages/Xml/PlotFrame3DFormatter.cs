@@ -1,7 +1,6 @@
 using System.Xml;
 
 using Drareno.Util;
-using Drareno.Utilx;
 using Drareno.Xml;
 using Drareno.Xml.Formatter;
 using Drareno.Plotting;

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using Drareno.Drawing;
-using Drareno.Converter;
 using Drareno.Pages;
 using Drareno.Services;
 using Drareno.Util;

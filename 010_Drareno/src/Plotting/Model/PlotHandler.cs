@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Drareno.Drawing;
-using Drareno.Primitives;
 using Drareno.Shapes;
 using Drareno.Util;
 

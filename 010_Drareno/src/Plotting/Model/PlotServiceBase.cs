@@ -4,11 +4,9 @@ using System.Collections;
 using Drareno.Util;
 using Drareno.Drawing;
 using Drareno.Alias;
-using Drareno.Files;
 using Drareno.Pages;
 using Drareno.Services;
 using Drareno.Services.Common;
-using Drareno.Templates;
 
 namespace Drareno.Plotting.Model
 {

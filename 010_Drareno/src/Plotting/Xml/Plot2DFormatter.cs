@@ -4,11 +4,9 @@ using System.Xml;
 
 using Drareno.Collections;
 using Drareno.Drawing;
-using Drareno.Drawing.Shape;
 using Drareno.Shapes;
 using Drareno.Xml;
 using Drareno.Xml.Formatter;
-using Drareno.Xml.Schema;
 
 namespace Drareno.Plotting.Xml
 {

@@ -10,7 +10,6 @@ using Drareno.Drawing;
 using Drareno.Plotting;
 using Drareno.Plotting.Design;
     
-using Drareno.Core.Design;
     
 namespace Drareno.Plotting3D.Cyl 
 {

@@ -9,7 +9,6 @@ using Drareno.Shapes;
 using Drareno.Drawing;
 using Drareno.Drawing3D;
 using Drareno.Drawing.Design;
-using Drareno.Plotting3D.Cyl.Cart;
 
 #endregion
 

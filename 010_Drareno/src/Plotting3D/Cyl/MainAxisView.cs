@@ -10,7 +10,6 @@ namespace Drareno.Plotting3D.Cyl {
 	using Drareno.Util;
 	using Drareno.Util.Model;
 
-	using Drareno.Enums;
 	using Drareno.Drawing;
 	using Drareno.Drawing3D;
 	using Drareno.Drawing.Design;

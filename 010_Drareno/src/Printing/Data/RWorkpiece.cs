@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Drareno.Alias;
 using Drareno.Drawing;
-using Drareno.Utilities.Text;
 
 namespace Drareno.Printing.Data
 {

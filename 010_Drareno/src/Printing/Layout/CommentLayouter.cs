@@ -2,8 +2,6 @@ using System;
 using Drareno.Alias;
 using Drareno.Drawing;
 using Drareno.Printing.Data;
-using Drareno.Printing.Formats;
-using Drareno.Printing.Parser;
 using Drareno.Services;
 using Drareno.Xml;
 

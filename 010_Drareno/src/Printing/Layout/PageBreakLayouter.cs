@@ -1,10 +1,7 @@
 using System;
 using Drareno.Printing;
 using Drareno.Printing.Data;
-using Drareno.Reporting;
 using Drareno.Pages;
-using Drareno.Table;
-using Drareno.Expression;
 using Drareno.Alias;
 
 namespace Drareno.Printing.Layout

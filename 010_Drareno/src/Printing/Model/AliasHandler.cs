@@ -3,14 +3,10 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
 using DrareNo.Zip;
-using Drareno.Converter;
 using Drareno.Services;
-using Drareno.Reporting;
 using Drareno.Printing.Data;
 using Drareno.Drawing;
-using Drareno.Table;
 using Drareno.Alias;
-using Drareno.Expression;
 using Drareno.Pages;
 using Drareno.Util;
 

@@ -1,14 +1,9 @@
 using System.Windows.Forms;
-using Drareno.Converter;
 using Drareno.Services;
 using Drareno.Printing.Data;
-using Drareno.Data;
-using Drareno.Reporting;
 using Drareno.Printing;
 using Drareno.Drawing;
-using Drareno.Table;
 using Drareno.Alias;
-using Drareno.Expression;
 using Drareno.Pages;
 using Drareno.Util;
 

@@ -1,17 +1,11 @@
 using System.Collections;
 using System.Windows.Forms;
-using Drareno.Converter;
-using Drareno.Data;
-using Drareno.Reporting;
 using Drareno.Printing;
 using Drareno.Printing.Data;
 using Drareno.Drawing;
-using Drareno.Table;
 using Drareno.Alias;
-using Drareno.Expression;
 using Drareno.Pages;
 using Drareno.Util;
-using Drareno.Application;
 using Drareno.Services.Printing;
 
 namespace Drareno.Printing.Model
