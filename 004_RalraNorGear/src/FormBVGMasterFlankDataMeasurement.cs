@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.Resources;
 
 using PCDLRN;
+using Application = System.Windows.Forms.Application;
 
 namespace RalraNor.Gear
 {

@@ -66,9 +66,9 @@ namespace RalraNor.Gear
                 // For generated flanks, which physical side is convex decides whether the first
                 // set of 9 points is named CV_ or CC_. For other flank types the first set is
                 // always CV_ and is labelled as the left flank.
-                if (fm.bevelGears[0].BasicParams.TypeOfFlank == FlankType.Generated)
+                if (((BevelGear)fm.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Generated)
                 {
-                    if (fm.bevelGears[0].BasicParams.IsConvexOnRightSide == false)
+                    if (((BevelGear)fm.bevelGears[0]).BasicParams.IsConvexOnRightSide == false)
                         if (MasterFlankType == 0)
                         {
                             fid = "CV_" + PointCount.ToString();
@@ -141,9 +141,9 @@ namespace RalraNor.Gear
                         PointCount = 0;
                         frmManual3By3.lblPointNumber.Text = "0";
                         MasterFlankType = 1;
-                        if (fm.bevelGears[0].BasicParams.TypeOfFlank == FlankType.Generated)
+                        if (((BevelGear)fm.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Generated)
                         {
-                            if (fm.bevelGears[0].BasicParams.IsConvexOnRightSide == false)
+                            if (((BevelGear)fm.bevelGears[0]).BasicParams.IsConvexOnRightSide == false)
                                 frmManual3By3.lblFlankType.Text = rm.GetString("CC_Flank");
                             else
                                 frmManual3By3.lblFlankType.Text = rm.GetString("CV_Flank");

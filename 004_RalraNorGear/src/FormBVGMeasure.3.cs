@@ -4,8 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 using MagicLibrary;
-using BevelReport;
-using CuttingPath;
 
 using RalraNor.Gear.SpiralBevelGear.Lib;
 
@@ -225,7 +223,7 @@ namespace RalraNor.Gear
             bool bUseTipAngle = parent.mesBevel.measParams.UseOnlyOneTipAngle;
             bool bMoveOut = parent.mesBevel.measParams.MoveOut;
             double probeHeight = parent.mesBevel.measParams.ChangeProbeHeight;
-            FormMain.GlobalGearType gearType = ( (BevelGear)parent.bevelGears[0] ).BasicParams.GearType;
+            SpiralBevelType gearType = ( (BevelGear)parent.bevelGears[0] ).BasicParams.GearType;
             int execMode = ExecMode;
             double probeDiam = parent.mesBevel.measParams.ProbeDiam;
 

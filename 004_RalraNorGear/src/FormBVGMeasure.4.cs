@@ -1,6 +1,7 @@
 namespace RalraNor.Gear
 {
     using PCDLRN;
+    using Application = System.Windows.Forms.Application;
     using System;
     using System.Collections;
     using System.Configuration.Install;
@@ -8,7 +9,6 @@ namespace RalraNor.Gear
     using System.Reflection;
     using System.Resources;
     using System.Windows.Forms;
-    using RalraNor.Gear.MeasEvalClassLibrary;
     using RalraNor.Gear.SpiralBevelGear;
     using RalraNor.Gear.SpiralBevelGear.Lib;
     using RalraNor.Gear.SpiralBevelGear.DrarenoServer;
@@ -356,7 +356,7 @@ namespace RalraNor.Gear
             // METRIC maps to unit type 1 and anything else to 0.
             actPartProgram = pgms.Add(openOrNewFile,
                     bvGear.BasicParams.Unit == BevelUnit.METRIC ? (UNITTYPE)1 : (UNITTYPE)0, "CMM1", mdiParent.mesBevel.measParams.ProbeFile);
-            prtWrapper = new PartProgramWrapper(actPartProgram);
+            prtWrapper = new PartProgramWrapper(actPartProgram, false);
 
             string s = GetFileNameFromFull(mdiParent.mesBevel.measParams.ProbeFile);
             double angleA = Convert.ToDouble(txtAngleA.Text);

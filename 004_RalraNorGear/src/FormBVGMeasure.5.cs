@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using PCDLRN;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using RalraNor.Gear.SpiralBevelGear.DrarenoServer;
-using MeasEvalClassLibrary;
 
 namespace RalraNor.Gear
 {
@@ -624,7 +623,7 @@ namespace RalraNor.Gear
 			// must exist, otherwise ToString on a null value throws.
 			actPartProgram.PartProgramSettings.WarnLoadProbe = ( strValue == "true" ? 0 : 1 );
 
-			this.prtWrapper = new PartProgramWrapper(this.actPartProgram);
+			this.prtWrapper = new PartProgramWrapper(this.actPartProgram, false);
 
 			if (frmMain.bCreateLogFile)
 				frmMain.logWriter.WriteLine("Topography program is being created");

@@ -18,50 +18,6 @@ namespace RalraNor.Gear
 			base.Dispose(disposing);
 		}
 		
-		//Required by the Windows Form Designer
-		private System.ComponentModel.IContainer components;
-		
-		private System.Windows.Forms.Button btnCancel;
-		private System.Windows.Forms.GroupBox grpAlignment;
-		public System.Windows.Forms.TextBox txtAlignmentFile;
-		private System.Windows.Forms.GroupBox grpProbe;
-		public System.Windows.Forms.TextBox txtProbeFile;
-		private System.Windows.Forms.GroupBox grpMotion;
-
-		public RalraNor.Gear.SpiralBevelGear.Lib.Topograph featTopograph = null;
-		public RalraNor.Gear.SpiralBevelGear.Lib.Pitch featPitch = null;
-		public PartProgramWrapper prtWrapper = null;
-		public PCDLRN.PartProgram  actPartProgram = null;
-		public double convexAngle = 0;
-		public double concaveAngle = 0;
-		public double ScanSpeed;
-		public int ExecMode;
-		public System.Windows.Forms.Button btnOK;
-		public System.Windows.Forms.CheckBox chkFlyMode;
-		public System.Windows.Forms.Button btnApply;
-		public System.Windows.Forms.CheckBox chkMoveOut;
-		public System.Windows.Forms.GroupBox grpProgFile;
-		public System.Windows.Forms.TextBox txtTopoFile;
-		public System.Windows.Forms.TextBox txtPitchFile;
-		public System.Windows.Forms.CheckBox chkAutoEval;
-		public System.Windows.Forms.CheckBox chkUseMultipleTips;
-		public System.Windows.Forms.CheckBox chkAnalogProbe;
-		public System.Windows.Forms.ComboBox cboScanMode;
-		public System.Windows.Forms.CheckBox chkMeasure;
-		public System.Windows.Forms.Label lblTitle;
-		public System.Windows.Forms.CheckBox chkGenerate;
-		public System.Windows.Forms.TextBox txtUseDiffPrfForTopo;
-		public System.Windows.Forms.CheckBox chkUseAnotherPrbForTopo;
-		public System.Windows.Forms.CheckBox chkProbeHasWrist;
-		public RalraNor.TalroTor.BriroRa txtRetractDist;
-		public RalraNor.TalroTor.BriroRa txtPrehitDist;
-		public RalraNor.TalroTor.BriroRa txtMoveSpeed;
-		public RalraNor.TalroTor.BriroRa txtTouchSpeed;
-		public RalraNor.TalroTor.BriroRa txtChangeProbeHeight;
-		public RalraNor.TalroTor.BriroRa txtClearanceDist;
-		public RalraNor.TalroTor.BriroRa txtAngleA;
-		public RalraNor.TalroTor.BriroRa txtFlyRad;
-		public RalraNor.TalroTor.BriroRa txtCheckDist;
 		private bool CreateProgramForPitch()
 		{
 			Gear.FormMain form1 = (Gear.FormMain)(this.MdiParent);
@@ -91,7 +47,7 @@ namespace RalraNor.Gear
 			}
 			actPartProgram = ((PCDLRN.IPartPrograms)((PCDLRN.IApplication)form1.pcdApplication).PartPrograms).Add(strPitchProg, gbGear.BasicParams.Unit == RalraNor.Gear.SpiralBevelGear.Lib.BevelUnit.Inch ? PCDLRN.UNITTYPE.INCH : PCDLRN.UNITTYPE.MM, "CMM1", form1.mesBevel.measParams.ProbeFile);
 			
-            prtWrapper = new PartProgramWrapper(actPartProgram);
+            prtWrapper = new PartProgramWrapper(actPartProgram, false);
 
 			// check if system will warn operator load probe
 			

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Resources;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using BevelReport;
 using PCDLRN;
 using RalraNor.Gear.SpiralBevelGear;
 using RalraNor.Gear.SpiralBevelGear.Lib;

@@ -38,9 +38,7 @@ namespace RalraNor.Gear
 
 			// Insert Probe Hole locations
 			prtWrapper.SetInsertionAtEnd();
-			// The cast is needed because the wrapper takes the spiral-bevel enum. The two enums
-			// must keep the same numeric values.
-			prtWrapper.InsertManDCCMode((RalraNor.Gear.SpiralBevelGear.Lib.ManualDCCMode)ManualDCCMode.Cylindrical);
+			prtWrapper.InsertManDCCMode(RalraNor.Gear.SpiralBevelGear.Lib.ManualDCCMode.DCC);
 
 			prtWrapper.InsertClearPlane(0, "CLEARHEIGHT", 0, "CLEARHEIGHT", true, true);
 			AxisVector[0]		= 0;

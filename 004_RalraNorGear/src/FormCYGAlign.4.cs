@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Resources;
 using RalraNor.Gear.CylinderGear.Lib;
+using MagicLibrary;
 
 namespace RalraNor.Gear {
     public partial class FormCYGAlign : Form {
@@ -302,7 +303,7 @@ namespace RalraNor.Gear {
             CylGear cylinderGear = pForm.cylinderGear;
             CYGBasicParam bParam = cylinderGear.BasicParams;
             CYGMeasure mesCylGear = pForm.mesCylGear;
-            MeasParams mParam = mesCylGear.measParams;
+            CYGMeasParams mParam = mesCylGear.measParams;
             CYGPitch featPitch = mesCylGear.measFeatures.featPitch;
             CYGProfile featProfile = mesCylGear.measFeatures.featProfile;
             CYGHelix featHelix = mesCylGear.measFeatures.featHelix;
@@ -435,7 +436,7 @@ namespace RalraNor.Gear {
             CylGear cylinderGear = pForm.cylinderGear;
             CYGBasicParam bParam = cylinderGear.BasicParams;
             CYGMeasure mesCylGear = pForm.mesCylGear;
-            MeasParams mParam = mesCylGear.measParams;
+            CYGMeasParams mParam = mesCylGear.measParams;
             CYGPitch featPitch = mesCylGear.measFeatures.featPitch;
             CYGProfile featProfile = mesCylGear.measFeatures.featProfile;
             CYGHelix featHelix = mesCylGear.measFeatures.featHelix;

@@ -161,6 +161,9 @@ namespace RalraNor.Gear
 		[DllImport("User32.dll", EntryPoint = "MessageBox")]
 		public static extern int MyMessageBox(int handle, string message, string caption, uint type);
 
+		public static double DEG2RAD = System.Math.PI / 180.0;
+		public static double RAD2DEG = 180.0 / System.Math.PI;
+
 		public bool IsDirty
 		{
 			get { return isDirty; }

@@ -8,6 +8,7 @@ using RalraNor.Gear.CylinderGear.Lib ;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using RalraNor.TalroTor;
 using PCDLRN ;
+using Application = System.Windows.Forms.Application;
 namespace RalraNor.Gear
 {
 	public partial class FormCYGAlign : System.Windows.Forms.Form

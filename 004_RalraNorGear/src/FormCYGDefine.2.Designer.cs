@@ -6,11 +6,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.IO.Ports;
 using System.Text;
-using MeasEvalClassLibrary;
 using RalraNor.TalroTor;
-using RalraNor.Utilities;
-using RalraNor.Utilities.ErrorLogger;
-using RalraNor.WAICMM;
 using MODGEARHXFILELib;
 
 using PCDLRN;

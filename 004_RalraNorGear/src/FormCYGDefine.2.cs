@@ -2,17 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using HAI.Pitch;
-using HAI.Profile;
-using HAI.Lead;
-using Trace;
 using RalraNor.TalroTor;
-using RalraNor.Configuration;
-using ezFileDialog;
-using DRARENO;
-using TaperInfo;
-using LoadDialogImage;
-using CylPaintLib;
 
 namespace RalraNor.Gear
 {

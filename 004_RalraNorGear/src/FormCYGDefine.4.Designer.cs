@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 
 using RalraNor;
-using SOLLETIXBevel = RalraNor.Bevel;
 
 namespace RalraNor.Gear
 {

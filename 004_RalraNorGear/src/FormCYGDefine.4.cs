@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using RalraNor.Gear.CylinderGear.Lib;
-using RalraNor.Gear.SpiralBevelGear.App;
-using RalraNor.Gear.GearBevelDRARENO;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 
 namespace RalraNor.Gear

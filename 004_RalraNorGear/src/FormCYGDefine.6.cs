@@ -656,10 +656,10 @@ namespace RalraNor.Gear
                     frmMain.frmKChartProfile.txtStandardTypeT1.Text = KChartSettingProfile.T1.ToString();
 
 
-                    frmMain.frmKChartProfile.rdoStandardTypeDiam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.Diam;
-                    frmMain.frmKChartProfile.rdoStandardTypeRollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollLen;
-                    frmMain.frmKChartProfile.rdoStandardTypeRollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
-                    frmMain.frmKChartProfile.cboStandardTypeDEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
+                    frmMain.frmKChartProfile.rdoStandardTypeDiam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.Diameter;
+                    frmMain.frmKChartProfile.rdoStandardTypeRollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollLength;
+                    frmMain.frmKChartProfile.rdoStandardTypeRollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
+                    frmMain.frmKChartProfile.cboStandardTypeDEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
                     // Index 0 is degrees and 1 is radians. It is set even when the unit combo is
                     // hidden, so switching to RollAng later shows the stored unit.
                     frmMain.frmKChartProfile.cboStandardTypeDEGRAD.SelectedIndex = (KChartSettingProfile.IsAngleWithDEG == true) ? 0 : 1;
@@ -672,10 +672,10 @@ namespace RalraNor.Gear
                     frmMain.frmKChartProfile.txtModifiedReducedPitchT1.Text = KChartSettingProfile.T1.ToString();
                     frmMain.frmKChartProfile.txtModifiedReducedPitchT2.Text = KChartSettingProfile.T2.ToString();
 
-                    frmMain.frmKChartProfile.rdoModifiedReducedPitchDiam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.Diam;
-                    frmMain.frmKChartProfile.rdoModifiedReducedPitchRollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollLen;
-                    frmMain.frmKChartProfile.rdoModifiedReducedPitchRollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
-                    frmMain.frmKChartProfile.cboModifiedTypeReducedPitchDEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
+                    frmMain.frmKChartProfile.rdoModifiedReducedPitchDiam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.Diameter;
+                    frmMain.frmKChartProfile.rdoModifiedReducedPitchRollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollLength;
+                    frmMain.frmKChartProfile.rdoModifiedReducedPitchRollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
+                    frmMain.frmKChartProfile.cboModifiedTypeReducedPitchDEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
                     frmMain.frmKChartProfile.cboModifiedTypeReducedPitchDEGRAD.SelectedIndex = (KChartSettingProfile.IsAngleWithDEG == true) ? 0 : 1;
                 }
                 else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.ModifiedWithTipRoot)
@@ -692,10 +692,10 @@ namespace RalraNor.Gear
                     frmMain.frmKChartProfile.txtModifiedWithTipRootReliefT4.Text = KChartSettingProfile.T4.ToString();
                     frmMain.frmKChartProfile.txtModifiedWithTipRootReliefT5.Text = KChartSettingProfile.T5.ToString();
 
-                    frmMain.frmKChartProfile.rdoModifiedTipRootReliefDiam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.Diam;
-                    frmMain.frmKChartProfile.rdoModifiedTipRootReliefRollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollLen;
-                    frmMain.frmKChartProfile.rdoModifiedTipRootReliefRollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
-                    frmMain.frmKChartProfile.cboModifiedTipRootReliefDEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
+                    frmMain.frmKChartProfile.rdoModifiedTipRootReliefDiam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.Diameter;
+                    frmMain.frmKChartProfile.rdoModifiedTipRootReliefRollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollLength;
+                    frmMain.frmKChartProfile.rdoModifiedTipRootReliefRollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
+                    frmMain.frmKChartProfile.cboModifiedTipRootReliefDEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
                     frmMain.frmKChartProfile.cboModifiedTipRootReliefDEGRAD.SelectedIndex = (KChartSettingProfile.IsAngleWithDEG == true) ? 0 : 1;
                 }
                 else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.Customized0)
@@ -716,10 +716,10 @@ namespace RalraNor.Gear
                     frmMain.frmKChartProfile.txtCustomType1T6.Text = KChartSettingProfile.T6.ToString();
                     frmMain.frmKChartProfile.txtCustomType1T7.Text = KChartSettingProfile.T7.ToString();
 
-                    frmMain.frmKChartProfile.rdoCustomTypeDiam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.Diam;
-                    frmMain.frmKChartProfile.rdoCustomTypeRollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollLen;
-                    frmMain.frmKChartProfile.rdoCustomTypeRollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
-                    frmMain.frmKChartProfile.cboCustomType1DEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
+                    frmMain.frmKChartProfile.rdoCustomTypeDiam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.Diameter;
+                    frmMain.frmKChartProfile.rdoCustomTypeRollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollLength;
+                    frmMain.frmKChartProfile.rdoCustomTypeRollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
+                    frmMain.frmKChartProfile.cboCustomType1DEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
                     frmMain.frmKChartProfile.cboCustomType1DEGRAD.SelectedIndex = (KChartSettingProfile.IsAngleWithDEG == true) ? 0 : 1;
                 }
                 else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.Customized1)
@@ -736,10 +736,10 @@ namespace RalraNor.Gear
                     frmMain.frmKChartProfile.txtCustomType2T4.Text = KChartSettingProfile.T4.ToString();
                     frmMain.frmKChartProfile.txtCustomType2T5.Text = KChartSettingProfile.T5.ToString();
 
-                    frmMain.frmKChartProfile.rdoCustomType2Diam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.Diam;
-                    frmMain.frmKChartProfile.rdoCustomType2RollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollLen;
-                    frmMain.frmKChartProfile.rdoCustomType2RollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
-                    frmMain.frmKChartProfile.cboCustomType2DEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.DefineNumericType.RollAng;
+                    frmMain.frmKChartProfile.rdoCustomType2Diam.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.Diameter;
+                    frmMain.frmKChartProfile.rdoCustomType2RollLength.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollLength;
+                    frmMain.frmKChartProfile.rdoCustomType2RollAng.Checked = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
+                    frmMain.frmKChartProfile.cboCustomType2DEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
                     frmMain.frmKChartProfile.cboCustomType2DEGRAD.SelectedIndex = (KChartSettingProfile.IsAngleWithDEG == true) ? 0 : 1;
                 }
                 // Calls the type-change handler directly so the editor shows the panel for the

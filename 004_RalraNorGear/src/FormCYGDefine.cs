@@ -4,9 +4,6 @@ using System.Configuration;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using BevelClassLibrary;
-using RalraNor.CollapsibleSplitter;
-using DockingLib;
 using RalraNor.Gear.CylinderGear.Lib;
 
 namespace RalraNor.Gear {
@@ -397,35 +394,6 @@ namespace RalraNor.Gear {
             
 		}
 
-		/// <summary>
-		/// The disposing flag is true only for an explicit Dispose, which is the only time owned
-		/// components are released. When the finalizer runs, only the base class cleans up.
-		/// components stays null unless the designer created it, hence the check.
-		/// </summary>
-		protected override void Dispose( bool disposing ) {
-			if( disposing ) {
-				if (components != null) {
-					components.Dispose();
-				}
-			}
-			// The base call runs on both paths and comes last, so the form's own handle and child
-			// controls are released after the components container.
-			base.Dispose( disposing );
-		}
-
-		#region Windows Form Designer generated code
-		
-        /// <summary>
-        /// Any change to what OK should do beyond applying the values has to be made here, because
-        /// Apply is shared and also runs from its own button.
-        /// </summary>
-        private void btnOK_Click(object sender, EventArgs e) {
-			// OK does no work of its own and runs the same handler as Apply with the original
-			// sender and event args. Anything Apply does, such as validating or storing values,
-			// happens the same way from either button.
-			btnApply_Click(sender, e);
-		}
-		#endregion
 
         /// <summary>
         /// Appends to the existing items and never clears them, so calling this twice with "1;2"

@@ -3,16 +3,9 @@ using System.IO;
 using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
-using RalraNor.Gear.Bevel.Lib;
 using RalraNor.Gear.CylinderGear.Lib;
-using RalraNor.Gear.CylinderHeli.Lib;
-using RalraNor.Gear.Helical.Lib;
 using RalraNor.Gear.SpiralBevelGear.Lib;
-using RalraNor.Gear.BaseDataType.Lib;
-using RalraNor.Gear.BevelReportServer;
 using DockingManagerExtender;
-using GearBevelDRARENO;
-using MeasEvalClassLibrary;
 using PCDLRN;
 
 namespace RalraNor.Gear

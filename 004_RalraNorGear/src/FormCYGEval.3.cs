@@ -6,14 +6,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 
-using HexPlotter;
 
 using RalraNor.Gear;
-using RalraNor.Gear.Global;
 using RalraNor.Gear.CylinderGear.Lib;
-using RalraNor.Gear.CylinderGear.MeasEvalReport;
-using RalraNor.Gear.SpiralBevelGear.MachSetup;
-using HxFileWiz;
 using RalraNor.Gear.SpiralBevelGear.Plot;
 using DrarenoBevelPoint = RalraNor.Gear.SpiralBevelGear.Lib.DrarenoBevelPoint;
 
@@ -31,8 +26,8 @@ namespace RalraNor.Gear
             CylGear cylGear = GearMainWindow.cylinderGear;
             CYGBasicParam basicParams = cylGear.BasicParams;
             CYGMeasure cylGearMeasure = GearMainWindow.mesCylGear;
-            MeasMethodSetting setting = cylGearMeasure.measParams;
-            PlotErrerServer plotterServer = GearMainWindow.svrBevelReport.PlotServer;
+            CYGMeasParams setting = cylGearMeasure.measParams;
+            BevelPlotServer plotterServer = GearMainWindow.svrBevelReport.PlotServer;
             ASCIIEncoding asciiEncoding = new ASCIIEncoding();
             ResourceManager rs = new ResourceManager("Gear.strings", System.Reflection.Assembly.GetExecutingAssembly());
 

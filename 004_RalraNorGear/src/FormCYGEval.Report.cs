@@ -4,8 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 
-using PlotLibrary;
-using MeasEvalClassLibrary;
 
 
 namespace RalraNor.Gear
@@ -22,9 +20,9 @@ namespace RalraNor.Gear
             CylinderGear.Lib.CylGear cylGear = GearMainWindow.cylinderGear;
             CylinderGear.Lib.CYGBasicParam bsPara = cylGear.BasicParams;
             CYGMeasure mesCylGear = GearMainWindow.mesCylGear;
-            CYGMeasParam mesParam = mesCylGear.measParams;
+            CYGMeasParams mesParam = mesCylGear.measParams;
 
-            Server plotServer = GearMainWindow.svrBevelReport.PlotServer;
+            BevelPlotServer plotServer = GearMainWindow.svrBevelReport.PlotServer;
             ASCIIEncoding encoding = new ASCIIEncoding();
 
             LoadPitchRunoutPageWithIndividualPitchError(GearMainWindow.pathPlotSrvXmlFile);

@@ -2,12 +2,8 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using AssocGearLib;
-using CollapsibleSplitter;
-using RalraNor.Bevel.DIN;
 using RalraNor.Gear.CylinderGear.Lib;
 using RalraNor.Gear.SpiralBevelGear.Lib;
-using RalraNor.Gear.SpiralBevelGear.Mea;
 using RalraNor.Gear.SpiralBevelGear.Plot;
 
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Resources;
 using System.Reflection;
 using System.Windows.Forms;
-using GearMath = RalraNor.Gear.SpiralBevelGear.Calc.GearMath;
 
 namespace RalraNor.Gear
 {
@@ -196,7 +195,7 @@ namespace RalraNor.Gear
             CylinderGear.Lib.CYGBasicParam basicParam = cylinderGear.BasicParams;
             CYGMeasure cylMeasure = frmMain.mesCylGear;
 
-            CylinderGear.Lib.CYGMeasureParams measParams = cylMeasure.measParams;
+            CylinderGear.Lib.CYGMeasParams measParams = cylMeasure.measParams;
             CylinderGear.Lib.CYGPitch featPitch = cylMeasure.measFeatures.featPitch;
             CylinderGear.Lib.CYGProfile featProfile = cylMeasure.measFeatures.featProfile;
             CylinderGear.Lib.CYGHelix featHelix = cylMeasure.measFeatures.featHelix;
@@ -308,7 +307,7 @@ namespace RalraNor.Gear
             CylinderGear.Lib.CYGBasicParam basicParam = cylinderGear.BasicParams;
             CYGMeasure cylMeasure = frmMain.mesCylGear;
 
-            CylinderGear.Lib.CYGMeasureParams measParams = cylMeasure.measParams;
+            CylinderGear.Lib.CYGMeasParams measParams = cylMeasure.measParams;
             CylinderGear.Lib.CYGPitch featPitch = cylMeasure.measFeatures.featPitch;
             CylinderGear.Lib.CYGProfile featProfile = cylMeasure.measFeatures.featProfile;
             CylinderGear.Lib.CYGHelix featHelix = cylMeasure.measFeatures.featHelix;
@@ -374,7 +373,7 @@ namespace RalraNor.Gear
             CylinderGear.Lib.CYGBasicParam basicParam = cylinderGear.BasicParams;
             CYGMeasure cylMeasure = frmMain.mesCylGear;
 
-            CylinderGear.Lib.CYGMeasureParams measParams = cylMeasure.measParams;
+            CylinderGear.Lib.CYGMeasParams measParams = cylMeasure.measParams;
             CylinderGear.Lib.CYGPitch featPitch = cylMeasure.measFeatures.featPitch;
             CylinderGear.Lib.CYGProfile featProfile = cylMeasure.measFeatures.featProfile;
             CylinderGear.Lib.CYGHelix featHelix = cylMeasure.measFeatures.featHelix;

@@ -1,6 +1,5 @@
 namespace RalraNor.Gear
 {
-    using MeasEvalClassLibrary;
     using MagicLibrary;
     using System;
     using System.Collections.Generic;

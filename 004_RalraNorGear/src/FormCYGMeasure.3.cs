@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using HASPSERVLib;
 
 using RalraNor.Gear.CylinderGear.Lib;
+using MagicLibrary;
 
 namespace RalraNor.Gear
 {

@@ -9,6 +9,7 @@ using System.Resources;
 using System.Reflection;
 using RalraNor.Gear.CylinderGear.Lib;
 using PCDLRN;
+using Application = System.Windows.Forms.Application;
 
 namespace RalraNor.Gear
 {

@@ -7,8 +7,6 @@ namespace RalraNor.Gear
 {
 	public partial class FormCYGMeasure : System.Windows.Forms.Form
 	{
-		public PartProgramWrapper prtWrapper;
-		public static double DEG2RAD = Math.PI / 180;
 		private bool GenerateInternSpurProgram()
 		{
 			ResourceManager strMgr = new ResourceManager("Gear.strings", System.Reflection.Assembly.GetExecutingAssembly());

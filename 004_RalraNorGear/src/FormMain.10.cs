@@ -5,9 +5,7 @@ using System.Reflection;
 using System.Resources;
 using Microsoft.Win32;
 using System.Diagnostics;
-using Gleason.MODGEARMTWZLib;
 
-using RalraNor.Gear.Utility;
 using RalraNor.Gear.CylinderGear.Lib;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 

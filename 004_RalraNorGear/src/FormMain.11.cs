@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
-using RalraNor.Gear.Lib;
 using System.IO;
 using RalraNor.Gear.CylinderGear.Lib;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using MagicLibrary;
-using MeasEvalClassLibrary;
 using System.Threading;
 using System.Globalization;
-using RalraNor.Gear.CylinderGear.gui;
 using HASPSERVLib;
 
 namespace RalraNor.Gear

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Resources;
 using Microsoft.Win32;
 using RalraNor.Gear.SpiralBevelGear;
-using WCF.Plot.Viewer;
 using RalraNor.Gear.SpiralBevelGear.Plot;
 
 namespace RalraNor.Gear

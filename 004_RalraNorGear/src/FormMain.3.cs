@@ -8,12 +8,12 @@ using System.Windows.Forms;
 using System.Runtime.Serialization;
 using System.Diagnostics;
 using System.Reflection;
-using GearBevelDRARENO.Gear;
 using System.Drawing;
 using RalraNor.Gear.CylinderGear.Lib;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using Microsoft.Win32;
 using System.Resources;
+using MagicLibrary;
 
 namespace RalraNor.Gear
 {

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
+using MagicLibrary;
 
 namespace RalraNor.Gear
 {

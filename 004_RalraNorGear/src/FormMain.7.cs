@@ -10,10 +10,7 @@ using System.Runtime.InteropServices;
 
 using HASPSERVLib;
 using PCDLRN;
-using IWshRuntimeLibrary;
 
-using gov.privebex.gear.MeasOperate;
-using gov.privebex.gear.GearBevelDRARENO;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using RalraNor.Gear.CylinderGear.Lib;
 using RalraNor.Gear.SpiralBevelGear.Plot;

@@ -478,7 +478,7 @@ namespace RalraNor.Gear
 									doubleArray				= null;
 									doubleArrayRight		= null;
 
-									short	teethNumber	= cylinderGear.BasicParams.ToothNum;
+									short	teethNumber	= (short)cylinderGear.BasicParams.ToothNum;
 									for (short i = 0; i < teethNumber; i++)
 									{
 										doubleArray				= (double[])(object)(modGearHXImp.get_PitchPoint(i, 0));
@@ -942,7 +942,7 @@ namespace RalraNor.Gear
 								doubleArray				= null;
 								doubleArrayRight		= null;
 
-								short	teethNumber	= cylinderGear.BasicParams.ToothNum;
+								short	teethNumber	= (short)cylinderGear.BasicParams.ToothNum;
 								for (short i = 0; i < teethNumber; i++)
 								{
 									doubleArray				= (double[])(object)(modGearHXImp.get_PitchPoint(i, (short)LRSide.Left));

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
 using System.Resources;
-using IWshRuntimeLibrary;
 using System.Reflection;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using RalraNor.Gear.CylinderGear.Lib;

@@ -9,7 +9,6 @@ using Microsoft.Win32;
 
 using MagicLibrary;
 using PCDLRN;
-using GearBevelDRARENO;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 
 namespace RalraNor.Gear
@@ -110,15 +109,15 @@ namespace RalraNor.Gear
                 this.lblPointNumber.Text = "9";
                 parent.MasterFlankType = 0;
 
-                if (mainWindow.bevelGears[0].BasicParams.TypeOfFlank == FlankType.Flank_Bilateral) //BiLateral
-                    lblFlankType.Text = (mainWindow.bevelGears[0].BasicParams.IsConvexOnRightSide) ? res_man.GetString("CC_Flank") + ":" : res_man.GetString("CV_Flank") + ":";
+                if (((BevelGear)mainWindow.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Flank_Bilateral) //BiLateral
+                    lblFlankType.Text = (((BevelGear)mainWindow.bevelGears[0]).BasicParams.IsConvexOnRightSide) ? res_man.GetString("CC_Flank") + ":" : res_man.GetString("CV_Flank") + ":";
                 else
                     lblFlankType.Text = res_man.GetString("LeftFlank") + ":";
 
             }
 
             //find next to last command
-            string searchParam = (!mainWindow.bevelGears[0].BasicParams.IsConvexOnRightSide) ?
+            string searchParam = (!((BevelGear)mainWindow.bevelGears[0]).BasicParams.IsConvexOnRightSide) ?
                 (parent.MasterFlankType == 0) ? "CV_" : "CC_" :
                     (parent.MasterFlankType == 0) ? "CC_" : "CV_";
             // Example: not convex on the right, flank 0, count 9 gives "CV_9". Convex on the

@@ -1,4 +1,5 @@
 using PCDLRN;
+using Application = System.Windows.Forms.Application;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -13,6 +14,7 @@ using System.Reflection;
 using RalraNor.Gear.CylinderGear.Lib;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using RalraNor.Gear.Management;
+using MagicLibrary;
 
 namespace RalraNor.Gear
 {

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
-using MeasEvalClassLibrary;
 
 namespace RalraNor.Gear
 {

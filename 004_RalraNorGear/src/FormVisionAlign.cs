@@ -14,6 +14,7 @@ using RalraNor.TalroTor;
 
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using RalraNor.Gear.CylinderGear.Lib;
+using MagicLibrary;
 
 namespace RalraNor.Gear
 {
@@ -164,9 +165,9 @@ namespace RalraNor.Gear
 
             CYGMeasure  mes = main.mesCylGear;
             CYGMeasParams   alignmentParams = mes.measParams;
-            CYGMeasPitchFeatures pitchFeature = mes.measFeatures.featPitch;
-            CYGMeasProfileFeatures  profileFeature = mes.measFeatures.featProfile;
-            CYGMeasHelixFeatures    helixFeature = mes.measFeatures.featHelix;
+            CYGPitch pitchFeature = mes.measFeatures.featPitch;
+            CYGProfile  profileFeature = mes.measFeatures.featProfile;
+            CYGHelix    helixFeature = mes.measFeatures.featHelix;
 
             // first calculate calculated values
 

@@ -12,6 +12,7 @@ using System.Globalization;
 using MODGEARHXFILELib;
 using RalraNor.Gear.CylinderGear.Lib;
 using RalraNor.Gear.SpiralBevelGear.Lib;
+using MagicLibrary;
 namespace RalraNor.Gear
 {
 	public partial class frmPortableMeasure : System.Windows.Forms.Form
