@@ -19,7 +19,7 @@ using Drareno.Services.Common;
 using Drareno.Services.Drawing;
 using Drareno.Util;
 
-namespace Drareno.PrintViewer
+namespace Drareno.PrintViewer.View
 {
 	internal class RepMainView : PServiceView
 	{
@@ -912,7 +912,7 @@ namespace Drareno.PrintViewer
 					// here.
 					if (factor < 0)
 					{
-                        tab.ImagePanel.ScaleFactor *= Math.Abs(factor);
+                        tab.ImagePanel.ScaleFactor *= System.Math.Abs(factor);
 					}
 					else
 					{
@@ -978,6 +978,7 @@ namespace Drareno.PrintViewer
 				_settingsDialog.Options      = _props.Options;
 				_settingsDialog.RulerInfo    = _props.RulerInfo;
 				_settingsDialog.SendToBehaviour = _props.SendToBehaviour;
+				_settingsDialog.SearchPath   = ((ISearchPathService)TemplateContainer.Instance).SearchPath;
 
 				if (DialogResult.OK == this.ShowDialog(_settingsDialog))
 				{
@@ -997,6 +998,8 @@ namespace Drareno.PrintViewer
 						_props.RulerInfo.Set(_settingsDialog.RulerInfo);
 						this.UpdateRulers();
 					}
+
+					_settingsDialog.ApplySearchPath();
 				}
 
 				// The dialog's report reference is cleared after use, so the dialog does not keep
@@ -1036,8 +1039,8 @@ namespace Drareno.PrintViewer
 					int left = (this.Width  - _propsDialog.Width)  / 2;
 					int top  = (this.Height - _propsDialog.Height) / 2;
 
-					_props.DialogBounds.X      = Math.Max(0, this.Left + left);
-					_props.DialogBounds.Y      = Math.Max(0, this.Top  + top);
+					_props.DialogBounds.X      = System.Math.Max(0, this.Left + left);
+					_props.DialogBounds.Y      = System.Math.Max(0, this.Top  + top);
 					_props.DialogBounds.Width  = _propsDialog.Width;
 					_props.DialogBounds.Height = _propsDialog.Height;
 				}
@@ -1147,8 +1150,8 @@ namespace Drareno.PrintViewer
 						int left = (this.Width  - _aliasEditor.Width)  / 2;
 						int top  = (this.Height - _aliasEditor.Height) / 2;
 
-						_props.AliasBounds.X      = Math.Max(0, this.Left + left);
-						_props.AliasBounds.Y      = Math.Max(0, this.Top  + top);
+						_props.AliasBounds.X      = System.Math.Max(0, this.Left + left);
+						_props.AliasBounds.Y      = System.Math.Max(0, this.Top  + top);
 						_props.AliasBounds.Width  = _aliasEditor.Width;
 						_props.AliasBounds.Height = _aliasEditor.Height;
 					}

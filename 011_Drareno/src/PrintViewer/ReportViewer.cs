@@ -118,7 +118,7 @@ namespace Drareno.PrintViewer
 					report.WaitForLayout();
 					switch(_view.SendToBehaviour)
 					{
-						case View.SendToEnum.CurrentPage:
+						case PrintViewer.View.SendToEnum.CurrentPage:
 						{
 							Drawing.IPage page = report.SelectedPage;
 							if ( page != null )
@@ -131,7 +131,7 @@ namespace Drareno.PrintViewer
 							// No selected page falls through to the empty result.
 							break;
 						}
-						case View.SendToEnum.AllPages:
+						case PrintViewer.View.SendToEnum.AllPages:
 						{
 							foreach(Drawing.IPage page in report.Pages)
 							{
@@ -139,7 +139,7 @@ namespace Drareno.PrintViewer
 							}
 							return report.Pages;
 						}
-						case View.SendToEnum.Template:
+						case PrintViewer.View.SendToEnum.Template:
 						{
 							// The template is returned without evaluating aliases.
 							return new Drawing.IPage[1] { report.Template };

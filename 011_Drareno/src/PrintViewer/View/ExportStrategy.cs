@@ -114,7 +114,7 @@ namespace Drareno.PrintViewer.View
             // Saving draws with GDI, so it is serialised with other users of GdiSyncRoot.
             lock (GdiSyncRoot)
             {
-                res = archive.Save(pr.Page, fileName, _view.Properties.Options);
+                res = archive.Save(pr.Page, fileName, _dialog.Options);
             }
 			_view.Busy = false;
 			return res;
@@ -134,7 +134,7 @@ namespace Drareno.PrintViewer.View
 			bool res = false;
             lock (GdiSyncRoot)
             {
-                res = PageUtil.Save(pr.Page, fileName, _view.Properties.Options);
+                res = PageUtil.Save(pr.Page, fileName, _dialog.Options);
             }
 			_view.Busy = false;
 			return res;

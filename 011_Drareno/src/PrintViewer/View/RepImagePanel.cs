@@ -1,7 +1,6 @@
 namespace Drareno.PrintViewer.View
 {
     using Drareno.Controls;
-    using Drareno.Controls.Figures;
     using Drareno.Drawing;
     using Drareno.Printing;
     using Drareno.Util;

@@ -21,7 +21,7 @@ namespace Drareno.PrintViewer.View
 		/// Zoom In and Zoom Out pass scale steps built from this constant, about -1.414 and -0.707.
 		/// Their magnitudes are reciprocals (1.414 × 0.707 ≈ 1).
 		/// </summary>
-		private static readonly double SQRT2 = Math.Sqrt(2.0);
+		private static readonly double SQRT2 = System.Math.Sqrt(2.0);
 		/// <summary>
 		/// Each menu item takes its image by its index in this array, so "Open.ico" is index 1 and
 		/// "pdf.ico" is index 34. Inserting or reordering an entry shifts the icon of every item
@@ -694,12 +694,12 @@ namespace Drareno.PrintViewer.View
 
 		private void OnClickFitWidth(object sender, EventArgs e)
 		{
-			this._view.ScaleToFit(ScaleMode.FitWidth);
+			this._view.ScaleToFit(ScaleMode.MaxWidth);
 		}
 
 		private void OnClickFitHeight(object sender, EventArgs e)
 		{
-			this._view.ScaleToFit(ScaleMode.FitHeight);
+			this._view.ScaleToFit(ScaleMode.MaxHeight);
 		}
 
 		private void OnClickCustomZoom(object sender, EventArgs e)

@@ -89,7 +89,7 @@ namespace Drareno.PrintViewer.View
 				// context.
 				if (
 					_propTab.ValueChanged || _layoutTab.ValueChanged || 
-					(_dcTab.ValueChanged && (_optionsTab.Options & Drawing.XmlFormatOptions.MODE_SAVE_DC) != 0 ) )
+					(_dcTab.ValueChanged && (_optionsTab.Options & Drawing.XmlFormatOptions.IncludeDrawContext) != 0 ) )
 				{
 					return PropsChangeState.Changed;
 				}

@@ -12,7 +12,6 @@ namespace Drareno.PrintViewer.View
     using Drareno.Services.Drawing;
     using Drareno.Services.Log;
     using Drareno.Util;
-    using Drareno.XmlFormat;
 
     /// <summary>
     /// Defines data transfer struct for runtime properties.

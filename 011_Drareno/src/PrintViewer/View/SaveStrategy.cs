@@ -154,7 +154,7 @@ namespace Drareno.PrintViewer.View
             // the same time.
             lock (GdiSyncRoot)
             {
-                ret = archive.Save(pItem, fileName, _view.Properties.Options);
+                ret = archive.Save(pItem, fileName, _dialog.Options);
             }
             // Busy is reset only on a normal return; if the save throws, the view stays busy.
             _view.Busy = false;
@@ -174,7 +174,7 @@ namespace Drareno.PrintViewer.View
             bool ret = false;
             lock (GdiSyncRoot)
             {
-                ret = PageUtil.Save(pItem, fileName, _view.Properties.Options);
+                ret = PageUtil.Save(pItem, fileName, _dialog.Options);
             }
             
             _view.Busy = false;

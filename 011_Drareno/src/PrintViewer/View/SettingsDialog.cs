@@ -125,6 +125,14 @@ namespace Drareno.PrintViewer.View
 			set { _searchTab.SearchPath = value; }
 		}
 
+		/// <summary>
+		/// Takes over the search path edited in the Search Path tab.
+		/// </summary>
+		public void ApplySearchPath()
+		{
+			_searchTab.Apply();
+		}
+
 		public SendToEnum SendToBehaviour
 		{
 			get { return _generalTab.SendToBehaviour; }

@@ -1,0 +1,6 @@
+namespace Drareno.PrintViewer
+{
+	using Drareno.Printing;
+
+	internal delegate void ReportDelegate(IReport r);
+}
