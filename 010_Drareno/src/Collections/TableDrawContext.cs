@@ -196,7 +196,7 @@ namespace Drareno.Collections
 				TableItem item = _t[_r][_c];
 				Row r = _t.GetRow(_r);
 				Column c = _t.GetColumn(_c);
-				const Align none = Align.Undefined;
+				const Align none = Align.None;
 				return (item == null) ? none : (item.Align != none) ? item.Align : (r.Align != none) ? r.Align : (c.Align != none) ? c.Align : (_t.Align != none) ? _t.Align : base.Align;
 			}
 			set {}

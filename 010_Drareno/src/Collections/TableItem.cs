@@ -438,7 +438,7 @@ namespace Drareno.Collections {
       if (child != null && !_list.Contains(child)) {
         idx = _list.Add(child);
         child.Init(this);
-        FireChangedEvent(CollectionOpCode.Add, child);
+        FireChangedEvent(CollectionOpCode.ItemAdded, child);
       }
       return idx;
     }
@@ -459,7 +459,7 @@ namespace Drareno.Collections {
           index>= 0 && index <= _list.Count) {
         _list.Insert(index, child);
         child.Init(this);
-        FireChangedEvent(CollectionOpCode.Add, child);
+        FireChangedEvent(CollectionOpCode.ItemAdded, child);
      }
     }
 
@@ -468,7 +468,7 @@ namespace Drareno.Collections {
         _list.Remove(child);
         // A removed child is detached by passing null to Init.
         child.Init(null);
-        FireChangedEvent(CollectionOpCode.Delete, child);
+        FireChangedEvent(CollectionOpCode.ItemRemoved, child);
      }
     }
 

@@ -24,7 +24,7 @@ namespace Drareno.Controls {
 		/// Starting default is pens, brushes and attributes; setting DefaultOptions re-evaluates
 		/// the default box.
 		/// </summary>
-		private XmlFormatOptions _default = XmlFormatOptions.Pens | XmlFormatOptions.Brushes | XmlFormatOptions.Attribs;
+		private XmlFormatOptions _default = XmlFormatOptions.IncludePens | XmlFormatOptions.IncludeBrushes | XmlFormatOptions.IncludePlotAttribs;
 		/// <summary>
 		/// Guards against re-entry: setting one box from a handler raises CheckedChanged on the
 		/// others, which would otherwise recurse through these handlers.
@@ -142,28 +142,28 @@ namespace Drareno.Controls {
 				// The pens box stands for both Pens and Brushes, so a value carrying only one of
 				// the two cannot come back out unchanged.
 				XmlFormatOptions o = 0;
-				if(checkImages.Checked) o |= XmlFormatOptions.Images;
-				if(checkPens.Checked) o |= XmlFormatOptions.Pens | XmlFormatOptions.Brushes;
-				if(checkAttribs.Checked) o |= XmlFormatOptions.Attribs;
-				if(checkContext.Checked) o |= XmlFormatOptions.Context;
-				if(checkPages.Checked) o |= XmlFormatOptions.Pages;
-				if(checkTemplate.Checked) o |= XmlFormatOptions.Template;
+				if(checkImages.Checked) o |= XmlFormatOptions.IncludeImages;
+				if(checkPens.Checked) o |= XmlFormatOptions.IncludePens | XmlFormatOptions.IncludeBrushes;
+				if(checkAttribs.Checked) o |= XmlFormatOptions.IncludePlotAttribs;
+				if(checkContext.Checked) o |= XmlFormatOptions.IncludeDrawContext;
+				if(checkPages.Checked) o |= XmlFormatOptions.IncludePages;
+				if(checkTemplate.Checked) o |= XmlFormatOptions.IncludeTemplate;
 				return o;
 			}
 			set {
 				// The all box is set first, and while _change is false its handler overwrites
 				// every item box; the item assignments that follow then restore the requested
 				// flags.
-				if(value == XmlFormatOptions.All) checkAll.CheckState = CheckState.Checked;
+				if(value == XmlFormatOptions.IncludeAll) checkAll.CheckState = CheckState.Checked;
 				else if(value == 0) checkAll.CheckState = CheckState.Unchecked;
 				else checkAll.CheckState = CheckState.Indeterminate;
-				checkImages.Checked = (value & XmlFormatOptions.Images) != 0;
+				checkImages.Checked = (value & XmlFormatOptions.IncludeImages) != 0;
 				// Only the Pens bit is tested here, so Brushes alone leaves the box unchecked.
-				checkPens.Checked = (value & XmlFormatOptions.Pens) != 0;
-				checkAttribs.Checked = (value & XmlFormatOptions.Attribs) != 0;
-				checkContext.Checked = (value & XmlFormatOptions.Context) != 0;
-				checkPages.Checked = (value & XmlFormatOptions.Pages) != 0;
-				checkTemplate.Checked = (value & XmlFormatOptions.Template) != 0;
+				checkPens.Checked = (value & XmlFormatOptions.IncludePens) != 0;
+				checkAttribs.Checked = (value & XmlFormatOptions.IncludePlotAttribs) != 0;
+				checkContext.Checked = (value & XmlFormatOptions.IncludeDrawContext) != 0;
+				checkPages.Checked = (value & XmlFormatOptions.IncludePages) != 0;
+				checkTemplate.Checked = (value & XmlFormatOptions.IncludeTemplate) != 0;
 				// Only re-evaluates the default box. The item handlers would do this too, but are
 				// blocked while _change is set.
 				ChangeDefaultCheck();
@@ -196,7 +196,7 @@ namespace Drareno.Controls {
 				XmlFormatOptions options = Options;
 				// All means every flag together, so a value with only Pens or only Brushes shows
 				// as indeterminate.
-				if(options == XmlFormatOptions.All) checkAll.CheckState = CheckState.Checked;
+				if(options == XmlFormatOptions.IncludeAll) checkAll.CheckState = CheckState.Checked;
 				else if(options == 0) checkAll.CheckState = CheckState.Unchecked;
 				else checkAll.CheckState = CheckState.Indeterminate;
 				ChangeDefaultCheck();

@@ -50,7 +50,7 @@ namespace Drareno.Controls
 			_sourceBox.Visible			= false;
 			_sourceBox.Properties		= srcLayout;
 			_sourceBox.ContextMenu		= srcMenu;
-			_sourceBox.FormatOptions	= XmlFormatOptions.File;
+			_sourceBox.FormatOptions	= XmlFormatOptions.Default;
 			
 			// Create panel holding the plotter
 			_pagePanel		= new Panel();

@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 
 namespace Drareno.Drawing
 {
-	using Drareno.Serialization;
 
 	/// <summary>
 	/// Page holding child pages; the new members hide the inherited ones from IPage.

@@ -1,6 +1,5 @@
 namespace Drareno.Drawing
 {
-	using Drareno.Serialization;
 
 	/// <summary>
 	/// Supplies grid settings, for example to a page through GridInfoProvider.

@@ -1,4 +1,3 @@
-using Drareno.Serialization;
 
 namespace Drareno.Drawing
 {

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.Drawing.Design;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
-using Drareno.Drawing.Base;
 using Drareno.Alias;
 using Drareno.Services.Design;
 

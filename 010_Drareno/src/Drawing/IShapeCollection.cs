@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Drawing.Design;
 using System.Collections;
 using System.ComponentModel;
-using Drareno.Drawing.Base;
 using Drareno.Collections.Design;
 
 namespace Drareno.Drawing

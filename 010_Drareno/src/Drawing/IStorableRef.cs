@@ -1,4 +1,3 @@
-using Drareno.Drawing.Base;
 
 namespace Drareno.Drawing
 {

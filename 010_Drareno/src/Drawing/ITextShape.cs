@@ -1,5 +1,4 @@
 using System;
-using Drareno.Drawing.Base;
 
 namespace Drareno.Drawing
 {

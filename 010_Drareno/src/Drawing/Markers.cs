@@ -122,8 +122,8 @@ namespace Drareno.Drawing
 			// Id 0 is the empty marker and id 1 the default one, which Empty and Default read. Ids
 			// 16 and 17 are arrows pointing in opposite directions.
 			Set(0, MarkerId.None, 5, 0, slim, null);
-			Set(1, MarkerId.Dot,  5, 0, pen, null);
-			Set(10, MarkerId.Square, 5, 0, pen, null);
+			Set(1, MarkerId.Circle,  5, 0, pen, null);
+			Set(10, MarkerId.Box, 5, 0, pen, null);
 			Set(16, MarkerId.Arrow, 10, 0, pen, pen.Brush);
 			Set(17, MarkerId.Arrow, 10, 180, pen, pen.Brush);
 		}

@@ -70,7 +70,7 @@ namespace Drareno.Drawing
 	{
 	  _list[index % _list.Count] = value;
 	  // Replacing an element raises Reset, not an insert or remove.
-	  FireChangedEvent(CollectionOpCode.Reset, value);
+	  FireChangedEvent(CollectionOpCode.ItemChanged, value);
 	}
   }
 
@@ -110,7 +110,7 @@ namespace Drareno.Drawing
 	if(pt != null && !_list.Contains(pt))
 	{
 	  i = _list.Add(pt);
-	  FireChangedEvent(CollectionOpCode.Insert, pt);
+	  FireChangedEvent(CollectionOpCode.ItemAdded, pt);
 	}
 
 	return i;
@@ -132,7 +132,7 @@ namespace Drareno.Drawing
 	if(pt != null)
 	{
 	  _list.Insert(index, pt);
-	  FireChangedEvent(CollectionOpCode.Insert, pt);
+	  FireChangedEvent(CollectionOpCode.ItemAdded, pt);
 	}
   }
 
@@ -141,7 +141,7 @@ namespace Drareno.Drawing
 	if(pt != null && _list.Contains(pt))
 	{
 	  _list.Remove(pt);
-	  FireChangedEvent(CollectionOpCode.Remove, pt);
+	  FireChangedEvent(CollectionOpCode.ItemRemoved, pt);
 	}
   }
 

@@ -1,5 +1,4 @@
 using Drareno.Util;
-using Drareno.Option;
 using Drareno.Drawing;
 using Drareno.Shapes;
 

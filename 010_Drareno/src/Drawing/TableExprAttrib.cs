@@ -55,7 +55,7 @@ namespace Drareno.Drawing
 		get
 		{
 		  // Column is the scope that counts as empty; the default from SetAttrib(null) is Sum.
-		  return(base.IsEmpty && (_operation == TableExprOperation.None) &&
+		  return(base.IsEmpty && (_operation == TableExprOperation.Sum) &&
 			 (_scope == TableExprScope.Column));
 		}
 	  }

@@ -51,7 +51,7 @@ namespace Drareno.Drawing
 		private void Init()
 		{
 			_table = new ColorTable();
-			_table.Mode = ColorTable.MapMode.Continuous;
+			_table.Mode = ColorTable.MapMode.Interpolate;
 		}
 
 		/// <summary>

@@ -433,9 +433,10 @@ namespace Drareno.Util
 
         #region copy page/report
         /// <summary>
-        /// Option set meant for copies; Copy itself uses the context's options rather than these.
+        /// Option set meant for copies (the default save options); Copy itself uses the context's
+        /// options rather than these.
         /// </summary>
-        public static readonly XmlFormatOptions CopyDefaultOptions = XmlFormatOptions.Compress | XmlFormatOptions.IEEEFormat | XmlFormatOptions.Polymorph | XmlFormatOptions.DotNetFormat;
+        public static readonly XmlFormatOptions CopyDefaultOptions = XmlFormatOptions.Default;
 
         public static bool Copy(IPageRef orig, LoaderStrategy context)
         {

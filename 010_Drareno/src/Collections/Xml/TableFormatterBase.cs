@@ -7,10 +7,7 @@ using Drareno.Drawing;
 using Drareno.Drawing.Xml;
 using Drareno.Drawing.Design;
 using Drareno.Xml;
-using Drareno.ServiceReg;
 
-using UnitsProvider = Drareno.DataUnits.UnitsProvider;
-using Resources     = Drareno.Util.Resources;
 
 namespace Drareno.Collections.Xml
 {

@@ -1,6 +1,5 @@
 using Drareno.Serial;
 using Drareno.Plotting;
-using Drareno.Plotting.Graphs;
 
 namespace Drareno.Controls.Design
 {

@@ -36,7 +36,7 @@ namespace Drareno.Controls.Design {
 			leftBox.Text           = "0";
 			leftBox.TextAlign      = HorizontalAlignment.Right;
 			// Left and top accept any real number, while width and height use PosNumber.
-			leftBox.Domain         = TextBoxDomain.RealNumber;
+			leftBox.Domain         = TextBoxDomain.Numbers;
 			// Every box feeds OnContentValidChanged, and Dispose removes exactly these handlers.
 			leftBox.ContentValidChanged  +=
 				new EventHandler(OnContentValidChanged);
@@ -50,7 +50,7 @@ namespace Drareno.Controls.Design {
 			topBox.Size           = new Size(48, 22);
 			topBox.Text           = "0";
 			topBox.TextAlign      = HorizontalAlignment.Right;
-			topBox.Domain         = TextBoxDomain.RealNumber;
+			topBox.Domain         = TextBoxDomain.Numbers;
 			topBox.ContentValidChanged  +=
 				new EventHandler(OnContentValidChanged);
 
@@ -116,7 +116,7 @@ namespace Drareno.Controls.Design {
 			widthBox.Size           = new Size(48, 22);
 			widthBox.Text           = "0";
 			widthBox.TextAlign      = HorizontalAlignment.Right;
-			widthBox.Domain         = TextBoxDomain.PosNumber;
+			widthBox.Domain         = TextBoxDomain.PositiveNumbers;
 			widthBox.ContentValidChanged  +=
 				new EventHandler(OnContentValidChanged);
 
@@ -130,7 +130,7 @@ namespace Drareno.Controls.Design {
 			heightBox.Size           = new Size(48, 22);
 			heightBox.Text           = "0";
 			heightBox.TextAlign      = HorizontalAlignment.Right;
-			heightBox.Domain         = TextBoxDomain.PosNumber;
+			heightBox.Domain         = TextBoxDomain.PositiveNumbers;
 			heightBox.ContentValidChanged  +=
 				new EventHandler(OnContentValidChanged);
 

@@ -107,7 +107,7 @@ namespace Drareno.Controls.Design
 			uxBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// UserDefined is used for the position and label offset boxes, while the tick length
 			// box below is restricted to Positive.
-			uxBox.Domain = TextBoxDomain.UserDefined;
+			uxBox.Domain = TextBoxDomain.Numbers;
 			uxBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// label01
 			label01.Location = new System.Drawing.Point(80,8);
@@ -120,7 +120,7 @@ namespace Drareno.Controls.Design
 			uyBox.Size = new System.Drawing.Size(40,22);
 			uyBox.Text = "0";
 			uyBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			uyBox.Domain = TextBoxDomain.UserDefined;
+			uyBox.Domain = TextBoxDomain.Numbers;
 			uyBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// pscaleCheck
 			pscaleCheck.Location = new System.Drawing.Point(164,8);
@@ -151,7 +151,7 @@ namespace Drareno.Controls.Design
 			lengthBox.Size = new System.Drawing.Size(80,22);
 			lengthBox.Text = "1";
 			lengthBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			lengthBox.Domain = TextBoxDomain.Positive;
+			lengthBox.Domain = TextBoxDomain.PositiveNumbers;
 			lengthBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// label0b
 			label0b.Location = new System.Drawing.Point(152,72);
@@ -180,7 +180,7 @@ namespace Drareno.Controls.Design
 			textBox.Text = "";
 			// The label text accepts any input and is not subscribed to ContentValidChanged, so it
 			// never takes part in ContentValid.
-			textBox.Domain = TextBoxDomain.Any;
+			textBox.Domain = TextBoxDomain.Text;
 			// label0i
 			label0i.Location = new System.Drawing.Point(8,152);
 			label0i.Size = new System.Drawing.Size(56,24);
@@ -198,7 +198,7 @@ namespace Drareno.Controls.Design
 			oxBox.Size = new System.Drawing.Size(48,22);
 			oxBox.Text = "0";
 			oxBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			oxBox.Domain = TextBoxDomain.UserDefined;
+			oxBox.Domain = TextBoxDomain.Numbers;
 			oxBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// label0m
 			label0m.Location = new System.Drawing.Point(144,152);
@@ -211,7 +211,7 @@ namespace Drareno.Controls.Design
 			oyBox.Size = new System.Drawing.Size(48,22);
 			oyBox.Text = "0";
 			oyBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			oyBox.Domain = TextBoxDomain.UserDefined;
+			oyBox.Domain = TextBoxDomain.Numbers;
 			oyBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// label0n
 			label0n.Location = new System.Drawing.Point(224,152);
@@ -224,7 +224,7 @@ namespace Drareno.Controls.Design
 			opBox.Size = new System.Drawing.Size(48,22);
 			opBox.Text = "0";
 			opBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			opBox.Domain = TextBoxDomain.UserDefined;
+			opBox.Domain = TextBoxDomain.Numbers;
 			opBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// label0p
 			label0p.Location = new System.Drawing.Point(8,184);

@@ -58,7 +58,7 @@ namespace Drareno.Controls.Design
 		uxBox.Size = new Size(48, 22);
 		uxBox.Text = "0";
 		uxBox.TextAlign = HorizontalAlignment.Right;
-		uxBox.Domain = TextBoxDomain.Float;
+		uxBox.Domain = TextBoxDomain.Numbers;
 		uxBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
 	    uyLabel.Location = new Point(96, 24);
@@ -70,7 +70,7 @@ namespace Drareno.Controls.Design
 		uyBox.Size = new Size(48, 22);
 		uyBox.Text = "0";
 		uyBox.TextAlign = HorizontalAlignment.Right;
-		uyBox.Domain = TextBoxDomain.Float;
+		uyBox.Domain = TextBoxDomain.Numbers;
 		uyBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
 	    ulabLabel.Location = new Point(8, 56);
@@ -92,7 +92,7 @@ namespace Drareno.Controls.Design
 		ufacBox.Size = new Size(104, 22);
 		ufacBox.Text = "1";
 		// A factor of 0 is accepted here. The tick length and raster boxes below reject it.
-		ufacBox.Domain = TextBoxDomain.NonNegativeFloat;
+		ufacBox.Domain = TextBoxDomain.NonNegativeNumbers;
 		ufacBox.TextAlign = HorizontalAlignment.Right;
 		ufacBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
@@ -270,7 +270,7 @@ namespace Drareno.Controls.Design
 		bxBox.Size = new Size(56, 22);
 		bxBox.Text = "0";
 		bxBox.TextAlign = HorizontalAlignment.Right;
-		bxBox.Domain = TextBoxDomain.Float;
+		bxBox.Domain = TextBoxDomain.Numbers;
 		bxBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
 	    byLabel.Location = new Point(8, 56);
@@ -282,7 +282,7 @@ namespace Drareno.Controls.Design
 		byBox.Size = new Size(56, 22);
 		byBox.Text = "0";
 		byBox.TextAlign = HorizontalAlignment.Right;
-		byBox.Domain = TextBoxDomain.Float;
+		byBox.Domain = TextBoxDomain.Numbers;
 		byBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
 
@@ -295,7 +295,7 @@ namespace Drareno.Controls.Design
 		bvalBox.Size = new Size(56, 22);
 		bvalBox.Text = "0";
 		bvalBox.TextAlign = HorizontalAlignment.Right;
-		bvalBox.Domain = TextBoxDomain.Float;
+		bvalBox.Domain = TextBoxDomain.Numbers;
 		bvalBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
 	    blenLabel.Location = new Point(8, 120);
@@ -307,7 +307,7 @@ namespace Drareno.Controls.Design
 		blenBox.Size = new Size(56, 22);
 		blenBox.Text = "0";
 		blenBox.TextAlign = HorizontalAlignment.Right;
-		blenBox.Domain = TextBoxDomain.Float;
+		blenBox.Domain = TextBoxDomain.Numbers;
 		blenBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
 	    bpenLabel.Location = new Point(8, 152);
@@ -436,7 +436,7 @@ namespace Drareno.Controls.Design
 		lengthBox.Size = new Size(56, 22);
 		lengthBox.Text = "1";
 		lengthBox.TextAlign = HorizontalAlignment.Right;
-		lengthBox.Domain = TextBoxDomain.PositiveFloat;
+		lengthBox.Domain = TextBoxDomain.PositiveNumbers;
 		lengthBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
 	    tickPenLabel.Location = new Point(160, 8);
@@ -460,7 +460,7 @@ namespace Drareno.Controls.Design
 		autoRasterBox.TextAlign = HorizontalAlignment.Right;
 		// The raster fields accept only values above zero, so the default text "0" in these boxes
 		// stays invalid until a value is loaded or typed.
-		autoRasterBox.Domain = TextBoxDomain.PositiveInteger;
+		autoRasterBox.Domain = TextBoxDomain.PositiveIntegers;
 		autoRasterBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
 	    rasterLabel.Location = new Point(160, 40);
@@ -472,7 +472,7 @@ namespace Drareno.Controls.Design
 		rasterBox.Size = new Size(56, 22);
 		rasterBox.Text = "0";
 		rasterBox.TextAlign = HorizontalAlignment.Right;
-		rasterBox.Domain = TextBoxDomain.PositiveFloat;
+		rasterBox.Domain = TextBoxDomain.PositiveNumbers;
 		rasterBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
 	    // The label group raises ContentValidChanged into the same handler, so its validity

@@ -28,7 +28,7 @@ namespace Drareno.Controls.Design
 	distanceBox.Location	= new Point(104, 24);
 	distanceBox.Size		= new Size(72, 22);
 	distanceBox.Text		= "0";
-	distanceBox.Domain		= TextBoxDomain.RealNumber;
+	distanceBox.Domain		= TextBoxDomain.Numbers;
 	distanceBox.TextAlign	= HorizontalAlignment.Right;
 	distanceBox.ContentValidChanged += new System.EventHandler(OnContentValidChanged);
 

@@ -1,10 +1,8 @@
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using ph = Drareno.Controls.Pheader;
 using Drareno.Collections;
 using Drareno.Applic;
-using Drareno.Controls.Design.Properties;
 
 namespace Drareno.Controls.Design
 {

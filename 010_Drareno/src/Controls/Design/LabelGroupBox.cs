@@ -48,7 +48,7 @@ namespace Drareno.Controls.Design
 			this.eachBox.Size = new System.Drawing.Size(40, 22);
 			this.eachBox.Text = "0";
 			this.eachBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.eachBox.Domain = TextBoxDomain.PositiveNatural;
+			this.eachBox.Domain = TextBoxDomain.PositiveIntegers;
 			// Each control that can hold bad input reports through OnContentValidChanged, so the
 			// group can re-evaluate ContentValid whenever one of them changes.
 			this.eachBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
@@ -149,7 +149,7 @@ namespace Drareno.Controls.Design
 			this.directionBox.Size = new System.Drawing.Size(72, 22);
 			this.directionBox.Text = "0";
 			this.directionBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.directionBox.Domain = TextBoxDomain.RealNumber;
+			this.directionBox.Domain = TextBoxDomain.Numbers;
 			this.directionBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// 
 			// offsetLabel
@@ -166,7 +166,7 @@ namespace Drareno.Controls.Design
 			this.offsetBox.Size = new System.Drawing.Size(72, 22);
 			this.offsetBox.Text = "0";
 			this.offsetBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.offsetBox.Domain = TextBoxDomain.RealNumber;
+			this.offsetBox.Domain = TextBoxDomain.Numbers;
 			this.offsetBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// 
 			// LabelGroupBox

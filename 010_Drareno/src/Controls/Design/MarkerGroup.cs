@@ -35,7 +35,7 @@ namespace Drareno.Controls.Design
 	mxBox.Size			= new Size(48, 22);
 	mxBox.Text			= "0";
 	mxBox.TextAlign		= HorizontalAlignment.Right;
-	mxBox.Domain		= TextBoxDomain.RealNumber;
+	mxBox.Domain		= TextBoxDomain.Numbers;
 	mxBox.ContentValidChanged += new System.EventHandler(OnContentValidChanged);
 
 	mylabel.Location = new Point(104, 24);
@@ -48,7 +48,7 @@ namespace Drareno.Controls.Design
 	myBox.Size			= new Size(48, 22);
 	myBox.Text			= "0";
 	myBox.TextAlign		= HorizontalAlignment.Right;
-	myBox.Domain		= TextBoxDomain.RealNumber;
+	myBox.Domain		= TextBoxDomain.Numbers;
 	myBox.ContentValidChanged += new System.EventHandler(OnContentValidChanged);
 
 	Label mtypeLabel = new Label();

@@ -140,7 +140,7 @@ namespace Drareno.Controls.Design
 			this.facBox.Size = new System.Drawing.Size(64, 22);
 			this.facBox.Text = "0";
 			this.facBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.facBox.Domain = TextBoxDomain.RealNumber;
+			this.facBox.Domain = TextBoxDomain.Numbers;
 			this.facBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// 
 			// mpLabel
@@ -157,7 +157,7 @@ namespace Drareno.Controls.Design
 			this.mpBox.Size = new System.Drawing.Size(64, 22);
 			this.mpBox.Text = "0";
 			this.mpBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.mpBox.Domain = TextBoxDomain.RealNumber;
+			this.mpBox.Domain = TextBoxDomain.Numbers;
 			this.mpBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// 
 			// mrLabel
@@ -174,7 +174,7 @@ namespace Drareno.Controls.Design
 			this.mrBox.Size = new System.Drawing.Size(64, 22);
 			this.mrBox.Text = "0";
 			this.mrBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.mrBox.Domain = TextBoxDomain.RealNumber;
+			this.mrBox.Domain = TextBoxDomain.Numbers;
 			this.mrBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// 
 			// PScaleGroup
@@ -264,7 +264,7 @@ namespace Drareno.Controls.Design
 			this.m1Box.Size = new System.Drawing.Size(64, 22);
 			this.m1Box.Text = "0";
 			this.m1Box.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.m1Box.Domain = TextBoxDomain.RealNumber;
+			this.m1Box.Domain = TextBoxDomain.Numbers;
 			this.m1Box.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// 
 			// m2Label
@@ -281,7 +281,7 @@ namespace Drareno.Controls.Design
 			this.m2Box.Size = new System.Drawing.Size(64, 22);
 			this.m2Box.Text = "0";
 			this.m2Box.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.m2Box.Domain = TextBoxDomain.RealNumber;
+			this.m2Box.Domain = TextBoxDomain.Numbers;
 			this.m2Box.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// 
 			// ScaleGroup

@@ -168,7 +168,7 @@ namespace Drareno.Controls.Design
 			this.posBox.Size = new System.Drawing.Size(96, 22);
 			this.posBox.Text = "0";
 			this.posBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.posBox.Domain = TextBoxDomain.RealNumber;
+			this.posBox.Domain = TextBoxDomain.Numbers;
 			this.posBox.ContentValidChanged += new System.EventHandler(this.OnContentValidChanged);
 			// 
 			// AxisPosGroup

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Drareno.Controls;
 using Drareno.Plotting;
-using Drareno.Design;
-using Drareno.ServiceReg;
 using Drareno.Services.Design;
 
 namespace Drareno.Controls.Design

@@ -7,7 +7,6 @@ namespace Drareno.Controls.Design {
     using System.Windows.Forms;
     
     using Drareno.Drawing;
-    using Drareno.Main;
     using Drareno.Controls;    
     
     using Drareno.Services;
@@ -502,7 +501,6 @@ namespace Drareno.Controls.Design {
     using Drareno.Plotting;
 
     using Drareno.Controls;
-    using Drareno.Main.Serial;
     using Drareno.Services.Serial;
 
     using Drareno.Drawing3D;    
@@ -689,7 +687,6 @@ namespace Drareno.Controls.Design {
     using System.ComponentModel;
     
     using Drareno.Plotting3D.Cyl;
-    using Drareno.Main.Serial;
     using Drareno.Services.Serial;
 
     public class ExcDrawStylesEditor : FlagsEditor
@@ -745,7 +742,6 @@ namespace Drareno.Controls.Design {
     using System.Drawing;
     using System.Drawing.Design;
     using System.ComponentModel;
-    using Drareno.Main.Serial;
     using Drareno.Services.Serial;
     using Drareno.Plotting;
 
@@ -796,7 +792,6 @@ namespace Drareno.Controls.Design {
 }
 namespace Drareno.Controls.Design {
     using System;
-    using Drareno.Main.Serial;
     using System.Drawing;
     using System.Drawing.Design;
     using System.ComponentModel;
@@ -867,7 +862,6 @@ namespace Drareno.Controls.Design {
 }
 namespace Drareno.Controls.Design
 {
-    using Drareno.Main.Serial;
     using Drareno.Drawing;
 
     public class PageBreakModeEditor : FlagsEditor

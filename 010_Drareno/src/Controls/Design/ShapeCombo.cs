@@ -3,17 +3,12 @@ using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Windows.Forms;
 
-using Drareno.Design;
 using Drareno.Drawing.Design;
 using Drareno.Pages;
 using Drareno.Shapes;
 using Drareno.Controls;
-using Drareno.Controls.Serialization;
-using Drareno.ServiceReg;
 using Drareno.Util;
 
-using Property  = Drareno.DataAccess.Property;
-using MapMode   = Drareno.DataAccess.MapMode;
 
 namespace Drareno.Controls.Design
 {

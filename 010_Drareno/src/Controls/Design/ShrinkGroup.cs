@@ -29,7 +29,7 @@ namespace Drareno.Controls.Design
 	srefBox.Location	= new Point(48, 24);
 	srefBox.Size		= new Size(64, 22);
 	srefBox.Text		= "0";
-	srefBox.Domain		= TextBoxDomain.RealNumber;
+	srefBox.Domain		= TextBoxDomain.Numbers;
 	srefBox.TextAlign	= HorizontalAlignment.Right;
 	srefBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 
@@ -42,7 +42,7 @@ namespace Drareno.Controls.Design
 	svalBox.Location	= new Point(48, 56);
 	svalBox.Size		= new Size(64, 22);
 	svalBox.Text		= "0";
-	svalBox.Domain		= TextBoxDomain.RealNumber;
+	svalBox.Domain		= TextBoxDomain.Numbers;
 	svalBox.TextAlign	= HorizontalAlignment.Right;
 	svalBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 

@@ -2,7 +2,6 @@ using Drareno.Collections;
 using Drareno.Controls.Design;
 using Drareno.Drawing;
 using Drareno.Icons;
-using Drareno.Serialization;
 using Drareno.Services.Design;
 using System;
 using System.Windows.Forms;

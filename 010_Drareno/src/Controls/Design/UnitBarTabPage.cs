@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Drareno.Serial;
 using Drareno.Plotting;
-using Drareno.Plotting.Graphs;
 
 namespace Drareno.Controls.Design
 {

@@ -26,7 +26,7 @@ namespace Drareno.Controls.Design
 	mBox.Location	= new Point(64, 24);
 	mBox.Size		= new Size(112, 22);
 	mBox.Text		= "0";
-	mBox.Domain		= TextBoxDomain.RealNumber;
+	mBox.Domain		= TextBoxDomain.Numbers;
 	mBox.TextAlign	= HorizontalAlignment.Right;
 	mBox.ContentValidChanged += new EventHandler(OnContentValidChanged);
 

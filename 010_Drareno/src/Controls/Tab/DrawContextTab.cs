@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using Drareno.Drawing;
-using Drareno.DrawControls;
 using Drareno.Controls;
 
 namespace Drareno.Controls.Tab

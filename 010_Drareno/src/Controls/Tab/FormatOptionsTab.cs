@@ -230,12 +230,12 @@ namespace Drareno.Controls.Tab
 			{
 				XmlFormatOptions	options = XmlFormatOptions.None;
 				
-				if (checkImages.Checked) options |= XmlFormatOptions.Images;
-				if (checkPens.Checked) options |= XmlFormatOptions.Draw;
-				if (checkAttribs.Checked) options |= XmlFormatOptions.Attributes;
-				if (checkContext.Checked) options |= XmlFormatOptions.Context;
-				if (checkPages.Checked) options |= XmlFormatOptions.Pages;
-				if (checkTemplate.Checked) options |= XmlFormatOptions.Template;
+				if (checkImages.Checked) options |= XmlFormatOptions.IncludeImages;
+				if (checkPens.Checked) options |= XmlFormatOptions.IncludePens | XmlFormatOptions.IncludeBrushes;
+				if (checkAttribs.Checked) options |= XmlFormatOptions.IncludePlotAttribs;
+				if (checkContext.Checked) options |= XmlFormatOptions.IncludeDrawContext;
+				if (checkPages.Checked) options |= XmlFormatOptions.IncludePages;
+				if (checkTemplate.Checked) options |= XmlFormatOptions.IncludeTemplate;
 
 				return options;
 			}
@@ -246,21 +246,21 @@ namespace Drareno.Controls.Tab
 				// The all box is set first; its handler then copies Checked (false for
 				// Indeterminate) onto every item, and the per-item assignments below overwrite
 				// that with the real flags.
-				if (value == XmlFormatOptions.All)
+				if (value == XmlFormatOptions.IncludeAll)
 					checkAll.CheckState = CheckState.Checked;
 				else if (value == XmlFormatOptions.None)
 					checkAll.CheckState = CheckState.Unchecked;
 				else
 					checkAll.CheckState = CheckState.Indeterminate;
 					
-				checkImages.Checked = ((value & XmlFormatOptions.Images) != 0);
+				checkImages.Checked = ((value & XmlFormatOptions.IncludeImages) != 0);
 				// The getter maps this box to Draw and the setter reads Pens; the two directions
 				// only round-trip if those flags share bits.
-				checkPens.Checked = ((value & XmlFormatOptions.Pens) != 0);
-				checkAttribs.Checked = ((value & XmlFormatOptions.Attributes) != 0);
-				checkContext.Checked = ((value & XmlFormatOptions.Context) != 0);
-				checkPages.Checked = ((value & XmlFormatOptions.Pages) != 0);
-				checkTemplate.Checked = ((value & XmlFormatOptions.Template) != 0);
+				checkPens.Checked = ((value & XmlFormatOptions.IncludePens) != 0);
+				checkAttribs.Checked = ((value & XmlFormatOptions.IncludePlotAttribs) != 0);
+				checkContext.Checked = ((value & XmlFormatOptions.IncludeDrawContext) != 0);
+				checkPages.Checked = ((value & XmlFormatOptions.IncludePages) != 0);
+				checkTemplate.Checked = ((value & XmlFormatOptions.IncludeTemplate) != 0);
 				ChangeDefaultCheck ();
 			}
 		}
@@ -308,7 +308,7 @@ namespace Drareno.Controls.Tab
 
 				// All, None or a mix maps to checked, unchecked or indeterminate, so a partial
 				// choice shows as a third state.
-				if (options == XmlFormatOptions.All)
+				if (options == XmlFormatOptions.IncludeAll)
 					checkAll.CheckState = CheckState.Checked;
 				else if (options == XmlFormatOptions.None)
 					checkAll.CheckState = CheckState.Unchecked;

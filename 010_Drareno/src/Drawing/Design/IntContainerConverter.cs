@@ -12,14 +12,6 @@ namespace Drareno.Drawing.Design
 {
 	#region IntContainerConverter
 
-	// filter mode
-	public enum FilterMode
-	{
-		None,
-		Positive,	// value > 0
-		Negative	// value < 0
-	}
-
 	/// <summary>
 	/// Int32 converter whose values are indices into a container. It shows each index as "index:
 	/// description" and parses the index back from text of that form.

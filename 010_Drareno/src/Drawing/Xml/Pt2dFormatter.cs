@@ -2,10 +2,8 @@ using System.Xml;
 
 using Drareno.Util;
 using Drareno.Drawing;
-using Drareno.Drawing.Formatter.Plot;
 using Drareno.Xml;
 using Drareno.Xml.Formatter;
-using Drareno.Xml.Formatter.Plot;
 
 namespace Drareno.Drawing.Xml
 {

@@ -188,7 +188,7 @@ namespace Drareno.PageDesign.View
             checkOutlined.Checked = HasTextStyle(TextStyle.Outlined);
             checkShadow.Checked =    HasTextStyle(TextStyle.Shadow);
             checkEmboss.Checked = HasTextStyle(TextStyle.Emboss);
-            checkEngrave.Checked = HasTextStyle(TextStyle.Engraved);
+            checkEngrave.Checked = HasTextStyle(TextStyle.Engrave);
             checkBlock.Checked =    HasTextStyle(TextStyle.Block);
             checkHatch.Checked = HasTextStyle(TextStyle.Hatch);
             // Three states show whether none, all or some of the flags are set; the same rule is
@@ -234,7 +234,7 @@ namespace Drareno.PageDesign.View
                 }
                 else if  (check == checkEngrave)
                 {
-                    SetTextStyle(TextStyle.Engraved, state);
+                    SetTextStyle(TextStyle.Engrave, state);
                 }
                 else if  (check == checkBlock)
                 {

@@ -4,7 +4,6 @@ using Drareno.Applic;
 using Drareno.Xml;
 
 using Drareno.Util;
-using Drareno.Util.Setup;
 
 namespace Drareno.Services.Common
 {

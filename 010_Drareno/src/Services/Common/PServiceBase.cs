@@ -11,8 +11,6 @@ using Drareno.Drawing;
 using Drareno.Printer;
 using Drareno.Services;
 using Drareno.Services.Drawing;
-using Drareno.Services.Printer;
-using Drareno.Services.Printer.Generic;
 using Drareno.Services.PrinterOptions;
 using Drareno.Util;
 

@@ -8,6 +8,14 @@ namespace Drareno.Services.Common
         AutoScale,
         BestFit,
         MaxWidth,
-        MaxHeight
+        MaxHeight,
+        /// <summary>
+        /// Neither auto scale nor a fit: the page keeps its zoom factor. The viewers name it
+        /// NoScale (PageViewer) or None (ReportViewer), and the ReportViewer's auto scale fits
+        /// the Width.
+        /// </summary>
+        NoScale,
+        None = NoScale,
+        Width = MaxWidth
     }
 }
