@@ -1,0 +1,175 @@
+// Stand-in for PC-DMIS automation: part programs, probes and tips (see Application.cs).
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace PCDLRN
+{
+    public interface IPartPrograms
+    {
+        PartProgram Add(string fileName, UNITTYPE units, string machineName, string probeFileName);
+        void CloseAll();
+        Application Parent { get; }
+    }
+
+    public class PartPrograms : IPartPrograms
+    {
+        private readonly List<PartProgram> list = new List<PartProgram>();
+
+        public PartPrograms(Application parent) { Parent = parent; }
+
+        public Application Parent { get; private set; }
+        public int Count { get { return list.Count; } }
+        internal PartProgram Active { get { return list.Count > 0 ? list[list.Count - 1] : null; } }
+
+        /// <summary>Opens a new part program; it becomes the active one.</summary>
+        public PartProgram Add(string fileName, UNITTYPE units, string machineName, string probeFileName)
+        {
+            PartProgram program = new PartProgram(this, fileName, units, probeFileName);
+            list.Add(program);
+            return program;
+        }
+
+        public void CloseAll() { list.Clear(); }
+
+        internal void Remove(PartProgram program) { list.Remove(program); }
+    }
+
+    public interface IPartProgram
+    {
+        Commands Commands { get; }
+        PartPrograms Parent { get; }
+        void Quit();
+    }
+
+    public delegate void CommandEventHandler(Command Command);
+    public delegate void EndExecutionHandler(int TerminationType);
+    public delegate void MessageHandler(string Message);
+
+    public class PartProgram : IPartProgram
+    {
+        private readonly string fileName;
+
+        internal PartProgram(PartPrograms parent, string fileName, UNITTYPE units, string probeFileName)
+        {
+            Parent = parent;
+            this.fileName = fileName;
+            Units = units;
+            Commands = new Commands(this);
+            Probes = new Probes(probeFileName);
+            PartProgramSettings = new PartProgramSettings();
+        }
+
+        public PartPrograms Parent { get; private set; }
+        public Commands Commands { get; private set; }
+        public Probes Probes { get; private set; }
+        public PartProgramSettings PartProgramSettings { get; private set; }
+        public UNITTYPE Units { get; set; }
+        public bool ExecuteDialogVisible { get; set; }
+        public bool ExecutionWasCancelled { get; private set; }
+        /// <summary>Probe objects are never held open here.</summary>
+        public bool NoActiveProbesObject { get { return true; } }
+
+        public event CommandEventHandler OnAddObject;
+        public event CommandEventHandler OnObjectExecuted;
+        public event EndExecutionHandler OnEndExecution;
+        public event MessageHandler OnExecuteDialogStatusMsg;
+        public event MessageHandler OnExecuteDialogErrorMsg;
+
+        internal void RaiseAddObject(Command command) { OnAddObject?.Invoke(command); }
+
+        /// <summary>
+        /// Runs the program: every feature is measured at its nominal points (measured = nominal),
+        /// OnObjectExecuted is raised for each executed feature, then OnEndExecution(0).
+        /// </summary>
+        public bool EXECUTE()
+        {
+            ExecutionWasCancelled = false;
+            OnExecuteDialogStatusMsg?.Invoke("Executing");
+            foreach (CommandData data in Commands.All)
+            {
+                if (!data.IsFeature)
+                    continue;
+                Commands.Measure(data);
+                OnObjectExecuted?.Invoke(new Command(Commands, data));
+            }
+            OnEndExecution?.Invoke(0);
+            return true;
+        }
+
+        /// <summary>Writes the command list as text (ID, type and fields).</summary>
+        public bool Save()
+        {
+            if (string.IsNullOrEmpty(fileName))
+                return false;
+            using (StreamWriter writer = new StreamWriter(fileName))
+            {
+                foreach (CommandData data in Commands.All)
+                    writer.WriteLine(data.ToString());
+            }
+            return true;
+        }
+
+        public void Close() { Parent.Remove(this); }
+        public void Quit() { Parent.Remove(this); }
+        public void RefreshPart() { }
+
+        /// <summary>No operator is there to answer: the stand-in answers "cancel".</summary>
+        public ENUM_PCDMSG_RETVALS MessageBox(string text, string caption, ENUM_PCDMSG_TYPES type)
+        {
+            return 0;
+        }
+    }
+
+    public class PartProgramSettings
+    {
+        public int WarnLoadProbe { get; set; }
+        public int PointOnlyMode { get; set; }
+    }
+
+    public class Probes
+    {
+        private readonly string probeFile;
+
+        public Probes(string probeFile) { this.probeFile = probeFile; }
+
+        public bool Visible { get; set; }
+
+        /// <summary>Every probe file holds one probe with one vertical tip.</summary>
+        public probe Item(string name) { return new probe(); }
+
+        public void CancelChanges() { }
+    }
+
+    public class probe
+    {
+        public probe() { Tips = new Tips(); }
+        public Tips Tips { get; private set; }
+    }
+
+    public class Tips
+    {
+        private readonly List<Tip> list = new List<Tip> { new Tip("T1A0B0", 0, 0, 0, 1, 2.0) };
+        public int Count { get { return list.Count; } }
+        /// <summary>1-based.</summary>
+        public Tip Item(int index) { return list[index - 1]; }
+    }
+
+    public class Tip
+    {
+        public Tip(string id, double a, double i, double j, double k, double diam)
+        {
+            ID = id;
+            this.a = a;
+            IJK = new PointData { I = i, J = j, K = k };
+            this.diam = diam;
+            MeasDiam = diam;
+        }
+
+        public string ID { get; private set; }
+        public PointData IJK { get; private set; }
+        public double a { get; private set; }
+        public double diam { get; private set; }
+        public double MeasDiam { get; private set; }
+    }
+}
