@@ -51,12 +51,12 @@ namespace Drareno.PageDesign
 
 			_root = new SplitSection();
 			_root.Vertical = false;
-			_root.SecondaryAlign = SecAlign.Primary;
+			_root.SecondaryAlign = SecAlign.Near;
 
 			// second split
 			SplitSection split = new SplitSection(_root);
 			split.Vertical = true;
-			split.SecondaryAlign = SecAlign.Secondary;
+			split.SecondaryAlign = SecAlign.Far;
 
 			//---------------------------------------------------------------
 

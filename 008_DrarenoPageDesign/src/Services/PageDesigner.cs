@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Drareno.Drawing;
 using Drareno.Util;
-using Drareno.Windows;
 using Drareno.Serial;
 using Drareno.Applic;
 using Drareno.Resources;

@@ -5,7 +5,6 @@ using Drareno.Util;
 using Drareno.Drawing;
 using Drareno.Services;
 using Drareno.PageDesign.Services;
-using Drareno.PageDesign.Plot;
 
 
 namespace Drareno.PageDesign.View {

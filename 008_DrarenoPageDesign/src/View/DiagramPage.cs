@@ -55,7 +55,7 @@ internal class DiagramPage : TabPage, IDiagram, IPageRef, IScalable, IStorableRe
         // selection nodes over the page.
         c.Page.GridInfoProvider = this;       
         _selProps = new SelectionProperties(this);
-        _options = XmlFormatOptions.All;
+        _options = XmlFormatOptions.IncludeAll;
 
         this.SuspendLayout();
         _sourceView.SuspendLayout();
@@ -74,7 +74,7 @@ internal class DiagramPage : TabPage, IDiagram, IPageRef, IScalable, IStorableRe
         _rulers = new Rulers(_layoutPanel, settings.RulerInfo, RULER_SIZE);
         _rulers.Click += new EventHandler(OnClickControl);
         _sourceView.Properties = settings.LayoutProperties;
-        _sourceView.BorderStyle = BorderStyle.Fixed3D;
+        _sourceView.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
         _sourceView.Visible = false;
         this.Controls.Add(_layoutPanel);
         this.Controls.Add(_sourceView);
@@ -302,8 +302,8 @@ internal class DiagramPage : TabPage, IDiagram, IPageRef, IScalable, IStorableRe
             // The requested value is first clamped to the allowed scale range.
             double d = Scaling.MapToScaleRange(value);
             // A change is applied while a rescale is already running, or when the difference from
-            // the current factor is not above the helper's delta; other values are dropped.
-            if (_scrollPanel.Scaling || !Util.Math.AbsGreaterDelta(d - _scaleFactor)) {
+            // the current factor is above the helper's delta; other values are dropped.
+            if (_scrollPanel.Scaling || Util.Math.AbsGreaterDelta(d - _scaleFactor)) {
                 _scaleFactor = d;
                 // Invoke keeps the rescale on the UI thread even when zoom is set from elsewhere.
                 this.Invoke(new VoidDelegate(ChangeScaleFactor), null);
@@ -615,9 +615,9 @@ internal class DiagramPage : TabPage, IDiagram, IPageRef, IScalable, IStorableRe
     private void OnPageChanged(object source, FrameEventArgs args) {
         if(!_ignoreNotify) {
             if(!_refresh) {
-                // Enforce operations change the page without counting as an edit, so they do not
-                // set the dirty flag.
-                NotifyObservers(_selRoot, args.OpCode != FrameEventOpCode.Enforce);
+                // Sync operations change the page without counting as an edit, so they do not set
+                // the dirty flag.
+                NotifyObservers(_selRoot, args.OpCode != FrameEventOpCode.FrameSync);
             }
             DPageControl c = PageControl;
             if (c != null && c.Visible) {

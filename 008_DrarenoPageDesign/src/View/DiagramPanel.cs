@@ -168,7 +168,7 @@ namespace Drareno.PageDesign.View
 			Controls.Add (_toolBar);
 
 			BackColor									= SystemColors.Control;
-			BorderStyle									= BorderStyle.Fixed3D;
+			BorderStyle									= System.Windows.Forms.BorderStyle.Fixed3D;
 			Dock										= DockStyle.Fill;
 			DockPadding.All								= 2;
 			Name										= "DiagramPanel";
@@ -991,7 +991,7 @@ namespace Drareno.PageDesign.View
 				// Notification is turned off while shapes are added, and NotifyObservers sends one
 				// update at the end.
 				sel.Diagram.DisableNotification ();
-				sel.State			= SelectionState.ShapesSelected;
+				sel.State			= SelectionState.Contained;
 				sel.Add				(s);
 				sel.Diagram.NotifyObservers (sel, true);
 
@@ -1004,7 +1004,7 @@ namespace Drareno.PageDesign.View
 				if (list != null && list.Count > 0)
 				{
 					sel.Diagram.DisableNotification ();
-					sel.State			= SelectionState.ShapesSelected;
+					sel.State			= SelectionState.Contained;
 					
 					// Finds the top-left corner of the loaded shapes, then shifts all of them by
 					// it; shapes at (30,40) and (50,45) end up at (0,0) and (20,5), so their
@@ -1014,8 +1014,8 @@ namespace Drareno.PageDesign.View
 					
 					foreach (IShape i in list)
 					{
-						lx				= Math.Min (lx, i.X);
-						ly				= Math.Min (ly, i.Y);
+						lx				= System.Math.Min (lx, i.X);
+						ly				= System.Math.Min (ly, i.Y);
 					}
 					
 					foreach (IShape i in list)
@@ -1054,8 +1054,8 @@ namespace Drareno.PageDesign.View
 					int x				= (Width - _diagPropsBox.Width) / 2;
 					int y				= (Height - _diagPropsBox.Height) / 2;
 					Point p				= PointToScreen (Location);
-					rect.X				= Math.Max (0, p.X + x);
-					rect.Y				= Math.Max (0, p.Y + y);
+					rect.X				= System.Math.Max (0, p.X + x);
+					rect.Y				= System.Math.Max (0, p.Y + y);
 				}
 
 				_diagPropsBox.Bounds	= rect;
@@ -1135,8 +1135,8 @@ namespace Drareno.PageDesign.View
 					int y				= (Height - _aliasEditor.Height) / 2;
 					// Unlike Configure, this uses the panel's Left and Top (parent coordinates),
 					// not screen coordinates.
-					rect.X				= Math.Max (0, Left + x);
-					rect.Y				= Math.Max (0, Top + y);
+					rect.X				= System.Math.Max (0, Left + x);
+					rect.Y				= System.Math.Max (0, Top + y);
 					rect.Width			= _aliasEditor.Width;
 					rect.Height			= _aliasEditor.Height;
 				}

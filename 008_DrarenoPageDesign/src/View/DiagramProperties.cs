@@ -5,7 +5,7 @@ namespace Drareno.PageDesign.View {
 	public class DiagramProperties : IPageRef, IStorableRef {
 		public DPageControl View;
 		public double       ScaleFactor;
-		internal XmlFormatOptions FormatOptions = XmlFormatOptions.Brief;
+		internal XmlFormatOptions FormatOptions = XmlFormatOptions.None;
 		public DiagramProperties() {
 			Set(null);
 		}
@@ -30,7 +30,7 @@ namespace Drareno.PageDesign.View {
 			} else {
 				View          = null;
 				ScaleFactor   = 1.0;
-				FormatOptions = XmlFormatOptions.Brief;
+				FormatOptions = XmlFormatOptions.None;
 			}
 		}
 	}

@@ -9,7 +9,6 @@ using Drareno.Controls;
 using Drareno.Controls.Tab;
 using Drareno.PageDesign.Services;
 
-using Plotting;
 
 namespace Drareno.PageDesign.View {
 

@@ -87,7 +87,7 @@ internal class DiagramTab : TabPage {
         this.Controls.Add(_combo);
 
         this.BackColor = SystemColors.Control;
-        this.BorderStyle = BorderStyle.Fixed3D;
+        this.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
         this.Dock = DockStyle.Bottom;
         this.DockPadding.All = 2;
         this.Text = "Properties";

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Drareno.PageDesign.Services;
-using Drareno.PageDesign.Document;
 using Drareno.Drawing;
 using Drareno.Shapes;
 
@@ -248,9 +247,9 @@ namespace Drareno.PageDesign.View
          tn.ForeColor = sn.Shape.Selectable ? Color.Black : Color.Gray;
          // Selected nodes are shown by their background colour, because the native TreeView
          // selection is always cancelled in OnBeforeSelect.
-         tn.BackColor = (sn.State == SelectionState.Selected) ? SystemColors.Control : SystemColors.Window;
+         tn.BackColor = (sn.State == SelectionState.Active) ? SystemColors.Control : SystemColors.Window;
 
-         if (sn.State == SelectionState.Selected)
+         if (sn.State == SelectionState.Active)
          {
             _selTreeNode = tn;
          }
@@ -340,7 +339,7 @@ namespace Drareno.PageDesign.View
                   }
                   else if (KeysUtil.CtrlPressed)
                   {
-                     bool isSel = sn.State == SelectionState.Selected;
+                     bool isSel = sn.State == SelectionState.Active;
 
                      if (!isSel)
                      {
@@ -459,7 +458,7 @@ namespace Drareno.PageDesign.View
 
                   // Arrow keys toggle the target node. Without modifiers, Select(false) is
                   // expected to replace the selection.
-                  if (sn.State != SelectionState.Selected)
+                  if (sn.State != SelectionState.Active)
                   {
                      sn.Select(multiSel);
                   }

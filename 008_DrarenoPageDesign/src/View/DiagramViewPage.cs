@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Drareno.Services;
 using Drareno.PageDesign.Services;
 
-using Plotting;
 
 namespace Drareno.PageDesign.View {
     /// <summary>

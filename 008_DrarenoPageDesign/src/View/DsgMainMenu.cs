@@ -523,9 +523,9 @@ namespace Drareno.PageDesign.View
 				// RootNode, SelectedShapes and FirstSelected are read without null checks, so a
 				// non-null diagram is expected to always have a root node and a selection list,
 				// even an empty one.
-				Drareno.PageDesign.SelectionNode root = page.RootNode;
+				Drareno.PageDesign.View.SelectionNode root = page.RootNode;
 				System.Collections.ArrayList sels = root.SelectedShapes;
-				Drareno.PageDesign.SelectionNode first = root.FirstSelected;
+				Drareno.PageDesign.View.SelectionNode first = root.FirstSelected;
 				int cnt = 0;
 				foreach ( Drareno.Drawing.IShape shape in sels )
 				{
@@ -541,7 +541,7 @@ namespace Drareno.PageDesign.View
 				// align and order disabled.
 				this.ItemsSelected = 	first != null && first != root;
 				this.EnablePaste = !this._view.Clipboard.IsEmpty;
-				this.EnableUndelete = Drareno.PageDesign.SelectionUtil.EnableUndelete;
+				this.EnableUndelete = Drareno.PageDesign.View.SelectionUtil.EnableUndelete;
 				// Store needs at least one selected shape and no page among them. For example,
 				// three shapes with one IPage give cnt = 1, so Store stays disabled.
 				this.EnableStore = sels.Count >= 1 && cnt == 0;
@@ -727,7 +727,7 @@ namespace Drareno.PageDesign.View
 			{
 				DockStatusMenuItem item = this.itemPanes.MenuItems[i] as DockStatusMenuItem;
 				Drareno.Forms.LeafSection leaf = this._leaves[i];
-				item.DockStatus = leaf.Hidden ? DockStatus.Hidden : (leaf.Docked ? DockStatus.Docked : DockStatus.Floating);
+				item.DockStatus = leaf.Hidden ? DockStatus.Hidden : (leaf.Docked ? DockStatus.Docked : DockStatus.Undocked);
 				// A pane that is shown but cannot dock is greyed out, so its status can't be
 				// switched from here; a hidden pane always stays enabled so it can be brought
 				// back.

@@ -60,7 +60,7 @@ namespace Drareno.PageDesign.View
                 // not defined.
                 if(index1 < 0) return 1;
                 if(index2 < 0) return -1;
-                return Math.Sign(index1 - index2);
+                return System.Math.Sign(index1 - index2);
             }
 
         }
@@ -167,12 +167,9 @@ namespace Drareno.PageDesign.View
                 _resources.Clear();
                 _resources = null;
             }
-            // Clears the list obtained from ShapeBuilder.ShapeTypes, which is the same instance
-            // other code may still read.
-            if(_shapeTypes != null) {
-                _shapeTypes.Clear();
-                _shapeTypes = null;
-            }
+            // The list is ShapeBuilder's own shape table, shared by the whole process: it is only
+            // released here, not cleared.
+            _shapeTypes = null;
             base.Dispose(disposing);
         }
 

@@ -4,7 +4,6 @@ using System.Drawing;
 namespace Drareno.PageDesign.View
 {
    using Drareno.PageDesign.Services;
-   using Drareno.PageDesign.Document;
 
 
    internal class ExplorerPanel : Panel

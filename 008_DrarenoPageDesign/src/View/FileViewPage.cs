@@ -236,7 +236,7 @@ namespace Drareno.PageDesign.View {
 			set {
 				// Clamped to at least 1. If the value is lowered, the list shrinks by only one
 				// item per later addition.
-				_maxLength = Math.Max(value, 1);
+				_maxLength = System.Math.Max(value, 1);
 			}
 		}
 		TreeNode CreateNode(
@@ -404,7 +404,7 @@ namespace Drareno.PageDesign.View {
 					} else {
 						exact = null;
 						int offset = name.Length;
-						int minOff = Math.Min(item.Length, prefix.Length);
+						int minOff = System.Math.Min(item.Length, prefix.Length);
 						while(offset < minOff && item[offset] == prefix[offset]) {
 							offset++;
 						}

@@ -6,7 +6,6 @@ using Drareno.Util;
 using Drareno.Controls;
 using Drareno.PageDesign.Services;
 
-using Plotting;
 
 namespace Drareno.PageDesign.View {
     /// <summary>

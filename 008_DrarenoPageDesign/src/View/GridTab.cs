@@ -98,7 +98,7 @@ namespace Drareno.PageDesign.View
          // sizeBox
          // 
          sizeBox.BackColor = SystemColors.Window;
-         sizeBox.BorderStyle = BorderStyle.Fixed3D;
+         sizeBox.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
          sizeBox.Location = new System.Drawing.Point(112, 16);
          sizeBox.Size = new System.Drawing.Size(64, 24);
          sizeBox.TextAlign = System.Drawing.ContentAlignment.MiddleRight;

@@ -142,11 +142,11 @@ namespace Drareno.PageDesign.View
 				MruLength       = 5;
 				_mruList.Clear();
 				HistoryLength   = 20;
-				PaperInfo       = new PaperInfo(PaperFormat.A4,PageOrientation.Portait);
+				PaperInfo       = new PaperInfo(PaperFormat.A4,PageOrientation.Portrait);
 				ScaleFactor     = 1;
 				GridInfo        = new GridInfo();
 				RulerInfo       = new RulerInfo();
-				FormatOptions	= XmlFormatOptions.Define|XmlFormatOptions.Top;
+				FormatOptions	= XmlFormatOptions.Default;
 				// DrawContext is recreated only on reset, never by copying, because copying calls
 				// Set on the existing one.
 				DrawContext     = new DrawContext(true,(DrawContext)null);

@@ -7,7 +7,6 @@ namespace Drareno.PageDesign.View
 {
    using Drareno.Controls;
    using Drareno.PageDesign.Services;
-   using Drareno.PageDesign.Document;
    using Drareno.Services;
    using Drareno.Services.Design;
 

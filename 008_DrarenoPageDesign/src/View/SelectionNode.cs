@@ -171,7 +171,7 @@ namespace Drareno.PageDesign.View
 			{
 				SelectionNode n = null;
 				// Depth-first, the first focused node wins and its children are not searched.
-				if (State == SelectionState.Focused)
+				if (State == SelectionState.Active)
 				{
 					n = this;
 				}
@@ -196,7 +196,7 @@ namespace Drareno.PageDesign.View
 			{
 				SelectionNode n = null;
 				// Only a Selected (not Focused) non-root node counts; the root is never a target.
-				if ((State == SelectionState.Selected) && (Parent != null))
+				if ((State == SelectionState.Active) && (Parent != null))
 				{
 					n = this;
 				}
@@ -241,7 +241,7 @@ namespace Drareno.PageDesign.View
 			{
 				// For a focused node the search starts at its parent; otherwise at the node
 				// itself.
-				return (_parent != null && State == SelectionState.Focused) ? _parent : this;
+				return (_parent != null && State == SelectionState.Active) ? _parent : this;
 			}
 		}
 
@@ -270,7 +270,7 @@ namespace Drareno.PageDesign.View
 		private void SearchSelectedNodes(ArrayList selected)
 		{
 			// The root is never reported as selected even when focused.
-			if ((State == SelectionState.Focused) && (Root != this))
+			if ((State == SelectionState.Active) && (Root != this))
 			{
 				selected.Add(this);
 			}
@@ -282,7 +282,7 @@ namespace Drareno.PageDesign.View
 
 		private void SearchSelectedShapes(ArrayList selected)
 		{
-			if ((State == SelectionState.Focused) && (Root != this))
+			if ((State == SelectionState.Active) && (Root != this))
 			{
 				selected.Add(this.Shape);
 			}
@@ -305,7 +305,7 @@ namespace Drareno.PageDesign.View
 				{
 					f.Shapes.Add(shp);
 				}
-				shp.SelectionState = SelectionState.Focused;
+				shp.SelectionState = SelectionState.Active;
 				node = new SelectionNode(_diagram, this, shp);
 				_elements.Add(node);
 			}
@@ -322,7 +322,7 @@ namespace Drareno.PageDesign.View
 				{
 					f.Shapes.Insert(0, shp);
 				}
-				shp.SelectionState = SelectionState.Focused;
+				shp.SelectionState = SelectionState.Active;
 				node = new SelectionNode(_diagram, this, shp);
 				_elements.Insert(0, node);
 			}
@@ -355,7 +355,7 @@ namespace Drareno.PageDesign.View
 			for (int i = _elements.Count-1; i >= 0; i--)
 			{
 				SelectionNode n = _elements[i] as SelectionNode;
-				if (n.State == SelectionState.Focused)
+				if (n.State == SelectionState.Active)
 				{
 					if (Remove(n))
 					{
@@ -387,7 +387,7 @@ namespace Drareno.PageDesign.View
 				selected = new ArrayList();
 				foreach (SelectionNode node in _parent.Elements)
 				{
-					if (node.State == SelectionState.Focused)
+					if (node.State == SelectionState.Active)
 					{
 						selected.Add(node);
 					}
@@ -399,7 +399,7 @@ namespace Drareno.PageDesign.View
 			{
 				foreach (SelectionNode node in selected)
 				{
-					node.State = SelectionState.Focused;
+					node.State = SelectionState.Active;
 				}
 			}
 		}
@@ -415,7 +415,7 @@ namespace Drareno.PageDesign.View
 			// it by one.
 			int eMode = Shape.EditMode; // Save the original edit mode
 			ClearSelection(ctrl);
-			Shape.SelectionState = SelectionState.Focused;
+			Shape.SelectionState = SelectionState.Active;
 			Shape.EditMode = eMode + (edit ? 1 : 0);
 			Root.UpdateShapes();
 			_diagram.NotifyObservers(this, false);
@@ -447,7 +447,7 @@ namespace Drareno.PageDesign.View
 				bool inClip = false;
 				// Hit nodes already focused are skipped but still searched, so a click reaches
 				// unselected shapes beneath the selection.
-				if (inside && Shape.SelectionState != SelectionState.Focused)
+				if (inside && Shape.SelectionState != SelectionState.Active)
 				{
 					n = this;
 				}
@@ -522,7 +522,7 @@ namespace Drareno.PageDesign.View
 				}
 				else if (KeysUtil.CtrlPressed)
 				{
-					if (n.State == SelectionState.Focused)
+					if (n.State == SelectionState.Active)
 					{
 						n.Unselect(true);
 					}
@@ -551,7 +551,7 @@ namespace Drareno.PageDesign.View
 			{
 				foreach (SelectionNode sn in n.Elements)
 				{
-					if (sn.State == SelectionState.Focused)
+					if (sn.State == SelectionState.Active)
 					{
 						selected.Add(sn);
 					}
@@ -571,7 +571,7 @@ namespace Drareno.PageDesign.View
 				Root.Clear();
 				foreach (SelectionNode sn in selected)
 				{
-					sn.State = SelectionState.Focused;
+					sn.State = SelectionState.Active;
 				}
 				_diagram.NotifyObservers(this, false);
 			}
@@ -579,7 +579,7 @@ namespace Drareno.PageDesign.View
 			{
 				// When nothing intersects, the node itself is selected and may handle the
 				// rectangle itself.
-				if (n.State != SelectionState.Focused)
+				if (n.State != SelectionState.Active)
 				{
 					n.Select(false);
 				}

@@ -77,7 +77,7 @@ namespace Drareno.PageDesign.View
 			SelectionNode prev = _target;
 
 			// Only a Mouse highlight is cleared; a node in any other state keeps it.
-			if ( _target != null && _target.State == SelectionState.Mouse ) 
+			if ( _target != null && _target.State == SelectionState.Passive ) 
 			{
 				_target.State = SelectionState.None;
 			}
@@ -87,7 +87,7 @@ namespace Drareno.PageDesign.View
 				_target = _diagram.RootNode.GetUnselectedNodeAtPos(mx, my);
 				if ( _target != null )
 				{
-					_target.State = SelectionState.Mouse;
+					_target.State = SelectionState.Passive;
 				}
 			} 
 			else 
@@ -120,11 +120,11 @@ namespace Drareno.PageDesign.View
 			_selArg   = null;
 			_selNodes = null;
 
-			if ( arg.Detail == SelectionDetail.None ) 
+			if ( arg.Detail == SelectionDetail.Outside || arg.Detail == SelectionDetail.Inside ) 
 			{
 				// A double click on a selected shape without Shift opens its dialog; anything else
-				// on empty detail starts a rubber-band frame.
-				if ( e.Clicks > 1 && sel.State == SelectionState.Selected 
+				// on a shape body or empty space starts a rubber-band frame.
+				if ( e.Clicks > 1 && sel.State == SelectionState.Active 
 					&& KeysUtil.ShiftPressed == false )
 				{
 					sel.Shape.Execute(SelectionUtil.DialogViewer);
@@ -134,23 +134,23 @@ namespace Drareno.PageDesign.View
 					InitRect(e.X, e.Y, _diagram.RootNode);
 				}
 			} 
-			else if ( arg.Detail == SelectionDetail.Move || arg.Detail == SelectionDetail.Drag )
+			else if ( arg.Detail == SelectionDetail.GrabHandle || arg.Detail == SelectionDetail.Dot || arg.Detail == SelectionDetail.Origin )
 			{
-				if ( sel.State == SelectionState.Selected ) 
+				if ( sel.State == SelectionState.Active ) 
 				{
 					_selArg   = arg;
-					// Move and Drag act on the one node hit, not on the whole selection.
+					// Handle and point drags act on the one node hit, not on the whole selection.
 					_selNodes = new ArrayList();
 					_selNodes.Add(sel);
 					_lastPos  = new Point(e.X, e.Y);
 				}
 			} 
-			else if ( arg.Detail == SelectionDetail.Reduct || arg.Detail == SelectionDetail.Extend )
+			else if ( arg.Detail == SelectionDetail.Border || arg.Detail == SelectionDetail.Segment )
 			{
-				if ( sel.State == SelectionState.Selected ) 
+				if ( sel.State == SelectionState.Active ) 
 				{
 					_selArg   = arg;
-					// Reduct and Extend carry every selected node, and the press already runs one
+					// Border and segment drags carry every selected node, and the press already runs one
 					// Shift step with the node under the mouse as target.
 					_selNodes = _diagram.RootNode.SelectedNodes;
 					_lastPos  = new Point(e.X, e.Y);
@@ -164,7 +164,7 @@ namespace Drareno.PageDesign.View
 					InitRect(e.X, e.Y, _diagram.RootNode);
 				}
 			} 
-			else if ( arg.Detail == SelectionDetail.Edit )
+			else if ( arg.Detail == SelectionDetail.Switch )
 			{
 				sel.Shape.SwitchTo(arg.Index);
 				_pageCtrl.RequestRepaint();
@@ -191,7 +191,7 @@ namespace Drareno.PageDesign.View
 					_pageCtrl.RequestRepaint();
 				}
 			} 
-			else if ( _selArg.Detail == SelectionDetail.Drag || _selArg.Detail == SelectionDetail.Move )
+			else if ( _selArg.Detail == SelectionDetail.GrabHandle || _selArg.Detail == SelectionDetail.Dot || _selArg.Detail == SelectionDetail.Origin )
 			{
 				float scale = _pageCtrl.ScreenScale;
 				// Deltas are since the previous event, not since the press, so _lastPos must be
@@ -213,7 +213,7 @@ namespace Drareno.PageDesign.View
 				_lastPos = new Point(e.X, e.Y);
 				_pageCtrl.RequestRepaint();
 			} 
-			else if ( _selArg.Detail == SelectionDetail.Extend || _selArg.Detail == SelectionDetail.Reduct ) 
+			else if ( _selArg.Detail == SelectionDetail.Border || _selArg.Detail == SelectionDetail.Segment ) 
 			{
 				float scale = _pageCtrl.ScreenScale;
 				float dx    = (e.X - _lastPos.X)/scale;
@@ -284,7 +284,7 @@ namespace Drareno.PageDesign.View
 					_diagram.RootNode.SelectInRect(new RectangleF(rx, ry, rw, rh));
 				}
 			} 
-			else if ( _selArg.Detail == SelectionDetail.Extend || _selArg.Detail == SelectionDetail.Reduct )
+			else if ( _selArg.Detail == SelectionDetail.Border || _selArg.Detail == SelectionDetail.Segment )
 			{
 				// Completes the re-parent onto the node under the cursor, then clears the
 				// highlight and notifies observers of the whole tree.

@@ -467,7 +467,7 @@ namespace Drareno.PageDesign.View {
 
       /// check all children
       foreach (SelectionNode child in parent.Elements) {
-        child.State = SelectionState.Fix;
+        child.State = SelectionState.Active;
       }
 
       /// unlock page

@@ -5,7 +5,6 @@ using Drareno.Util;
 using Drareno.Drawing;
 using Drareno.Controls.Tab;
 using Drareno.Controls;
-using Drareno.Xml.Util;
 
 namespace Drareno.PageDesign.View
 {
