@@ -198,23 +198,23 @@ namespace RalraNor.Gear
         {
             switch (type)
             {
-                case FeatType.FDEFPLANE:
+                case FeatType.Plane:
                     this.obType = OBTYPE.FEAT_PLANE;
                     break;
 
-                case FeatType.FDEFPNT:
+                case FeatType.Point:
                     this.obType = OBTYPE.FEAT_POINT;
                     break;
 
-                case FeatType.FDEFCIRCLE:
+                case FeatType.Circle:
                     this.obType = OBTYPE.FEAT_CIRCLE;
                     break;
 
-                case FeatType.FDEFCYLINDER:
+                case FeatType.Cylinder:
                     this.obType = OBTYPE.FEAT_CYLINDER;
                     break;
 
-                case FeatType.FDEFCONE:
+                case FeatType.Cone:
                     this.obType = OBTYPE.FEAT_CONE;
                     break;
             }
@@ -966,7 +966,7 @@ namespace RalraNor.Gear
             this.prtWrapper.DeleteFeature(FeatID);
 
             // 2. regenerate	
-            if (FType == FeatType.FDEFPLANE)
+            if (FType == FeatType.Plane)
             {
                 X = Convert.ToDouble(txtXVal.Text);
                 Y = Convert.ToDouble(txtYVal.Text);

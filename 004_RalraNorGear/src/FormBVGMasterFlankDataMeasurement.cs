@@ -417,11 +417,11 @@ namespace RalraNor.Gear
 					if (main.mesBevel.measParams.AngleA == 0)
 						main.mesBevel.measParams.TipCalcType = SpiralBevelGear.Lib.TipAssignmentType.OneTip;
 					else
-						main.mesBevel.measParams.TipCalcType = SpiralBevelGear.Lib.TipAssignmentType.TwoTips;
+						main.mesBevel.measParams.TipCalcType = SpiralBevelGear.Lib.TipAssignmentType.StarTips;
 				}
 				else
 					//user wants to use one tip only
-					main.mesBevel.measParams.TipCalcType = SpiralBevelGear.Lib.TipAssignmentType.VariableTips;
+					main.mesBevel.measParams.TipCalcType = SpiralBevelGear.Lib.TipAssignmentType.AutoAlign;
 
 				main.mesBevel.measParams.MoveOut = this.chkMoveOut.Checked;
 
@@ -453,9 +453,9 @@ namespace RalraNor.Gear
 				// A selection index outside 0 to 2 leaves Flanks at its previous value.
 				switch (this.cboMasterFlankSelection.SelectedIndex)
 				{
-					case 0: featMasterFlank.Flanks = SpiralBevelGear.Lib.FlankMode.DRARENO; break;
-					case 1: featMasterFlank.Flanks = SpiralBevelGear.Lib.FlankMode.CV; break;
-					case 2: featMasterFlank.Flanks = SpiralBevelGear.Lib.FlankMode.CC; break;
+					case 0: featMasterFlank.Flanks = SpiralBevelGear.Lib.FlankMode.BothFlanks; break;
+					case 1: featMasterFlank.Flanks = SpiralBevelGear.Lib.FlankMode.ConvexFlank; break;
+					case 2: featMasterFlank.Flanks = SpiralBevelGear.Lib.FlankMode.ConcaveFlank; break;
 				}
 
                 // The master flank is attached to the gear only after every conversion has
@@ -971,7 +971,7 @@ namespace RalraNor.Gear
             string strPoint;
             //To ISO6408: the right side used 'CV' flank type, and the left side use CC flank type;
             // To DRARENO: the right side uses RF, the left side uses LF; irregardless of whether the flank is concave or convex
-            if (bvgGear.BasicParams.TypeOfFlank == SpiralBevelGear.Lib.FlankType.ISO6408)
+            if (bvgGear.BasicParams.TypeOfFlank == SpiralBevelGear.Lib.FlankType.Spiral)
             {
                 // With ISO6408 the first flank measured is named CV when the convex side is not on
                 // the right, and CC when it is. The second flank gets the other name. Other flank
@@ -1039,14 +1039,14 @@ namespace RalraNor.Gear
 			// must keep the CV and CC prefixes.
 			if (strPoint.IndexOf("CV") != -1)
 			{
-				if (bvgGear.BasicParams.TypeOfFlank == SpiralBevelGear.Lib.FlankType.ISO6408)
+				if (bvgGear.BasicParams.TypeOfFlank == SpiralBevelGear.Lib.FlankType.Spiral)
 					item.SubItems.Add("CV");
 				else
 					item.SubItems.Add("LF");
 			}
 			else
 			{
-				if (bvgGear.BasicParams.TypeOfFlank == SpiralBevelGear.Lib.FlankType.ISO6408)
+				if (bvgGear.BasicParams.TypeOfFlank == SpiralBevelGear.Lib.FlankType.Spiral)
 					item.SubItems.Add("CC");
 				else
 					item.SubItems.Add("RT");
@@ -1073,7 +1073,7 @@ namespace RalraNor.Gear
                     this.frmManual3By3.lblPointNumber.Text = "0";
                     this.MasterFlankType = 1;
 
-                    if (bvgGear.BasicParams.TypeOfFlank == SpiralBevelGear.Lib.FlankType.ISO6408)
+                    if (bvgGear.BasicParams.TypeOfFlank == SpiralBevelGear.Lib.FlankType.Spiral)
                         if (bvgGear.BasicParams.IsConvexOnRightSide == false)
                             frmManual3By3.lblFlankType.Text = res_man.GetString("CC_Flank");
                         else

@@ -66,7 +66,7 @@ namespace RalraNor.Gear
                 // For generated flanks, which physical side is convex decides whether the first
                 // set of 9 points is named CV_ or CC_. For other flank types the first set is
                 // always CV_ and is labelled as the left flank.
-                if (((BevelGear)fm.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Generated)
+                if (((BevelGear)fm.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Spiral)
                 {
                     if (((BevelGear)fm.bevelGears[0]).BasicParams.IsConvexOnRightSide == false)
                         if (MasterFlankType == 0)
@@ -141,7 +141,7 @@ namespace RalraNor.Gear
                         PointCount = 0;
                         frmManual3By3.lblPointNumber.Text = "0";
                         MasterFlankType = 1;
-                        if (((BevelGear)fm.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Generated)
+                        if (((BevelGear)fm.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Spiral)
                         {
                             if (((BevelGear)fm.bevelGears[0]).BasicParams.IsConvexOnRightSide == false)
                                 frmManual3By3.lblFlankType.Text = rm.GetString("CC_Flank");
@@ -345,7 +345,7 @@ namespace RalraNor.Gear
                             if ((hitNo % 2 == 0) && hitNo != 1)
                             {
                                 currentToothData.ConcavePoints[0, 0] = new DrarenoBevelPoint(hX, hY, hZ, hI, hJ, hK, 1,
-                                        1, PointType.fp_Normal, FlankMode.flCC, hitNo / 2);   //flCC stands for convave flank
+                                        1, PointType.TouchPoint, FlankMode.ConcaveFlank, hitNo / 2);   //flCC stands for convave flank
 
                                 fm.mesBevel.measFeatures.featPitch.MeasuredData.Add(currentToothData);   // assume two clocking points in one tooth!!
 
@@ -356,14 +356,14 @@ namespace RalraNor.Gear
                                 // last tooth half filled and never added to MeasuredData.
                                 currentToothData = new PointsMatrix((hitNo / 2) + 1, 1, 1, 1, 1);
                                 currentToothData.ConvexPoints[0, 0] = new DrarenoBevelPoint(hX, hY, hZ,
-                                        hI, hJ, hK, 1, 1, PointType.fp_Normal, FlankMode.flCV, hitNo / 2 + 1);  //flCV stands for convex flank
+                                        hI, hJ, hK, 1, 1, PointType.TouchPoint, FlankMode.ConvexFlank, hitNo / 2 + 1);  //flCV stands for convex flank
                             }
                         }
                         else
                         {
                             if ((hitNo % 2 == 0) && hitNo != 1)
                             {
-                                currentToothData.ConvexPoints[0, 0] = new DrarenoBevelPoint(hX, hY, hZ, hI, hJ, hK, 1, 1, PointType.fp_Normal, FlankMode.flCV, hitNo / 2);   //flCV stands for convex flank
+                                currentToothData.ConvexPoints[0, 0] = new DrarenoBevelPoint(hX, hY, hZ, hI, hJ, hK, 1, 1, PointType.TouchPoint, FlankMode.ConvexFlank, hitNo / 2);   //flCV stands for convex flank
 
                                 fm.mesBevel.measFeatures.featPitch.MeasuredData.Add(currentToothData);   // assume two clocking points in one tooth!!
 
@@ -372,7 +372,7 @@ namespace RalraNor.Gear
                             {
                                 currentToothData = new PointsMatrix((hitNo / 2) + 1, 1, 1, 1, 1);
                                 currentToothData.ConcavePoints[0, 0] = new DrarenoBevelPoint(hX, hY, hZ,
-                                        hI, hJ, hK, 1, 1, PointType.fp_Normal, FlankMode.flCC, hitNo / 2 + 1);  //flCC stands for convave flank
+                                        hI, hJ, hK, 1, 1, PointType.TouchPoint, FlankMode.ConcaveFlank, hitNo / 2 + 1);  //flCC stands for convave flank
                             }
 
                         }
@@ -464,7 +464,7 @@ namespace RalraNor.Gear
                     FeatCmd tmpFeatCmd = Command.FeatureCommand;
                     tmpID = Command.ID;
 
-                    if (CheckFeatType(tmpFeatCmd.ID) == FeatType.Topo)
+                    if (CheckFeatType(tmpFeatCmd.ID) == FeatType.Topography)
                     {
                         currentFeatName = tmpFeatCmd.ID;
                         currentFlank = CheckFeatFlank(tmpFeatCmd.ID);
@@ -511,7 +511,7 @@ namespace RalraNor.Gear
                             hitNo++;
 
                             //The following code is specific to the specific cutting method and Enumerated Type FlankMode
-                            if (currentFlank == FlankMode.flCV)
+                            if (currentFlank == FlankMode.ConvexFlank)
                             {
                                 offset = currentColumns;
                                 // Hits fill the grid row by row from hitNo, which restarts at 0
@@ -520,15 +520,15 @@ namespace RalraNor.Gear
                                 int row = (hitNo - 1) / offset;
                                 int column = (hitNo - 1) % offset;
                                 currentToothData.ConvexPoints[row, column] = new DrarenoBevelPoint(tX, tY, tZ,
-                                    tI, tJ, tK, row, column, PointType.fp_Normal, FlankMode.flCV, currentToothNo);
+                                    tI, tJ, tK, row, column, PointType.TouchPoint, FlankMode.ConvexFlank, currentToothNo);
                             }
-                            else if (currentFlank == FlankMode.flCC)
+                            else if (currentFlank == FlankMode.ConcaveFlank)
                             {
                                 offset = currentColumns;
                                 int row = (hitNo - 1) / offset;
                                 int column = (hitNo - 1) % offset;
                                 currentToothData.ConcavePoints[row, column] = new DrarenoBevelPoint(tX, tY, tZ,
-                                   tI, tJ, tK, row, column, PointType.fp_Normal, FlankMode.flCC, currentToothNo);
+                                   tI, tJ, tK, row, column, PointType.TouchPoint, FlankMode.ConcaveFlank, currentToothNo);
                             }
                         }
 
@@ -539,7 +539,7 @@ namespace RalraNor.Gear
 
 
 
-                        if (fm.mesBevel.measFeatures.featTopograph.Flank == FlankMode.Both)
+                        if (fm.mesBevel.measFeatures.featTopograph.Flank == FlankMode.BothFlanks)
                         {
                             // With both flanks requested, evaluation waits until the second flank
                             // of the tooth has arrived; measuredFlankNum then returns to 0 for the
@@ -612,7 +612,7 @@ namespace RalraNor.Gear
 
 
 
-                    if (CheckFeatType(tmpID) == FeatType.Topo)
+                    if (CheckFeatType(tmpID) == FeatType.Topography)
                     {
                         currentFeatName = tmpID;
                         currentFlank = CheckFeatFlank(tmpID);
@@ -657,7 +657,7 @@ namespace RalraNor.Gear
                             tK = pointN.K;
 
                             DrarenoBevelPoint btmp = new DrarenoBevelPoint(tX, tY, tZ, tI, tJ, tK, currentRowIndex,
-                                j + 1, PointType.fp_Normal, currentFlank, iC);
+                                j + 1, PointType.TouchPoint, currentFlank, iC);
                             mVecScanPoints.Add(btmp);
                         }
                         //calculate deviations of the measured trace to the nominal topography
@@ -667,14 +667,14 @@ namespace RalraNor.Gear
                         DrarenoBevelPoint[] measureBp = null;
                         DrarenoBevelPoint[,] refData = null;
 
-                        if (currentFlank == FlankMode.flCV)
+                        if (currentFlank == FlankMode.ConvexFlank)
                         {
 
                             refData = ((PointsMatrix)fm.mesBevel.measFeatures.featTopograph.NominalData[currentToothIndex - 1]).ConvexPoints;
                         }
 
 
-                        if (currentFlank == FlankMode.flCC)
+                        if (currentFlank == FlankMode.ConcaveFlank)
                         {
 
                             refData = ((PointsMatrix)fm.mesBevel.measFeatures.featTopograph.NominalData[currentToothIndex - 1]).ConcavePoints;
@@ -705,7 +705,7 @@ namespace RalraNor.Gear
 
 
                         //store the measured points
-                        if (currentFlank == FlankMode.flCV)
+                        if (currentFlank == FlankMode.ConvexFlank)
                         {
                             for (int j = 0; j < currentColumns; j++)
                             {
@@ -714,7 +714,7 @@ namespace RalraNor.Gear
                                     measureBp[j].Col, measureBp[j].Type, measureBp[j].Orientation, measureBp[j].ToothNo);
                             }
                         }
-                        else if (currentFlank == FlankMode.flCC)
+                        else if (currentFlank == FlankMode.ConcaveFlank)
                         {
                             for (int j = 0; j < currentColumns; j++)
                             {
@@ -728,7 +728,7 @@ namespace RalraNor.Gear
                         }
 
 
-                        if (fm.mesBevel.measFeatures.featTopograph.Flank == FlankMode.Both)
+                        if (fm.mesBevel.measFeatures.featTopograph.Flank == FlankMode.BothFlanks)
                         {
                             // Evaluation runs once the number of scan lines for this tooth reaches
                             // the lines expected for the requested flanks. Example: 5 convex and 5
@@ -757,7 +757,7 @@ namespace RalraNor.Gear
 
 
                         }
-                        else if (fm.mesBevel.measFeatures.featTopograph.Flank == FlankMode.flCV)
+                        else if (fm.mesBevel.measFeatures.featTopograph.Flank == FlankMode.ConvexFlank)
                         {
                             if (indexTopo >= fm.mesBevel.measFeatures.featTopograph.ConvexLinesNum)
                             {

@@ -66,7 +66,7 @@ namespace RalraNor.Gear
                     myVec = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_IJK_COORDS, PCDLRN.FDATA_DATASET._FDATA_PRH_ACT, PCDLRN.FDATA_COORDSYS._FDATA_PART_ALIGN, sVecID, PCDLRN.ENUM_PLANE_TYPE._PLN_NONE);
                     prtWrapper.RefPoint2 = new DrarenoBevelPoint(
                         myHit.X, myHit.Y, myHit.Z, myVec.I, myVec.J, myVec.K, 0, 0,
-                        PointType.Regular, FlankMode.Convex, 1);
+                        PointType.TouchPoint, FlankMode.ConvexFlank, 1);
                 }
                 else if (tmpFeat.ID == "REF_MASTERPOINT2")
                 {
@@ -74,7 +74,7 @@ namespace RalraNor.Gear
                     myVec = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_IJK_COORDS, PCDLRN.FDATA_DATASET._FDATA_PRH_ACT, PCDLRN.FDATA_COORDSYS._FDATA_PART_ALIGN, sVecID, PCDLRN.ENUM_PLANE_TYPE._PLN_NONE);
                     prtWrapper.RefPoint1 = new DrarenoBevelPoint(
                         myHit.X, myHit.Y, myHit.Z, myVec.I, myVec.J, myVec.K, 0, 0,
-                        PointType.Regular, FlankMode.Convex, 1);
+                        PointType.TouchPoint, FlankMode.ConvexFlank, 1);
                 }
             }
 
@@ -130,21 +130,21 @@ namespace RalraNor.Gear
                         string strPortableType = "ROMER";
                         switch (parent.PortableMacType)
                         {
-                            case CylinderGear.Lib.PortableMachineType.PORTABLE_AXILA:
+                            case CylinderGear.Lib.PortableMachineType.AXILA:
                                 strPortableType = "AXILA"; break;
-                            case CylinderGear.Lib.PortableMachineType.PORTABLE_FARO:
+                            case CylinderGear.Lib.PortableMachineType.FARO:
                                 strPortableType = "FARO"; break;
-                            case CylinderGear.Lib.PortableMachineType.PORTABLE_LEICA:
+                            case CylinderGear.Lib.PortableMachineType.LEICA:
                                 strPortableType = "LEICA"; break;
-                            case CylinderGear.Lib.PortableMachineType.PORTABLE_LEICARIO:
+                            case CylinderGear.Lib.PortableMachineType.LEICARIO:
                                 strPortableType = "LEICARIO"; break;
-                            case CylinderGear.Lib.PortableMachineType.PORTABLE_LEICATPS:
+                            case CylinderGear.Lib.PortableMachineType.LEICATPS:
                                 strPortableType = "LEICATPS"; break;
-                            case CylinderGear.Lib.PortableMachineType.PORTABLE_ROMER:
+                            case CylinderGear.Lib.PortableMachineType.ROMER:
                                 strPortableType = "ROMER"; break;
-                            case CylinderGear.Lib.PortableMachineType.PORTABLE_ROMERRDS:
+                            case CylinderGear.Lib.PortableMachineType.ROMERRDS:
                                 strPortableType = "ROMERRDS"; break;
-                            case CylinderGear.Lib.PortableMachineType.PORTABLE_SMXLASER:
+                            case CylinderGear.Lib.PortableMachineType.SMXLASER:
                                 strPortableType = "SMXLASER"; break;
                         }
 
@@ -243,16 +243,16 @@ namespace RalraNor.Gear
             // The progress maximum is the total number of grid points over all selected teeth. For
             // example, Both flanks, 4 teeth and 5x9 grids on each side give 4 * (45 + 45) = 360. A
             // Flank value other than the three handled leaves count at 0.
-            if ( topo.Flank == FlankMode.Both )
+            if ( topo.Flank == FlankMode.BothFlanks )
             {
                 count = topo.TeethNumbers.Length * (topo.ConvexLinesNum * topo.ConvexColumnsNum 
                     + topo.ConcaveLinesNum * topo.ConcaveColumnsNum);
             }
-            else if( topo.Flank == FlankMode.Convex )
+            else if( topo.Flank == FlankMode.ConvexFlank )
             {
                 count = topo.TeethNumbers.Length * topo.ConvexLinesNum * topo.ConvexColumnsNum;
             }
-            else if ( topo.Flank == FlankMode.Concave )
+            else if ( topo.Flank == FlankMode.ConcaveFlank )
             {
                 count = topo.TeethNumbers.Length * topo.ConcaveLinesNum * topo.ConcaveColumnsNum;
             }
@@ -277,7 +277,7 @@ namespace RalraNor.Gear
             prtWrapper.InsertRetractCommand(measPars.RetractDist.ToString());
             prtWrapper.InsertCheckDistCommand(measPars.CheckDist.ToString());
             prtWrapper.InsertFlyMode(measPars.FlyMode, measPars.FlyRadius);
-            prtWrapper.InsertManDCCMode(ManualDCCMode.OnArcSearch);
+            prtWrapper.InsertManDCCMode(ManualDCCMode.DCC);
             // Scan speed and point density matter only when flanks are scanned. They are inserted
             // only in that case.
             if (measPars.UseAnalogScan)
@@ -306,7 +306,7 @@ namespace RalraNor.Gear
                         {
                             // The convex flank comes first in this branch, so its start points
                             // decide the approach whenever it is probed at all.
-                            if (topo.Flank == FlankMode.Both || topo.Flank == FlankMode.Convex)
+                            if (topo.Flank == FlankMode.BothFlanks || topo.Flank == FlankMode.ConvexFlank)
                             {
                                 curStartPoints = ((PointsMatrix)(topo.NominalData[iT])).StartCVMovePoints;
                             }
@@ -329,7 +329,7 @@ namespace RalraNor.Gear
                         }
                     }
 
-                    if (topo.Flank == FlankMode.Both || topo.Flank == FlankMode.Convex)
+                    if (topo.Flank == FlankMode.BothFlanks || topo.Flank == FlankMode.ConvexFlank)
                     {
                         strTopoCommandID = "TOPOGRAPHY_CONVEX_DCCPOINTS_" + topo.TeethNumbers[iT].ToString()
                             + "_" + topo.ConvexLinesNum.ToString() + "_" + topo.ConvexColumnsNum.ToString();
@@ -371,7 +371,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankScanCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.Convex, topo.ConvexLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConvexFlank, topo.ConvexLinesNum, topo.ConvexColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut, execMode, probeDiam))
                             {
                                 // On any failed insert the message form is hidden and false is
@@ -385,7 +385,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankFeatureSetCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.Convex, topo.ConvexLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConvexFlank, topo.ConvexLinesNum, topo.ConvexColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -402,7 +402,7 @@ namespace RalraNor.Gear
                         }
                     }
 
-                    if (topo.Flank == FlankMode.Both || topo.Flank == FlankMode.Concave)
+                    if (topo.Flank == FlankMode.BothFlanks || topo.Flank == FlankMode.ConcaveFlank)
                     {
                         strTopoCommandID = "TOPOGRAPHY_CONCAVE_DCCPOINTS_" + topo.TeethNumbers[iT].ToString()
                             + "_" + topo.ConvexLinesNum.ToString() + "_" + topo.ConvexColumnsNum.ToString();
@@ -431,7 +431,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankScanCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.Concave, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut, execMode, probeDiam))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -442,7 +442,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankFeatureSetCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.Concave, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -484,7 +484,7 @@ namespace RalraNor.Gear
                         {
                             // The concave flank comes first in this branch, so its start points
                             // decide the first approach whenever it is probed.
-                            if (topo.Flank == FlankMode.Both || topo.Flank == FlankMode.Concave)
+                            if (topo.Flank == FlankMode.BothFlanks || topo.Flank == FlankMode.ConcaveFlank)
                             {
                                 curStartPoints = ((PointsMatrix)(topo.NominalData[iT])).StartCCMovePoints;
                             }
@@ -507,7 +507,7 @@ namespace RalraNor.Gear
                         }
                     }
 
-                    if (topo.Flank == FlankMode.Both || topo.Flank == FlankMode.Concave)
+                    if (topo.Flank == FlankMode.BothFlanks || topo.Flank == FlankMode.ConcaveFlank)
                     {
                         strTopoCommandID = "TOPOGRAPHY_CONCAVE_DCCPOINTS_" + topo.TeethNumbers[iT].ToString()
                             + "_" + topo.ConvexLinesNum.ToString() + "_" + topo.ConvexColumnsNum.ToString();
@@ -536,7 +536,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankScanCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.Concave, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut, execMode, probeDiam))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -547,7 +547,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankFeatureSetCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.Concave, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -563,7 +563,7 @@ namespace RalraNor.Gear
                         }
                     }
 
-                    if (topo.Flank == FlankMode.Both || topo.Flank == FlankMode.Convex)
+                    if (topo.Flank == FlankMode.BothFlanks || topo.Flank == FlankMode.ConvexFlank)
                     {
                         strTopoCommandID = "TOPOGRAPHY_CONVEX_DCCPOINTS_" + topo.TeethNumbers[iT].ToString()
                             + "_" + topo.ConvexLinesNum.ToString() + "_" + topo.ConvexColumnsNum.ToString();
@@ -591,7 +591,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankScanCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.Convex, topo.ConvexLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConvexFlank, topo.ConvexLinesNum, topo.ConvexColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut, execMode, probeDiam))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -602,7 +602,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankFeatureSetCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.Convex, topo.ConvexLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConvexFlank, topo.ConvexLinesNum, topo.ConvexColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut))
                             {
                                 prtWrapper.frmMsg.Hide();

@@ -167,7 +167,7 @@ namespace RalraNor.Gear
             prtWrapper.InsertRetractCommand(param.RetractDist.ToString());
             prtWrapper.InsertCheckDistCommand(param.CheckDist.ToString());
             prtWrapper.InsertFlyMode(param.FlyMode, param.FlyRadius);
-            prtWrapper.InsertManDCCMode(ManualDCCMode.ModeI5);
+            prtWrapper.InsertManDCCMode(ManualDCCMode.DCC);
 
             // 2. Insert Command
             string cmdName = "PITCH_DCCPOINTS";
@@ -355,7 +355,7 @@ namespace RalraNor.Gear
             }
             // METRIC maps to unit type 1 and anything else to 0.
             actPartProgram = pgms.Add(openOrNewFile,
-                    bvGear.BasicParams.Unit == BevelUnit.METRIC ? (UNITTYPE)1 : (UNITTYPE)0, "CMM1", mdiParent.mesBevel.measParams.ProbeFile);
+                    bvGear.BasicParams.Unit == BevelUnit.mm ? (UNITTYPE)1 : (UNITTYPE)0, "CMM1", mdiParent.mesBevel.measParams.ProbeFile);
             prtWrapper = new PartProgramWrapper(actPartProgram, false);
 
             string s = GetFileNameFromFull(mdiParent.mesBevel.measParams.ProbeFile);
@@ -435,7 +435,7 @@ namespace RalraNor.Gear
             bool isConvex = bvGear.BasicParams.IsConvexOnRightSide;
             MasterFlank dMstFlank = bvGear.MasterFlk;
             PointsMatrix nPointsMatrix = dMstFlank.NominalPointsMatrix;
-            if (mdiParent.mesBevel.measFeatures.featPitch.PitchDefMode == PitchPointDefMode.COORDINATE)
+            if (mdiParent.mesBevel.measFeatures.featPitch.PitchDefMode == PitchPointDefMode.RadAndZCoordOnPitchPoint)
             {
                 // In COORDINATE mode the pitch point is given as a radius and a Z height. Both
                 // seed points sit on the +X axis at that radius, with opposite Y normals, one for

@@ -39,7 +39,7 @@ namespace RalraNor.Gear
 			frmMain.mesBevel.measFeatures.featPitch = this.featPitch;
 			this.firstTipName = currentTipName;
 			PointCount = 0;
-			MasterFlankType = (int)FlankMode.LeftFlank;
+			MasterFlankType = (int)FlankMode.ConvexFlank;
 			frmMain.errorStatus = false;
 			frmMain.updateMessage = myResources.GetString("Ready");
 		}
@@ -473,7 +473,7 @@ namespace RalraNor.Gear
 				// The convex matrix is paired with the left flank and the concave matrix with the
 				// right flank. A flank that was not selected keeps its measured tips unchanged.
 				if (frmMain.mesBevel.measFeatures.featTopograph.Flank == FlankMode.BothFlanks ||
-					frmMain.mesBevel.measFeatures.featTopograph.Flank == FlankMode.LeftFlank)
+					frmMain.mesBevel.measFeatures.featTopograph.Flank == FlankMode.ConvexFlank)
 				{
 					// Retrieve points from PointsMatrix
 					nominalConvexPoints = nominalMatrix.ConvexPoints;
@@ -501,7 +501,7 @@ namespace RalraNor.Gear
 				}
 
 				if (frmMain.mesBevel.measFeatures.featTopograph.Flank == FlankMode.BothFlanks ||
-					frmMain.mesBevel.measFeatures.featTopograph.Flank == FlankMode.RightFlank)
+					frmMain.mesBevel.measFeatures.featTopograph.Flank == FlankMode.ConcaveFlank)
 				{
 					// Retrieve points from PointsMatrix
 					nominalConcavePoints = nominalMatrix.ConcavePoints;
@@ -614,7 +614,7 @@ namespace RalraNor.Gear
 			// The machine is hard-coded as "CMM1", matching GetActiveMachine. The units follow the
 			// gear's unit setting.
 			actPartProgram = frmMain.pcdApplication.PartPrograms.Add(
-				partProgramPath, gear.BasicParams.Unit == BevelUnit.Inch ? UNITTYPE.INCH : UNITTYPE.MM, "CMM1",probeFile);
+				partProgramPath, gear.BasicParams.Unit == BevelUnit.inch ? UNITTYPE.INCH : UNITTYPE.MM, "CMM1",probeFile);
 			
 			objValue = frmMain.regKeys["WarnLoadProbe"];
 			strValue = objValue.ToString();

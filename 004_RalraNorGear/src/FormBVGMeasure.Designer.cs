@@ -45,7 +45,7 @@ namespace RalraNor.Gear
 			if (System.IO.File.Exists(strPitchProg)) {
 				System.IO.File.Delete(strPitchProg);
 			}
-			actPartProgram = ((PCDLRN.IPartPrograms)((PCDLRN.IApplication)form1.pcdApplication).PartPrograms).Add(strPitchProg, gbGear.BasicParams.Unit == RalraNor.Gear.SpiralBevelGear.Lib.BevelUnit.Inch ? PCDLRN.UNITTYPE.INCH : PCDLRN.UNITTYPE.MM, "CMM1", form1.mesBevel.measParams.ProbeFile);
+			actPartProgram = ((PCDLRN.IPartPrograms)((PCDLRN.IApplication)form1.pcdApplication).PartPrograms).Add(strPitchProg, gbGear.BasicParams.Unit == RalraNor.Gear.SpiralBevelGear.Lib.BevelUnit.inch ? PCDLRN.UNITTYPE.INCH : PCDLRN.UNITTYPE.MM, "CMM1", form1.mesBevel.measParams.ProbeFile);
 			
             prtWrapper = new PartProgramWrapper(actPartProgram, false);
 
@@ -137,7 +137,7 @@ namespace RalraNor.Gear
 			newX = (radius + (clearanceDist + prbDia / 2 + (line - radius) * Math.Cos(radHalfConeAngle)) * Math.Cos(radHalfConeAngle)) * Math.Cos(angle);
 			newY = (radius + (clearanceDist + prbDia / 2 + (line - radius) * Math.Cos(radHalfConeAngle)) * Math.Cos(radHalfConeAngle)) * Math.Sin(angle);
 			newZ = measPoint.Z + (clearanceDist + prbDia / 2 + (line - radius) * Math.Cos(radHalfConeAngle)) * Math.Sin(radHalfConeAngle);
-			ret = new RalraNor.Gear.SpiralBevelGear.Lib.DrarenoBevelPoint(newX, newY, newZ, 0, 0, 0, 0, 0, RalraNor.Gear.SpiralBevelGear.Lib.PointType.m_cAuxPoint, measPoint.Orientation, measPoint.ToothNo);
+			ret = new RalraNor.Gear.SpiralBevelGear.Lib.DrarenoBevelPoint(newX, newY, newZ, 0, 0, 0, 0, 0, RalraNor.Gear.SpiralBevelGear.Lib.PointType.MovePoint, measPoint.Orientation, measPoint.ToothNo);
 			return ret;
 		}
 
@@ -219,12 +219,12 @@ namespace RalraNor.Gear
 				
 				if (this.chkUseMultipleTips.Checked == true) {
 					if (form1.mesBevel.measParams.AngleA == 0) {
-						form1.mesBevel.measParams.TipCalcType = RalraNor.Gear.SpiralBevelGear.Lib.TipAssignmentType.ConstantTipAngle;
+						form1.mesBevel.measParams.TipCalcType = RalraNor.Gear.SpiralBevelGear.Lib.TipAssignmentType.OneTip;
 					} else {
-						form1.mesBevel.measParams.TipCalcType = RalraNor.Gear.SpiralBevelGear.Lib.TipAssignmentType.VariableTipAngle;
+						form1.mesBevel.measParams.TipCalcType = RalraNor.Gear.SpiralBevelGear.Lib.TipAssignmentType.StarTips;
 					}
 				} else {
-					form1.mesBevel.measParams.TipCalcType = RalraNor.Gear.SpiralBevelGear.Lib.TipAssignmentType.OnlyOneTipAngle;
+					form1.mesBevel.measParams.TipCalcType = RalraNor.Gear.SpiralBevelGear.Lib.TipAssignmentType.AutoAlign;
 				}
 				form1.mesBevel.measParams.MoveOut = this.chkMoveOut.Checked;
 				
@@ -240,15 +240,15 @@ namespace RalraNor.Gear
 		{
 			char[] delimiters = {'_'};
 			string[] arrName;
-			RalraNor.Gear.SpiralBevelGear.Lib.FeatType type = RalraNor.Gear.SpiralBevelGear.Lib.FeatType.Other;
+			RalraNor.Gear.SpiralBevelGear.Lib.FeatType type = RalraNor.Gear.SpiralBevelGear.Lib.FeatType.None;
 			
 			arrName = featName.Split(delimiters, 10);
 			switch (arrName[0]) {
 				case "MASTERFLANK":
-					type = RalraNor.Gear.SpiralBevelGear.Lib.FeatType.Master;
+					type = RalraNor.Gear.SpiralBevelGear.Lib.FeatType.MasterFlank;
 					break;
 				case "TOPOGRAPHY":
-					type = RalraNor.Gear.SpiralBevelGear.Lib.FeatType.TOPO;
+					type = RalraNor.Gear.SpiralBevelGear.Lib.FeatType.Topography;
 					break;
 				case "PITCH":
 					type = RalraNor.Gear.SpiralBevelGear.Lib.FeatType.Pitch;
@@ -278,17 +278,17 @@ namespace RalraNor.Gear
 		{
 			char[] delimiters = {'_'};
 			string[] arrName;
-			RalraNor.Gear.SpiralBevelGear.Lib.FlankMode flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.Convex;
+			RalraNor.Gear.SpiralBevelGear.Lib.FlankMode flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.ConvexFlank;
 			arrName = featName.Split(delimiters, 10);
 			
 			if ((arrName[0] == "MASTERFLANK") | (arrName[0] == "TOPOGRAPHY")) {
-				if (arrName[1] == "CONVEX") flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.Convex;
-				if (arrName[1] == "CONCAVE") flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.Concave;
+				if (arrName[1] == "CONVEX") flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.ConvexFlank;
+				if (arrName[1] == "CONCAVE") flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.ConcaveFlank;
 			} else {
 				if (arrName[1] == "L") {
-					flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.Convex;
+					flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.ConvexFlank;
 				} else if (arrName[2] == "R") {
-					flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.Concave;
+					flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.ConcaveFlank;
 				}
 			}
 			return flank;

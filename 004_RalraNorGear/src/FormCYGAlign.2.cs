@@ -386,15 +386,15 @@ namespace RalraNor.Gear
 			CYGBasicParam basicParams	= frmMain.cylinderGear.BasicParams;
 			double pitchSpan			= frmMain.mesCylGear.measFeatures.featPitch.MeasDiameter;
 
-			if (basicParams.InvoluteDefineType == InvoluteInputType.Measured_Diameter)
+			if (basicParams.InvoluteDefineType == InvoluteInputType.Diameter)
 			{
 				pitchSpan = mesCylGear.measFeatures.featPitch.MeasDiameter;
 			}
-			else if (basicParams.InvoluteDefineType == InvoluteInputType.Measured_Roll_Length)
+			else if (basicParams.InvoluteDefineType == InvoluteInputType.RollLength)
 			{
 				pitchSpan = GearMath.ConvertFromRollLengthToDiam(mesCylGear.measFeatures.featPitch.MeasDiameter, basicParams.BaseCircleDiam);
 			}
-			else if (basicParams.InvoluteDefineType == InvoluteInputType.Measured_Roll_Angle)
+			else if (basicParams.InvoluteDefineType == InvoluteInputType.RollAngle)
 			{
 				pitchSpan = GearMath.ConvertFromRollAngleToDiam(mesCylGear.measFeatures.featPitch.MeasDiameter, basicParams.BaseCircleDiam);
 			}

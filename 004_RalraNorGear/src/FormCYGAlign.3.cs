@@ -36,7 +36,7 @@ namespace RalraNor.Gear
 				// Everything below appends at the end of the part program, so the emitted
 				// statements run in exactly this order.
 				prtWrapper.SetInsertionAtEnd();
-				prtWrapper.InsertManDCCMode(SpiralBevelGear.Lib.ManualDCCMode.FEATURE);
+				prtWrapper.InsertManDCCMode(SpiralBevelGear.Lib.ManualDCCMode.DCC);
 				prtWrapper.InsertClearPlane(0, "CLEARHEIGHT", 0, "CLEARHEIGHT", true, true);
 
 				if (Out)

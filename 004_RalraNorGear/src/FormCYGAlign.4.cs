@@ -138,28 +138,28 @@ namespace RalraNor.Gear {
                         // is used.
                         string mtype = "ROMER";
                         switch (pForm.PortableMacType) {
-                            case PortableMachineType.Romer:
+                            case PortableMachineType.ROMER:
                                 mtype = "ROMER";
                                 break;
-                            case PortableMachineType.Axila:
+                            case PortableMachineType.AXILA:
                                 mtype = "AXILA";
                                 break;
-                            case PortableMachineType.Faro:
+                            case PortableMachineType.FARO:
                                 mtype = "FARO";
                                 break;
-                            case PortableMachineType.SMXLaser:
+                            case PortableMachineType.SMXLASER:
                                 mtype = "SMXLASER";
                                 break;
-                            case PortableMachineType.Leica:
+                            case PortableMachineType.LEICA:
                                 mtype = "LEICA";
                                 break;
-                            case PortableMachineType.LeicaTPS:
+                            case PortableMachineType.LEICATPS:
                                 mtype = "LEICATPS";
                                 break;
-                            case PortableMachineType.LeicaRIO:
+                            case PortableMachineType.LEICARIO:
                                 mtype = "LEICARIO";
                                 break;
-                            case PortableMachineType.RomerRDS:
+                            case PortableMachineType.ROMERRDS:
                                 mtype = "ROMERRDS";
                                 break;
                         }
@@ -256,7 +256,7 @@ namespace RalraNor.Gear {
             FormMain pForm = (FormMain)this.MdiParent;
             System.Resources.ResourceManager rm = new System.Resources.ResourceManager("Gear.strings", System.Reflection.Assembly.GetExecutingAssembly());
             // Check unit.
-            if (pForm.cylinderGear.BasicParams.Unit == CYGearUnit.Millimeter) {
+            if (pForm.cylinderGear.BasicParams.Unit == CYGearUnit.mm) {
                 lblPrehitUnit.Text = rm.GetString("MM");
                 lblRetractUnit.Text = rm.GetString("MM");
                 lblCheckDistUnit.Text = rm.GetString("MM");
@@ -316,7 +316,7 @@ namespace RalraNor.Gear {
             // Inch input takes NormModule as a diametral pitch (teeth per inch). Metric input
             // takes it as a module in mm, so 1/module works like a diametral pitch. For example,
             // module 2 gives 0.5 per mm and a pitch diameter of z/0.5 = 2z mm.
-            if (bParam.Unit == CYGearUnit.Inch) {
+            if (bParam.Unit == CYGearUnit.inch) {
                 normModule = bParam.NormModule;
                 alpha = 1.0/bParam.NormModule;
                 unitFactor = 1;
@@ -327,7 +327,7 @@ namespace RalraNor.Gear {
                 unitFactor = 25.4;
             }
             //------------------------ To Find Tip and Root diameter
-            if (bParam.Unit == CYGearUnit.Inch) {
+            if (bParam.Unit == CYGearUnit.inch) {
                 if (bParam.Orientation == CYGearOrientation.External) {
                     // For inch gears the module-like value is 1/NormModule. An external gear gets
                     // a negative offset of 2.5 modules; for example, DP 10 gives -0.25.
@@ -408,7 +408,7 @@ namespace RalraNor.Gear {
 
             // A coarser inch pitch (above 20) uses a 1.20 dedendum factor; metric always uses
             // 1.25.
-            if ((bParam.Unit == CYGearUnit.Millimeter) || (cirPitch <= 20)) {
+            if ((bParam.Unit == CYGearUnit.mm) || (cirPitch <= 20)) {
                 crestFormsToPitchTop = 1.25/cirPitch;
             }
             else {
@@ -443,7 +443,7 @@ namespace RalraNor.Gear {
             double normModule, cirPitch, alpha, beta, gama = 0.0, pitchCylDiam, unitFactor, baseStopRollDia = 0.0, rollDia = 0.0;
             double circularPitch, rootFormsToPitchTop, crestFormsToPitchTop;
             double cirThick, circularSpace;
-            if (bParam.Unit == CYGearUnit.Inch) {
+            if (bParam.Unit == CYGearUnit.inch) {
                 normModule = bParam.NormModule;
                 alpha = 1.0/bParam.NormModule;
                 unitFactor = 1;
@@ -501,7 +501,7 @@ namespace RalraNor.Gear {
             }
 
             double convertFactorFromInchToInch = 1.0;
-            if (bParam.Unit != CYGearUnit.Millimeter) {
+            if (bParam.Unit != CYGearUnit.mm) {
                 // Despite its name, this is the inch-to-mm factor of 25.4, applied to every
                 // non-millimetre gear.
                 convertFactorFromInchToInch = 25.4;
@@ -589,7 +589,7 @@ namespace RalraNor.Gear {
  
             rootFormsToPitchTop = (1.0 + bParam.AddendumModifier)/cirPitch;
 
-            if ((bParam.Unit == CYGearUnit.Millimeter) || (cirPitch <= 20)) {
+            if ((bParam.Unit == CYGearUnit.mm) || (cirPitch <= 20)) {
                 crestFormsToPitchTop = 1.25/cirPitch;
             }
             else {

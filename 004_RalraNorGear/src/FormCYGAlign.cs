@@ -213,12 +213,12 @@ namespace RalraNor.Gear
 			// The helix angle is negated for right-hand gears, so the clocking offset below turns
 			// the opposite way for right and left hand.
 			double tempHelix = basicParams.HelixAngle;
-			if(basicParams.HelixDirection == Gear.CylinderGear.Lib.CYGearHelixDirection.cyghdRight)
+			if(basicParams.HelixDirection == Gear.CylinderGear.Lib.CYGearHelixDirection.Right)
 				tempHelix *= -1.0;
 
 			// Spur gears have no helix, so this branch builds the alignment without the ZPLUS
 			// clocking rotation that the helical branch adds.
-			if(basicParams.GearType == RalraNor.Gear.CylinderGear.Lib.CYGearType.cygtSpur)
+			if(basicParams.GearType == RalraNor.Gear.CylinderGear.Lib.CYGearType.Spur)
 			{
 				// Start with midpoint construct
 				prtWrapper.InsertConstMidPnt("MANMIDP", "MANPNT1", "MANPNT2");
@@ -335,7 +335,7 @@ namespace RalraNor.Gear
 			prtWrapper.SetInsertionAtEnd();
 			// Single-step DCC mode and clearance planes at CLEARHEIGHT are inserted before any
 			// measurement, so every feature move afterwards uses the clearance plane.
-			prtWrapper.InsertManDCCMode(SpiralBevelGear.Lib.ManualDCCMode.dccmSingleStep);
+			prtWrapper.InsertManDCCMode(SpiralBevelGear.Lib.ManualDCCMode.DCC);
 			prtWrapper.InsertClearPlane(0, "CLEARHEIGHT", 0, "CLEARHEIGHT", true, true);
 
 			// The first tip points along +Z, so the plane and circle are probed from above before

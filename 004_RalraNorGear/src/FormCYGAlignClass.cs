@@ -107,7 +107,7 @@ namespace RalraNor.Gear
 			bool clockWise = false ;
 			// The mapping is inverted on purpose in the code: a Counterclockwise gear sets
 			// clockWise to true for the DCC routines below.
-			if ( basicParam.Orientation == CYGearOrientation.Counterclockwise ) 
+			if ( basicParam.Orientation == CYGearOrientation.External ) 
 			{
 				clockWise = true ;
 			}
@@ -779,7 +779,7 @@ namespace RalraNor.Gear
 
 					// A left-hand helix takes the cylinder routine, and every other helix
 					// direction takes the helix routine.
-					if (basicParam.HelixDirection == CYGearHelixDirection.LeftHand) 
+					if (basicParam.HelixDirection == CYGearHelixDirection.Left) 
 					{
 						AddDCCFeaturesAndAlignCylExtern (clockWise, false);
 					}

@@ -597,7 +597,7 @@ namespace RalraNor.Gear
                 // = 50. A non-numeric or empty range text throws here.
                 if (KChartSettingProfile.D1 == 0 && KChartSettingProfile.D2 == 0 && KChartSettingProfile.D3 == 0)
                 {
-                    if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.Standard || KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.ModifiedWithReducedPitch)
+                    if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.StandardKChartReducedPitchDiam || KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.ModifiedKChartReducedPitchDiam)
                     {
                         KChartSettingProfile.D1 = Convert.ToDouble(this.txtCYGProfileEvalStartRange.Text);
                         KChartSettingProfile.D3 = Convert.ToDouble(this.txtCYGProfileEvalEndRange.Text);
@@ -609,7 +609,7 @@ namespace RalraNor.Gear
                 // tolerance, again only for the Standard and ModifiedWithReducedPitch types.
                 if (KChartSettingProfile.T1 == 0)
                 {
-                    if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.Standard || KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.ModifiedWithReducedPitch)
+                    if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.StandardKChartReducedPitchDiam || KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.ModifiedKChartReducedPitchDiam)
                     {
                         KChartSettingProfile.T1 = Convert.ToDouble(this.txtCYGProfileEvalTolTotalDev.Text);
                     }
@@ -630,24 +630,24 @@ namespace RalraNor.Gear
                 // Customized1. Reordering either side desyncs the selection.
                 switch (KChartSettingProfile.Type)
                 {
-                    case CylinderGear.Lib.ProfileKChartType.Standard:
+                    case CylinderGear.Lib.ProfileKChartType.StandardKChartReducedPitchDiam:
                         frmMain.frmKChartProfile.cboKChartType.SelectedIndex = 0;
                         break;
-                    case CylinderGear.Lib.ProfileKChartType.ModifiedWithReducedPitch:
+                    case CylinderGear.Lib.ProfileKChartType.ModifiedKChartReducedPitchDiam:
                         frmMain.frmKChartProfile.cboKChartType.SelectedIndex = 1;
                         break;
-                    case CylinderGear.Lib.ProfileKChartType.ModifiedWithTipRoot:
+                    case CylinderGear.Lib.ProfileKChartType.ModifiedKChartWithTipRootRelief:
                         frmMain.frmKChartProfile.cboKChartType.SelectedIndex = 2;
                         break;
-                    case CylinderGear.Lib.ProfileKChartType.Customized0:
+                    case CylinderGear.Lib.ProfileKChartType.CustomKChart1:
                         frmMain.frmKChartProfile.cboKChartType.SelectedIndex = 3;
                         break;
-                    case CylinderGear.Lib.ProfileKChartType.Customized1:
+                    case CylinderGear.Lib.ProfileKChartType.CustomKChart2:
                         frmMain.frmKChartProfile.cboKChartType.SelectedIndex = 4;
                         break;
                 }
 
-                if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.Standard)
+                if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.StandardKChartReducedPitchDiam)
                 {
                     frmMain.frmKChartProfile.txtStandardTypeVal1.Text = KChartSettingProfile.D1.ToString();
                     frmMain.frmKChartProfile.txtStandardTypeVal2.Text = KChartSettingProfile.D2.ToString();
@@ -664,7 +664,7 @@ namespace RalraNor.Gear
                     // hidden, so switching to RollAng later shows the stored unit.
                     frmMain.frmKChartProfile.cboStandardTypeDEGRAD.SelectedIndex = (KChartSettingProfile.IsAngleWithDEG == true) ? 0 : 1;
                 }
-                else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.ModifiedWithReducedPitch)
+                else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.ModifiedKChartReducedPitchDiam)
                 {
                     frmMain.frmKChartProfile.txtModifiedReducedPitchVal1.Text = KChartSettingProfile.D1.ToString();
                     frmMain.frmKChartProfile.txtModifiedReducedPitchVal2.Text = KChartSettingProfile.D2.ToString();
@@ -678,7 +678,7 @@ namespace RalraNor.Gear
                     frmMain.frmKChartProfile.cboModifiedTypeReducedPitchDEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
                     frmMain.frmKChartProfile.cboModifiedTypeReducedPitchDEGRAD.SelectedIndex = (KChartSettingProfile.IsAngleWithDEG == true) ? 0 : 1;
                 }
-                else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.ModifiedWithTipRoot)
+                else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.ModifiedKChartWithTipRootRelief)
                 {
                     frmMain.frmKChartProfile.txtModifiedWithTipRootRelief1.Text = KChartSettingProfile.D1.ToString();
                     frmMain.frmKChartProfile.txtModifiedWithTipRootRelief2.Text = KChartSettingProfile.D2.ToString();
@@ -698,7 +698,7 @@ namespace RalraNor.Gear
                     frmMain.frmKChartProfile.cboModifiedTipRootReliefDEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
                     frmMain.frmKChartProfile.cboModifiedTipRootReliefDEGRAD.SelectedIndex = (KChartSettingProfile.IsAngleWithDEG == true) ? 0 : 1;
                 }
-                else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.Customized0)
+                else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.CustomKChart1)
                 {
                     frmMain.frmKChartProfile.txtCustomType1D1.Text = KChartSettingProfile.D1.ToString();
                     frmMain.frmKChartProfile.txtCustomType1D2.Text = KChartSettingProfile.D2.ToString();
@@ -722,7 +722,7 @@ namespace RalraNor.Gear
                     frmMain.frmKChartProfile.cboCustomType1DEGRAD.Visible = KChartSettingProfile.InputType == (int)CylinderGear.Lib.InvoluteInputType.RollAngle;
                     frmMain.frmKChartProfile.cboCustomType1DEGRAD.SelectedIndex = (KChartSettingProfile.IsAngleWithDEG == true) ? 0 : 1;
                 }
-                else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.Customized1)
+                else if (KChartSettingProfile.Type == CylinderGear.Lib.ProfileKChartType.CustomKChart2)
                 {
                     frmMain.frmKChartProfile.txtCustomType2D1.Text = KChartSettingProfile.D1.ToString();
                     frmMain.frmKChartProfile.txtCustomType2D2.Text = KChartSettingProfile.D2.ToString();

@@ -58,17 +58,17 @@ namespace RalraNor.Gear
 				// index 0.
 				switch (FormCYGDefine.KChartSettingLead.Type)
 				{
-				case LeadKChartType.KChart_LeadType4:
+				case LeadKChartType.StandardKChart:
 					formMain.frmKChartLead.cboKChartType.SelectedIndex = 0;
 					break;
-				case LeadKChartType.KChart_LeadType5:
+				case LeadKChartType.CustomKChart:
 					formMain.frmKChartLead.cboKChartType.SelectedIndex = 1;
 					break;
 				default:
 					formMain.frmKChartLead.cboKChartType.SelectedIndex = 0;
 					break;
 				}
-				if (FormCYGDefine.KChartSettingLead.Type == LeadKChartType.KChart_LeadType5)
+				if (FormCYGDefine.KChartSettingLead.Type == LeadKChartType.CustomKChart)
 				{
 					// Custom types 1 to 4 map to combo indexes 0 to 3. Any other value leaves the
 					// combo selection unchanged.
@@ -92,7 +92,7 @@ namespace RalraNor.Gear
 				{
 					formMain.frmKChartLead.cboCustomKChartType.SelectedIndex = 0;
 				}
-				if (FormCYGDefine.KChartSettingLead.Type == LeadKChartType.KChart_LeadType4)
+				if (FormCYGDefine.KChartSettingLead.Type == LeadKChartType.StandardKChart)
 				{
 					formMain.frmKChartLead.txtStandardTypeSAW.Text = FormCYGDefine.KChartSettingLead.SAW.ToString();
 					formMain.frmKChartLead.txtStandardTypeW1.Text = FormCYGDefine.KChartSettingLead.W1.ToString();
@@ -100,7 +100,7 @@ namespace RalraNor.Gear
 					formMain.frmKChartLead.txtStandardTypeT1.Text = FormCYGDefine.KChartSettingLead.T1.ToString();
 					formMain.frmKChartLead.txtStandardTypeT2.Text = FormCYGDefine.KChartSettingLead.T2.ToString();
 				}
-				else if (FormCYGDefine.KChartSettingLead.Type == LeadKChartType.KChart_LeadType5)
+				else if (FormCYGDefine.KChartSettingLead.Type == LeadKChartType.CustomKChart)
 				{
 					// These branches test CustomKChartType against 0 to 3, while the combo mapping
 					// above uses 1 to 4. The value 4 fills no fields here.

@@ -59,27 +59,27 @@ namespace RalraNor.Gear
 					}
 					
 					if (rdoExtGear.Checked)
-						basicCylParams.Orientation = CYGearOrientation.Exterion;
+						basicCylParams.Orientation = CYGearOrientation.External;
 					else 
-						basicCylParams.Orientation = CYGearOrientation.Interior;
+						basicCylParams.Orientation = CYGearOrientation.Internal;
 
 					if (rdoMM.Checked)
-						basicCylParams.Unit = CYGearUnit.MM;
+						basicCylParams.Unit = CYGearUnit.mm;
 					else
-						basicCylParams.Unit = CYGearUnit.Inches;
+						basicCylParams.Unit = CYGearUnit.inch;
 
 					// At most one of the four standard buttons is expected to be checked; if
 					// several were, the last match in this order wins, and if none is, the earlier
 					// standard stays.
 					basicCylParams.QualityGrade = System.Convert.ToInt32 (txtGrade.Text); 
 					
-					if (rdoAGMA.Checked) basicCylParams.QualityStandard = CYGQualityStandard.AGMA2015;
+					if (rdoAGMA.Checked) basicCylParams.QualityStandard = CYGQualityStandard.AGMA;
 					
-					if (rdoDIN.Checked) basicCylParams.QualityStandard = CYGQualityStandard.DIN3962;
+					if (rdoDIN.Checked) basicCylParams.QualityStandard = CYGQualityStandard.DIN;
 					
-					if (rdoISO.Checked) basicCylParams.QualityStandard = CYGQualityStandard.ISO1328;
+					if (rdoISO.Checked) basicCylParams.QualityStandard = CYGQualityStandard.ISO;
 					
-					if (rdoJIS.Checked) basicCylParams.QualityStandard = CYGQualityStandard.JISB1702;
+					if (rdoJIS.Checked) basicCylParams.QualityStandard = CYGQualityStandard.JIS;
 
 					tipCircleDiam = 0;
 					rootCircleDiam = 0;
@@ -88,7 +88,7 @@ namespace RalraNor.Gear
 					// cleared first because they come back by ref.
 					CalcMaxMinDiameter (basicCylParams.ToothNum, basicCylParams.NormModule, basicCylParams.HelixAngle, 
 						basicCylParams.AddendumModifier, 1, 0.25, ref tipCircleDiam, ref rootCircleDiam);
-					if (basicCylParams.Orientation == CYGearOrientation.Exterion)
+					if (basicCylParams.Orientation == CYGearOrientation.External)
 					{
 						basicCylParams.TipCircleDiam = tipCircleDiam;
 						basicCylParams.RootCircleDiam = rootCircleDiam;
@@ -156,15 +156,15 @@ namespace RalraNor.Gear
 					switch (cboCYGProfileFlanks.SelectedIndex)
 					{
 						case 0:
-							measFeature.featProfile.MeasFlank = GearFlanks.LeftFlank;
+							measFeature.featProfile.MeasFlank = GearFlanks.Left;
 							break;
 							
 						case 1:
-							measFeature.featProfile.MeasFlank = GearFlanks.RightFlank;
+							measFeature.featProfile.MeasFlank = GearFlanks.Right;
 							break;
 						
 						case 2:
-							measFeature.featProfile.MeasFlank = GearFlanks.BothFlank;
+							measFeature.featProfile.MeasFlank = GearFlanks.Both;
 							break;
 					}
 					measFeature.featProfile.EvaParams.StartEvalRange = System.Convert.ToDouble (txtCYGProfileEvalStartRange.Text);
@@ -214,15 +214,15 @@ namespace RalraNor.Gear
 					switch (cboCYGHelixFlanks.SelectedIndex)
 					{
 						case 0:
-							measFeature.featHelix.MeasFlank = GearFlanks.LeftFlank;
+							measFeature.featHelix.MeasFlank = GearFlanks.Left;
 							break;
 							
 						case 1:
-							measFeature.featHelix.MeasFlank = GearFlanks.RightFlank;
+							measFeature.featHelix.MeasFlank = GearFlanks.Right;
 							break;
 						
 						case 2:
-							measFeature.featHelix.MeasFlank = GearFlanks.BothFlank;
+							measFeature.featHelix.MeasFlank = GearFlanks.Both;
 							break;
 					}
 					

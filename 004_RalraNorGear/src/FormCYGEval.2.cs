@@ -47,11 +47,11 @@ namespace RalraNor.Gear
             int unit_opiton = 0;
             // unit_opiton is 0 for inch and 1 for mm. Any other unit keeps 0 and is treated as
             // inch.
-            if (basicParam.Unit == CYGearUnit.Unit_in)
+            if (basicParam.Unit == CYGearUnit.inch)
             {
                 unit_opiton = 0;
             }
-            else if (basicParam.Unit == CYGearUnit.Unit_mm)
+            else if (basicParam.Unit == CYGearUnit.mm)
             {
                 unit_opiton = 1;
             }
@@ -84,7 +84,7 @@ namespace RalraNor.Gear
             int iTeethSpace = measPitch.EvaParams.TolCumKValue;
             int iOrientat = 1;
 
-            if (basicParam.Orientation == CYGearOrientation.Convexial)
+            if (basicParam.Orientation == CYGearOrientation.External)
             {
                 iOrientat = 0;
             }
@@ -100,7 +100,7 @@ namespace RalraNor.Gear
             // reduce to the spur case.
             switch (basicParam.HelixDirection)
             {
-                case CYGearHelixDirection.Spur:
+                case CYGearHelixDirection.None:
                     iRLHand = 0;
                     dPitchHelixAngle = 0.0;
                     break;
@@ -1135,7 +1135,7 @@ namespace RalraNor.Gear
             // unit.
             if (GearMainWindow.culture != "zh-CHS")
             {
-                if (basicParam.Unit == CYGearUnit.Unit_in)
+                if (basicParam.Unit == CYGearUnit.inch)
                 {
                     str0 = "AddString  \"T1\",\"Norm. Diametral Pitch\", 2, 4";
                 }
@@ -1203,7 +1203,7 @@ namespace RalraNor.Gear
             CYGQualityStandard tmpGr = basicParam.QualityStandard;
             switch (tmpGr)
             {
-                case CYGQualityStandard.DIN3962:
+                case CYGQualityStandard.DIN:
                     appver = "DIN 3962";
                     break;
                 case CYGQualityStandard.AGMA:
@@ -1212,7 +1212,7 @@ namespace RalraNor.Gear
                 case CYGQualityStandard.ISO:
                      appver= "ISO";
                     break;
-                case CYGQualityStandard.JAPAN:
+                case CYGQualityStandard.JIS:
                      appver= "JIS";
                     break;
             }
@@ -1307,7 +1307,7 @@ namespace RalraNor.Gear
             }
 
             // DIN 3962 labels the single pitch row fp, and the other standards label it fpt.
-            if (basicParam.QualityStandard == CYGQualityStandard.DIN3962)
+            if (basicParam.QualityStandard == CYGQualityStandard.DIN)
             {
                 str0 = "AddString  \"T5\", \"fp\", 1, 2";  // Pitch Error
                 WriteToPlotterServer(str0);
@@ -1370,7 +1370,7 @@ namespace RalraNor.Gear
             {
                 gr[0] = gr[4] = "A";
             }
-            else if (qtystd == (int)CYGQualityStandard.DIN3962)
+            else if (qtystd == (int)CYGQualityStandard.DIN)
             {
                 gr[0] = gr[1] = gr[2] = gr[4] = "D";
             }
@@ -1378,7 +1378,7 @@ namespace RalraNor.Gear
             {
                 gr[0] = gr[1] = gr[4] = "I";
             }
-            else if (qtystd == (int)CYGQualityStandard.JAPAN)
+            else if (qtystd == (int)CYGQualityStandard.JIS)
             {
                 gr[0] = gr[1] = gr[4] = "J";
             }
@@ -1984,10 +1984,10 @@ namespace RalraNor.Gear
             }
 
             // Graph painting
-            DrawAdjacentPitchErrorCurve(measPointsL, CylinderGear.Lib.Side.SIDE_LEFT);
-            DrawKTeethCumulativePitchError(measPointsL, CylinderGear.Lib.Side.SIDE_LEFT);
-            DrawAdjacentPitchErrorCurve(measPointsR, CylinderGear.Lib.Side.SIDE_RIGHT);
-            DrawKTeethCumulativePitchError(measPointsR, CylinderGear.Lib.Side.SIDE_RIGHT);
+            DrawAdjacentPitchErrorCurve(measPointsL, CylinderGear.Lib.Side.Left);
+            DrawKTeethCumulativePitchError(measPointsL, CylinderGear.Lib.Side.Left);
+            DrawAdjacentPitchErrorCurve(measPointsR, CylinderGear.Lib.Side.Right);
+            DrawKTeethCumulativePitchError(measPointsR, CylinderGear.Lib.Side.Right);
 
             // Runout painting
             if (runoutFailed == 0)

@@ -52,7 +52,7 @@ namespace RalraNor.Gear
             string cmd, text, text2, posText, markPosText, yPosText;
             double faceWidthInput = basicParams.FaceWidth;
             double normalModule = basicParams.NormModule;
-            int iUnit = (basicParams.Unit == CYGearUnit.METRIC) ? 1 : 0;
+            int iUnit = (basicParams.Unit == CYGearUnit.mm) ? 1 : 0;
             bool inch = (iUnit == 0);
             // For inch gears the stored value is a diametral pitch. It is turned into a module in
             // mm here: a pitch of 10 gives 25.4 / 10 = 2.54. This must happen before lines 201 and
@@ -68,13 +68,13 @@ namespace RalraNor.Gear
             double faceWidth;
 
             int iStandard = (int)basicParams.QualityStandard;
-            int orientaLabel = (basicParams.Orientation == CYGearOrientation.Exterior) ? 0 : 1; //Interior
+            int orientaLabel = (basicParams.Orientation == CYGearOrientation.External) ? 0 : 1; //Interior
             double helixAngle = basicParams.HelixAngle;
             int helixdLabel = 0;
             CYGearHelixDirection helixdIndex = basicParams.HelixDirection;
             switch (helixdIndex)
             {
-                case CYGearHelixDirection.Straight:
+                case CYGearHelixDirection.None:
                     helixdLabel = 0;
                     helixAngle = 0;
                     break;
@@ -171,14 +171,14 @@ namespace RalraNor.Gear
             // Roll length and roll angle inputs are changed into diameters against the stored base
             // diameter. The evaluation limits then always reach line 417 as diameters scaled by
             // xScale.
-            if (basicParams.InvoluteDefineType == InvoluteInputType.INPUT_BY_DIAM)
+            if (basicParams.InvoluteDefineType == InvoluteInputType.Diameter)
             {
                 double startDiam = profileData.StartDiameter;
                 double endDiam = profileData.EndDiameter;
                 startEvalD = xScale * profileData.EvaParams.StartEvalRange;
                 endEvalD = xScale * profileData.EvaParams.EndEvalRange;
             }
-            else if (basicParams.InvoluteDefineType == InvoluteInputType.INPUT_BY_ROLLLENGTH)
+            else if (basicParams.InvoluteDefineType == InvoluteInputType.RollLength)
             {
                 double startRollLength = profileData.StartDiameter;
                 double endRollLenth = profileData.EndDiameter;
@@ -188,7 +188,7 @@ namespace RalraNor.Gear
                 startEvalD = xScale * GearMath.ConvertFromRollLengthToDiam(profileData.EvaParams.StartEvalRange, dBa);
                 endEvalD = xScale * GearMath.ConvertFromRollLengthToDiam(profileData.EvaParams.EndEvalRange, dBa);
             }
-            else if (basicParams.InvoluteDefineType == InvoluteInputType.INPUT_BY_ROLLANGLE)
+            else if (basicParams.InvoluteDefineType == InvoluteInputType.RollAngle)
             {
                 double startAngle = profileData.StartDiameter;
                 double endAngle = profileData.EndDiameter;
@@ -275,8 +275,8 @@ namespace RalraNor.Gear
 
             for (k = 0; k < maxProfilesOnePage; k++)
             {
-                if ((profileData.MeasFlank == GearFlanks.BOTH)
-                    || (profileData.MeasFlank == GearFlanks.RIGHT))
+                if ((profileData.MeasFlank == GearFlanks.Both)
+                    || (profileData.MeasFlank == GearFlanks.Right))
                 {
                     // The page shows four consecutive teeth from MeasuredData, starting at PageNo
                     // * 4, and k picks the tooth within the page.
@@ -284,8 +284,8 @@ namespace RalraNor.Gear
                     if (numberOfRightFlanks[k] > lthr) lthr = numberOfRightFlanks[k];
                     if (numberOfRightFlanks[k] < minRightPoints) minRightPoints = numberOfRightFlanks[k];
                 }
-                if ((profileData.MeasFlank == GearFlanks.BOTH)
-                    || (profileData.MeasFlank == GearFlanks.LEFT))
+                if ((profileData.MeasFlank == GearFlanks.Both)
+                    || (profileData.MeasFlank == GearFlanks.Left))
                 {
                     numberOfLeftFlanks[k] = ((ToothPoints)profileData.MeasuredData[k + PageNo * 4]).LeftPoints.Count;
                     if (numberOfLeftFlanks[k] > lthl) lthl = numberOfLeftFlanks[k];
@@ -302,8 +302,8 @@ namespace RalraNor.Gear
 
             }
 
-            if ((profileData.MeasFlank == GearFlanks.BOTH)
-                || (profileData.MeasFlank == GearFlanks.RIGHT))
+            if ((profileData.MeasFlank == GearFlanks.Both)
+                || (profileData.MeasFlank == GearFlanks.Right))
             {
                 // The buffers are sized by the longest flank on the page. Shorter flanks leave
                 // their trailing rows at zero.
@@ -319,8 +319,8 @@ namespace RalraNor.Gear
                     }
                 }
             }
-            if ((profileData.MeasFlank == GearFlanks.BOTH)
-                || (profileData.MeasFlank == GearFlanks.LEFT))
+            if ((profileData.MeasFlank == GearFlanks.Both)
+                || (profileData.MeasFlank == GearFlanks.Left))
             {
                 PL = new double[maxProfilesOnePage, lthl, 9];
                 for (n = 0; n < maxProfilesOnePage; n++)
@@ -361,12 +361,12 @@ namespace RalraNor.Gear
                     _NLTH++;
                     // The two nested tests skip a flank that was not measured: left is skipped in
                     // right-only mode and right in left-only mode.
-                    if ((profileData.MeasFlank == GearFlanks.BOTH)
-                        || (profileData.MeasFlank == GearFlanks.LEFT)
+                    if ((profileData.MeasFlank == GearFlanks.Both)
+                        || (profileData.MeasFlank == GearFlanks.Left)
                         || (iSide == 1))
                     {
-                        if ((profileData.MeasFlank == GearFlanks.BOTH)
-                            || (profileData.MeasFlank == GearFlanks.RIGHT)
+                        if ((profileData.MeasFlank == GearFlanks.Both)
+                            || (profileData.MeasFlank == GearFlanks.Right)
                             || (iSide != 1))
                         {
                             if (iSide == 1)
@@ -1199,12 +1199,12 @@ namespace RalraNor.Gear
                 for (iSide = -1; iSide <= 1; iSide += 2)
                 {
                     _NLTH++;
-                    if ((profileData.MeasFlank == GearFlanks.BOTH)
-                        || (profileData.MeasFlank == GearFlanks.LEFT)
+                    if ((profileData.MeasFlank == GearFlanks.Both)
+                        || (profileData.MeasFlank == GearFlanks.Left)
                         || (iSide == 1))
                     {
-                        if ((profileData.MeasFlank == GearFlanks.BOTH)
-                            || (profileData.MeasFlank == GearFlanks.RIGHT)
+                        if ((profileData.MeasFlank == GearFlanks.Both)
+                            || (profileData.MeasFlank == GearFlanks.Right)
                             || (iSide != 1))
                         {
                             // The flank's processed points are taken back out of the page buffer,
@@ -1362,7 +1362,7 @@ namespace RalraNor.Gear
                                 // the first. Heights are roll lengths, sqrt(d^2/4 - rb^2), signed
                                 // by orientation. Widths reach from the anchor towards the
                                 // material side.
-                                if (profileData.KChartSetting.Type == ProfileKChartType.KT_DIN)
+                                if (profileData.KChartSetting.Type == ProfileKChartType.StandardKChartReducedPitchDiam)
                                 {
                                     pointKChart = CreatePlotPoint(iSide * (offsetKChart - _R1K * scaleFactor),
                                                         (yScale * Math.Sqrt(_D1T * _D1T / 4 - Math.Pow(sR, 2))));
@@ -1384,7 +1384,7 @@ namespace RalraNor.Gear
                                     ListP.Add(pointKChart);
                                 }
                                 else
-                                    if (profileData.KChartSetting.Type == ProfileKChartType.KT_JIS)
+                                    if (profileData.KChartSetting.Type == ProfileKChartType.ModifiedKChartReducedPitchDiam)
                                     {
                                         pointKChart = CreatePlotPoint(iSide * (offsetKChart - _R1K * scaleFactor),
                                                               (yScale * Math.Sqrt(_D1T * _D1T / 4 - Math.Pow(sR, 2))));
@@ -1406,7 +1406,7 @@ namespace RalraNor.Gear
                                         ListP.Add(pointKChart);
                                     }
                                     else
-                                        if (profileData.KChartSetting.Type == ProfileKChartType.KT_JGMA)
+                                        if (profileData.KChartSetting.Type == ProfileKChartType.ModifiedKChartWithTipRootRelief)
                                         {
                                             pointKChart = CreatePlotPoint(iSide * (offsetKChart - _R3K * scaleFactor),
                                                                                         (yScale * Math.Sqrt(_D1T * _D1T / 4 - Math.Pow(sR, 2))));
@@ -1434,7 +1434,7 @@ namespace RalraNor.Gear
                                             ListP.Add(pointKChart);
                                         }
                                         else
-                                            if (profileData.KChartSetting.Type == ProfileKChartType.KT_SPEWAG)
+                                            if (profileData.KChartSetting.Type == ProfileKChartType.CustomKChart1)
                                             {
                                                 pointKChart = CreatePlotPoint(iSide * (offsetKChart - _R1K * scaleFactor),
                                                                                         (yScale * Math.Sqrt(_D1T * _D1T / 4 - Math.Pow(sR, 2))));
@@ -1468,7 +1468,7 @@ namespace RalraNor.Gear
                                                 ListP.Add(pointKChart);
                                             }
                                             else
-                                                if (profileData.KChartSetting.Type == ProfileKChartType.KT_TDA)
+                                                if (profileData.KChartSetting.Type == ProfileKChartType.CustomKChart2)
                                                 {
                                                     pointKChart = CreatePlotPoint(iSide * (offsetKChart - _R1K * scaleFactor),
                                                                                             (yScale * Math.Sqrt(_D1T * _D1T / 4 - Math.Pow(sR, 2))));
@@ -1496,8 +1496,8 @@ namespace RalraNor.Gear
                                                     ListP.Add(pointKChart);
                                                 }
 
-                                plotterServer.DrawCurve(CurveStyle.SOLID, "PLOFLD1", Convert.ToSingle(text),
-                                                    0, "Name2", CurveColors.PINK, ListP);
+                                plotterServer.DrawCurve(CurveStyle.DrawCurve, "PLOFLD1", Convert.ToSingle(text),
+                                                    0, "Name2", CurveColors.Pink, ListP);
                             }
                             else
                             {
@@ -1517,15 +1517,15 @@ namespace RalraNor.Gear
                                     // and right flanks open away from each other on the page.
                                     pointDraw.x = iSide * ((XYZ1[_NLTH, 0] * _HBN + XYZ1[_NLTH, 1]) * _HBN + XYZ1[_NLTH, 2]);
                                     pointDraw.y = yScale * _HBN;
-                                    pointDraw.p = 0;
-                                    pointDraw.d = 0;
-                                    pointDraw.cls = 0;
-                                    pointDraw.pta = 0;
-                                    pointDraw.dva = 0;
+                                    pointDraw.Parameter = 0;
+                                    pointDraw.Distance = 0;
+                                    pointDraw.Classification = 0;
+                                    pointDraw.PointIndex = 0;
+                                    pointDraw.DivisionValue = 0;
                                     ListP.Add(pointDraw);
                                 }
-                                plotterServer.DrawCurve(CurveStyle.SOLID, "PLOFLD1", Convert.ToSingle(text),
-                                                    0, "Name2", CurveColors.PINK, ListP);
+                                plotterServer.DrawCurve(CurveStyle.DrawCurve, "PLOFLD1", Convert.ToSingle(text),
+                                                    0, "Name2", CurveColors.Pink, ListP);
                             }
 
                             text = string.Format("{0:F2}", TT_x[_NLTH]);
@@ -1540,16 +1540,16 @@ namespace RalraNor.Gear
                                 // K chart.
                                 pointReal.x = iSide * xxx[n, 8];
                                 pointReal.y = yScale * xxx[n, 7];
-                                pointReal.p = 0;
-                                pointReal.d = 0;
-                                pointReal.cls = 0;
-                                pointReal.pta = 0;
-                                pointReal.dva = 0;
+                                pointReal.Parameter = 0;
+                                pointReal.Distance = 0;
+                                pointReal.Classification = 0;
+                                pointReal.PointIndex = 0;
+                                pointReal.DivisionValue = 0;
                                 ListP.Add(pointReal);
                             }
 
-                            plotterServer.DrawCurve(CurveStyle.SOLID, "PLOFLD1", Convert.ToSingle(text),
-                                                    0, "Name1", CurveColors.GREEN, ListP);
+                            plotterServer.DrawCurve(CurveStyle.DrawCurve, "PLOFLD1", Convert.ToSingle(text),
+                                                    0, "Name1", CurveColors.Green, ListP);
 
                         }
                     }
@@ -1604,20 +1604,20 @@ namespace RalraNor.Gear
                             pointRuler.x = _barFa[n, 0];
                             pointRuler.y = yScale * _barFa[n, 1];
                         }
-                        pointRuler.p = 0;
-                        pointRuler.d = 0;
-                        pointRuler.cls = 0;
-                        pointRuler.pta = 0;
-                        pointRuler.dva = 0;
+                        pointRuler.Parameter = 0;
+                        pointRuler.Distance = 0;
+                        pointRuler.Classification = 0;
+                        pointRuler.PointIndex = 0;
+                        pointRuler.DivisionValue = 0;
                         ListP.Add(pointRuler);
                     }
                     if (iBar == 0)
-                        plotterServer.DrawCurve(CurveStyle.SOLID, "PLOFLD1", Convert.ToSingle(text),
-                                            0, "Name3", CurveColors.RED, ListP);
+                        plotterServer.DrawCurve(CurveStyle.DrawCurve, "PLOFLD1", Convert.ToSingle(text),
+                                            0, "Name3", CurveColors.Red, ListP);
                     else
                         if (iBar == 1)
-                            plotterServer.DrawCurve(CurveStyle.SOLID, "PLOFLD1", Convert.ToSingle(text),
-                                            0, "Name4", CurveColors.RED, ListP);
+                            plotterServer.DrawCurve(CurveStyle.DrawCurve, "PLOFLD1", Convert.ToSingle(text),
+                                            0, "Name4", CurveColors.Red, ListP);
                 }
             }
 
@@ -1667,11 +1667,11 @@ namespace RalraNor.Gear
             // the stringStandard chosen from iStandard at line 123.
             switch (basicParams.QualityStandard)
             {
-                case CYGQualityStandard.DIN3962:
+                case CYGQualityStandard.DIN:
                     text = "DIN 3962"; break;
-                case CYGQualityStandard.AGMA2000A88:
+                case CYGQualityStandard.AGMA:
                     text = "AGMA 2000-A88"; break;
-                case CYGQualityStandard.ISO1328:
+                case CYGQualityStandard.ISO:
                     text = "ISO 1328"; break;
                 case CYGQualityStandard.JIS:
                     text = "JIS 1702"; break;
@@ -1786,7 +1786,7 @@ namespace RalraNor.Gear
                 // Inch gears show the label as a diametral pitch because basicParams.NormModule
                 // holds that value. The label is only written for culturenum 1, which covers every
                 // culture except "zh-CHS".
-                if (basicParams.Unit == CYGearUnit.INCH) cmd = "AddString  \"T1\",\"Norm. Diametral Pitch\", 2, 4"; else cmd = "AddString  \"T1\",\"Norm. Module\", 2, 4";
+                if (basicParams.Unit == CYGearUnit.inch) cmd = "AddString  \"T1\",\"Norm. Diametral Pitch\", 2, 4"; else cmd = "AddString  \"T1\",\"Norm. Module\", 2, 4";
                 WriteToPlotterServer(cmd);
             }
             cmd = "AddString  \"T1\",\"" + text + "\", 2, 6";

@@ -79,7 +79,7 @@ namespace RalraNor.Gear
         private LPoint CreatePlotPoint(double x, double y)
         {
             // Only the coordinates carry data; every other field starts at zero.
-            return new LPoint { x = x, y = y, p = 0.0, d = 0.0, cls = 0, pta = 0, dva = 0 };
+            return new LPoint { x = x, y = y, Parameter = 0.0, Distance = 0.0, Classification = 0, PointIndex = 0, DivisionValue = 0 };
         }
 
         private void UpdateWindowSize()

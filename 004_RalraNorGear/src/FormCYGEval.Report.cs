@@ -20,9 +20,9 @@ namespace RalraNor.Gear
             CylinderGear.Lib.CylGear cylGear = GearMainWindow.cylinderGear;
             CylinderGear.Lib.CYGBasicParam bsPara = cylGear.BasicParams;
             CYGMeasure mesCylGear = GearMainWindow.mesCylGear;
-            CYGMeasParams mesParam = mesCylGear.measParams;
+            CylinderGear.Lib.CYGMeasParams mesParam = mesCylGear.measParams;
 
-            BevelPlotServer plotServer = GearMainWindow.svrBevelReport.PlotServer;
+            SpiralBevelGear.Plot.BevelPlotServer plotServer = GearMainWindow.svrBevelReport.PlotServer;
             ASCIIEncoding encoding = new ASCIIEncoding();
 
             LoadPitchRunoutPageWithIndividualPitchError(GearMainWindow.pathPlotSrvXmlFile);
@@ -90,16 +90,16 @@ namespace RalraNor.Gear
 
             switch (bsPara.HelixDirection)
             {
-                case CylinderGear.Lib.CYGearHelixDirection.Spur:
+                case CylinderGear.Lib.CYGearHelixDirection.None:
                     lead = 0;
                     helicalAngle = 0.0;
                     break;
 
-                case CylinderGear.Lib.CYGearHelixDirection.LeftHand:
+                case CylinderGear.Lib.CYGearHelixDirection.Left:
                     lead = 1;           // left
                     break;
 
-                case CylinderGear.Lib.CYGearHelixDirection.RightHand:
+                case CylinderGear.Lib.CYGearHelixDirection.Right:
                     lead = 2;           // right
                     break;
             }
@@ -1448,10 +1448,10 @@ namespace RalraNor.Gear
 
             switch (bsPara.QualityStandard)
             {
-                case CylinderGear.Lib.CYGQualityStandard.DIN3962:
+                case CylinderGear.Lib.CYGQualityStandard.DIN:
                     content = "DIN 3962";
                     break;
-                case CylinderGear.Lib.CYGQualityStandard.AGMA2000:
+                case CylinderGear.Lib.CYGQualityStandard.AGMA:
                     content = "AGMA 2000-A88";
                     break;
                 case CylinderGear.Lib.CYGQualityStandard.ISO:
@@ -1554,7 +1554,7 @@ namespace RalraNor.Gear
                 WriteToPlotterServer(cmdstr);
             }
 
-            if (bsPara.QualityStandard == CylinderGear.Lib.CYGQualityStandard.DIN3962)
+            if (bsPara.QualityStandard == CylinderGear.Lib.CYGQualityStandard.DIN)
             {
                 cmdstr = "AddString  \"T5\", \"fp\", 1, 2";
                 WriteToPlotterServer(cmdstr);

@@ -362,7 +362,7 @@ namespace RalraNor.Gear {
                 // For Left orientation, StartDiameter is taken as the lower bound and EndDiameter
                 // as the upper bound. A start or end outside that span is reset to the matching
                 // measured bound.
-                if (GearMainWindow.cylinderGear.BasicParams.Orientation == CYGearOrientation.Left)
+                if (GearMainWindow.cylinderGear.BasicParams.Orientation == CYGearOrientation.External)
                 {
                     if (GearMainWindow.mesCylGear.measFeatures.featProfile.EvaParams.StartEvalRange < GearMainWindow.mesCylGear.measFeatures.featProfile.StartDiameter ||
                         GearMainWindow.mesCylGear.measFeatures.featProfile.EvaParams.StartEvalRange > GearMainWindow.mesCylGear.measFeatures.featProfile.EndDiameter)
@@ -463,11 +463,11 @@ namespace RalraNor.Gear {
                 LPoint lpt = new LPoint();
                 lpt.x = i + 1;
                 lpt.y = PitFld[i, 1];
-                lpt.p = 0.0;
-                lpt.d = 0.0;
-                lpt.cls = 0;
-                lpt.pta = 0;
-                lpt.dva = 0;
+                lpt.Parameter = 0.0;
+                lpt.Distance = 0.0;
+                lpt.Classification = 0;
+                lpt.PointIndex = 0;
+                lpt.DivisionValue = 0;
                 PitCurvePara.Add(lpt);
             }
             if (side == Side.Left) {
@@ -501,30 +501,30 @@ namespace RalraNor.Gear {
                     lpt.x = k;
                     lpt.y = PitFld[k - 1, 0];
                 }
-                lpt.p = 0.0;
-                lpt.d = 0.0;
-                lpt.cls = 0;
-                lpt.pta = 0;
-                lpt.dva = 0;
+                lpt.Parameter = 0.0;
+                lpt.Distance = 0.0;
+                lpt.Classification = 0;
+                lpt.PointIndex = 0;
+                lpt.DivisionValue = 0;
                 CpCurvePara.Add(lpt);
                 if (i == 2 * ToothNum - 1) { // if last iteration in loop then add one more point to close curve
                     lpt = new LPoint();
                     lpt.x = k;
                     lpt.y = 0;
-                    lpt.p = 0.0;
-                    lpt.d = 0.0;
-                    lpt.cls = 0;
-                    lpt.pta = 0;
-                    lpt.dva = 0;
+                    lpt.Parameter = 0.0;
+                    lpt.Distance = 0.0;
+                    lpt.Classification = 0;
+                    lpt.PointIndex = 0;
+                    lpt.DivisionValue = 0;
                     CpCurvePara.Add(lpt);
                 }
             }
             if (side == Side.Left) {
                 // The cumulative curves sit at offsets 42.5 and 117.5, below the individual curves
                 // of the same flank.
-                GearMainWindow.svrBevelReport.PlotServer.DrawCurve(CurveStyle.StyleSolid, "PLOFLD1", 22, 42.5f, "Name2", CurveColors.White, CpCurvePara);
+                GearMainWindow.svrBevelReport.PlotServer.DrawCurve(CurveStyle.DrawCurve, "PLOFLD1", 22, 42.5f, "Name2", CurveColors.White, CpCurvePara);
             } else {
-                GearMainWindow.svrBevelReport.PlotServer.DrawCurve(CurveStyle.StyleSolid, "PLOFLD1", 22, 117.5f, "Name4", CurveColors.White, CpCurvePara);
+                GearMainWindow.svrBevelReport.PlotServer.DrawCurve(CurveStyle.DrawCurve, "PLOFLD1", 22, 117.5f, "Name4", CurveColors.White, CpCurvePara);
             }
         }
 
@@ -538,11 +538,11 @@ namespace RalraNor.Gear {
                 // Column 2 holds the adjacent pitch error. It is drawn into the same slots, Name1
                 // and Name3, as the individual pitch error.
                 lpt.y = PitFld[i, 2];
-                lpt.p = 0.0;
-                lpt.d = 0.0;
-                lpt.cls = 0;
-                lpt.pta = 0;
-                lpt.dva = 0;
+                lpt.Parameter = 0.0;
+                lpt.Distance = 0.0;
+                lpt.Classification = 0;
+                lpt.PointIndex = 0;
+                lpt.DivisionValue = 0;
                 PuCurvePara.Add(lpt);
             }
             if (side == Side.Left) {
@@ -570,28 +570,28 @@ namespace RalraNor.Gear {
                     lpt.x = k;
                     lpt.y = PitFld[k - 1, 5];
                 }
-                lpt.p = 0.0;
-                lpt.d = 0.0;
-                lpt.cls = 0;
-                lpt.pta = 0;
-                lpt.dva = 0;
+                lpt.Parameter = 0.0;
+                lpt.Distance = 0.0;
+                lpt.Classification = 0;
+                lpt.PointIndex = 0;
+                lpt.DivisionValue = 0;
                 CkCurvePara.Add(lpt);
                 if (i == 2 * ToothNum - 1) { // if last iteration in loop then add one more point to close curve
                     lpt = new LPoint();
                     lpt.x = k;
                     lpt.y = 0;
-                    lpt.p = 0.0;
-                    lpt.d = 0.0;
-                    lpt.cls = 0;
-                    lpt.pta = 0;
-                    lpt.dva = 0;
+                    lpt.Parameter = 0.0;
+                    lpt.Distance = 0.0;
+                    lpt.Classification = 0;
+                    lpt.PointIndex = 0;
+                    lpt.DivisionValue = 0;
                     CkCurvePara.Add(lpt);
                 }
             }
             if (side == Side.Left) {
-                GearMainWindow.svrBevelReport.PlotServer.DrawCurve(CurveStyle.StyleSolid, "PLOFLD1", 22, 42.5f, "Name2", CurveColors.White, CkCurvePara);
+                GearMainWindow.svrBevelReport.PlotServer.DrawCurve(CurveStyle.DrawCurve, "PLOFLD1", 22, 42.5f, "Name2", CurveColors.White, CkCurvePara);
             } else {
-                GearMainWindow.svrBevelReport.PlotServer.DrawCurve(CurveStyle.StyleSolid, "PLOFLD1", 22, 117.5f, "Name4", CurveColors.White, CkCurvePara);
+                GearMainWindow.svrBevelReport.PlotServer.DrawCurve(CurveStyle.DrawCurve, "PLOFLD1", 22, 117.5f, "Name4", CurveColors.White, CkCurvePara);
             }
         }
         #endregion
@@ -610,11 +610,11 @@ namespace RalraNor.Gear {
                 // RunFld must have at least ToothNum rows, and column 2 is plotted. Runout has no
                 // flank split and goes to PLOFLD2.
                 lpt.y = RunFld[i, 2];
-                lpt.p = 0.0;
-                lpt.d = 0.0;
-                lpt.cls = 0;
-                lpt.pta = 0;
-                lpt.dva = 0;
+                lpt.Parameter = 0.0;
+                lpt.Distance = 0.0;
+                lpt.Classification = 0;
+                lpt.PointIndex = 0;
+                lpt.DivisionValue = 0;
                 CkCurvePara.Add(lpt);
             }
             GearMainWindow.svrBevelReport.PlotServer.DrawCurve(CurveStyle.StyleDashDot, "PLOFLD2", 22, 5, "Name5", CurveColors.White, CkCurvePara);
@@ -633,10 +633,10 @@ namespace RalraNor.Gear {
                 case InvoluteInputType.Diameter:
                     pitchCircleDiameter = mesCylGear.measFeatures.featPitch.MeasDiameter;
                     break;
-                case InvoluteInputType.InvoluteLength:
+                case InvoluteInputType.RollLength:
                     pitchCircleDiameter = GearMath.ConvertFromRollLengthToDiam(mesCylGear.measFeatures.featPitch.MeasDiameter, cg.BaseCircleDiam);
                     break;
-                case InvoluteInputType.ProArc:
+                case InvoluteInputType.RollAngle:
                     pitchCircleDiameter = GearMath.ConvertFromRollAngleToDiam(mesCylGear.measFeatures.featPitch.MeasDiameter, cg.BaseCircleDiam);
                     break;
                 default:

@@ -490,7 +490,7 @@ namespace RalraNor.Gear
             // inches.
             ResourceManager rm = new ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());
 
-            if (frmMain.cylinderGear.BasicParams.Unit == CylinderGear.Lib.CYGearUnit.MM)
+            if (frmMain.cylinderGear.BasicParams.Unit == CylinderGear.Lib.CYGearUnit.mm)
             {
                 lblPrehitUnit.Text = rm.GetString("MM");
                 lblRetractUnit.Text = rm.GetString("MM");
@@ -704,7 +704,7 @@ namespace RalraNor.Gear
         {
             FormMain frmMain;
             frmMain = (FormMain)this.MdiParent;
-            return frmMain.cylinderGear.BasicParams.Unit == CylinderGear.Lib.CYGearUnit.Inch;
+            return frmMain.cylinderGear.BasicParams.Unit == CylinderGear.Lib.CYGearUnit.inch;
         }
 
         private double ConvertMM2Inch(double val)

@@ -42,7 +42,7 @@ namespace RalraNor.Gear
 							case PortableMachineType.AXILA: //case 3:
 								sMacType = "AXILA"; 
 								break;
-                            case PortableMachineType.FAROTACT: //case 4:
+                            case PortableMachineType.FARO: //case 4:
 								sMacType = "FARO"; 
 								break;
 							case PortableMachineType.LEICA: //case 1:
@@ -102,7 +102,7 @@ namespace RalraNor.Gear
 			// In the non-metric branch the stored value is used as given and its reciprocal as the
 			// module; in the metric branch the roles swap, so calc_BaseP below is always in the
 			// same per-length form.
-			if (basicParams.Unit != CYGearUnit.Metric) {
+			if (basicParams.Unit != CYGearUnit.mm) {
 				norm_Module     = basicParams.NormModule;
 				norm_Module_mm  = 1 / basicParams.NormModule;
 				conv_2MM        = 1.0;
@@ -115,9 +115,9 @@ namespace RalraNor.Gear
 			calc_HelixAngle  = basicParams.HelixAngle;
 			// LH gives a positive angle and RH a negative one. Any other direction leaves the
 			// radian angle at zero, so the gear is treated as spur.
-			if (basicParams.HelixDirection == CYGearHelixDirection.LH) {
+			if (basicParams.HelixDirection == CYGearHelixDirection.Left) {
 				calc_HelixAngle_rad = System.Math.Abs(calc_HelixAngle * System.Math.PI/180.0);
-			} else if (basicParams.HelixDirection == CYGearHelixDirection.RH) {
+			} else if (basicParams.HelixDirection == CYGearHelixDirection.Right) {
 				calc_HelixAngle_rad = - System.Math.Abs(calc_HelixAngle * System.Math.PI/180.0);
 			}
 
@@ -178,7 +178,7 @@ namespace RalraNor.Gear
 			double conv_ProfileDiam2MM=1;
 
 			// check for inch, otherwise the value is in mm
-			if (basicParams.Unit != CYGearUnit.Metric) {
+			if (basicParams.Unit != CYGearUnit.mm) {
 				conv_ProfileDiam2MM=25.4;
 			}
 
@@ -216,7 +216,7 @@ namespace RalraNor.Gear
 			}
 
 			// for WCL usage, the start profile diameter needs to be modified correctly
-			if (basicParams.Orientation != CYGearOrientation.RH &&
+			if (basicParams.Orientation != CYGearOrientation.External &&
 				basicParams.BaseCircleDiam > dProfileMeasStart) {
 				// define the new start diameter
 				dProfileMeasStart = basicParams.BaseCircleDiam + 0.0001 * conv_2MM;
@@ -231,7 +231,7 @@ namespace RalraNor.Gear
 					frm.mesCylGear.measFeatures.featProfile.StartDiameter = 
 						GearMath.ConvertFromDiamToRollAngle(dProfileMeasStart, basicParams.BaseCircleDiam);
 				}
-			} else if (basicParams.Orientation == CYGearOrientation.RH &&
+			} else if (basicParams.Orientation == CYGearOrientation.External &&
 				basicParams.BaseCircleDiam > dProfileMeasEnd) {
 				// define the new start diameter
 				dProfileMeasStart = basicParams.BaseCircleDiam + 0.0001 * conv_2MM;
@@ -259,7 +259,7 @@ namespace RalraNor.Gear
 			double Multiply_Root = basicParams.PitchCircleDiam - 2*(tc + tcf)*norm_Module_mm - 2*basicParams.AddendumModifier*norm_Module_mm;
 			
 			// For RH orientation tip and root swap, so the larger value becomes the root.
-			if (basicParams.Orientation != CYGearOrientation.RH) {
+			if (basicParams.Orientation != CYGearOrientation.External) {
 				basicParams.TipCircleDiam=Multiply_Tip;
 				basicParams.RootCircleDiam=Multiply_Root;
 			} else {
@@ -273,7 +273,7 @@ namespace RalraNor.Gear
 			double dRootClearance;
 			// The 1.25 clearance applies to metric units or to a calc_BaseP of 20 or less;
 			// otherwise 1.2 is used.
-			if (  (basicParams.Unit == CYGearUnit.Metric) || (calc_BaseP <= 20)) { // metric units
+			if (  (basicParams.Unit == CYGearUnit.mm) || (calc_BaseP <= 20)) { // metric units
 				dRootClearance = 1.25 / ( calc_BaseP );
 			} else {
 				dRootClearance = 1.2 / ( calc_BaseP );
@@ -282,7 +282,7 @@ namespace RalraNor.Gear
 			//Calculate the ToothThickness at the Pitch Circle dsp
 			double dToothThicknessAtPitchDiameter;
 
-			if (basicParams.Orientation != CYGearOrientation.RH)
+			if (basicParams.Orientation != CYGearOrientation.External)
 			{
 				// Thickness at the pitch circle is half the circular pitch, widened by the
 				// addendum shift term 2x * tan(alpha_t) / calc_BaseP.
@@ -348,7 +348,7 @@ namespace RalraNor.Gear
 			width = System.Math.Abs(width); 
 			// For RH orientation the space width is used and the X offset is negated; otherwise
 			// tooth thickness is used.
-			if(basic.Orientation == CYGearOrientation.RH){
+			if(basic.Orientation == CYGearOrientation.External){
 				dSpaceWidth = basic.SpaceWidth;
 				width = -1 * width;
 			}else{
@@ -422,7 +422,7 @@ namespace RalraNor.Gear
 			//Calculate Pitch Diameter
 			double PitchCircleDiameter = CalcPitchCircleDiameter();
 
-			if(basic.Orientation == CYGearOrientation.RH){
+			if(basic.Orientation == CYGearOrientation.External){
 				dSpaceWidth = basic.SpaceWidth;
 			}else{
 				dSpaceWidth = basic.CalcToothThickness ;				
@@ -433,7 +433,7 @@ namespace RalraNor.Gear
 			Phib				= System.Math.Acos( basic.BaseCircleDiam / PitchCircleDiameter);
 			
 			
-			if(basic.HelixDirection == CYGearHelixDirection.LH)
+			if(basic.HelixDirection == CYGearHelixDirection.Left)
 			{
 				Alpha *=-1;
 			}				
@@ -450,7 +450,7 @@ namespace RalraNor.Gear
 			
 			// The order of steps differs by orientation, but both branches write position into
 			// OUT[0..2] and the normal into OUT[3..5].
-			if(basic.Orientation != CYGearOrientation.RH){
+			if(basic.Orientation != CYGearOrientation.External){
 				//Calculate X1,Y1 and Surface angel
 				dataL[2] = OUT[5] = System.Math.Sin(Alpha);
 
@@ -502,7 +502,7 @@ namespace RalraNor.Gear
 			double [] OUT = new double [6];
 
 
-			if(basic.Orientation == CYGearOrientation.RH)
+			if(basic.Orientation == CYGearOrientation.External)
 			{
 				//Z
 				OUT[3] = -1;
@@ -516,7 +516,7 @@ namespace RalraNor.Gear
 				OUT[2] = tipRoot.RootMeasZCoord ;
 			}else{
 				double dHelixAngle = basic.HelixAngle;
-				if(basic.HelixDirection == CYGearHelixDirection.RH)
+				if(basic.HelixDirection == CYGearHelixDirection.Right)
 				{
 					dHelixAngle *= -1;
 				}
@@ -555,7 +555,7 @@ namespace RalraNor.Gear
 			double [] OUT = new double [6];
 
 
-			if(basic.Orientation == CYGearOrientation.RH)
+			if(basic.Orientation == CYGearOrientation.External)
 			{
 				OUT[3] = Math.Cos(angle*DEG2RAD);
 				OUT[4] = Math.Sin(angle*DEG2RAD);
@@ -572,7 +572,7 @@ namespace RalraNor.Gear
 
 			}else{
 				double dHelixAngle = basic.HelixAngle;
-				if(basic.HelixDirection == CYGearHelixDirection.RH)
+				if(basic.HelixDirection == CYGearHelixDirection.Right)
 				{
 					dHelixAngle *= -1;
 				}
@@ -632,7 +632,7 @@ namespace RalraNor.Gear
 			//Calculate Pitch Diameter
 			double PitchCircleDiameter = CalcPitchCircleDiameter();
 
-			if(basic.Orientation == CYGearOrientation.RH){
+			if(basic.Orientation == CYGearOrientation.External){
 				dSpaceWidth = basic.SpaceWidth;
 			}else{
 				dSpaceWidth = basic.CalcToothThickness ;				
@@ -643,7 +643,7 @@ namespace RalraNor.Gear
 			Phib				= System.Math.Acos( basic.BaseCircleDiam / PitchCircleDiameter);
 			
 			
-			if(basic.HelixDirection == CYGearHelixDirection.LH)
+			if(basic.HelixDirection == CYGearHelixDirection.Left)
 			{
 				Alpha *=-1;
 			}				
@@ -659,7 +659,7 @@ namespace RalraNor.Gear
 			Tet = Multiplay_Arc/PitchCircleDiameter;
 			Phi = PitchCircleDiameter/2.0;
 			
-			if(basic.Orientation != CYGearOrientation.RH){
+			if(basic.Orientation != CYGearOrientation.External){
 				//Calculate X1,Y1 and Surface angel
 				dataR[2] = OUT[5] = -System.Math.Sin(Alpha);
 				dataR[0] = OUT[3] =  System.Math.Sin(Phib-Tet) * System.Math.Sqrt(1 - System.Math.Pow(OUT[5],2));

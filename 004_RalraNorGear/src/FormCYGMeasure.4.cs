@@ -50,19 +50,19 @@ namespace RalraNor.Gear
 
             double dStart = profile.StartDiameter;
             double dEnd = profile.EndDiameter;
-            if (basicParams.InvoluteDefineType == InvoluteInputType.IID_DIAMETER)
+            if (basicParams.InvoluteDefineType == InvoluteInputType.Diameter)
             {
                 dStart = profile.StartDiameter;
                 dEnd = profile.EndDiameter;
 
 
             }
-            else if (basicParams.InvoluteDefineType == InvoluteInputType.IID_ROLLLEN)
+            else if (basicParams.InvoluteDefineType == InvoluteInputType.RollLength)
             {
                 dStart = GearMath.ConvertFromRollLengthToDiam(profile.StartDiameter, basicParams.BaseCircleDiam);
                 dEnd = GearMath.ConvertFromRollLengthToDiam(profile.EndDiameter, basicParams.BaseCircleDiam);
             }
-            else if (basicParams.InvoluteDefineType == InvoluteInputType.IID_PRESANG)
+            else if (basicParams.InvoluteDefineType == InvoluteInputType.RollAngle)
             {
                 dStart = GearMath.ConvertFromRollAngleToDiam(profile.StartDiameter, basicParams.BaseCircleDiam);
                 dEnd = GearMath.ConvertFromRollAngleToDiam(profile.EndDiameter, basicParams.BaseCircleDiam);
@@ -91,7 +91,7 @@ namespace RalraNor.Gear
             // Tangential orientation reverses the X component of the probe vectors so the tip
             // points the other way onto the flank.
             double orientation = 1.0;
-            if (basicParams.Orientation == CYGearOrientation.OT_TANGENTIAL)
+            if (basicParams.Orientation == CYGearOrientation.Internal)
             {
                 orientation = -1.0;
             }
@@ -144,12 +144,12 @@ namespace RalraNor.Gear
             bool usePointNumberToDefScan;
             if ((profile.MeasureNow) && (profile.TeethNumber != 0))
             {
-                if ((profile.MeasFlank == GearFlanks.GF_BOTH) || (profile.MeasFlank == GearFlanks.GF_LEFT))
+                if ((profile.MeasFlank == GearFlanks.Both) || (profile.MeasFlank == GearFlanks.Left))
                 {
                     if ((measParams.UseAnalogProbe) && (measParams.IsAnalogScan))
                     {
                         unit = 1.0;
-                        if (gear.BasicParams.Unit != CYGearUnit.UT_MM)
+                        if (gear.BasicParams.Unit != CYGearUnit.mm)
                         {
                             unit = 25.4;
                         }
@@ -241,12 +241,12 @@ namespace RalraNor.Gear
             // if right side lead is scanned
             if ((helix.TeethNumber != 0) && (helix.MeasureNow))
             {
-                if ((helix.MeasFlank == GearFlanks.GF_BOTH) || (helix.MeasFlank == GearFlanks.GF_LEFT))
+                if ((helix.MeasFlank == GearFlanks.Both) || (helix.MeasFlank == GearFlanks.Left))
                 {
                     if ((measParams.UseAnalogProbe) && (measParams.IsAnalogScan))
                     {
                         unit = 1.0;
-                        if (gear.BasicParams.Unit != CYGearUnit.UT_MM)
+                        if (gear.BasicParams.Unit != CYGearUnit.mm)
                         {
                             unit = 25.4;
                         }
@@ -343,12 +343,12 @@ namespace RalraNor.Gear
             }
             if ((profile.MeasureNow) && (profile.TeethNumber != 0))
             {
-                if ((profile.MeasFlank == GearFlanks.GF_BOTH) || (profile.MeasFlank == GearFlanks.GF_RIGHT))
+                if ((profile.MeasFlank == GearFlanks.Both) || (profile.MeasFlank == GearFlanks.Right))
                 {
                     if ((measParams.UseAnalogProbe) && (measParams.IsAnalogScan))
                     {
                         unit = 1.0;
-                        if (gear.BasicParams.Unit != CYGearUnit.UT_MM)
+                        if (gear.BasicParams.Unit != CYGearUnit.mm)
                         {
                             unit = 25.4;
                         }
@@ -425,12 +425,12 @@ namespace RalraNor.Gear
             // if left side lead is scanned
             if ((helix.MeasureNow) && (helix.TeethNumber != 0))
             {
-                if ((helix.MeasFlank == GearFlanks.GF_BOTH) || (helix.MeasFlank == GearFlanks.GF_RIGHT))
+                if ((helix.MeasFlank == GearFlanks.Both) || (helix.MeasFlank == GearFlanks.Right))
                 {
                     if ((measParams.UseAnalogProbe) && (measParams.IsAnalogScan))
                     {
                         unit = 1.0;
-                        if (gear.BasicParams.Unit != CYGearUnit.UT_MM)
+                        if (gear.BasicParams.Unit != CYGearUnit.mm)
                         {
                             unit = 25.4;
                         }
@@ -538,18 +538,18 @@ namespace RalraNor.Gear
             // The profile limits are entered as a diameter, roll length or roll angle and are
             // converted to diameters. Any other input type keeps the raw values as diameters.
             double dEnd = profile.EndDiameter;
-            if (basicParams.InvoluteDefineType == InvoluteInputType.IID_DIAMETER)
+            if (basicParams.InvoluteDefineType == InvoluteInputType.Diameter)
             {
                 dStart = profile.StartDiameter;
                 dEnd = profile.EndDiameter;
 
             }
-            else if (basicParams.InvoluteDefineType == InvoluteInputType.IID_ROLLLEN)
+            else if (basicParams.InvoluteDefineType == InvoluteInputType.RollLength)
             {
                 dStart = GearMath.ConvertFromRollLengthToDiam(profile.StartDiameter, basicParams.BaseCircleDiam);
                 dEnd = GearMath.ConvertFromRollLengthToDiam(profile.EndDiameter, basicParams.BaseCircleDiam);
             }
-            else if (basicParams.InvoluteDefineType == InvoluteInputType.IID_PRESANG)
+            else if (basicParams.InvoluteDefineType == InvoluteInputType.RollAngle)
             {
                 dStart = GearMath.ConvertFromRollAngleToDiam(profile.StartDiameter, basicParams.BaseCircleDiam);
                 dEnd = GearMath.ConvertFromRollAngleToDiam(profile.EndDiameter, basicParams.BaseCircleDiam);
@@ -573,7 +573,7 @@ namespace RalraNor.Gear
             // Tangential orientation places points from the space width; otherwise the calculated
             // tooth thickness is used, and the flanks are built around the tooth rather than the
             // gap.
-            if (basicParams.Orientation == CYGearOrientation.OT_TANGENTIAL)
+            if (basicParams.Orientation == CYGearOrientation.Internal)
             {
                 spaceWidth = basicParams.SpaceWidth;
             }
@@ -598,7 +598,7 @@ namespace RalraNor.Gear
                 // at least BaseCircleDiam; below the base circle the result is NaN and spreads
                 // into every coordinate of the point.
                 double pressureAngle = Math.Acos(basicParams.BaseCircleDiam / currentDiameter);
-                if (basicParams.HelixDirection == CYGearHelixDirection.CGHD_LEFT)
+                if (basicParams.HelixDirection == CYGearHelixDirection.Left)
                 {
                     dAngle *= -1.0;
                 }
@@ -619,7 +619,7 @@ namespace RalraNor.Gear
                 pDataL[i] = new point6();
                 pDataR[i] = new point6();
                 // if it is normal gear
-                if (basicParams.Orientation == CYGearOrientation.OT_TANGENTIAL)
+                if (basicParams.Orientation == CYGearOrientation.Internal)
                 {
                     // Left and right points mirror each other about the X axis through the sign of
                     // Y. The k components carry opposite signs of the local helix angle.
@@ -643,7 +643,7 @@ namespace RalraNor.Gear
                 else
                 {
                     double helixAngle = basicParams.HelixAngle;
-                    if (basicParams.HelixDirection == CYGearHelixDirection.CGHD_RIGHT)
+                    if (basicParams.HelixDirection == CYGearHelixDirection.Right)
                     {
                         helixAngle *= -1;
                     }

@@ -84,7 +84,7 @@ namespace RalraNor.Gear
             }
             // A straight gear gets a lead angle of zero, whatever HelixAngle holds. xs is also
             // forced to zero in the loop.
-            if (CGridut.BasicParams.HelixDirection == CYGearHelixDirection.Straight)
+            if (CGridut.BasicParams.HelixDirection == CYGearHelixDirection.None)
             {
                 /*zero*/
                 hel_lead = 0;
@@ -93,7 +93,7 @@ namespace RalraNor.Gear
 
             // The arc along the pitch circle that sets the tooth flank: the space width for
             // RightHand orientation and the tooth thickness otherwise.
-            if (CGridut.BasicParams.Orientation == CYGearOrientation.RightHand)
+            if (CGridut.BasicParams.Orientation == CYGearOrientation.External)
             {
                 add_p = CGridut.BasicParams.SpaceWidth;
             }
@@ -130,7 +130,7 @@ namespace RalraNor.Gear
                 // Angular shift of the point around the axis caused by the helix at height new_z:
                 // 2·z·tan(-lead)/pcd. It is zero at bottomP.
                 xs = 2 * new_z * System.Math.Tan(-hel_lead) / (pcd);
-                if (CGridut.BasicParams.HelixDirection == CYGearHelixDirection.Straight)
+                if (CGridut.BasicParams.HelixDirection == CYGearHelixDirection.None)
                 {
                     xs = 0;
                 }
@@ -140,7 +140,7 @@ namespace RalraNor.Gear
                 // The two orientations differ only in the signs of the I/J normal components. The
                 // X/Y/Z positions are the same: up is at angle -residual_p1 + xs and down is at
                 // +residual_p1 + xs on the pitch radius.
-                if (CGridut.BasicParams.Orientation != CYGearOrientation.RightHand)
+                if (CGridut.BasicParams.Orientation != CYGearOrientation.External)
                 {
                     // K is tilted by the lead angle, and I/J are scaled by sqrt(1 - K²) so that
                     // the normal stays a unit vector.
@@ -232,7 +232,7 @@ namespace RalraNor.Gear
             // point is in part coordinates.
             prtWrapper.InsertAlignmentRecall(_aliName, aliId, false);
 
-            prtWrapper.InsertManDCCMode(ManualDCCMode.MANINIT);
+            prtWrapper.InsertManDCCMode(ManualDCCMode.DCC);
 
             nProgValue = 4;
             Application.DoEvents();
@@ -572,7 +572,7 @@ namespace RalraNor.Gear
                     else
                     {
                         double mult = 1.0;
-                        if (basicParams.Orientation == CYGearOrientation.RightHand)
+                        if (basicParams.Orientation == CYGearOrientation.External)
                         {
                             mult = -1.0;
                         }
@@ -855,7 +855,7 @@ namespace RalraNor.Gear
                     else
                     {
                         double mult = 1.0;
-                        if (basicParams.Orientation == CYGearOrientation.RightHand)
+                        if (basicParams.Orientation == CYGearOrientation.External)
                         {
                             mult = -1.0;
                         }

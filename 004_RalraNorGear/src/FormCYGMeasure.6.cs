@@ -175,7 +175,7 @@ namespace RalraNor.Gear
                     scDir = 1;
                     // Mirrored gears reverse both horizontal components, which points the tip at
                     // the other side of the tooth gap.
-                    if (basicParams.Orientation == CYGearOrientation.OR_MIRRORED)
+                    if (basicParams.Orientation == CYGearOrientation.Internal)
                     {
                         scDir = -1;
                     }
@@ -394,7 +394,7 @@ namespace RalraNor.Gear
                         double scDir;
 
                         scDir = 1;
-                        if (cylinderGear.BasicParams.Orientation == CYGearOrientation.OR_MIRRORED)
+                        if (cylinderGear.BasicParams.Orientation == CYGearOrientation.Internal)
                         {
                             scDir = -1;
                         }
@@ -463,7 +463,7 @@ namespace RalraNor.Gear
                 // The helix angle sign follows the hand of the helix: left-hand gears negate it,
                 // which flips the direction of the lead correction.
                 alpha = basicParams.HelixAngle * DEG2RAD;
-                if (basicParams.HelixDirection == CYGearHelixDirection.HD_LEFT)
+                if (basicParams.HelixDirection == CYGearHelixDirection.Left)
                     alpha *= -1;
 
                 // Polar radius and angle of the measured right point; ATAN of Y/X only gives

@@ -395,7 +395,7 @@ namespace RalraNor.Gear
 						// For a LEFT orientation gear the profile and lead tip vector's X part,
 						// and Y part in the plane case, are mirrored.
 						double dir = 1;
-						if (basicParamsObj.Orientation == RalraNor.Gear.CylinderGear.Lib.CYGearOrientation.LEFT)
+						if (basicParamsObj.Orientation == RalraNor.Gear.CylinderGear.Lib.CYGearOrientation.Internal)
 							dir = -1;
 						if (generalParams.AAngle > 0)
 						{
@@ -447,7 +447,7 @@ namespace RalraNor.Gear
 				if (generalParams.UserSingleOneTip == false)
 				{
 					double dir = 1;
-					if (basicParamsObj.Orientation == RalraNor.Gear.CylinderGear.Lib.CYGearOrientation.LEFT)
+					if (basicParamsObj.Orientation == RalraNor.Gear.CylinderGear.Lib.CYGearOrientation.Internal)
 						dir = -1;
 					if (generalParams.AAngle > 0)
 					{

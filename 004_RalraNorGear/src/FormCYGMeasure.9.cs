@@ -36,7 +36,7 @@ namespace RalraNor.Gear
             // The dimension unit follows the gear's unit system: SI gives "MM", anything else
             // gives "IN".
             string unitStr = "IN";
-            if (theGear.BasicParams.Unit == CYGearUnit.SI) unitStr = "MM";
+            if (theGear.BasicParams.Unit == CYGearUnit.mm) unitStr = "MM";
 
             // These feature names are what the dimensions refer to, so each circle name and its
             // dimension reference must stay identical.
@@ -133,7 +133,7 @@ namespace RalraNor.Gear
             string cmdMajorDiameterName, cmdMinorDiameterName;
             string cmdDimMajorDiameterName, cmdDimMinorDiameterName;
             string unitStr = "IN";
-            if (theGear.BasicParams.Unit == CYGearUnit.SI) unitStr = "MM";
+            if (theGear.BasicParams.Unit == CYGearUnit.mm) unitStr = "MM";
 
             cmdMajorDiameterName = "MAJOR_D";
             cmdMinorDiameterName = "MINOR_D";
@@ -221,7 +221,7 @@ namespace RalraNor.Gear
 			string cmdMajorDiameterName, cmdMinorDiameterName;
 			string cmdDimMajorDiameterName, cmdDimMinorDiameterName;
 			string unitStr = "IN";
-			if (theGear.BasicParams.Unit == CYGearUnit.SI)
+			if (theGear.BasicParams.Unit == CYGearUnit.mm)
 			{
 				unitStr = "MM";
 			}
@@ -344,7 +344,7 @@ namespace RalraNor.Gear
 			try
 			{
 				 // "CMM1" must match the machine name that GetActiveMachine looks for.
-				 ppp = ppPartPrograms.Add(strPrgName, theBP.Unit == CYGearUnit.SI ? UNITTYPE.UNITTYPE_METRIC : UNITTYPE.UNITTYPE_ENGLISH, "CMM1", probFileName);
+				 ppp = ppPartPrograms.Add(strPrgName, theBP.Unit == CYGearUnit.mm ? UNITTYPE.UNITTYPE_METRIC : UNITTYPE.UNITTYPE_ENGLISH, "CMM1", probFileName);
 			}
 			catch (Exception ex)
 			{
@@ -620,19 +620,19 @@ namespace RalraNor.Gear
 				switch (boundaryType)
 				{
 					case 0:
-						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.BOUND_NONE;
+						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.Plane;
 						break;
 					case 1:
-						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.BOUND_CROSS;
+						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.Sphere;
 						break;
 					case 2:
-						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.BOUND_HORIZONTAL;
+						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.Cylinder;
 						break;
 					case 3:
-						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.BOUND_VERTICAL;
+						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.Cone;
 						break;
 					case 4:
-						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.BOUND_CIRCLE;
+						parent.mesCylGear.measParams.TypeOfBoundary = BoundaryType.OldStype;
 						break;
 				}
 			}

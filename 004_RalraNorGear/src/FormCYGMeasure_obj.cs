@@ -91,8 +91,8 @@ namespace RalraNor.Gear
 			CYGTipRoot measTipRoot = mesCylGear.measFeatures.featTipRoot;//3
 
 			double diameter = CalcPitchCircleDiameter();
-			int profileDensity = measProfile.ScanDensity;
-			int helixDensity = measHelix.ScanDensity;
+			int profileDensity = (int)measProfile.ScanDensity;
+			int helixDensity = (int)measHelix.ScanDensity;
 			const long       BasicScanCID =  100010;
 			const long       BasicGearScanCID =  100145;
 			const long       FeatCID      =  200010;
@@ -146,12 +146,12 @@ namespace RalraNor.Gear
 				isGear = true;
 			// Internal gears take a different scan command ID for lead scans; external gears and
 			// all profile scans keep the basic one.
-			if(isGear && basicParams.GearType != CYGearType.External)
+			if(isGear && basicParams.Orientation != CYGearOrientation.External)
 				iScanCommand = BasicGearScanCID;
 			
 			// In micron mode the factor is 25.4, so the analog max scan distance becomes 0.1 *
 			// 25.4 = 2.54 instead of 0.1.
-			if(basicParams.Unit == CYGearUnit.Microns)
+			if(basicParams.Unit == CYGearUnit.mm)
 				unit = 25.4;
 			else
 				unit = 1.0;
@@ -162,7 +162,7 @@ namespace RalraNor.Gear
 			{
 				// Non-straight lead scans get a start travel along +K and the pitch radius as
 				// feature radius, so the scan follows the helix around the axis.
-				if(isGear && basicParams.HelixDirection != CYGearHelixDirection.Straight)
+				if(isGear && basicParams.HelixDirection != CYGearHelixDirection.None)
 				{
 					cmd.PutText("0.0",ENUM_FIELD_TYPES.FIELD_SCAN_START_APPROACH_X,1000001);
 					cmd.PutText("0.0",ENUM_FIELD_TYPES.FIELD_SCAN_START_APPROACH_Y,1000001);
@@ -366,7 +366,7 @@ namespace RalraNor.Gear
 			double MeasPos;
 			// Work place orientation measures across the space width; otherwise the calculated
 			// tooth thickness is used.
-			if(basicParams.Orientation == CYGearOrientation.WorkPlace)
+			if(basicParams.Orientation == CYGearOrientation.External)
 			{
 				MeasPos = basicParams.SpaceWidth;
 				width = -1.0 * width;
@@ -393,7 +393,7 @@ namespace RalraNor.Gear
 			double cone_angle = Math.Atan(dia / diameter * Math.Tan(basicParams.HelixAngle * DEG2RAD));
 			if(basicParams.HelixDirection == CYGearHelixDirection.Left)
 				cone_angle *= -1.0;
-			if(basicParams.HelixDirection == CYGearHelixDirection.Straight)
+			if(basicParams.HelixDirection == CYGearHelixDirection.None)
 				cone_angle = 0;
 
 			theta  = theta1 / dia;
@@ -404,12 +404,12 @@ namespace RalraNor.Gear
 			// Twist angle = 2 * axial distance * tan(angle) / diameter; with |Z| + depth = 10, tan
 			// = 0.2 and diameter 100 that gives 0.04 rad.
 			double alpha1 = 2 * (Math.Abs(measPitch.MeasZCoord) + depth) * Math.Tan(-cone_angle) / dia;
-			if(basicParams.HelixDirection == CYGearHelixDirection.Straight)
+			if(basicParams.HelixDirection == CYGearHelixDirection.None)
 				alpha1 = 0;
 
 			// Both orientations use the same formulas; they differ only through MeasPos and the
 			// sign of width set earlier.
-			if(basicParams.Orientation == CYGearOrientation.WorkPlace)
+			if(basicParams.Orientation == CYGearOrientation.External)
 			{
 				if(Dir == 0)
 				{

@@ -81,7 +81,7 @@ namespace RalraNor.Gear
                     double presAngleInTrans = 0.0;
                     // In millimetre units NormModule is used as is. Otherwise its reciprocal is
                     // used, e.g. NormModule 8 gives normalModule 0.125.
-                    if (formMain.cylinderGear.BasicParams.Unit == CYGearUnit.MillMeter)
+                    if (formMain.cylinderGear.BasicParams.Unit == CYGearUnit.mm)
                     {
                         normalModule = formMain.cylinderGear.BasicParams.NormModule;
                         radiusN = 1.0/(formMain.cylinderGear.BasicParams.NormModule);
@@ -149,7 +149,7 @@ namespace RalraNor.Gear
                     // written back.
                     switch (formMain.cylinderGear.BasicParams.InvoluteDefineType)
                     {
-                        case InvoluteInputType.Diam:
+                        case InvoluteInputType.Diameter:
                             if (inputType == InvoluteInputType.RollLength)
                             {
                                 pitchMeasureDiam = GearMath.ConvertFromDiamToRollLength(srcPitchMeasureDiam, circPitch);
@@ -181,7 +181,7 @@ namespace RalraNor.Gear
                             break;
                         case InvoluteInputType.RollLength:
                             {
-                                if (inputType == InvoluteInputType.Diam)
+                                if (inputType == InvoluteInputType.Diameter)
                                 {
                                     pitchMeasureDiam = GearMath.ConvertFromRollLengthToDiam(srcPitchMeasureDiam,
                                                                                             circPitch);
@@ -215,7 +215,7 @@ namespace RalraNor.Gear
                             }
                         case InvoluteInputType.RollAngle:
                             {
-                                if (inputType == InvoluteInputType.Diam)
+                                if (inputType == InvoluteInputType.Diameter)
                                 {
                                     pitchMeasureDiam = GearMath.ConvertFromRollAngleToDiam(srcPitchMeasureDiam, circPitch);
                                     profileMeasStartDiam = GearMath.ConvertFromRollAngleToDiam(
@@ -265,7 +265,7 @@ namespace RalraNor.Gear
                     {
                         // Label captions follow the new type, so the text boxes below no longer
                         // show a diameter caption over a roll length or roll angle.
-                        if (formMain.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.Diam)
+                        if (formMain.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.Diameter)
                         {
                             formMain.frmCYGDefine.lblCYGPitchMeasDiam.Text = resManager.GetString("InputTypeDiam") + ":";
                         }
@@ -279,7 +279,7 @@ namespace RalraNor.Gear
                             formMain.frmCYGDefine.lblCYGPitchMeasDiam.Text = resManager.GetString("InputTypeRollAngle") +
                                                                              ":";
                         }
-                        if (formMain.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.Diam)
+                        if (formMain.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.Diameter)
                         {
                             formMain.frmCYGDefine.lblCYGProfileMeasStartDiam.Text = resManager.GetString("Start") + " " +
                                                                                     resManager.GetString("InputTypeDiam") + " (" +
@@ -328,7 +328,7 @@ namespace RalraNor.Gear
                                                                                    resManager.GetString("NearTip") + "):";
                         }
 
-                        if (formMain.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.Diam)
+                        if (formMain.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.Diameter)
                         {
                             formMain.frmCYGDefine.lblCYGHelixMeasDiam.Text = resManager.GetString("InputTypeDiam") + ":";
                         }
@@ -816,28 +816,28 @@ namespace RalraNor.Gear
             switch (this.cboPortableMachineType.SelectedIndex)
             {
                 case 0:
-                    mainDlg.PortableMacType = PortableMachineType.PullPush;
+                    mainDlg.PortableMacType = PortableMachineType.ROMER;
                     break;
                 case 1:
-                    mainDlg.PortableMacType = PortableMachineType.RotationTable;
+                    mainDlg.PortableMacType = PortableMachineType.LEICA;
                     break;
                 case 2:
-                    mainDlg.PortableMacType = PortableMachineType.VersaArm;
+                    mainDlg.PortableMacType = PortableMachineType.SMXLASER;
                     break;
                 case 3:
-                    mainDlg.PortableMacType = PortableMachineType.RotaryArm;
+                    mainDlg.PortableMacType = PortableMachineType.AXILA;
                     break;
                 case 4:
-                    mainDlg.PortableMacType = PortableMachineType.AdvPerformaArm;
+                    mainDlg.PortableMacType = PortableMachineType.FARO;
                     break;
                 case 5:
-                    mainDlg.PortableMacType = PortableMachineType.RefInspector;
+                    mainDlg.PortableMacType = PortableMachineType.ROMERRDS;
                     break;
                 case 6:
-                    mainDlg.PortableMacType = PortableMachineType.ScraperArm;
+                    mainDlg.PortableMacType = PortableMachineType.LEICATPS;
                     break;
                 case 7:
-                    mainDlg.PortableMacType = PortableMachineType.CutterArm;
+                    mainDlg.PortableMacType = PortableMachineType.LEICARIO;
                     break;
             }
 

@@ -200,7 +200,7 @@ namespace RalraNor.Gear
             KChartSetting = new RalraNor.Gear.CylinderGear.Lib.CYGKChartLead();
             if (this.cboKChartType.SelectedIndex == 0)
             {
-                KChartSetting.Type = RalraNor.Gear.CylinderGear.Lib.LeadKChartType.KChartTypeX;
+                KChartSetting.Type = RalraNor.Gear.CylinderGear.Lib.LeadKChartType.StandardKChart;
                 // The SAW boxes are read-only, so this value is the one loaded from KChartSetting
                 // when the type was picked.
                 KChartSetting.SAW = Convert.ToDouble(this.txtStandardTypeSAW.Text);
@@ -211,7 +211,7 @@ namespace RalraNor.Gear
             }
             else if (this.cboKChartType.SelectedIndex == 1)
             {
-                KChartSetting.Type = RalraNor.Gear.CylinderGear.Lib.LeadKChartType.KChartTypeCustom;
+                KChartSetting.Type = RalraNor.Gear.CylinderGear.Lib.LeadKChartType.CustomKChart;
 
                 // With no custom shape selected (SelectedIndex -1), no case matches and only Type
                 // is set.

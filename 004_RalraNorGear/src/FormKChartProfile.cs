@@ -71,7 +71,7 @@ namespace RalraNor.Gear
             // use the same order.
             if (cboKChartType.SelectedIndex == 0)
             {
-                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.Standard;
+                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.StandardKChartReducedPitchDiam;
                 KChartSetting.D1 = Convert.ToDouble(txtStandardTypeVal1.Text);
                 KChartSetting.D2 = Convert.ToDouble(txtStandardTypeVal2.Text);
                 KChartSetting.D3 = Convert.ToDouble(txtStandardTypeVal3.Text);
@@ -98,7 +98,7 @@ namespace RalraNor.Gear
             }
             else if (cboKChartType.SelectedIndex == 1)
             {
-                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.Modified;
+                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.ModifiedKChartReducedPitchDiam;
                 KChartSetting.D1 = Convert.ToDouble(txtModifiedReducedPitchVal1.Text);
                 KChartSetting.D2 = Convert.ToDouble(txtModifiedReducedPitchVal2.Text);
                 KChartSetting.D3 = Convert.ToDouble(txtModifiedReducedPitchVal3.Text);
@@ -123,7 +123,7 @@ namespace RalraNor.Gear
             }
             else if (cboKChartType.SelectedIndex == 2)
             {
-                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.ModifiedWithTipRootRelief;
+                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.ModifiedKChartWithTipRootRelief;
                 KChartSetting.D1 = Convert.ToDouble(txtModifiedWithTipRootRelief1.Text);
                 KChartSetting.D2 = Convert.ToDouble(txtModifiedWithTipRootRelief2.Text);
                 KChartSetting.D3 = Convert.ToDouble(txtModifiedWithTipRootRelief3.Text);
@@ -153,7 +153,7 @@ namespace RalraNor.Gear
             }
             else if (cboKChartType.SelectedIndex == 3)
             {
-                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.CustomType1;
+                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.CustomKChart1;
                 KChartSetting.D1 = Convert.ToDouble(txtCustomType1D1.Text);
                 KChartSetting.D2 = Convert.ToDouble(txtCustomType1D2.Text);
                 KChartSetting.D3 = Convert.ToDouble(txtCustomType1D3.Text);
@@ -187,7 +187,7 @@ namespace RalraNor.Gear
             }
             else if (cboKChartType.SelectedIndex == 4)
             {
-                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.CustomType2;
+                KChartSetting.Type = CylinderGear.Lib.ProfileKChartType.CustomKChart2;
                 KChartSetting.D1 = Convert.ToDouble(txtCustomType2D1.Text);
                 KChartSetting.D2 = Convert.ToDouble(txtCustomType2D2.Text);
                 KChartSetting.D3 = Convert.ToDouble(txtCustomType2D3.Text);

@@ -21,17 +21,17 @@ namespace RalraNor.Gear
             frmCYGDefine.chkCYGHelixMeasureNow.Checked = this.mesCylGear.measFeatures.featHelix.MeasureNow;
             // The label names the input type in use for the measuring position. An input type
             // other than the three listed leaves the label text unchanged.
-            if (this.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.InvolInpDiam)
+            if (this.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.Diameter)
             {
                 frmCYGDefine.lblCYGHelixMeasDiam.Text = objResMgr.GetString("InputTypeDiam")
                     + ":";
             }
-            else if (this.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.InvolInpRollLen)
+            else if (this.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.RollLength)
             {
                 frmCYGDefine.lblCYGHelixMeasDiam.Text = objResMgr.GetString("InputTypeRollLength")
                     + ":";
             }
-            else if (this.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.InvolInpRollAng)
+            else if (this.cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.RollAngle)
             {
                 frmCYGDefine.lblCYGHelixMeasDiam.Text = objResMgr.GetString("InputTypeRollAngle")
                     + ":";
@@ -48,13 +48,13 @@ namespace RalraNor.Gear
             // selection unchanged.
             switch (this.mesCylGear.measFeatures.featHelix.MeasFlank)
             {
-                case GearFlanks.GF_LEFT:
+                case GearFlanks.Left:
                     frmCYGDefine.cboCYGHelixFlanks.SelectedIndex = 0;
                     break;
-                case GearFlanks.GF_RIGHT:
+                case GearFlanks.Right:
                     frmCYGDefine.cboCYGHelixFlanks.SelectedIndex = 1;
                     break;
-                case GearFlanks.GF_BOTH:
+                case GearFlanks.Both:
                     frmCYGDefine.cboCYGHelixFlanks.SelectedIndex = 2;
                     break;
             }
@@ -81,7 +81,7 @@ namespace RalraNor.Gear
             frmCYGDefine.chkHelixDrawGridLine.Checked = this.mesCylGear.measFeatures.featHelix.ReportSetting.IsGridLineDrawn;
             frmCYGDefine.chkHelixDrawKChart.Checked = this.mesCylGear.measFeatures.featHelix.ReportSetting.IsKChartDrawn;
             // Any chart type other than KChartStandard counts as non-standard.
-            if (this.mesCylGear.measFeatures.featHelix.ReportSetting.TypeOfKChart == KChartType.KChartStandard)
+            if (this.mesCylGear.measFeatures.featHelix.ReportSetting.TypeOfKChart == KChartType.StandardKChart)
             {
                 frmCYGDefine.isHelixStandardKChart = true;
             }
@@ -264,13 +264,13 @@ namespace RalraNor.Gear
             // buttons as they were from an earlier fill.
             switch (((BevelGear)(bevelGears[0])).BasicParams.EvalStandard)
             {
-                case EvaluationStandards.AGMA2009_B01:
+                case EvaluationStandards.AGMA_2009:
                     frmBVGDefine.rdoAGMA2009.Checked = true;
                     break;
-                case EvaluationStandards.ANSI_AGMA2005_B92:
+                case EvaluationStandards.AGMA_390_03A:
                     frmBVGDefine.rdoAGMA290.Checked = true;
                     break;
-                case EvaluationStandards.DIN3965:
+                case EvaluationStandards.DIN_3965:
                     frmBVGDefine.rdoDIN3965.Checked = true;
                     break;
             }
@@ -279,30 +279,30 @@ namespace RalraNor.Gear
             // gear type
             switch (((BevelGear)(bevelGears[0])).BasicParams.GearType)
             {
-                case SpiralBevelType.GEAR_PINION:       // P/G
+                case SpiralBevelType.Gear:       // P/G
                     frmBVGDefine.cboGearType.SelectedIndex = 0;
                     break;
-                case SpiralBevelType.CROWN_GEAR:        // Crown
+                case SpiralBevelType.Pinion:        // Crown
                     frmBVGDefine.cboGearType.SelectedIndex = 1;
                     break;
             }
 
             // gear orientation       
-            if (((BevelGear)(bevelGears[0])).BasicParams.Orientation == GearOrientation.OUTER_TOOTHED)       // Outer
+            if (((BevelGear)(bevelGears[0])).BasicParams.Orientation == GearOrientation.External)       // Outer
             {
                 frmBVGDefine.cboGearOrientation.SelectedIndex = 0;
             }
-            else if (((BevelGear)(bevelGears[0])).BasicParams.Orientation == GearOrientation.INNER_TOOTHED)  // Inner
+            else if (((BevelGear)(bevelGears[0])).BasicParams.Orientation == GearOrientation.Internal)  // Inner
             {
                 frmBVGDefine.cboGearOrientation.SelectedIndex = 1;
             }
 
             // gear units      
-            if (((BevelGear)(bevelGears[0])).BasicParams.Unit == BevelUnit.BEVEL_MILLIMETER)       // MM
+            if (((BevelGear)(bevelGears[0])).BasicParams.Unit == BevelUnit.mm)       // MM
             {
                 frmBVGDefine.cboUnits.SelectedIndex = 0;
             }
-            else if (((BevelGear)(bevelGears[0])).BasicParams.Unit == BevelUnit.BEVEL_INCH)        // INCH
+            else if (((BevelGear)(bevelGears[0])).BasicParams.Unit == BevelUnit.inch)        // INCH
             {
                 frmBVGDefine.cboUnits.SelectedIndex = 1;
             }
@@ -336,8 +336,8 @@ namespace RalraNor.Gear
             frmBVGDefine.chkCYGPitchMeasureNow.Checked = mesBevel.measFeatures.featPitch.MeasureNow;
             // Each radio button is set from its own comparison. A mode that is neither RowCol nor
             // RD_ZD leaves both unchecked.
-            frmBVGDefine.rdoTypeA.Checked = mesBevel.measFeatures.featPitch.PitchDefMode == PitchPointDefMode.RowCol ? true : false;
-            frmBVGDefine.rdoTypeB.Checked = mesBevel.measFeatures.featPitch.PitchDefMode == PitchPointDefMode.RD_ZD ? true : false;
+            frmBVGDefine.rdoTypeA.Checked = mesBevel.measFeatures.featPitch.PitchDefMode == PitchPointDefMode.PosInMasterGrid ? true : false;
+            frmBVGDefine.rdoTypeB.Checked = mesBevel.measFeatures.featPitch.PitchDefMode == PitchPointDefMode.RadAndZCoordOnPitchPoint ? true : false;
 
             frmBVGDefine.txtPitchMeasConvexRow.Text = mesBevel.measFeatures.featPitch.RowInMasterGridConvex.ToString();
             frmBVGDefine.txtPitchMeasConvexCol.Text = mesBevel.measFeatures.featPitch.ColInMasterGridConvex.ToString();
@@ -395,13 +395,13 @@ namespace RalraNor.Gear
             // combo's left/right/both order.
             switch (mesBevel.measFeatures.featTopograph.Flank)
             {
-                case FlankMode.FM_BOTH:
+                case FlankMode.BothFlanks:
                     frmBVGDefine.cboTopoMeasFlankSel.SelectedIndex = 0;
                     break;
-                case FlankMode.FM_CV:
+                case FlankMode.ConvexFlank:
                     frmBVGDefine.cboTopoMeasFlankSel.SelectedIndex = 1;
                     break;
-                case FlankMode.FM_CC:
+                case FlankMode.ConcaveFlank:
                     frmBVGDefine.cboTopoMeasFlankSel.SelectedIndex = 2;
                     break;
             }
@@ -495,7 +495,7 @@ namespace RalraNor.Gear
             }
             // set two parameters value for FormDataViewer form.
             FormDataViewer frmDataViewer = new FormDataViewer(this);
-            if (gearType == GearType.Cylinder)
+            if (gearType == GearType.CylinderGear)
             {
                 // TypeOfGear 0 is cylinder and 1 is bevel. The first argument of DisplayData uses
                 // the same codes.
@@ -535,7 +535,7 @@ namespace RalraNor.Gear
                     frmDataViewer.DisplayData(0, 0, 0, 0);
                 }
             }
-            else if (gearType == GearType.Bevel)
+            else if (gearType == GearType.BevelGear)
             {
                 frmDataViewer.TypeOfGear = 1;    // bevel gear
 

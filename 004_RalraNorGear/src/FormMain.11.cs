@@ -332,13 +332,13 @@ namespace RalraNor.Gear
                             case PortableMachineType.FARO:
                                 portableMachString = "FARO";
                                 break;
-                            case PortableMachineType.Leica:
+                            case PortableMachineType.LEICA:
                                 portableMachString = "LEICA";
                                 break;
-                            case PortableMachineType.LeicaRDSII:
+                            case PortableMachineType.LEICARIO:
                                 portableMachString = "LEICARIO";
                                 break;
-                            case PortableMachineType.LeicaT3000:
+                            case PortableMachineType.LEICATPS:
                                 portableMachString = "LEICATPS";
                                 break;
                             case PortableMachineType.ROMER:
@@ -462,7 +462,7 @@ namespace RalraNor.Gear
         {
             //calls the treeview and updates it according to the type of gear
             this.ClearTree();
-            if (gearType == RalraNor.Gear.SpiralBevelGear.Lib.GearType.Spiral_Bevel)
+            if (gearType == RalraNor.Gear.SpiralBevelGear.Lib.GearType.BevelGear)
             {
                 if (bevelGears.Count > 0)
                 {
@@ -480,8 +480,8 @@ namespace RalraNor.Gear
                     this.AddItemsToTree();
                 }
             }
-            else if (gearType == RalraNor.Gear.SpiralBevelGear.Lib.GearType.Spur || gearType == RalraNor.Gear.SpiralBevelGear.Lib.GearType.Helix ||
-                gearType == RalraNor.Gear.SpiralBevelGear.Lib.GearType.Double_Helix)
+            else if (gearType == RalraNor.Gear.SpiralBevelGear.Lib.GearType.CylinderGear || gearType == RalraNor.Gear.SpiralBevelGear.Lib.GearType.VisionGear ||
+                gearType == RalraNor.Gear.SpiralBevelGear.Lib.GearType.PortableGear)
             {
                 // Each cylinder part is added only if present. A missing gear or measurement
                 // shifts the later nodes to lower indexes.

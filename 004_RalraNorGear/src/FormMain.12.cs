@@ -316,7 +316,7 @@ namespace RalraNor.Gear {
                 strTemp = resourceRM.GetString("NormalModule");           //"NormalModule"
                 // Non-metric gears show the NormModule value under the diametral pitch label. The
                 // value itself is not converted.
-                if (cylGear.BasicParams.Unit == CYGearUnit.Metric)
+                if (cylGear.BasicParams.Unit == CYGearUnit.mm)
                     myNode = new TreeNode(strTemp + " :  " + cylGear.BasicParams.NormModule.ToString());
                 else {
                     //Diametral pitch
@@ -379,7 +379,7 @@ namespace RalraNor.Gear {
                 nodeGeometry.ExpandAll();
                 TreeNode myNode1 = new TreeNode("Number Of Teeth :  ");
                 nodeGeometry.Nodes.Add(myNode1);
-                if (cylGear.BasicParams.Unit == CYGearUnit.Metric) {
+                if (cylGear.BasicParams.Unit == CYGearUnit.mm) {
                     myNode1 = new TreeNode(resourceRM.GetString("NormalModule"));
 
                 } else {
@@ -452,7 +452,7 @@ namespace RalraNor.Gear {
                 nodeGeometry.Nodes.Add(myNode);
 
                 //Normal module
-                if (bvGear.BasicParams.Unit == BevelUnit.Metric) {
+                if (bvGear.BasicParams.Unit == BevelUnit.mm) {
                     strTemp = resourceRM.GetString("NormalModule");           //"NormalModule"
                     myNode = new TreeNode(strTemp + " :  " + bvGear.BasicParams.NormModule.ToString());
                 } else {

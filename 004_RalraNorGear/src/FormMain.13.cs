@@ -541,7 +541,7 @@ namespace RalraNor.Gear
                 toolStripMenuItemMeasureMenu3.Visible = true;
                 // The master flank item is first set visible along with the others and then
                 // narrowed to Bevel gears only; the later assignment wins.
-                if (gearType == SpiralBevelGear.Lib.GearType.Bevel)
+                if (gearType == SpiralBevelGear.Lib.GearType.BevelGear)
                 {
                     createMasterFlankDataToolStripMenuItem.Visible = true;
                 }
@@ -601,11 +601,11 @@ namespace RalraNor.Gear
                 // The selected tab of the define dialog is saved in ActivePageIndex before the
                 // dialog is reopened, so the same page can be shown again. Gear types with no
                 // tabbed define form fall back to page 0.
-                if (gearType == SpiralBevelGear.Lib.GearType.CurvedYoke)
+                if (gearType == SpiralBevelGear.Lib.GearType.CylinderGear)
                 {
                     ActivePageIndex = frmCYGDefine.tabCtrlParams.SelectedIndex;
                 }
-                else if (gearType == SpiralBevelGear.Lib.GearType.Bevel)
+                else if (gearType == SpiralBevelGear.Lib.GearType.BevelGear)
                 {
                     ActivePageIndex = frmBVGDefine.tabCtrlParams.SelectedIndex;
                 }
@@ -651,22 +651,22 @@ namespace RalraNor.Gear
                 // Only the dialog matching the current gearType is closed. If gearType changed
                 // while a dialog was open, that dialog stays open even though the flag below is
                 // cleared.
-                if ((gearType == SpiralBevelGear.Lib.GearType.CurvedYoke) && (frmCYGAlign != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.CylinderGear) && (frmCYGAlign != null))
                 {
                     frmCYGAlign.OnApply();
                     frmCYGAlign.Close();
                 }
-                if ((gearType == SpiralBevelGear.Lib.GearType.Bevel) && (frmBVGAlign != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.BevelGear) && (frmBVGAlign != null))
                 {
                     frmBVGAlign.OnApply();
                     frmBVGAlign.Close();
                 }
-                if ((gearType == SpiralBevelGear.Lib.GearType.VisionMethod) && (frmVisionAlign != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.VisionGear) && (frmVisionAlign != null))
                 {
                     frmVisionAlign.OnApply();
                     frmVisionAlign.Close();
                 }
-                if ((gearType == SpiralBevelGear.Lib.GearType.HandMethod) && (frmPortableAlign != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.PortableGear) && (frmPortableAlign != null))
                 {
                     frmPortableAlign.OnApply();
                     frmPortableAlign.Close();
@@ -678,23 +678,23 @@ namespace RalraNor.Gear
             // Mea Gear
             if (isMeasureWindowOpened)
             {
-                if ((gearType == SpiralBevelGear.Lib.GearType.CurvedYoke) && (frmCYGMeasure != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.CylinderGear) && (frmCYGMeasure != null))
                 {
                     frmCYGMeasure.OnApply();
                     frmCYGMeasure.Close();
                 }
-                if ((gearType == SpiralBevelGear.Lib.GearType.Bevel) && (frmBVGMeasure != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.BevelGear) && (frmBVGMeasure != null))
                 {
                     frmBVGMeasure.OnApply();
                     frmBVGMeasure.Close();
                 }
                 // The vision measure dialog is closed without OnApply, unlike the other measure
                 // dialogs.
-                if ((gearType == SpiralBevelGear.Lib.GearType.VisionMethod) && (frmVisionMeasure != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.VisionGear) && (frmVisionMeasure != null))
                 {
                     frmVisionMeasure.Close();
                 }
-                if ((gearType == SpiralBevelGear.Lib.GearType.HandMethod) && (this.frmPortableMeasure != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.PortableGear) && (this.frmPortableMeasure != null))
                 {
                     this.frmPortableMeasure.OnApply();
                     this.frmPortableMeasure.Close();
@@ -706,15 +706,15 @@ namespace RalraNor.Gear
             {
                 // VisionMethod gears share the curved yoke evaluate form, so both types close
                 // frmCYGEval.
-                if (gearType == SpiralBevelGear.Lib.GearType.CurvedYoke ||
-                    gearType == SpiralBevelGear.Lib.GearType.VisionMethod )
+                if (gearType == SpiralBevelGear.Lib.GearType.CylinderGear ||
+                    gearType == SpiralBevelGear.Lib.GearType.VisionGear )
                 {
                     if (frmCYGEval != null)
                     {                        
                         frmCYGEval.Close();
                     }
                 }
-                if (gearType == SpiralBevelGear.Lib.GearType.Bevel && frmBVGEval != null)
+                if (gearType == SpiralBevelGear.Lib.GearType.BevelGear && frmBVGEval != null)
                 {
                     frmBVGEval.Close();
                 }
@@ -725,8 +725,8 @@ namespace RalraNor.Gear
             {
                 // VisionMethod gears share the curved yoke define form, so both types apply and
                 // close frmCYGDefine.
-                if (gearType == SpiralBevelGear.Lib.GearType.CurvedYoke ||
-                    gearType == SpiralBevelGear.Lib.GearType.VisionMethod)
+                if (gearType == SpiralBevelGear.Lib.GearType.CylinderGear ||
+                    gearType == SpiralBevelGear.Lib.GearType.VisionGear)
                 {
                     if (frmCYGDefine != null)
                     {
@@ -734,7 +734,7 @@ namespace RalraNor.Gear
                         frmCYGDefine.Close();
                     }
                 }
-                if (gearType == SpiralBevelGear.Lib.GearType.Bevel && frmBVGDefine != null)
+                if (gearType == SpiralBevelGear.Lib.GearType.BevelGear && frmBVGDefine != null)
                 {
                     frmBVGDefine.OnApply();
                     frmBVGDefine.Close();
@@ -764,7 +764,7 @@ namespace RalraNor.Gear
             {
                 // The K-chart references are set to null after Close so a later check sees no
                 // form, while the other dialog references keep pointing at closed forms.
-                if ((gearType == SpiralBevelGear.Lib.GearType.CurvedYoke) && (frmKChartLead != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.CylinderGear) && (frmKChartLead != null))
                 {
                     frmKChartLead.Close();
                     frmKChartLead = null;
@@ -774,7 +774,7 @@ namespace RalraNor.Gear
             // KChart Profile
             if (isKChartProfDlgOpened)
             {
-                if ((gearType == SpiralBevelGear.Lib.GearType.CurvedYoke) && (frmKChartProfile != null))
+                if ((gearType == SpiralBevelGear.Lib.GearType.CylinderGear) && (frmKChartProfile != null))
                 {
                     frmKChartProfile.Close();
                     frmKChartProfile = null;

@@ -58,7 +58,7 @@ namespace RalraNor.Gear
 			set { _schemaNumber = value; }
 		}
 
-		public SpiralBevelGear.Lib.GearType gearType = SpiralBevelGear.Lib.GearType.NONE;
+		public SpiralBevelGear.Lib.GearType gearType = SpiralBevelGear.Lib.GearType.None;
 
 		public bool OnlineMode = true;
 
@@ -242,39 +242,39 @@ namespace RalraNor.Gear
                                 switch (portableMacType)
                                 {
                                     case "ROMER":
-                                        formMain.PortableMacType = PortableMachineType.Romer;
+                                        formMain.PortableMacType = PortableMachineType.ROMER;
                                         break;
 
                                     case "ROMERRDS":
-                                        formMain.PortableMacType = PortableMachineType.RomerRDS;
+                                        formMain.PortableMacType = PortableMachineType.ROMERRDS;
                                         break;
 
                                     case "LEICA":
-                                        formMain.PortableMacType = PortableMachineType.Leica;
+                                        formMain.PortableMacType = PortableMachineType.LEICA;
                                         break;
 
                                     case "LEICARIO":
-                                        formMain.PortableMacType = PortableMachineType.LeicaRIO;
+                                        formMain.PortableMacType = PortableMachineType.LEICARIO;
                                         break;
 
                                     case "LEICATPS":
-                                        formMain.PortableMacType = PortableMachineType.LeicaTPS;
+                                        formMain.PortableMacType = PortableMachineType.LEICATPS;
                                         break;
 
                                     case "FARO":
-                                        formMain.PortableMacType = PortableMachineType.Faro;
+                                        formMain.PortableMacType = PortableMachineType.FARO;
                                         break;
 
                                     case "AXILA":
-                                        formMain.PortableMacType = PortableMachineType.Axila;
+                                        formMain.PortableMacType = PortableMachineType.AXILA;
                                         break;
 
                                     case "SMXLASER":
-                                        formMain.PortableMacType = PortableMachineType.SmxLaser;
+                                        formMain.PortableMacType = PortableMachineType.SMXLASER;
                                         break;
 
                                     default:
-                                        formMain.PortableMacType = PortableMachineType.Romer;
+                                        formMain.PortableMacType = PortableMachineType.ROMER;
                                         break;
                                 }
                             }
@@ -561,7 +561,7 @@ namespace RalraNor.Gear
                     Stream stream = new FileStream(ActiveFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                     SchemaNumber = (int)formatter.Deserialize(stream);
                     gearType = (GearType)formatter.Deserialize(stream);
-                    if (gearType == GearType.CYLINDER_GEAR)
+                    if (gearType == GearType.CylinderGear)
                     {
                         /* No mod gear? */
                         if (!isModGearOK)
@@ -575,7 +575,7 @@ namespace RalraNor.Gear
                             evaCylGear = (CYGAnalysis)formatter.Deserialize(stream);
                             mesCylGear = evaCylGear.cylMeasure;
                             cylinderGear = mesCylGear.cylGear;
-                            if (cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.NODEF)
+                            if (cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.None)
                             {
                                 object val = regKeys["InvoluteRegionInputType"];
                                 cylinderGear.BasicParams.InvoluteDefineType = (InvoluteInputType)Convert.ToInt32(val);
@@ -593,7 +593,7 @@ namespace RalraNor.Gear
                             tssUnits.Text = rm.GetString("INCH");
                     }
 
-                    if (gearType == GearType.VISION)
+                    if (gearType == GearType.VisionGear)
                     {
                         /* No mod vision gear? */
                         if (!isModVisionGearOK)
@@ -607,7 +607,7 @@ namespace RalraNor.Gear
                             evaCylGear = (CYGAnalysis)formatter.Deserialize(stream);
                             mesCylGear = evaCylGear.cylMeasure;
                             cylinderGear = mesCylGear.cylGear;
-                            if (cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.NODEF)
+                            if (cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.None)
                             {
                                 object val = regKeys["InvoluteRegionInputType"];
                                 cylinderGear.BasicParams.InvoluteDefineType = (InvoluteInputType)Convert.ToInt32(val);
@@ -626,7 +626,7 @@ namespace RalraNor.Gear
                     }
 
 
-                    if (gearType == GearType.SPIRALBEVELGEAR)
+                    if (gearType == GearType.BevelGear)
                     {
                         /* No mod gear? */
                         if (!isModBevelGearOK)

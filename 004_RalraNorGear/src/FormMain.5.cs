@@ -30,13 +30,13 @@ namespace RalraNor.Gear
                 {
                     SchemaNumber = (int)formatter.Deserialize(strm);
                     gearType = (GearType)formatter.Deserialize(strm);
-                    if (gearType == GearType.CylindricalGear)
+                    if (gearType == GearType.CylinderGear)
                     {
                         evaCylGear = (CYGAnalysis)formatter.Deserialize(strm);
                         mesCylGear = evaCylGear.cylMeasure;
                         cylinderGear = mesCylGear.cylGear;
 
-                        if (cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.Unknown)
+                        if (cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.None)
                         {
                             object obj = regKeys["InvoluteRegionInputType"];
                             cylinderGear.BasicParams.InvoluteDefineType = (InvoluteInputType)Convert.ToInt32(obj);
@@ -147,7 +147,7 @@ namespace RalraNor.Gear
             bvgMasterFlankMeasure.chkUseMultipleTips.Checked = !(mesBevel.measParams.UseOnlyOneTipAngle);
             bvgMasterFlankMeasure.txtAngleA.Text = mesBevel.measParams.AngleA.ToString();          
             bvgMasterFlankMeasure.chkProbeHasWrist.Checked = mesBevel.measParams.ProbeHasWrist;
-            if (bGear.BasicParams.Unit == BevelUnit.Metric)
+            if (bGear.BasicParams.Unit == BevelUnit.mm)
             {
                 bvgMasterFlankMeasure.lblPrehitUnit.Text = "mm";
                 bvgMasterFlankMeasure.lblRetractUnit.Text = "mm";
@@ -218,7 +218,7 @@ namespace RalraNor.Gear
             bvgMasterFlankMeasure.txtMasterFlankGleasonFileName.Text = bvgMasterFlankMeasure.featMasterFlank.GleasonFile;
 
             bvgMasterFlankMeasure.cboMasterFlankSelection.Items.Clear();
-            if (bGear.BasicParams.TypeOfFlank == FlankType.Forward)
+            if (bGear.BasicParams.TypeOfFlank == FlankType.Spiral)
             {
                 bvgMasterFlankMeasure.cboMasterFlankSelection.Items.Add(manager.GetString("BothFlanks"));
                 bvgMasterFlankMeasure.cboMasterFlankSelection.Items.Add(manager.GetString("CVFlank"));
@@ -232,17 +232,17 @@ namespace RalraNor.Gear
             }
             switch (bvgMasterFlankMeasure.featMasterFlank.Flanks)
             {
-                case FlankMode.Both:
+                case FlankMode.BothFlanks:
                     bvgMasterFlankMeasure.cboMasterFlankSelection.SelectedIndex = 0;
                     break;
-                case FlankMode.Convex:
+                case FlankMode.ConvexFlank:
                     bvgMasterFlankMeasure.cboMasterFlankSelection.SelectedIndex = 1;
                     break;
-                case FlankMode.Concave:
+                case FlankMode.ConcaveFlank:
                     bvgMasterFlankMeasure.cboMasterFlankSelection.SelectedIndex = 2;
                     break;
             }
-            if (bGear.BasicParams.TypeOfFlank == FlankType.Forward)
+            if (bGear.BasicParams.TypeOfFlank == FlankType.Spiral)
             {
                 bvgMasterFlankMeasure.tabControlFlankSetting.TabPages[0].Text = manager.GetString("CVFlank");
                 bvgMasterFlankMeasure.tabControlFlankSetting.TabPages[1].Text = manager.GetString("CCFlank");

@@ -28,7 +28,7 @@ namespace RalraNor.Gear
             ResourceManager rm = new ResourceManager("Gear.strings", System.Reflection.Assembly.GetExecutingAssembly());
             
             //Build frame for portable measurement
-            if (gearType == GearType.Type_PCDLearn)
+            if (gearType == GearType.PortableGear)
             {
                 // An open window is reused and shown again. In operator mode a fresh window is
                 // always built, and it is never shown.
@@ -94,7 +94,7 @@ namespace RalraNor.Gear
             }
 
             //Build frame for VISION MACHINE style
-            if (gearType == GearType.Type_PCDSupervisor)
+            if (gearType == GearType.VisionGear)
             {
                 if (isMeasureWindowOpened && frmVisionMeasure != null && !IsOperatorMode())
                 {
@@ -193,7 +193,7 @@ namespace RalraNor.Gear
             }
             
             //Build frame for Cylinder Gear
-            if (gearType == GearType.Type_CylindricalGear)
+            if (gearType == GearType.CylinderGear)
             {
                 if (isMeasureWindowOpened && frmCYGMeasure != null && !IsOperatorMode())
                 {
@@ -325,19 +325,19 @@ namespace RalraNor.Gear
                 // here leaves the form's previous boundaryType unchanged.
                 switch(mesCylGear.measParams.TypeOfBoundary)
                 {
-                    case BoundaryType.NoneSafeArea:
+                    case BoundaryType.Plane:
                         frmCYGMeasure.boundaryType = 0;
                         break;
-                    case BoundaryType.PolyGon:
+                    case BoundaryType.Sphere:
                         frmCYGMeasure.boundaryType = 1;
                         break;
-                    case BoundaryType.Circle:
+                    case BoundaryType.Cylinder:
                         frmCYGMeasure.boundaryType = 2;
                         break;
-                    case BoundaryType.Trapezoid:
+                    case BoundaryType.Cone:
                         frmCYGMeasure.boundaryType = 3;
                         break;
-                    case BoundaryType.LineSegment:
+                    case BoundaryType.OldStype:
                         frmCYGMeasure.boundaryType = 4;
                         break;
                 }
@@ -368,7 +368,7 @@ namespace RalraNor.Gear
             }
 
             //Build frame for bevel gears
-            if (gearType == GearType.Type_SpiralBevelGear)
+            if (gearType == GearType.BevelGear)
             {
                 //Check master data
                 if (!WasMasterFlankDataImported())
@@ -518,7 +518,7 @@ namespace RalraNor.Gear
                 }
 
                 //Set unit
-                if ((BevelUnit)bevel.BasicParams.Unit == BevelUnit.InMilliMeter)
+                if ((BevelUnit)bevel.BasicParams.Unit == BevelUnit.mm)
                 {
                     frmBVGMeasure.lblPrehitUnit.Text                = rm.GetString("MM");
                     frmBVGMeasure.lblRetractUnit.Text               = rm.GetString("MM");
@@ -723,15 +723,15 @@ namespace RalraNor.Gear
         public void ShowEvalWindow()
         {
             // Both PCD job types use the cylindrical evaluation window.
-            if (gearType == GearType.Type_CylindricalGear ||
-                gearType == GearType.Type_PCDSupervisor   ||
-                gearType == GearType.Type_PCDLearn)
+            if (gearType == GearType.CylinderGear ||
+                gearType == GearType.VisionGear   ||
+                gearType == GearType.PortableGear)
             {
                 ShowCYGEvalWindow();
             }
 
             //Build frame for bevel gears
-            if (gearType == GearType.Type_SpiralBevelGear)
+            if (gearType == GearType.BevelGear)
             {
                 ShowBVGEvalWindow();
             }
@@ -767,9 +767,9 @@ namespace RalraNor.Gear
            
             // Both PCD job types are stored like cylindrical gears, through the cylindrical
             // evaluation object.
-            if (gearType == GearType.Type_CylindricalGear ||
-                gearType == GearType.Type_PCDSupervisor   ||
-                gearType == GearType.Type_PCDLearn)
+            if (gearType == GearType.CylinderGear ||
+                gearType == GearType.VisionGear   ||
+                gearType == GearType.PortableGear)
             {
                 // The gear takes the file's program number as its name before the evaluation
                 // object is written.
@@ -777,7 +777,7 @@ namespace RalraNor.Gear
                 formatter.Serialize(stream, evaCylGear);
             }
 
-            if (gearType == GearType.Type_SpiralBevelGear)
+            if (gearType == GearType.BevelGear)
             {
                 ((BevelGear)bevelGears[0]).Name = programNo;
                 formatter.Serialize(stream, evaBevel);

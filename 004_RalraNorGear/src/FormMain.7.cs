@@ -29,7 +29,7 @@ namespace RalraNor.Gear
 		{
 			ResourceManager rs = new System.Resources.ResourceManager("Gear.strings", System.Reflection.Assembly.GetExecutingAssembly());
 
-			if (gearType == GearType.TYPE_PORTABLE)
+			if (gearType == GearType.PortableGear)
 			{
 				if (isAlignWindowOpened && (frmPortableAlign != null) )
 				{
@@ -75,7 +75,7 @@ namespace RalraNor.Gear
 				}
 			}
 
-			if (gearType == GearType.TYPE_VISION)
+			if (gearType == GearType.VisionGear)
 			{
 				if (isAlignWindowOpened && (frmVisionAlign != null) )
 				{
@@ -144,7 +144,7 @@ namespace RalraNor.Gear
 			}
 
 			//This is a Bevel Gear Machine 
-			if (gearType == GearType.TYPE_BEVEL)
+			if (gearType == GearType.BevelGear)
 			{
 				// Assumes at least one bevel gear is loaded; an empty list throws here.
 				BevelGear bevelGear		= (BevelGear)bevelGears[0];
@@ -205,7 +205,7 @@ namespace RalraNor.Gear
 
 					// Unit labels follow the first bevel gear's unit; anything other than
 					// millimetres is shown as inch.
-					if (bevelGear.BasicParams.Unit == BevelUnit.UNIT_MM)
+					if (bevelGear.BasicParams.Unit == BevelUnit.mm)
 					{
 						frmBevelAlign.lblPrehitUnit.Text = rs.GetString("MM");
 						frmBevelAlign.lblRetractUnit.Text = rs.GetString("MM");
@@ -276,7 +276,7 @@ namespace RalraNor.Gear
 			}
 
             //This is a Cylinder Gear Machine 
-            if (gearType == GearType.TYPE_CYLINDER)
+            if (gearType == GearType.CylinderGear)
             {
                 if (isAlignWindowOpened && (frmCYGAlign != null))
                 {
@@ -417,7 +417,7 @@ namespace RalraNor.Gear
 			ResourceManager rs = new System.Resources.ResourceManager("Gear.strings", System.Reflection.Assembly.GetExecutingAssembly());
 
 			// Cylinder and vision gears share the cylinder objects, so both are cleared here.
-			if ((gearType == GearType.TYPE_CYLINDER) || (gearType == GearType.TYPE_VISION))
+			if ((gearType == GearType.CylinderGear) || (gearType == GearType.VisionGear))
 			{
 				if (isDirty)
 				{
@@ -432,7 +432,7 @@ namespace RalraNor.Gear
 				CleanCylinderGearObjects();
 			}
 
-			if (gearType == GearType.TYPE_BEVEL)
+			if (gearType == GearType.BevelGear)
 			{
 				// Bevel files only prompt when a gear is loaded; the objects are cleared whether
 				// or not the user saves.

@@ -71,9 +71,9 @@ namespace RalraNor.Gear
 				SchemaNumber			= (int)formatter.Deserialize(stream);
 				gearType				= (GearType)formatter.Deserialize(stream);
 
-				if (gearType == GearType.CylModGearHX || gearType == GearType.CylModVision || gearType == GearType.PcylPortable)
+				if (gearType == GearType.CylinderGear || gearType == GearType.VisionGear || gearType == GearType.PortableGear)
 				{
-					if (gearType == GearType.CylModGearHX && !isModGearOK)
+					if (gearType == GearType.CylinderGear && !isModGearOK)
 					{
                         if (MessageBox.Show(strManager.GetString("NoModGearHX"), "PC-DMIS Gear") == DialogResult.OK)
 						{
@@ -81,7 +81,7 @@ namespace RalraNor.Gear
 							return;
 						}
 					}
-					if (gearType == GearType.CylModVision && !isModVisionGearOK)
+					if (gearType == GearType.VisionGear && !isModVisionGearOK)
 					{
                         if (MessageBox.Show(strManager.GetString("NoModGearVision"), "PC-DMIS Gear") == DialogResult.OK)
 						{
@@ -89,7 +89,7 @@ namespace RalraNor.Gear
 							return;
 						}
 					}
-					if (gearType == GearType.PcylPortable && !isModPortableGearOK)
+					if (gearType == GearType.PortableGear && !isModPortableGearOK)
 					{
                         if (MessageBox.Show(strManager.GetString("NoModGearPortable"), "PC-DMIS Gear") == DialogResult.OK)
 						{
@@ -102,7 +102,7 @@ namespace RalraNor.Gear
 						evaCylGear	= (CYGAnalysis)formatter.Deserialize(stream);
 						mesCylGear	= evaCylGear.cylMeasure;
 						cylinderGear= mesCylGear.cylGear;
-						if (cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.Unknow)
+						if (cylinderGear.BasicParams.InvoluteDefineType == InvoluteInputType.None)
 						{
 							object obj	= this.regKeys["InvoluteRegionInputType"];
 							cylinderGear.BasicParams.InvoluteDefineType	= (InvoluteInputType)Convert.ToInt32(obj);
@@ -124,7 +124,7 @@ namespace RalraNor.Gear
 					else
                         this.tssUnits.Text = strManager.GetString("INCH");
 				}
-				if (gearType == GearType.SpBevelGear)
+				if (gearType == GearType.BevelGear)
 				{
 					if (!isModBevelGearOK)
 					{
@@ -158,7 +158,7 @@ namespace RalraNor.Gear
 				{
 					fileType	= 1;
 					ActiveFileName	= openBevelFileDlg.FileName;
-					gearType	= GearType.SpBevelGear;
+					gearType	= GearType.BevelGear;
 					if (bCreateLogFile)
 						logWriter.WriteLine("FilterIndex = 2, Import an old GearBV file.");
 					// Use DataManagerWrapper to open the gearbv file
@@ -194,7 +194,7 @@ namespace RalraNor.Gear
 
 					fileType		= 2;
 					ActiveFileName	= fileName;
-					gearType		= GearType.CylModGearHX;
+					gearType		= GearType.CylinderGear;
 					DrarenoBevelPoint mesPoints	= null;
 					double[]	doubleArray		= null;
 					double[]	doubleArrayRight= null;
@@ -236,16 +236,16 @@ namespace RalraNor.Gear
 								//	2 - DIN 3962 1978 (German) 
 								//	3 - BS 436 Part 3 1940
 								case 0:
-									cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.VDI2612_1957;
+									cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.VDI;
 									break;
 								case 1:
-									cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.AGMA2015;
+									cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.AGMA;
 									break;
 								case 2:
-									cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.DIN3962_1978;
+									cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.DIN;
 									break;
 								case 3:
-									cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.BS436_1940;
+									cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.BS;
 									break;
 								default:
 									break;
@@ -266,14 +266,14 @@ namespace RalraNor.Gear
 							{
 								case 0:
 									cylinderGear.BasicParams.GearType							= CYGearType.Spur;
-									cylinderGear.BasicParams.HelixDirection						= CYGearHelixDirection.Range;
+									cylinderGear.BasicParams.HelixDirection						= CYGearHelixDirection.None;
 									break;
 								case 1:
-									cylinderGear.BasicParams.GearType							= CYGearType.Helical;
+									cylinderGear.BasicParams.GearType							= CYGearType.Helix;
 									cylinderGear.BasicParams.HelixDirection						= CYGearHelixDirection.Right;
 									break;
 								case 2:
-									cylinderGear.BasicParams.GearType							= CYGearType.Helical;
+									cylinderGear.BasicParams.GearType							= CYGearType.Helix;
 									cylinderGear.BasicParams.HelixDirection						= CYGearHelixDirection.Left;
 									break;
 								default:
@@ -660,7 +660,7 @@ namespace RalraNor.Gear
 					logWriter.WriteLine("FilterIndex = 3, Import an old GearHX file.");
 				fileType		= 2;
 				ActiveFileName	= fileName;
-				gearType		= GearType.CylModGearHX;
+				gearType		= GearType.CylinderGear;
 				DrarenoBevelPoint	mesPoints		= null;
 				double[]		doubleArray		= null;
 				double[]		doubleArrayRight= null;
@@ -699,16 +699,16 @@ namespace RalraNor.Gear
 							//	2 - DIN 3962 1978 (German) 
 							//	3 - BS 436 Part 3 1940
 							case 0:
-								cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.VDI2612_1957;
+								cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.VDI;
 								break;
 							case 1:
-								cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.AGMA2015;
+								cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.AGMA;
 								break;
 							case 2:
-								cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.DIN3962_1978;
+								cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.DIN;
 								break;
 							case 3:
-								cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.BS436_1940;
+								cylinderGear.BasicParams.QualityStandard					= CYGQualityStandard.BS;
 								break;
 							default:
 								break;
@@ -729,14 +729,14 @@ namespace RalraNor.Gear
 						{
 							case 0:
 								cylinderGear.BasicParams.GearType							= CYGearType.Spur;
-								cylinderGear.BasicParams.HelixDirection						= CYGearHelixDirection.Range;
+								cylinderGear.BasicParams.HelixDirection						= CYGearHelixDirection.None;
 								break;
 							case 1:
-								cylinderGear.BasicParams.GearType							= CYGearType.Helical;
+								cylinderGear.BasicParams.GearType							= CYGearType.Helix;
 								cylinderGear.BasicParams.HelixDirection						= CYGearHelixDirection.Right;
 								break;
 							case 2:
-								cylinderGear.BasicParams.GearType							= CYGearType.Helical;
+								cylinderGear.BasicParams.GearType							= CYGearType.Helix;
 								cylinderGear.BasicParams.HelixDirection						= CYGearHelixDirection.Left;
 								break;
 							default:

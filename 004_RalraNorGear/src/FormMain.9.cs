@@ -44,7 +44,7 @@ namespace RalraNor.Gear
 
             UpdateUIStatus(false);
             if (!IsOperatorMode()) ClearReportViewer();
-            gearType = GearType.Undefined;
+            gearType = GearType.None;
             lblMessage.Text = "";
         }
         public void closeToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
@@ -96,13 +96,13 @@ namespace RalraNor.Gear
             // gearType to Undefined, so the colour then comes from the gear that was just closed.
             switch (gearType)      
             {
-                case GearType.SpurOrFixedHelix:
+                case GearType.CylinderGear:
                     TitleColor = Color.LightSeaGreen; break;
-                case GearType.VariableHelix:
+                case GearType.VisionGear:
                     TitleColor = Color.LightBlue; break;
-                case GearType.Bevel:
+                case GearType.BevelGear:
                     TitleColor = Color.DarkSeaGreen; break;
-                case GearType.QualityCTROnly:
+                case GearType.PortableGear:
                     TitleColor = Color.LightGreen; break;
                 default:
                     TitleColor = Color.LightSeaGreen; break;
@@ -392,9 +392,9 @@ namespace RalraNor.Gear
             lblMessage.Text = subRM.GetString("DefineGear");
 
             // Cylinder-type gears and Bevel take separate dialogs. Undefined opens neither.
-            if (gearType == GearType.SpurOrFixedHelix || gearType == GearType.VariableHelix || gearType == GearType.QualityCTROnly)
+            if (gearType == GearType.CylinderGear || gearType == GearType.VisionGear || gearType == GearType.PortableGear)
                 InitializeDefineCylinderGearDialog();
-            if (gearType == GearType.Bevel)
+            if (gearType == GearType.BevelGear)
                 InitializeDefineBevelGearDialog();
         }
 
@@ -413,7 +413,7 @@ namespace RalraNor.Gear
 
             // Variable helix has no helix page. The tab is removed here and its initializer is
             // skipped below, so nothing writes to controls that are not shown.
-            if (gearType == GearType.VariableHelix)
+            if (gearType == GearType.VisionGear)
             {
                 //Close the helix page.
                 frmCYGDefine.tabCtrlParams.TabPages.Remove(frmCYGDefine.tabPageHelix);
@@ -424,7 +424,7 @@ namespace RalraNor.Gear
             InitializePitchRunoutPageOfCylinderGear();
             InitializeProfilePageOfCylinderGear();
 
-            if (gearType != GearType.VariableHelix)
+            if (gearType != GearType.VisionGear)
                 InitializeHelixLeadPageOfCylinderGear();
 
             InitializeTipRootCirclePageOfCylinderGear();
@@ -464,13 +464,13 @@ namespace RalraNor.Gear
             // A standard missing from this switch leaves the radio buttons as they were.
             switch (cylinderGear.BasicParams.QualityStandard)
             {
-                case CYGQualityStandard.AGMA2000:
+                case CYGQualityStandard.AGMA:
                     frmCYGDefine.rdoAGMA.Checked = true; break;
-                case CYGQualityStandard.DIN3962:
+                case CYGQualityStandard.DIN:
                     frmCYGDefine.rdoDIN.Checked = true; break;
-                case CYGQualityStandard.ISO1328:
+                case CYGQualityStandard.ISO:
                     frmCYGDefine.rdoISO.Checked = true; break;
-                case CYGQualityStandard.JGMA:
+                case CYGQualityStandard.JIS:
                     frmCYGDefine.rdoJIS.Checked = true; break;
             }
             frmCYGDefine.txtGrade.Text = cylinderGear.BasicParams.QualityGrade.ToString();
@@ -498,7 +498,7 @@ namespace RalraNor.Gear
             {
                 case CYGearUnit.mm:
                     frmCYGDefine.rdoMM.Checked = true; break;
-                case CYGearUnit.Inch:
+                case CYGearUnit.inch:
                     frmCYGDefine.rdoInch.Checked = true; break;
             }
         }
@@ -606,9 +606,9 @@ namespace RalraNor.Gear
             switch (mesCylGear.measFeatures.featProfile.MeasFlank)
             {
                 // The flank combo order must stay Left=0, Right=1, Both=2 to match these indexes.
-                case GearFlanks.LeftFlank: frmCYGDefine.cboCYGProfileFlanks.SelectedIndex = 0; break;
-                case GearFlanks.RightFlank: frmCYGDefine.cboCYGProfileFlanks.SelectedIndex = 1; break;
-                case GearFlanks.BothFlank: frmCYGDefine.cboCYGProfileFlanks.SelectedIndex = 2; break;
+                case GearFlanks.Left: frmCYGDefine.cboCYGProfileFlanks.SelectedIndex = 0; break;
+                case GearFlanks.Right: frmCYGDefine.cboCYGProfileFlanks.SelectedIndex = 1; break;
+                case GearFlanks.Both: frmCYGDefine.cboCYGProfileFlanks.SelectedIndex = 2; break;
             }
             frmCYGDefine.txtCYGProfileMeasStartDiam.Text = mesCylGear.measFeatures.featProfile.StartDiameter.ToString();
             frmCYGDefine.txtCYGProfileMeasEndDiam.Text = mesCylGear.measFeatures.featProfile.EndDiameter.ToString();
@@ -634,7 +634,7 @@ namespace RalraNor.Gear
             frmCYGDefine.chkProfileDrawKChart.Checked = mesCylGear.measFeatures.featProfile.ReportSetting.IsKChartDrawn;
             // The form gets the same settings objects, not copies where they are reference types.
             // Edits in the dialog can therefore change the measurement settings right away.
-            frmCYGDefine.isProfileStandardKChart = mesCylGear.measFeatures.featProfile.ReportSetting.TypeOfKChart == KChartType.Standard ? true : false;
+            frmCYGDefine.isProfileStandardKChart = mesCylGear.measFeatures.featProfile.ReportSetting.TypeOfKChart == KChartType.StandardKChart ? true : false;
             frmCYGDefine.arrayProfileModKChart = mesCylGear.measFeatures.featProfile.ReportSetting.ModKChartItems;
             frmCYGDefine.useProfileTipModified = mesCylGear.measFeatures.featProfile.ReportSetting.IsProfileTipKChartModified;
             frmCYGDefine.DiamOD = mesCylGear.measFeatures.featProfile.ReportSetting.DiamOD;

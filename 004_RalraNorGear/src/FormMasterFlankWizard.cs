@@ -109,7 +109,7 @@ namespace RalraNor.Gear
                 this.lblPointNumber.Text = "9";
                 parent.MasterFlankType = 0;
 
-                if (((BevelGear)mainWindow.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Flank_Bilateral) //BiLateral
+                if (((BevelGear)mainWindow.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Spiral) //BiLateral
                     lblFlankType.Text = (((BevelGear)mainWindow.bevelGears[0]).BasicParams.IsConvexOnRightSide) ? res_man.GetString("CC_Flank") + ":" : res_man.GetString("CV_Flank") + ":";
                 else
                     lblFlankType.Text = res_man.GetString("LeftFlank") + ":";

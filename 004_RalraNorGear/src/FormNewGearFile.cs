@@ -25,7 +25,7 @@ namespace RalraNor.Gear
         public MasterFlank masterFlank = new MasterFlank();
         public PlotInformation plotInfo = new PlotInformation();
 
-        public EvaluationStandards standard = EvaluationStandards.AGMA2000_B88; 
+        public EvaluationStandards standard = EvaluationStandards.AGMA_2009; 
 
         public FormNewGearFile(FormMain main)
         {
@@ -101,23 +101,23 @@ namespace RalraNor.Gear
             switch ( this.cboGearType.SelectedIndex)
             {
                 case 0:
-                    parent.gearType = GearType.SpiralBevel;
+                    parent.gearType = GearType.BevelGear;
                     break;
 
                 case 1:
-                    parent.gearType = GearType.Hypoid;
+                    parent.gearType = GearType.CylinderGear;
                     break;
 
                 case 2:
-                    parent.gearType = GearType.Vision;
+                    parent.gearType = GearType.VisionGear;
                     break;
 
                 case 3:
-                    parent.gearType = GearType.Portable;
+                    parent.gearType = GearType.PortableGear;
                     break;
 
                 default:
-                    parent.gearType = GearType.Cylindrical;
+                    parent.gearType = GearType.CylinderGear;
                     break;
             }
 
@@ -128,7 +128,7 @@ namespace RalraNor.Gear
                 parent.WriteOptionsValue("LastSelectedGearType", this.cboGearType.SelectedIndex.ToString());
             }
 
-            if ( parent.gearType == GearType.Portable )
+            if ( parent.gearType == GearType.PortableGear )
             {
                 if ( !parent.isModPortableGearOK )
                 {
@@ -158,7 +158,7 @@ namespace RalraNor.Gear
                 parent.evaCylGear.plotInfo = this.plotInfo;
 
                 // The status bar unit follows the unit the new gear was built with.
-                if (parent.cylinderGear.BasicParams.Unit == CYGearUnit.MetricSystem)
+                if (parent.cylinderGear.BasicParams.Unit == CYGearUnit.mm)
                 {                   
                     parent.tssUnits.Text = rm.GetString("MM");
                 }
@@ -168,7 +168,7 @@ namespace RalraNor.Gear
                 }
             }
 
-            if ( parent.gearType== GearType.Vision )
+            if ( parent.gearType== GearType.VisionGear )
             {
                 if (!parent.isModVisionGearOK)
                 {
@@ -211,7 +211,7 @@ namespace RalraNor.Gear
                 parent.evaCylGear = new CYGAnalysis(parent.mesCylGear);
                 parent.evaCylGear.plotInfo = this.plotInfo;
 
-                if (parent.cylinderGear.BasicParams.Unit == CYGearUnit.MetricSystem)
+                if (parent.cylinderGear.BasicParams.Unit == CYGearUnit.mm)
                 {                   
                     parent.tssUnits.Text = rm.GetString("MM");
                 }
@@ -221,7 +221,7 @@ namespace RalraNor.Gear
                 }
             }
 
-            if ( parent.gearType == GearType.Hypoid )
+            if ( parent.gearType == GearType.CylinderGear )
             {
                 if (!parent.isModGearOK)
                 {
@@ -265,7 +265,7 @@ namespace RalraNor.Gear
                 parent.evaCylGear = new CYGAnalysis(parent.mesCylGear);
                 parent.evaCylGear.plotInfo = this.plotInfo;
 
-                if (parent.cylinderGear.BasicParams.Unit == CYGearUnit.MetricSystem)
+                if (parent.cylinderGear.BasicParams.Unit == CYGearUnit.mm)
                 {                    
                     parent.tssUnits.Text = rm.GetString("MM");
                 }
@@ -275,7 +275,7 @@ namespace RalraNor.Gear
                 }
             }
 
-            if ( parent.gearType == GearType.SpiralBevel )
+            if ( parent.gearType == GearType.BevelGear )
             {
                 if (!parent.isModBevelGearOK)
                 {
@@ -313,7 +313,7 @@ namespace RalraNor.Gear
                 parent.evaBevel.plotInfo = this.plotInfo;
 
                 BevelGear bvGear = (BevelGear)parent.bevelGears[0];
-                if (bvGear.BasicParams.Unit == BevelUnit.Metric)
+                if (bvGear.BasicParams.Unit == BevelUnit.mm)
                 {                    
                     parent.tssUnits.Text = rm.GetString("MM");
                 }
@@ -391,7 +391,7 @@ namespace RalraNor.Gear
             //Spiral Bevel
             if ( cbo.SelectedIndex == 0 )
             {
-                parent.gearType = GearType.SpiralBevel;
+                parent.gearType = GearType.BevelGear;
 
                 // imageListGearType holds the bevel picture at 0 and the cylindrical picture at 1.
                 // imageListMachineType holds CMM at 0, vision at 1 and portable at 2, as keyed in
@@ -407,7 +407,7 @@ namespace RalraNor.Gear
             //Hypoid
             if ( cbo.SelectedIndex == 1 )
             {
-                parent.gearType = GearType.Hypoid;
+                parent.gearType = GearType.CylinderGear;
 
                 this.pictureBoxGearType.Image = this.imageListGearType.Images[1];
                 this.pictureBoxMachineType.Image = this.imageListMachineType.Images[0];
@@ -418,7 +418,7 @@ namespace RalraNor.Gear
             //Vision
             if ( cbo.SelectedIndex == 2 )
             {
-                parent.gearType = GearType.Vision;
+                parent.gearType = GearType.VisionGear;
 
                 this.pictureBoxGearType.Image = this.imageListGearType.Images[1];
                 this.pictureBoxMachineType.Image = this.imageListMachineType.Images[1];
@@ -429,7 +429,7 @@ namespace RalraNor.Gear
             //Portable
             if ( cbo.SelectedIndex == 3 )
             {
-                parent.gearType = GearType.Portable;
+                parent.gearType = GearType.PortableGear;
 
                 this.pictureBoxGearType.Image = this.imageListGearType.Images[1];
                 this.pictureBoxMachineType.Image = this.imageListMachineType.Images[2];

@@ -439,7 +439,7 @@ namespace RalraNor.Gear
 			main.SchemaNumber = (int) formatter.Deserialize(stream);
 			main.gearType = (GearType) formatter.Deserialize(stream);
 
-			if ( main.gearType == GearType.CYLINDER_GEAR )
+			if ( main.gearType == GearType.CylinderGear )
 			{
 				if (main.isModGearOK == false)
 				{
@@ -467,7 +467,7 @@ namespace RalraNor.Gear
 				}
 				main.isFileOpened = true;
 
-				if (main.cylinderGear.BasicParams.Unit == CYGearUnit.MM)
+				if (main.cylinderGear.BasicParams.Unit == CYGearUnit.mm)
 				{
 					main.tssUnits.Text = resmanager.GetString( "MM" );
 				}
@@ -477,7 +477,7 @@ namespace RalraNor.Gear
 				}
 			}
 
-			if ( main.gearType == GearType.SPIRAL_BEVEL_GEAR )
+			if ( main.gearType == GearType.BevelGear )
 			{
 				if (main.isModBevelGearOK == false)
 				{
@@ -494,7 +494,7 @@ namespace RalraNor.Gear
 				main.isFileOpened = true;
 
 				BevelGear bevelGear = (BevelGear) main.bevelGears[0];
-				if (bevelGear.BasicParams.Unit == BevelUnit.MM)
+				if (bevelGear.BasicParams.Unit == BevelUnit.mm)
 				{
 					main.tssUnits.Text = resmanager.GetString( "MM" );
 				}
@@ -1281,7 +1281,7 @@ namespace RalraNor.Gear
 				int schemaNumber = (int) formatter.Deserialize(stream);
 				GearType GearType = (GearType) formatter.Deserialize(stream);
 
-				if ( GearType == GearType.CYLINDER_GEAR )
+				if ( GearType == GearType.CylinderGear )
 				{
 					try
 					{
@@ -1315,7 +1315,7 @@ namespace RalraNor.Gear
 					IsOneGearActive = true;
 				}
 
-				if ( GearType == GearType.SPIRAL_BEVEL_GEAR )
+				if ( GearType == GearType.BevelGear )
 				{
 					try
 					{
@@ -1509,7 +1509,7 @@ namespace RalraNor.Gear
 			int schemaNumber = (int) formatter.Deserialize(stream);
 			GearType GearType = (GearType) formatter.Deserialize(stream);
 
-			if ( GearType == GearType.CYLINDER_GEAR )
+			if ( GearType == GearType.CylinderGear )
 			{
 				try
 				{
@@ -1540,7 +1540,7 @@ namespace RalraNor.Gear
 			}
 			else
 			{
-				if ( GearType == GearType.SPIRAL_BEVEL_GEAR )
+				if ( GearType == GearType.BevelGear )
 				{
 					MessageBox.Show(resmanager.GetString("BevelGearNotSupported"), resmanager.GetString("Warning"));
 				}

@@ -219,7 +219,7 @@ namespace RalraNor.Gear
                         vecData = featcmd.GetHit(1, (PCDLRN.FHITDATA_TYPES)1, (PCDLRN.FDATA_DATASET)3,
                             (PCDLRN.FDATA_COORDSYS)13, strDatumRef, (PCDLRN.ENUM_PLANE_TYPE)0);
                         prtWrapper.RefPoint1 = new RalraNor.Gear.SpiralBevelGear.Lib.DrarenoBevelPoint(ptData.X, ptData.Y, ptData.Z, 
-                            vecData.I, vecData.J, vecData.K, 0, 0, SpiralBevelGear.Lib.PointType.REFERENCE, SpiralBevelGear.Lib.FlankMode.IDENTICAL_FLANK, 1);
+                            vecData.I, vecData.J, vecData.K, 0, 0, SpiralBevelGear.Lib.PointType.TouchPoint, SpiralBevelGear.Lib.FlankMode.BothFlanks, 1);
                     } 
                     else if (featcmd.ID == "REF_POINT2")
                     {
@@ -228,7 +228,7 @@ namespace RalraNor.Gear
                         vecData = featcmd.GetHit(1, (PCDLRN.FHITDATA_TYPES)1, (PCDLRN.FDATA_DATASET)3,
                             (PCDLRN.FDATA_COORDSYS)13, strDatumRef, (PCDLRN.ENUM_PLANE_TYPE)0);
                         prtWrapper.RefPoint2 = new RalraNor.Gear.SpiralBevelGear.Lib.DrarenoBevelPoint(ptData.X, ptData.Y, ptData.Z,
-                            vecData.I, vecData.J, vecData.K, 0, 0, SpiralBevelGear.Lib.PointType.REFERENCE, SpiralBevelGear.Lib.FlankMode.IDENTICAL_FLANK, 1);
+                            vecData.I, vecData.J, vecData.K, 0, 0, SpiralBevelGear.Lib.PointType.TouchPoint, SpiralBevelGear.Lib.FlankMode.BothFlanks, 1);
                     }
                 }
             }

@@ -186,7 +186,7 @@ namespace RalraNor.Gear
         
             // diametral pitch/module calc
 
-            if (param.Unit == CYGearUnit.Unit_MM)
+            if (param.Unit == CYGearUnit.mm)
             {
                 normalMod = param.NormModule;
 
@@ -212,18 +212,18 @@ namespace RalraNor.Gear
 
             // align feature diameter from statistic design
 
-            if (param.Unit == CYGearUnit.Unit_MM)
+            if (param.Unit == CYGearUnit.mm)
             {
                 // Orientation_Left gives a negative value. Example with NormModule 2 in mm mode:
                 // -1.25 for Orientation_Left, 2.25 otherwise.
-                if (param.Orientation == CYGearOrientation.Orientation_Left)
+                if (param.Orientation == CYGearOrientation.External)
                     majorDiam = -(1.0F / param.NormModule) * 2.5F;
                 else
                     majorDiam = (1.0F / param.NormModule) * 4.5F;
             }
             else
             {
-                if (param.Orientation == CYGearOrientation.Orientation_Left)
+                if (param.Orientation == CYGearOrientation.External)
                     majorDiam = - param.NormModule * 2.5F;
                 else
                     majorDiam = param.NormModule * 4.5F;
@@ -239,9 +239,9 @@ namespace RalraNor.Gear
             // A right-hand helix gives a positive angle in radians, a left-hand one a negative
             // angle. The absolute value makes the sign of the entered angle irrelevant. Any other
             // direction leaves tou at 0.
-            if (param.HelixDirection == CYGearHelixDirection.Direction_Right)
+            if (param.HelixDirection == CYGearHelixDirection.Right)
                 tou = Math.Abs(k * Math.PI / 180.0F);
-            else if (param.HelixDirection == CYGearHelixDirection.Direction_Left)
+            else if (param.HelixDirection == CYGearHelixDirection.Left)
                 tou = -Math.Abs(k * Math.PI / 180.0);
 
             // s is the divisor for the pitch, diameter and thickness terms below. With a zero
@@ -283,14 +283,14 @@ namespace RalraNor.Gear
 
             // profile diameters
 
-            if ( (param.Orientation != CYGearOrientation.Orientation_Left) &&
+            if ( (param.Orientation != CYGearOrientation.External) &&
                  (param.BaseCircleDiam > profileFeature.StartDiameter) )
             {
                 // The profile cannot start inside the base circle, where no involute exists, so
                 // the start moves just outside it. A base of 56.38 in mm mode gives 56.3801.
                 profileFeature.StartDiameter = param.BaseCircleDiam  + 0.0001 * unitMultiplier;
             }
-            else if ( (param.Orientation == CYGearOrientation.Orientation_Left) &&
+            else if ( (param.Orientation == CYGearOrientation.External) &&
                         (param.BaseCircleDiam > profileFeature.EndDiameter) )
             {
                 profileFeature.StartDiameter = param.BaseCircleDiam  + 0.0001 * unitMultiplier;
@@ -306,12 +306,12 @@ namespace RalraNor.Gear
 
             // Different depending on unit mod
 
-            if ( (param.Unit == CYGearUnit.Unit_INCH) || (s <= 20) )
+            if ( (param.Unit == CYGearUnit.inch) || (s <= 20) )
                 gear_root_fillet = 1.25 / s;
             else
                 gear_root_fillet = 1.2 / s;
 
-            if (param.Orientation != CYGearOrientation.Orientation_Left)
+            if (param.Orientation != CYGearOrientation.External)
             {
                 // Tooth thickness is half the circular pitch plus 2x tan(at) / s. Example with s =
                 // 0.5, x = 0.2, at = 20°: 3.1416 + 0.8 * 0.36397 = 3.4328.
@@ -370,28 +370,28 @@ namespace RalraNor.Gear
 
                             switch (main.PortableMacType)
                             {
-                                case PortableMachineType.ARM_AXILAPortable:
+                                case PortableMachineType.AXILA:
                                     portableType = "AXILA";
                                     break;
-                                case PortableMachineType.ARM_FaroPortable:
+                                case PortableMachineType.FARO:
                                     portableType = "FARO";
                                     break;
-                                case PortableMachineType.ARM_LeicaPortable:
+                                case PortableMachineType.LEICA:
                                     portableType = "LEICA";
                                     break;
-                                case PortableMachineType.ARM_LeicaRDSPortable:
+                                case PortableMachineType.LEICARIO:
                                     portableType = "LEICARIO";
                                     break;
-                                case PortableMachineType.ARM_LeicaTPSPortable:
+                                case PortableMachineType.LEICATPS:
                                     portableType = "LEICATPS";
                                     break;
-                                case PortableMachineType.ARM_RomerPortable:
+                                case PortableMachineType.ROMER:
                                     portableType = "ROMER";
                                     break;
-                                case PortableMachineType.ARM_RomerRDSPortable:
+                                case PortableMachineType.ROMERRDS:
                                     portableType = "ROMERRDS";
                                     break;
-                                case PortableMachineType.ARM_SMXLaserPortable:
+                                case PortableMachineType.SMXLASER:
                                     portableType = "SMXLASER";
                                     break;
                             }
@@ -582,7 +582,7 @@ namespace RalraNor.Gear
 
             prtWrapper.SetInsertionAtEnd();
 
-            prtWrapper.InsertManDCCMode(ManualDCCMode.Mode_DEFINECRYLINDER);
+            prtWrapper.InsertManDCCMode(ManualDCCMode.DCC);
 
             // Insert and set number of DCC circle measure points
             prtWrapper.InsertVariableCommand("POINTSNUM", numCirclePointsNum.Value.ToString());
@@ -800,7 +800,7 @@ namespace RalraNor.Gear
             double hitHelixAngle = param.HelixAngle;
 
             // Negating a left-hand helix makes the sign of the k component below carry the hand.
-            if (param.HelixDirection == CYGearHelixDirection.Direction_Left)
+            if (param.HelixDirection == CYGearHelixDirection.Left)
                 hitHelixAngle *= -1.0F;
 
             // tooth thickness, or space width for internal gears, at the reference diameter
@@ -808,7 +808,7 @@ namespace RalraNor.Gear
 
             // Orientation_Left uses the space width as the reference arc; every other orientation
             // uses the tooth thickness.
-            if (param.Orientation == CYGearOrientation.Orientation_Left)
+            if (param.Orientation == CYGearOrientation.External)
                 refThickness = param.SpaceWidth;
             else
                 refThickness = param.CalcToothThickness;
@@ -843,7 +843,7 @@ namespace RalraNor.Gear
 
             // first align point
 
-            if (param.Orientation != CYGearOrientation.Orientation_Left)
+            if (param.Orientation != CYGearOrientation.External)
             {
                 // The vector keeps unit length: k = sin(helix), and i and j are scaled by sqrt(1 -
                 // k^2). The point sits on the measuring radius at -halfAngle; the second point
@@ -885,7 +885,7 @@ namespace RalraNor.Gear
 
             if (Man == true)
             {
-                if (param.Orientation == CYGearOrientation.Orientation_Left)
+                if (param.Orientation == CYGearOrientation.External)
                     valStr = rm.GetString("MeasureManualLeftSpacePoint");
                 else
                     valStr = rm.GetString("MeasureManualLeftPoint");
@@ -954,7 +954,7 @@ namespace RalraNor.Gear
 
             // second align point
 
-            if (param.Orientation != CYGearOrientation.Orientation_Left)
+            if (param.Orientation != CYGearOrientation.External)
             {
                 // The second point mirrors the first across the X axis, vector included, with the
                 // k component negated.
@@ -993,7 +993,7 @@ namespace RalraNor.Gear
 
             if (Man == true)
             {
-                if (param.Orientation == CYGearOrientation.Orientation_Left)
+                if (param.Orientation == CYGearOrientation.External)
                     valStr = rm.GetString("MeasureManualRightSpacePoint");
                 else
                     valStr = rm.GetString("MeasureManualRightPoint");
@@ -1088,7 +1088,7 @@ namespace RalraNor.Gear
 
             double hitHelifAngle = param.HelixAngle;
 
-            if (param.HelixDirection == CYGearHelixDirection.Direction_Left)
+            if (param.HelixDirection == CYGearHelixDirection.Left)
                 hitHelifAngle = -hitHelifAngle;
 
             // The non-manual alignment points also read MANMIDP as their Z, so it must come before

@@ -569,7 +569,7 @@ namespace RalraNor.Gear
 
 			// Internal gears put the space width where external gears put the tooth thickness; the
 			// flank formulas that follow are the same for both.
-			if (basicParams.Orientation == CYGearOrientation.cygearIntern)
+			if (basicParams.Orientation == CYGearOrientation.Internal)
 				thickness = basicParams.SpaceWidth;
 			else
 				thickness = basicParams.CalcToothThickness;
@@ -591,7 +591,7 @@ namespace RalraNor.Gear
 				// external gears.
 				baseHelicalAngle = Math.Acos((basicParams.BaseCircleDiam) / tempDiam);
 
-				if (basicParams.HelixDirection == CYGearHelixDirection.cygearRightHanded)
+				if (basicParams.HelixDirection == CYGearHelixDirection.Right)
 					helicalAngle = -helicalAngle;
 				rangOfCalc = tempDiam;
 
@@ -616,7 +616,7 @@ namespace RalraNor.Gear
 
 				pDataR[i] = new point6();
 
-				if (basicParams.Orientation != CYGearOrientation.cygearIntern)
+				if (basicParams.Orientation != CYGearOrientation.Internal)
 				{
 					pDataR[i].xyzijk[5] = -Math.Sin(helicalAngle);
 					pDataR[i].xyzijk[3] = Math.Sin(baseHelicalAngle - HBeta) * Math.Sqrt(1 - Math.Pow(pDataR[0].xyzijk[5], 2));
@@ -773,12 +773,12 @@ namespace RalraNor.Gear
 			// in radians.
 			helicalAngle = Math.Atan((baseSmallDiameter / measDiameter) * Math.Tan((basicParams.HelixAngle) * DEG2RAD));
 
-			if (basicParams.HelixDirection == CYGearHelixDirection.cygearRightHanded)
+			if (basicParams.HelixDirection == CYGearHelixDirection.Right)
 				helicalAngle = -helicalAngle;
-			if (basicParams.HelixDirection == CYGearHelixDirection.cygearNoHelix)
+			if (basicParams.HelixDirection == CYGearHelixDirection.None)
 				helicalAngle = 0;
 
-			if (basicParams.Orientation == CYGearOrientation.cygearIntern)
+			if (basicParams.Orientation == CYGearOrientation.Internal)
 				thickness = basicParams.SpaceWidth;
 			else
 				thickness = basicParams.CalcToothThickness;
@@ -811,14 +811,14 @@ namespace RalraNor.Gear
 				constVal = (2 * tempDist * Math.Tan(-helicalAngle) / baseSmallDiameter);
 
 
-				if (basicParams.HelixDirection == CYGearHelixDirection.cygearNoHelix)
+				if (basicParams.HelixDirection == CYGearHelixDirection.None)
 					constVal = 0;
 
 				tempR[i] = new point6();
 
 				tempL[i] = new point6();
 
-				if (basicParams.Orientation != CYGearOrientation.cygearIntern)
+				if (basicParams.Orientation != CYGearOrientation.Internal)
 				{
 					tempR[i].xyzijk[5] = -Math.Sin(helicalAngle);
 					tempR[i].xyzijk[3] = Math.Sin(baseHelicalAngle - innerDist + constVal) * Math.Sqrt(1 - Math.Pow(tempR[i].xyzijk[5], 2));
@@ -1150,7 +1150,7 @@ namespace RalraNor.Gear
 
 			double thickness;
 
-			if (cyBasicParams.Orientation == CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation == CYGearOrientation.Internal)
 				thickness = cyBasicParams.SpaceWidth;
 			else
 				thickness = cyBasicParams.CalcToothThickness;
@@ -1175,7 +1175,7 @@ namespace RalraNor.Gear
 
 			baseHelicalAngle = Math.Acos((cyBasicParams.BaseCircleDiam) / measDiameter);
 
-			if (cyBasicParams.HelixDirection == CYGearHelixDirection.cygearRightHanded)
+			if (cyBasicParams.HelixDirection == CYGearHelixDirection.Right)
 				helicalAngle = -helicalAngle;
 
 			involuteAngle = (Math.Tan(pressureAngle * DEG2RAD) - pressureAngle * DEG2RAD);
@@ -1194,7 +1194,7 @@ namespace RalraNor.Gear
 
 			DrarenoBevelPoint prPointl = new DrarenoBevelPoint();
 
-			if (cyBasicParams.Orientation != CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation != CYGearOrientation.Internal)
 			{
 				prPointr.K = Math.Sin(helicalAngle);
 				prPointr.I = Math.Sin(baseHelicalAngle - HBeta) * Math.Sqrt(1 - Math.Pow(-(Math.Sin(helicalAngle)), 2));
@@ -1213,7 +1213,7 @@ namespace RalraNor.Gear
 				prPointr.Z = featPitch.MeasZCoord;
 			}
 
-			if (cyBasicParams.Orientation != CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation != CYGearOrientation.Internal)
 			{
 				prPointl.K = -Math.Sin(helicalAngle);
 				prPointl.I = Math.Sin(baseHelicalAngle - HBeta) * Math.Sqrt(1 - Math.Pow(-(Math.Sin(helicalAngle)), 2));
@@ -1597,7 +1597,7 @@ namespace RalraNor.Gear
 
 			// factor cancels in the point-count formulas below, so the unit does not change the
 			// counts.
-			if (cyBasicParams.Unit != CYGearUnit.cygearMetric)
+			if (cyBasicParams.Unit != CYGearUnit.mm)
 				factor = 25.4;
 
 			bool bcFlagInRegKey = false;
@@ -1638,7 +1638,7 @@ namespace RalraNor.Gear
 			// Both branches keep normModule * revNormModule = 1; revNormModule is the size used
 			// for addendum and dedendum, normModule its reciprocal. factor now holds the opposite
 			// mapping and only scales the base circle offset below.
-			if (cyBasicParams.Unit == CYGearUnit.cygearInch)
+			if (cyBasicParams.Unit == CYGearUnit.inch)
 			{
 				normModule = cyBasicParams.NormModule;
 				revNormModule = 1 / cyBasicParams.NormModule;
@@ -1654,9 +1654,9 @@ namespace RalraNor.Gear
 			double radHelixAngle = cyBasicParams.HelixAngle;
 			// Right-handed gives a positive angle, left-handed a negative one; any other direction
 			// leaves 0.
-			if (cyBasicParams.HelixDirection == CYGearHelixDirection.cygearRightHanded)
+			if (cyBasicParams.HelixDirection == CYGearHelixDirection.Right)
 				helixAngle = Math.Abs(radHelixAngle * Math.PI / 180.0);
-			else if (cyBasicParams.HelixDirection == CYGearHelixDirection.cygearLeftHanded)
+			else if (cyBasicParams.HelixDirection == CYGearHelixDirection.Left)
 				helixAngle = -Math.Abs(radHelixAngle * Math.PI / 180.0);
 			// cosHelixAngle is normModule times the cosine, not the bare cosine. Example: metric
 			// module 2, 20 teeth, no helix: 0.5 * 1 = 0.5, so PitchCircleDiam = 20 / 0.5 = 40.
@@ -1692,10 +1692,10 @@ namespace RalraNor.Gear
 			// diameter in the profile math stays at or below 1. The offset is 0.00254 for metric
 			// and 0.0001 for inch. For internal gears the test compares with EndDiameter and
 			// StartDiameter is the value moved.
-			if (cyBasicParams.Orientation != CYGearOrientation.cygearIntern &&
+			if (cyBasicParams.Orientation != CYGearOrientation.Internal &&
 				cyBasicParams.BaseCircleDiam > formMain.mesCylGear.measFeatures.featProfile.StartDiameter)
 				formMain.mesCylGear.measFeatures.featProfile.StartDiameter = cyBasicParams.BaseCircleDiam + 0.0001 * factor;
-			else if (cyBasicParams.Orientation == CYGearOrientation.cygearIntern &&
+			else if (cyBasicParams.Orientation == CYGearOrientation.Internal &&
 						cyBasicParams.BaseCircleDiam > formMain.mesCylGear.measFeatures.featProfile.EndDiameter)
 				formMain.mesCylGear.measFeatures.featProfile.StartDiameter = cyBasicParams.BaseCircleDiam + 0.0001 * factor;
 
@@ -1714,7 +1714,7 @@ namespace RalraNor.Gear
 
 			// Internal gears swap the two, since their teeth point inward and the tip lies on the
 			// smaller circle.
-			if (cyBasicParams.Orientation != CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation != CYGearOrientation.Internal)
 			{
 				cyBasicParams.TipCircleDiam = aV;
 				cyBasicParams.RootCircleDiam = rV;
@@ -1729,7 +1729,7 @@ namespace RalraNor.Gear
 
 			double dfStar;
 
-			if (cyBasicParams.Unit == CYGearUnit.cygearMetric || cosHelixAngle <= 20.0)
+			if (cyBasicParams.Unit == CYGearUnit.mm || cosHelixAngle <= 20.0)
 				dfStar = 1.25 / cosHelixAngle;
 			else
 				dfStar = 1.2 / cosHelixAngle;
@@ -1738,7 +1738,7 @@ namespace RalraNor.Gear
 
 			// External thickness is half the pitch widened by the addendum modification. Example:
 			// pitch 6.2832 with modifier 0 gives 3.1416, and a space width of 3.1416.
-			if (cyBasicParams.Orientation != CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation != CYGearOrientation.Internal)
 				calcThick = normPitch / 2 + 2 * (cyBasicParams.AddendumModifier / cosHelixAngle) * Math.Tan(cyBasicParams.TransvPressureAngle * Math.PI / 180);
 			else
 				calcThick = normPitch / 2 - 2 * (2 * cyBasicParams.AddendumModifier / cosHelixAngle + dfStar - doStar) * Math.Tan(cyBasicParams.TransvPressureAngle * Math.PI / 180);
@@ -1788,15 +1788,15 @@ namespace RalraNor.Gear
 
 							case PortableMachineType.AXILA: addPortable = "AXILA"; break;
 
-							case PortableMachineType.TPSLEICA: addPortable = "LEICARIO"; break;
+							case PortableMachineType.LEICARIO: addPortable = "LEICARIO"; break;
 
-							case PortableMachineType.TPSLEICA2: addPortable = "LEICATPS"; break;
+							case PortableMachineType.LEICATPS: addPortable = "LEICATPS"; break;
 
 							case PortableMachineType.ROMER: addPortable = "ROMER"; break;
 
-							case PortableMachineType.RDSRIEGL: addPortable = "ROMERRDS"; break;
+							case PortableMachineType.ROMERRDS: addPortable = "ROMERRDS"; break;
 
-							case PortableMachineType.SOKKIA: addPortable = "SMXLASER"; break;
+							case PortableMachineType.SMXLASER: addPortable = "SMXLASER"; break;
 						}
 
 						sw.Write("/portable:" + addPortable + " ");
@@ -1928,7 +1928,7 @@ namespace RalraNor.Gear
 
 			string pdComm = "IN";
 
-			if (cylGear.BasicParams.Unit == CYGearUnit.cygearMetric)
+			if (cylGear.BasicParams.Unit == CYGearUnit.mm)
 			{
 				pdComm = "MM";
 			}
@@ -2035,7 +2035,7 @@ namespace RalraNor.Gear
 
 			string pdComm = "IN";
 
-			if (cylGear.BasicParams.Unit == CYGearUnit.cygearMetric)
+			if (cylGear.BasicParams.Unit == CYGearUnit.mm)
 			{
 				pdComm = "MM";
 			}
@@ -2137,7 +2137,7 @@ namespace RalraNor.Gear
 
 			string pdComm = "IN";
 
-			if (cylGear.BasicParams.Unit == CYGearUnit.cygearMetric)
+			if (cylGear.BasicParams.Unit == CYGearUnit.mm)
 			{
 				pdComm = "MM";
 			}
@@ -3012,7 +3012,7 @@ namespace RalraNor.Gear
 				// Metric maps to unit type 1, anything else to 0. The machine name "CMM1" is the
 				// one GetActiveMachine looks for. On failure the message is shown and false
 				// returned before anything else changes.
-				ppro = papps.Add(partPath, (cyBasicParams.Unit == CYGearUnit.cygearMetric) ? (PCDLRN.UNITTYPE)1 : (PCDLRN.UNITTYPE)0, "CMM1", sProbeFile);
+				ppro = papps.Add(partPath, (cyBasicParams.Unit == CYGearUnit.mm) ? (PCDLRN.UNITTYPE)1 : (PCDLRN.UNITTYPE)0, "CMM1", sProbeFile);
 
 
 			}
@@ -3123,7 +3123,7 @@ namespace RalraNor.Gear
 			}
 			else if (measParams.AAngle > 0.0)
 			{
-				if (cyBasicParams.Orientation == CYGearOrientation.cygearIntern)
+				if (cyBasicParams.Orientation == CYGearOrientation.Internal)
 				{
 					data[0] = -Math.Cos((90 - measParams.AAngle) * DEG2RAD);
 				}
@@ -3139,7 +3139,7 @@ namespace RalraNor.Gear
 			}
 			else
 			{
-				if (cyBasicParams.Orientation == CYGearOrientation.cygearIntern)
+				if (cyBasicParams.Orientation == CYGearOrientation.Internal)
 				{
 					data[0] = -1.0;
 					data[1] = 0.0;
@@ -3256,9 +3256,9 @@ namespace RalraNor.Gear
 			FormMain formMain = (FormMain)(MdiParent);
 
 			// Internal gears always use the spur generator, whatever GearType says.
-			if (formMain.cylinderGear.BasicParams.Orientation == CYGearOrientation.cygearExtern)
+			if (formMain.cylinderGear.BasicParams.Orientation == CYGearOrientation.External)
 			{
-				if (formMain.cylinderGear.BasicParams.GearType == CYGearType.cygearSpur)
+				if (formMain.cylinderGear.BasicParams.GearType == CYGearType.Spur)
 					formMain.isSuccessful = GenerateExternSpurProgram();
 				else
 					formMain.isSuccessful = GenerateExternHelixProgram();
@@ -3674,14 +3674,14 @@ namespace RalraNor.Gear
 
 			double pressureAngle = cyBasicParams.TransvPressureAngle;
 
-			if (cyBasicParams.Orientation == CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation == CYGearOrientation.Internal)
 				thickness = cyBasicParams.SpaceWidth;
 			else
 				thickness = cyBasicParams.CalcToothThickness;
 
 			helicalAngle = Math.Atan(Math.Tan((cyBasicParams.HelixAngle) * DEG2RAD));
 
-			if (cyBasicParams.HelixDirection == CYGearHelixDirection.cygearRightHanded)
+			if (cyBasicParams.HelixDirection == CYGearHelixDirection.Right)
 				helicalAngle = -helicalAngle;
 
 			baseHelicalAngle = Math.Acos((cyBasicParams.BaseCircleDiam) / measDiameter);
@@ -3697,7 +3697,7 @@ namespace RalraNor.Gear
 			HPM = measDiameter / 2;
 
 			// The left point lies at +HBeta, Y = HPM * sin(HBeta).
-			if (cyBasicParams.Orientation != CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation != CYGearOrientation.Internal)
 			{
 				dataL[2] = point6data[5] = Math.Sin(helicalAngle);
 				dataL[0] = point6data[3] = Math.Sin(baseHelicalAngle - HBeta) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helicalAngle), 2));
@@ -3759,7 +3759,7 @@ namespace RalraNor.Gear
 
 			double[] dataPoints = new double[6];
 
-			if (cyBasicParams.Orientation == CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation == CYGearOrientation.Internal)
 			{
 				dataPoints[5] = 0.0;
 
@@ -3822,7 +3822,7 @@ namespace RalraNor.Gear
 
 			double siggy = 1;
 
-			if (cyBasicParams.Orientation == CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation == CYGearOrientation.Internal)
 			{
 				dataPoints[5] = 0.0;
 
@@ -3907,14 +3907,14 @@ namespace RalraNor.Gear
 
 			double pressureAngle = cyBasicParams.TransvPressureAngle;
 
-			if (cyBasicParams.Orientation == CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation == CYGearOrientation.Internal)
 				thickness = cyBasicParams.SpaceWidth;
 			else
 				thickness = cyBasicParams.CalcToothThickness;
 
 			helicalAngle = Math.Atan(Math.Tan((cyBasicParams.HelixAngle) * DEG2RAD));
 
-			if (cyBasicParams.HelixDirection == CYGearHelixDirection.cygearRightHanded)
+			if (cyBasicParams.HelixDirection == CYGearHelixDirection.Right)
 				helicalAngle = -helicalAngle;
 
 			baseHelicalAngle = Math.Acos((cyBasicParams.BaseCircleDiam) / measDiameter);
@@ -3929,7 +3929,7 @@ namespace RalraNor.Gear
 
 			HPM = measDiameter / 2;
 
-			if (cyBasicParams.Orientation != CYGearOrientation.cygearIntern)
+			if (cyBasicParams.Orientation != CYGearOrientation.Internal)
 			{
 				dataR[2] = point6data[5] = -Math.Sin(helicalAngle);
 				dataR[0] = point6data[3] = Math.Sin(baseHelicalAngle - HBeta) * Math.Sqrt(1 - Math.Pow(point6data[5], 2));
@@ -4276,7 +4276,7 @@ namespace RalraNor.Gear
 				{
 					oneVal = 1.0;
 
-					if (cyBasicParams.Orientation == CYGearOrientation.cygearIntern)
+					if (cyBasicParams.Orientation == CYGearOrientation.Internal)
 						oneVal = -oneVal;
 
 					data[0] = Math.Cos(anAngle / 2.0 * DEG2RAD) * oneVal;
@@ -4381,7 +4381,7 @@ namespace RalraNor.Gear
 				tWVal = cyBasicParams.HelixAngle * DEG2RAD;
 
 				// Left-handed helices take a negative angle in the expressions below.
-				if (cyBasicParams.HelixDirection == CYGearHelixDirection.cygearLeftHanded)
+				if (cyBasicParams.HelixDirection == CYGearHelixDirection.Left)
 					tWVal = -tWVal;
 
 				// Polar radius and angle of the right hit. ATAN of Y / X stays within ±90°, which

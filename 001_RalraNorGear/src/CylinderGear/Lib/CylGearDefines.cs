@@ -55,7 +55,10 @@ namespace RalraNor.Gear.CylinderGear.Lib
       AGMA = 0,
       DIN = 1,
       ISO = 2,
-      JIS = 3
+      JIS = 3,
+      /// <summary>VDI 2612 (1957) and BS 436 Part 3 (1940): only set by the ModGearHX file import.</summary>
+      VDI = 4,
+      BS = 5
   }
   public enum CYGearOrientation
   {
@@ -83,7 +86,9 @@ namespace RalraNor.Gear.CylinderGear.Lib
       /// The name is kept as spelled because the enum name may appear in stored data or code that
       /// refers to it.
       /// </summary>
-      OldStype = 4
+      OldStype = 4,
+      /// <summary>Slot boundary of a scan (two parallel planes at the boundary radius).</summary>
+      Slot = 5
   }
   public enum PortableMachineType
   {

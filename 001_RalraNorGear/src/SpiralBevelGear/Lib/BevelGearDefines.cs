@@ -74,7 +74,9 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 		CylinderGear=1,
 		VisionGear=2,
 		PortableGear=3,
-		None=4
+		None=4,
+		/// <summary>Hypoid gear; has no helix measurement.</summary>
+		Hypoid=5
 	}
 
 	public enum GenerateMode

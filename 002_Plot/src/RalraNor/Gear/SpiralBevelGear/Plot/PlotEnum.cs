@@ -21,6 +21,8 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         Orange = 514,
         GreenYellow = 515,
         Cyan = 516,
+        White,
+        Pink,
 
     }; // public enum CurveColors
 
@@ -63,5 +65,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         DrawOpenChart = 1024,
         DrawVertChart = 2048,
         FillChart = 4096,
+        // Line style of a curve drawn dash-dot.
+        StyleDashDot = 8192,
     }; // public enum CurveStyle
 }
