@@ -333,8 +333,8 @@ namespace Drareno.PageDesign.View
 	        this.unitCombo.Size = new System.Drawing.Size(120, 24);
 	        this.unitCombo.Items.Add(Drareno.Drawing.Unit.None);
 	        this.unitCombo.Items.Add(Drareno.Drawing.Unit.Weight);
-	        this.unitCombo.Items.Add(Drareno.Drawing.Unit.Length);
-	        this.unitCombo.Items.Add(Drareno.Drawing.Unit.Amount);
+	        this.unitCombo.Items.Add(Drareno.Drawing.Unit.Metre);
+	        this.unitCombo.Items.Add(Drareno.Drawing.Unit.Plain);
 	        this.unitCombo.SelectedIndexChanged += new System.EventHandler(this.OnUnitChanged);
 	        //
 	        // numPrefixLabel
