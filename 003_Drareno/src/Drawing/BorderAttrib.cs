@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 
 using Drareno.Util;
-using Drareno.Drawing.Util;
 using Drareno.Drawing.Design;
 
 using Math = System.Math;

@@ -12,6 +12,7 @@ using Drareno.Services.Drawing;
 using Drareno.Drawing.Design;
 using Drareno.Xml;
 using Drareno.Util;
+using Math = System.Math;
 
 namespace Drareno.Drawing
 {

@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using Drareno.Drawing;
 using Drareno.Collections;
 using Drareno.Util;
+using Math = System.Math;
 using Drareno.Xml;
 
 #endregion

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using Drareno.Util;
+using Math = System.Math;
 
 namespace Drareno.Drawing
 {

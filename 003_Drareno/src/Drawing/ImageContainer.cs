@@ -9,6 +9,7 @@ using System.Drawing;
 using Drareno.Services;
 using Drareno.Services.Drawing;
 using Drareno.Util;
+using Math = System.Math;
 
 using Drareno.Icons;
 

@@ -47,18 +47,28 @@ namespace Drareno.Drawing {
 				digits = Math.Abs(digits);
 
 				string result = "";
-				// General picks Standard for near-zero values or magnitudes between 1e-5 and 1e5,
+				// General picks Fixpoint for near-zero values or magnitudes between 1e-5 and 1e5,
 				// otherwise Scientific.
 				if (style == NumberStyle.General) {
 					style =
 						(Drareno.Util.Math.LessEps(val)
 							|| Math.Abs(Math.Log10(val)) < 5)
-						? NumberStyle.Standard : NumberStyle.Scientific;
+						? NumberStyle.Fixpoint : NumberStyle.Scientific;
 				}
 				switch (style) {
 					default:
 						result = string.Format(INVARIANT, "{0:F" + digits + "}", val);
 						result = TrimZeroes(result, digits, trimZero);
+						break;
+					case NumberStyle.Float1:
+						result = string.Format(INVARIANT, "{0:F1}", val);
+						break;
+					case NumberStyle.ForceFract:
+						result = string.Format(INVARIANT, "{0:F" + digits + "}", val);
+						result = TrimZeroes(result, digits, trimZero);
+						if (result.IndexOf('.') < 0) {
+							result += ".0";
+						}
 						break;
 					case NumberStyle.Scientific:
 						result = string.Format(INVARIANT, "{0:E" + digits + "}", val);

@@ -1,6 +1,5 @@
 using System.Text;
 using Drareno.Util;
-using Drareno.Data;
 namespace Drareno.Drawing {
     /// <summary>Formatts Number fields, used by <see cref="TextAssembler"/>.
     /// </summary>

@@ -491,8 +491,7 @@ namespace Drareno.Drawing {
 		// --- data population ---
 
 		override protected void CreateDefaultProfile() {
-			string[] idxCols = _colors.IndexedColors ;
-			foreach(string name in idxCols) {
+			foreach(string name in _colors.IndexedColors) {
 				// Each Get on an unknown name builds the pen and registers it under that name.
 				Get(name); // creates default pen for color names in the index.
 			}

@@ -273,6 +273,9 @@ namespace Drareno.Drawing
 				case Unit.Metre: return "m";
 				case Unit.Inch: return "in";
 				case Unit.Degree: return "°";
+				case Unit.Millimeter: return "mm";
+				case Unit.Gon: return "gon";
+				case Unit.Weight: return "g";
 				default: return "";
 			}
 		}

@@ -142,8 +142,7 @@ namespace Drareno.Drawing {
       }
 
       protected object FromNameIntern( string name ) {
-         // The cast to Image means any non-image item stored under the name throws here.
-         return _list.Contains(name) ? (Image)_list[name] : null;
+         return _list.Contains(name) ? _list[name] : null;
       }
       
       /// <summary>

@@ -1,6 +1,5 @@
 using System.Text;
 using Drareno.Util;
-using Drareno.Data;
 namespace Drareno.Drawing {
     /// <summary>Formats switch fields, used by <see cref="TextAssembler"/>.
     /// </summary>

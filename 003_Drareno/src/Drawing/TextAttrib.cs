@@ -457,13 +457,13 @@ namespace Drareno.Drawing {
 				alignable = this;
 			}
 			// Own font, alignment and style win; the context's values are used only where these
-			// are null, Unused or None.
+			// are null or None.
 			Font f = _font != null ? _font : alignable.Font;
 			if (f != null) {
 				// ScaleFont may return the same font; only a different instance is disposed here.
 				Font tempFont = FontInfo.ScaleFont(g, f);
-				HorAlign hor = HorAlign != HorAlign.Unused ? HorAlign : alignable.HorAlign;
-				VertAlign vert = VertAlign != VertAlign.Unused ? VertAlign : alignable.VertAlign;
+				HorAlign hor = HorAlign != HorAlign.None ? HorAlign : alignable.HorAlign;
+				VertAlign vert = VertAlign != VertAlign.None ? VertAlign : alignable.VertAlign;
 				SizeF size = GetBounds(formatted, g, tempFont, 0, 0, hor, vert).Size;
 				if (tempFont != f) {
 					tempFont.Dispose();
@@ -487,9 +487,9 @@ namespace Drareno.Drawing {
 			Font f = _font != null ? _font : alignable.Font;
 			if (brush != null && f != null) {
 				Font tempFont = FontInfo.ScaleFont(g, f);
-				HorAlign hor = HorAlign != HorAlign.Unused ? HorAlign : alignable.HorAlign;
-				VertAlign vert = VertAlign != VertAlign.Unused ? VertAlign : alignable.VertAlign;
-				RectangleF loc = GetBounds(formatted, g, f, 0, 0, hor, vert);
+				HorAlign hor = HorAlign != HorAlign.None ? HorAlign : alignable.HorAlign;
+				VertAlign vert = VertAlign != VertAlign.None ? VertAlign : alignable.VertAlign;
+				RectangleF loc = GetBounds(formatted, g, tempFont, 0, 0, hor, vert);
 
 				g.FillRectangle(brush, loc);
 				if (tempFont != f) {
@@ -528,8 +528,8 @@ namespace Drareno.Drawing {
 			}
 			Brush b = GetTextBrush(alignable);
 			Font f = _font != null ? _font : alignable.Font;
-			HorAlign hor = HorAlign != HorAlign.Unused ? HorAlign : alignable.HorAlign;
-			VertAlign vert = VertAlign != VertAlign.Unused ? VertAlign : alignable.VertAlign;
+			HorAlign hor = HorAlign != HorAlign.None ? HorAlign : alignable.HorAlign;
+			VertAlign vert = VertAlign != VertAlign.None ? VertAlign : alignable.VertAlign;
 			TextStyle style = TextStyle != TextStyle.None ? TextStyle : alignable.TextStyle;
 
 			if (f == null) {

@@ -13,5 +13,12 @@ namespace Drareno.Drawing
 		Metre = 2,
 		Inch  = 3,
 		Degree= 4,
+		/// <summary>
+		/// Units of their own: millimetre (a length already in the normalised mm), gon (the
+		/// centesimal angle) and gram.
+		/// </summary>
+		Millimeter = 5,
+		Gon   = 6,
+		Weight= 7,
 	}
 }

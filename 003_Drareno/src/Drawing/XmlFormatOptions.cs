@@ -8,7 +8,7 @@ namespace Drareno.Drawing
   /// Enum FormatOptions
   /// </summary>
   [Flags]
-	[System.ComponentModel.Editor(typeof(Drareno.Controls.Design.TextStyleEditor),
+	[System.ComponentModel.Editor(typeof(Drareno.Controls.Design.XmlOptionsEditor),
 		typeof(System.Drawing.Design.UITypeEditor))]
 	public enum XmlFormatOptions
 	{

@@ -3,7 +3,10 @@ using Drareno.Services.Log;
 
 namespace Drareno.Services
 {
-	internal class Logger
+	/// <summary>
+	/// Public, so that 010 logs through it too.
+	/// </summary>
+	public class Logger
 	{
 		/// <summary>
 		/// Stays null while the registry has no ILogService, so every call retries the lookup and a

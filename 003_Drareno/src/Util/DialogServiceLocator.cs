@@ -34,7 +34,7 @@ namespace Drareno.Util {
 				RegistryEvents.ServiceRemoved += new ServiceEvent(OnServiceRemoved);
 				// The list starts from services already in the registry; later additions and
 				// removals arrive through RegistryEvents.
-				ICollection list = value.GetServices(typeof(IDialogService));
+				IEnumerable list = value.GetServices(typeof(IDialogService));
 				foreach (IDialogService service in list) {
 					_services.Add(service);
 				}

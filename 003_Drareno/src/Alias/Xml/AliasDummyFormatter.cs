@@ -34,9 +34,7 @@ namespace Drareno.Alias.Xml
 					data.AliasKey = (string) XmlFormatter.Extract(node, typeof(string));
 					break;
 				case "AliasId":
-					// The "AliasId" element is read into AliasKey, so whichever of the two comes
-					// later in the document decides the key.
-					data.AliasKey = (string) XmlFormatter.Extract(node, typeof(string));
+					data.AliasId = (string) XmlFormatter.Extract(node, typeof(string));
 					break;
 				case "AliasValue":
 					data.AliasValue = XmlFormatter.Extract(node, typeof(object));

@@ -403,7 +403,7 @@ namespace Drareno.Controls.Design {
             //
             scaleBox.Location = new Point( 96, 104 );
             scaleBox.Size = new Size( 56, 22 );
-            scaleBox.Domain = TextBoxDomain.Double;
+            scaleBox.Domain = TextBoxDomain.Numbers;
             // Default scale of 1 draws the image at its own size; three decimals are kept.
             scaleBox.Number = 1.0;
             scaleBox.Precision = 3;

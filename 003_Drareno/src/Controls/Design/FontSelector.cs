@@ -55,7 +55,7 @@ namespace Drareno.Controls.Design {
 
             combo.Text = "";
             combo.ContentValidChanged += new EventHandler(OnContentValidChanged);
-            box.Domain = TextBoxDomain.NonNegative;
+            box.Domain = TextBoxDomain.NonNegativeNumbers;
             box.Precision = 1;
             // The initial size is 10 pt expressed in millimetres, shown to one decimal as 3.5.
             box.Number = 3.5277777247958713;

@@ -5,6 +5,7 @@ using System.IO;
 
 using System.Windows.Forms;
 using Drareno.Util;
+using Math = System.Math;
 using Drareno.Drawing;
 namespace Drareno.Controls.Design {
     /// <summary>

@@ -88,7 +88,7 @@ namespace Drareno.Controls.Design {
 			widthLabel.TextAlign = ContentAlignment.MiddleLeft;
 			widthBox.Location = new Point(96, 40);
 			widthBox.Size = new Size(72, 20);
-			widthBox.Domain = Drareno.Utilities.TextBoxDomain.UnsignedReal;
+			widthBox.Domain = TextBoxDomain.NonNegativeNumbers;
 			widthBox.Precision = 3;
 			// Width is shown in millimetres through PenContainer, not in the pen's own Width
 			// units.

@@ -21,7 +21,7 @@ public class QuantitySelector : PanelBase
 	unitCombo = new UnitCombo();
 	prefCombo = new UnitPrefixCombo();
     // Signed floating-point input is allowed, and the value starts at 0.
-    valueBox.Domain = TextBoxDomain.SignedFP;
+    valueBox.Domain = TextBoxDomain.Numbers;
 	valueBox.Number = 0.0;
     valueBox.TextAlign = W.HorizontalAlignment.Right;
     valueBox.ContentValidChanged += new EventHandler(OnContentValidChanged);

@@ -26,6 +26,23 @@ namespace Drareno.Drawing.Design
 
 	/* ----------------------------------------------------------------- */
 	/// <summary>
+	/// PenConverter
+	/// </summary>
+	///
+	/// <remarks>
+	/// Non-exclusive like BrushConverter: a pen name outside the list may also be entered.
+	/// </remarks>
+	/* ----------------------------------------------------------------- */
+	public class PenConverter : ContainerConverter
+	{
+		public PenConverter() :
+			base(PenContainer.Instance, false)
+		{
+		}
+	}
+
+	/* ----------------------------------------------------------------- */
+	/// <summary>
 	/// BrushConverterStd
 	/// </summary>
 	///

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Drawing;
 
-using Drareno.Drawing.Shapes;
 using Drareno.Alias;
 using Drareno.Xml;
 using Drareno.Xml.Formatter;
