@@ -36,13 +36,8 @@ namespace Drareno.Util {
 			bool contained = false;
 
 			if (File.Exists(file) && FileUtil.HasArchiveExt(file)) {
-				// Opening a PageArchive moves the existing file aside, and Close writes it back.
-				// This check therefore rewrites the archive.
-				PageArchive archive = new PageArchive(file);
-				if (archive.IsValid) {
-					contained = archive.IsContained(entry);
-				}
-				archive.Close();
+				// The archive is only read; opening a PageArchive would rewrite it.
+				contained = HasEntry(file, ExtractFileName(entry, null));
 			}
 			return contained;
 		}
@@ -92,12 +87,11 @@ namespace Drareno.Util {
 			int ctr = 0;
 			if (exists) {
 				int i = 0;
-				// Picks the first free backup name. "pages.zip" becomes "pages_0.zip", or
-				// "pages_1.zip" if that exists. The name has no directory, so it resolves against
-				// the current working directory.
+				// Picks the first free backup name beside the archive. "pages.zip" becomes
+				// "pages_0.zip", or "pages_1.zip" if that exists.
 				do {
-					_origName = Path.GetFileNameWithoutExtension(name) + 
-						"_" + i + Path.GetExtension(name);
+					_origName = Path.Combine(Path.GetDirectoryName(name), Path.GetFileNameWithoutExtension(name) + 
+						"_" + i + Path.GetExtension(name));
 					++i;
 				} while (File.Exists(_origName));
 
@@ -174,17 +168,18 @@ namespace Drareno.Util {
 		public bool IsContained(string file, string defaultExt) {
 			// Only the previous archive is searched, not entries written in this session. The
 			// result is false when no earlier archive existed.
-			file = ExtractFileName(file, defaultExt);
+			return _origName != null && HasEntry(_origName, ExtractFileName(file, defaultExt));
+		}
+
+		private static bool HasEntry(string archive, string file) {
 			try {
-				if (_origName != null) {
-					SharpZip.ZipFile orig = new SharpZip.ZipFile(
-						new FileStream(_origName, FileMode.Open, FileAccess.Read));
-					bool b = orig.GetEntry(file) != null;
-					orig.Close();
-					return b;
-				}
+				SharpZip.ZipFile orig = new SharpZip.ZipFile(
+					new FileStream(archive, FileMode.Open, FileAccess.Read));
+				bool b = orig.GetEntry(file) != null;
+				orig.Close();
+				return b;
 			} catch (Exception e) {
-				Logger.LogError(this, "IsContained", "Entry=" + file, e);
+				Logger.LogError(null, "PageArchive.IsContained", "Entry=" + file, e);
 			}
 			return false;
 		}
@@ -340,15 +335,19 @@ namespace Drareno.Util {
 				// reinsert non-existing entries from original file
 				if (_origName != null && File.Exists(_origName)) {
 					SharpZip.ZipFile orig = null;
+					bool copied = false;
 					try {
 						orig = new SharpZip.ZipFile(
 							new FileStream(_origName, FileMode.Open, FileAccess.Read));
 						// Entries of the old archive whose names were not written this session are
-						// copied unchanged. Saving a page thus replaces only its own entry.
+						// copied unchanged. Saving a page thus replaces only its own entry. Each is
+						// compressed anew, so it gets a fresh entry, not the old sizes.
 						foreach(SharpZip.ZipEntry entry in orig) {
 							if (!_entries.Contains(entry.Name)) {
 								Stream entryStream = orig.GetInputStream(entry);
-								_stream.PutNextEntry((SharpZip.ZipEntry) entry.Clone());
+								SharpZip.ZipEntry copy = new SharpZip.ZipEntry(entry.Name);
+								copy.DateTime = entry.DateTime;
+								_stream.PutNextEntry(copy);
                         
 								byte[] buffer = new byte[32768];
 								int length;
@@ -357,6 +356,7 @@ namespace Drareno.Util {
 								}	
 							}
 						}
+						copied = true;
 					} catch (Exception e) {
 						Logger.LogError(this, "Close", "Can't process archive '" + 
 							_origName + "'", e);
@@ -365,10 +365,10 @@ namespace Drareno.Util {
 							orig.Close();
 						}
 					}
-					// The backup is deleted after copying, with the same retry scheme. If every
-					// attempt fails, the backup stays on disk.
-					int ctr = 0;
-					do {
+					// The backup is deleted after copying, with the same retry scheme. If copying or
+					// every attempt fails, the backup stays on disk.
+					int ctr = copied ? 0 : SUCCESS;
+					while (ctr < MAX) {
 						try {
 							File.Delete(_origName);
 							ctr = SUCCESS;
@@ -377,7 +377,7 @@ namespace Drareno.Util {
 							++ctr;
 							Thread.Sleep(1000);
 						}
-					} while (ctr < MAX);
+					}
 					if (ctr == MAX) {
 						Logger.LogError(this, "Close", 
 							"Deleting of page archive '" + _origName + "' failed", null);

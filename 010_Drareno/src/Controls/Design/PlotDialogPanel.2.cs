@@ -136,7 +136,7 @@ namespace Drareno.Controls.Design
 		//-----------------------------------------------------------
 		protected virtual void OnClosed(DialogResult result)
 		{
-			// The OK click has already applied, so pressing OK applies twice.
+			// OK applies here, once.
 			if (result == DialogResult.OK)
 			{
 				Apply();
@@ -183,7 +183,6 @@ namespace Drareno.Controls.Design
 		//-----------------------------------------------------------
 		void OnClickOk(Object sender, EventArgs e)
 		{
-			Apply();
             OnClosed(DialogResult.OK);
 		}
 		//-----------------------------------------------------------

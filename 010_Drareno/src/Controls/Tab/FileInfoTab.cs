@@ -498,13 +498,21 @@ namespace Drareno.Controls.Tab
 				string file = fileBox.Text;
 				bool valid	= Path.HasExtension(file) && FileUtil.CompareExtension(file, _extension);
 				if (valid) {
-					valid = !File.Exists(file) || file.ToLower() == _fileRef.File.ToLower();
+					valid = !File.Exists(file) || file.ToLower() == ShownName.ToLower();
 				}
 				FileValid	= valid;
 				_changeText	= false;
 			}
 		}
 		
+		/// <summary>
+		/// The name shown and edited: the archive path for a file inside an archive.
+		/// </summary>
+		private string ShownName
+		{
+			get { return _fileRef.InArchive ? _fileRef.Archive : _fileRef.File; }
+		}
+
 		/// <summary>
 		/// A first click enables editing; a second click ends it and commits the name if it is
 		/// valid and differs from the current file, ignoring case.
@@ -515,7 +523,7 @@ namespace Drareno.Controls.Tab
 			
 			string file = fileBox.Text;
 			if (!fileBox.Enabled && FileValid) {
-				if (file.ToLower() != _fileRef.File.ToLower()) {
+				if (file.ToLower() != ShownName.ToLower()) {
 					if (_fileExists) {
 						// The file is moved on disk first and the reference is updated only
 						// afterwards, so a failed move leaves the reference unchanged.
@@ -535,7 +543,7 @@ namespace Drareno.Controls.Tab
 							// On failure the box is reset to the stored name, guarded so that
 							// validation does not run again.
 							_changeText		= true;
-							fileBox.Text	= _fileRef.File;
+							fileBox.Text	= ShownName;
 							FileValid		= true;
 							_changeText		= false;
 						}
@@ -543,7 +551,12 @@ namespace Drareno.Controls.Tab
 					else {
 						// When the file is not on disk yet, only the reference is updated; nothing
 						// is moved.
-						_fileRef.File = file;
+						if (_fileRef.InArchive) {
+							FileArchive.Rename(_fileRef.Archive, file);
+						}
+						else {
+							_fileRef.File = file;
+						}
 					}
 				}
 			}
