@@ -118,6 +118,8 @@ namespace Drareno.PageDesign.View
             _pointerIcon = IconLoader.LoadImage("Pointer.ico");
             imageList.Images.Add(_pointerIcon);
             _defaultControl = GetImageFromResource(typeof(UserControl), ".bmp");
+            // Mono's System.Windows.Forms has no UserControl.bmp; a blank image keeps slot 1.
+            if(_defaultControl == null) _defaultControl = new Bitmap(16, 16);
             imageList.Images.Add(_defaultControl);
             foreach(Type shape in _shapeTypes) {
                 if(shape == null) continue;
