@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml;
 using Drareno.Xml;
 using Drareno.Xml.Formatter;
@@ -92,6 +93,24 @@ namespace Tests.Drareno.Xml
             Assert.Equal(7, r.Items[1]);
             Assert.Equal(5, ((Probe)r.Items[2]).Id);
             Assert.Equal(-2.0, ((Inner)r.Items[3]).Value);
+        }
+
+        // Controls go with their common properties and their child controls.
+        [Fact]
+        public void ControlsRoundTripWithTheirChildren()
+        {
+            Panel p = new Panel { Name = "p", Size = new Size(100, 50), BackColor = Color.Blue };
+            p.Controls.Add(new Label { Name = "l", Text = "Hello", Location = new Point(5, 6) });
+            p.Controls.Add(new Button { Text = "OK" });
+
+            Panel r = (Panel)XmlFacade.Copy(p);
+
+            Assert.Equal(new Size(100, 50), r.Size);
+            Assert.Equal(Color.Blue, r.BackColor);
+            Assert.Equal(2, r.Controls.Count);
+            Assert.Equal("Hello", ((Label)r.Controls[0]).Text);
+            Assert.Equal(new Point(5, 6), r.Controls[0].Location);
+            Assert.IsType<Button>(r.Controls[1]);
         }
 
         // Malformed XML parses to null, and the failure goes to the registered logger.

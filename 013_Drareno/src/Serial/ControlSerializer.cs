@@ -361,9 +361,9 @@ namespace Drareno.Serial
 
 		/// <summary>
 		/// Brings a stored resource in line with a fresh export of the current form: elements the
-		/// form no longer has become Obsolete, new ones are inserted as Inserted, and a text whose
-		/// default-language value changed takes the new value and becomes Unknown (its
-		/// translations may be stale).
+		/// form no longer has become Obsolete, new ones are inserted as Inserted, and texts the
+		/// resource lacks are taken over. Its own texts stay: the export holds the form's texts
+		/// in whatever language it shows.
 		/// </summary>
 		public void NormalizeTextResource(XmlDocument doc, XmlDocument reference)
 		{
@@ -390,12 +390,7 @@ namespace Drareno.Serial
 					continue;
 				}
 				matched[mc] = mc;
-				string def = oc.GetAttribute(DEFAULT_LANGUAGE);
-				if (oc.HasAttribute(DEFAULT_LANGUAGE) && mc.GetAttribute(DEFAULT_LANGUAGE) != def)
-				{
-					mc.SetAttribute(DEFAULT_LANGUAGE, def);
-					mc.SetAttribute(STATUS, "Unknown");
-				}
+				CopyMissingTexts(mc, oc);
 				Normalize(mc, oc, false);
 			}
 			foreach (XmlNode n in mine.ChildNodes)
@@ -412,7 +407,7 @@ namespace Drareno.Serial
 		/// <summary>
 		/// Merges another resource into this one: its languages and versions are added, texts this
 		/// resource lacks are taken over, and elements only the other one has are inserted with
-		/// Status Inserted.
+		/// Status Unknown (the form this resource was made from does not know them).
 		/// </summary>
 		public void MergeTextResources(XmlDocument resource, XmlDocument inserted)
 		{
@@ -450,18 +445,23 @@ namespace Drareno.Serial
 				if (mc == null)
 				{
 					XmlElement ins = (XmlElement)mine.OwnerDocument.ImportNode(oc, true);
-					ins.SetAttribute(STATUS, "Inserted");
+					ins.SetAttribute(STATUS, "Unknown");
 					mine.AppendChild(ins);
 					continue;
 				}
-				foreach (XmlAttribute a in oc.Attributes)
-				{
-					if (a.Name != STATUS && mc.GetAttribute(a.Name).Length == 0)
-					{
-						mc.SetAttribute(a.Name, a.Value);
-					}
-				}
+				CopyMissingTexts(mc, oc);
 				Merge(mc, oc, false);
+			}
+		}
+
+		private static void CopyMissingTexts(XmlElement mine, XmlElement other)
+		{
+			foreach (XmlAttribute a in other.Attributes)
+			{
+				if (a.Name != STATUS && mine.GetAttribute(a.Name).Length == 0)
+				{
+					mine.SetAttribute(a.Name, a.Value);
+				}
 			}
 		}
 
