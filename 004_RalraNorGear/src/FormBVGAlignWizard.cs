@@ -245,23 +245,23 @@ namespace RalraNor.Gear
         private void CreateFirstCSY(string FeatZAxis, string FeatOrigX, string FeatOrigY, string FeatOrigZ)
         {
             PCDLRN.AlignCmnd cmd;
-            PCDLRN.Command command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.ALIGN, false);
+            PCDLRN.Command command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.START_ALIGNMENT, false);
             command.ID = this.parMachineWizard.alignId;
             command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.ALIGN_XAX, false);
             cmd = command.AlignmentCommand;
             cmd.FeatID = FeatOrigX;
-            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.ENUM_X_AXIS;
+            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.X_AXIS;
             command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.ALIGN_XAX, false);
             cmd = command.AlignmentCommand;
             cmd.FeatID = FeatOrigY;
-            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.ENUM_Y_AXIS;
+            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.Y_AXIS;
             command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.ALIGN_XAX, false);
             cmd = command.AlignmentCommand;
             cmd.FeatID = FeatOrigZ;
-            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.ENUM_Z_AXIS;
-            command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.ALIGN_LEVEL, false);
+            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.Z_AXIS;
+            command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.LEVEL_ALIGNMENT, false);
             cmd = command.AlignmentCommand;
-            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.ENUM_Z_AXIS;
+            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.Z_AXIS;
             cmd.Offset = this.parMachineWizard.ZOffset;
             command = this.prtWrapper.partProgram.Commands.Add(OBTYPE.UDMT_ROT, false);
         }
@@ -273,12 +273,12 @@ namespace RalraNor.Gear
         private void createConeAlignCmd(string FeatID)
         {
             PCDLRN.AlignCmnd cmd;
-            PCDLRN.Command command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.ALIGN, false);
+            PCDLRN.Command command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.START_ALIGNMENT, false);
             command.ID = this.parMachineWizard.alignId;
             command = this.prtWrapper.partProgram.Commands.Add(PCDLRN.OBTYPE.ALIGN_ZAX, false);
             cmd = command.AlignmentCommand;
             cmd.FeatID = FeatID;
-            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.ENUM_Z_AXIS;
+            cmd.AXIS = PCDLRN.ENUM_AXIS_TYPE.Z_AXIS;
             command = this.prtWrapper.partProgram.Commands.Add(OBTYPE.UDMT_ROT, false);
         }
 
@@ -1104,8 +1104,8 @@ namespace RalraNor.Gear
             this.txtFeatType.Text = type;
 
             double x = 0, y = 0, z = 0, I = 0, J = 0, K = 0;
-            cmd.GetPoint(FPOINT_TYPES.ENUM_CART_PT, FDATA_DATASET.ENUM_MEAS_PTS, ref x, ref y, ref z);
-            cmd.GetVector(FVECTOR_TYPES.ENUM_NOMINAL_VEC, FDATA_DATASET.ENUM_MEAS_PTS, ref I, ref J, ref K);
+            cmd.GetPoint(FPOINT_TYPES.ENUM_CART_PT, FDATA_DATASET.FDATA_ACTL, ref x, ref y, ref z);
+            cmd.GetVector(FVECTOR_TYPES.ENUM_NOMINAL_VEC, FDATA_DATASET.FDATA_ACTL, ref I, ref J, ref K);
             string sX = String.Format("{0:F4}", x);
             string sY = String.Format("{0:F4}", y);
             string sZ = String.Format("{0:F4}", z);

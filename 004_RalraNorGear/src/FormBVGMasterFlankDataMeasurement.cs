@@ -1025,14 +1025,14 @@ namespace RalraNor.Gear
 
 			// Only the first hit is read: actual values, in part coordinates of the alignment
 			// named above.
-			xyz = featCommand.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_TYPE_XYZ, 
+			xyz = featCommand.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_CART_COORDS, 
 				PCDLRN.FDATA_DATASET.FDATA_ACTL, 
 				PCDLRN.FDATA_COORDSYS.FDATA_PRT, strCoordSys, 
-				PCDLRN.ENUM_PLANE_TYPE.ActTo);
-			ijk = featCommand.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_TYPE_IJK,
+				PCDLRN.ENUM_PLANE_TYPE.PLANE_NONE);
+			ijk = featCommand.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_IJK_COORDS,
 				PCDLRN.FDATA_DATASET.FDATA_ACTL,
 				PCDLRN.FDATA_COORDSYS.FDATA_PRT, strCoordSys, 
-				PCDLRN.ENUM_PLANE_TYPE.ActTo);
+				PCDLRN.ENUM_PLANE_TYPE.PLANE_NONE);
 
 			ListViewItem item = new ListViewItem(this.PointCount.ToString());
 			// The flank column is chosen from the ID prefix set above, so both naming branches
@@ -1103,7 +1103,7 @@ namespace RalraNor.Gear
                 for (int i = 1; i <= commands.Count; i++)
                 {
                     objToExecute = commands.Item(i);
-                    if (objToExecute.Type == PCDLRN.OBTYPE.OB_ACTIVE_TIP)
+                    if (objToExecute.Type == PCDLRN.OBTYPE.ACTIVATE_TIP)
                     {
                         InitialTipName = objToExecute.ID;
                     }

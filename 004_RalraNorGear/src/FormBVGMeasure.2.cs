@@ -3,9 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using Command = PCDLRN.Command;
 using FeatCmd = PCDLRN.FeatCmd;
-using FeatParameter = PCDLRN.FeatParameter;
-using RotatingType = PCDLRN.RotatingType;
-using ViewType = PCDLRN.ViewType;
 using ENUM_FIELD_TYPES = PCDLRN.ENUM_FIELD_TYPES;
 using FHITDATA_TYPES = PCDLRN.FHITDATA_TYPES;
 using FDATA_DATASET = PCDLRN.FDATA_DATASET;
@@ -114,8 +111,8 @@ namespace RalraNor.Gear
                 // Nominal hit data is read in the part coordinate frame of the alignment named
                 // from the alignment file, written as name:name, where the name is the file name
                 // up to its first dot.
-                point1 = AddFeatCmd.GetHit(1, FHITDATA_TYPES.fpPoint, FDATA_DATASET.fdNominal, FDATA_COORDSYS.fcsCF, strAlignID);
-                point2 = AddFeatCmd.GetHit(1, FHITDATA_TYPES.fpNormal, FDATA_DATASET.fdNominal, FDATA_COORDSYS.fcsCF, strAlignID);
+                point1 = AddFeatCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, strAlignID);
+                point2 = AddFeatCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, strAlignID);
 
                 ListViewItem valueLine = new ListViewItem(PointCount.ToString());
                 if (fid.IndexOf("CV") != -1)
@@ -212,8 +209,8 @@ namespace RalraNor.Gear
                 string fid = "REF_POINT" + PointCount.ToString();
                 AddFeatCmd.ID = fid;
 
-                point1 = AddFeatCmd.GetHit(1, FHITDATA_TYPES.fpPoint, FDATA_DATASET.fdNominal, FDATA_COORDSYS.fcsCF, strAlignID);
-                point2 = AddFeatCmd.GetHit(1, FHITDATA_TYPES.fpNormal, FDATA_DATASET.fdNominal, FDATA_COORDSYS.fcsCF, strAlignID);
+                point1 = AddFeatCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, strAlignID);
+                point2 = AddFeatCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, strAlignID);
                 Xp1 = point1.X;
                 Yp1 = point1.Y;
                 Zp1 = point1.Z;
@@ -324,7 +321,7 @@ namespace RalraNor.Gear
                     }
                     for (int j = 1; j <= NumHits; j++)
                     {
-                        point = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.fpPoint, FDATA_DATASET.fdNominal, FDATA_COORDSYS.fcsCF, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.fpIMU);
+                        point = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
                         hX = point.X;
                         hY = point.Y;
                         hZ = point.Z;
@@ -499,8 +496,8 @@ namespace RalraNor.Gear
                         {
 
                             // Obtain the data points and their normals
-                            pointP = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.fpPoint, FDATA_DATASET.fdNominal, FDATA_COORDSYS.fcsCF, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.fpIMU);
-                            pointN = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.fpNormal, FDATA_DATASET.fdNominal, FDATA_COORDSYS.fcsCF, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.fpIMU);
+                            pointP = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
+                            pointN = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
                             tX = pointP.X;
                             tY = pointP.Y;
                             tZ = pointP.Z;
@@ -646,12 +643,12 @@ namespace RalraNor.Gear
 
                         for (int j = 1; j <= tmpHitNumbers; j++)
                         {
-                            pointP = newFcmd.GetHit(j, FHITDATA_TYPES.fpPoint, FDATA_DATASET.fdNominal, FDATA_COORDSYS.fcsCF, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.fpNormal);
+                            pointP = newFcmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
                             tX = pointP.X;
                             tY = pointP.Y;
                             tZ = pointP.Z;
 
-                            pointN = newFcmd.GetHit(j, FHITDATA_TYPES.fpNormal, FDATA_DATASET.fdNominal, FDATA_COORDSYS.fcsCF, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.fpNormal);
+                            pointN = newFcmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
                             tI = pointN.I;
                             tJ = pointN.J;
                             tK = pointN.K;

@@ -62,16 +62,16 @@ namespace RalraNor.Gear
                 // from the same actual hit.
                 if (tmpFeat.ID == "REF_MASTERPOINT1")
                 {
-                    myHit = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_CART_COORDS, PCDLRN.FDATA_DATASET._FDATA_PRH_ACT, PCDLRN.FDATA_COORDSYS._FDATA_PART_ALIGN, sVecID, PCDLRN.ENUM_PLANE_TYPE._PLN_NONE);
-                    myVec = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_IJK_COORDS, PCDLRN.FDATA_DATASET._FDATA_PRH_ACT, PCDLRN.FDATA_COORDSYS._FDATA_PART_ALIGN, sVecID, PCDLRN.ENUM_PLANE_TYPE._PLN_NONE);
+                    myHit = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_CART_COORDS, PCDLRN.FDATA_DATASET.FDATA_ACTL, PCDLRN.FDATA_COORDSYS.FDATA_PRT, sVecID, PCDLRN.ENUM_PLANE_TYPE.PLANE_NONE);
+                    myVec = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_IJK_COORDS, PCDLRN.FDATA_DATASET.FDATA_ACTL, PCDLRN.FDATA_COORDSYS.FDATA_PRT, sVecID, PCDLRN.ENUM_PLANE_TYPE.PLANE_NONE);
                     prtWrapper.RefPoint2 = new DrarenoBevelPoint(
                         myHit.X, myHit.Y, myHit.Z, myVec.I, myVec.J, myVec.K, 0, 0,
                         PointType.TouchPoint, FlankMode.ConvexFlank, 1);
                 }
                 else if (tmpFeat.ID == "REF_MASTERPOINT2")
                 {
-                    myHit = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_CART_COORDS, PCDLRN.FDATA_DATASET._FDATA_PRH_ACT, PCDLRN.FDATA_COORDSYS._FDATA_PART_ALIGN, sVecID, PCDLRN.ENUM_PLANE_TYPE._PLN_NONE);
-                    myVec = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_IJK_COORDS, PCDLRN.FDATA_DATASET._FDATA_PRH_ACT, PCDLRN.FDATA_COORDSYS._FDATA_PART_ALIGN, sVecID, PCDLRN.ENUM_PLANE_TYPE._PLN_NONE);
+                    myHit = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_CART_COORDS, PCDLRN.FDATA_DATASET.FDATA_ACTL, PCDLRN.FDATA_COORDSYS.FDATA_PRT, sVecID, PCDLRN.ENUM_PLANE_TYPE.PLANE_NONE);
+                    myVec = tmpFeat.GetHit(1, PCDLRN.FHITDATA_TYPES.FHITDATA_IJK_COORDS, PCDLRN.FDATA_DATASET.FDATA_ACTL, PCDLRN.FDATA_COORDSYS.FDATA_PRT, sVecID, PCDLRN.ENUM_PLANE_TYPE.PLANE_NONE);
                     prtWrapper.RefPoint1 = new DrarenoBevelPoint(
                         myHit.X, myHit.Y, myHit.Z, myVec.I, myVec.J, myVec.K, 0, 0,
                         PointType.TouchPoint, FlankMode.ConvexFlank, 1);

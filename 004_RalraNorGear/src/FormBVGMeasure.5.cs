@@ -159,8 +159,8 @@ namespace RalraNor.Gear
 			objPoint.Z = vector.K;
 
 			Matrix.TransformDataForward(ref objPoint,
-				ENUM_TRANSFORMATION_TYPES.PDDOC_CARTESIAN,
-				ENUM_PLANE_TYPE.PDDOC_MATRIX_BASE );
+				ENUM_TRANSFORMATION_TYPES.MACHINE_TO_PART,
+				ENUM_PLANE_TYPE.PLANE_NONE );
 			vector.I = objPoint.X;
 			vector.J = objPoint.Y;
 			vector.K = objPoint.Z;

@@ -208,14 +208,14 @@ namespace RalraNor.Gear
 				prtWrapper.InsertStartAlign("DCCALIGN", string.Empty);
 
 				// Create Align to Features
-				prtWrapper.InsertLevelAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.ATY_X);
+				prtWrapper.InsertLevelAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
 				// DCCPLN levels and sets the X origin, and the circle gives the Y and Z origin.
 				// The rotation about X takes its direction from the midpoint, so the rotate step
 				// must come after the level step.
-				prtWrapper.InsertRotateCircleAlign("DCCCIR", "DCCMIDP", PCDLRN.ENUM_AXIS_TYPE.ATY_Y, PCDLRN.ENUM_AXIS_TYPE.ATY_X);
-				prtWrapper.InsertTransAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.ATY_X);
-				prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.ATY_Y);
-				prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.ATY_Z);
+				prtWrapper.InsertRotateCircleAlign("DCCCIR", "DCCMIDP", PCDLRN.ENUM_AXIS_TYPE.Y_AXIS, PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
+				prtWrapper.InsertTransAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
+				prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.Y_AXIS);
+				prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
 				prtWrapper.InsertEndAlign();
 
 				// Insert Gear Features
@@ -354,11 +354,11 @@ namespace RalraNor.Gear
 
 					prtWrapper.InsertStartAlign("DCCALIGN", string.Empty);
 					// Create Align to Features
-					prtWrapper.InsertLevelAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.ATY_X);
-					prtWrapper.InsertRotateCircleAlign("DCCCIR", "DCCMIDP2", PCDLRN.ENUM_AXIS_TYPE.ATY_Y, PCDLRN.ENUM_AXIS_TYPE.ATY_X);
-					prtWrapper.InsertTransAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.ATY_X);
-					prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.ATY_Y);
-					prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.ATY_Z);
+					prtWrapper.InsertLevelAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
+					prtWrapper.InsertRotateCircleAlign("DCCCIR", "DCCMIDP2", PCDLRN.ENUM_AXIS_TYPE.Y_AXIS, PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
+					prtWrapper.InsertTransAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
+					prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.Y_AXIS);
+					prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
 					prtWrapper.InsertEndAlign();
 				}
 				// A clearance move is added after the alignment so the probe leaves the gear

@@ -239,7 +239,7 @@ namespace RalraNor.Gear
 				// starts from the recalled data.
 				prtWrapper.InsertAlignmentRecall(alignName, measName, false);
 				prtWrapper.InsertStartAlign("MANALIGN", string.Empty);
-				prtWrapper.InsertRotateCircleAlign("MANCIR", "MANMIDP", PCDLRN.ENUM_AXIS_TYPE.X, PCDLRN.ENUM_AXIS_TYPE.Z);
+				prtWrapper.InsertRotateCircleAlign("MANCIR", "MANMIDP", PCDLRN.ENUM_AXIS_TYPE.X_AXIS, PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
 				prtWrapper.InsertEndAlign();
 				// The ELSE block is inserted after END_IF, so the branch pairs with the IF through
 				// the part program's own IF/END_IF, ELSE/END_ELSE commands.
@@ -250,15 +250,15 @@ namespace RalraNor.Gear
 				// refine the preloaded MANALIGN rather than starting from the machine axes.
 				prtWrapper.InsertStartAlign("MANALIGN", "MANALIGN");
 				// we preloaded this file, so set the pln, and cir to trans from there
-				prtWrapper.InsertLevelAlign("MANPLN", PCDLRN.ENUM_AXIS_TYPE.Z);
+				prtWrapper.InsertLevelAlign("MANPLN", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
 				// force to current MidP due to possible Manual move of MidPnt during measurement
-				prtWrapper.InsertRotateCircleAlign("MANCIR", "MANMIDP", PCDLRN.ENUM_AXIS_TYPE.X, PCDLRN.ENUM_AXIS_TYPE.Z);
+				prtWrapper.InsertRotateCircleAlign("MANCIR", "MANMIDP", PCDLRN.ENUM_AXIS_TYPE.X_AXIS, PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
 
 				// The translations follow the level and rotate steps. The origin is then set in
 				// the already corrected axes: Z on the plane, and X and Y on the circle centre.
-				prtWrapper.InsertTransAlign("MANPLN", PCDLRN.ENUM_AXIS_TYPE.Z);
-				prtWrapper.InsertTransAlign("MANCIR", PCDLRN.ENUM_AXIS_TYPE.X);
-				prtWrapper.InsertTransAlign("MANCIR", PCDLRN.ENUM_AXIS_TYPE.Y);
+				prtWrapper.InsertTransAlign("MANPLN", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
+				prtWrapper.InsertTransAlign("MANCIR", PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
+				prtWrapper.InsertTransAlign("MANCIR", PCDLRN.ENUM_AXIS_TYPE.Y_AXIS);
 				prtWrapper.InsertEndAlign();
 				prtWrapper.InsertElseEndCommand();
 			}
@@ -276,20 +276,20 @@ namespace RalraNor.Gear
 
 				prtWrapper.InsertAlignmentRecall(alignName, measName, false);
 				prtWrapper.InsertStartAlign("MANALIGN", string.Empty);
-				prtWrapper.InsertRotateCircleAlign("MANCIR", "MANMID", PCDLRN.ENUM_AXIS_TYPE.X, PCDLRN.ENUM_AXIS_TYPE.Z);
+				prtWrapper.InsertRotateCircleAlign("MANCIR", "MANMID", PCDLRN.ENUM_AXIS_TYPE.X_AXIS, PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
 				prtWrapper.InsertEndAlign();
 
 				prtWrapper.InsertIfEndCommand();
 				prtWrapper.InsertElseCommand();
 				prtWrapper.InsertStartAlign("MANALIGN", "MANALIGN");
 				// we preloaded this file, so set the pln, and cir to trans from there
-				prtWrapper.InsertLevelAlign("MANPLN", PCDLRN.ENUM_AXIS_TYPE.Z);
+				prtWrapper.InsertLevelAlign("MANPLN", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
 				// force to current MidP due to possible Manual move of MidPnt during measurement
-				prtWrapper.InsertRotateCircleAlign("MANCIR", "MANMID", PCDLRN.ENUM_AXIS_TYPE.X, PCDLRN.ENUM_AXIS_TYPE.Z);
+				prtWrapper.InsertRotateCircleAlign("MANCIR", "MANMID", PCDLRN.ENUM_AXIS_TYPE.X_AXIS, PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
 				// translate back to original planes and original plunge
-				prtWrapper.InsertTransAlign("MANPLN", PCDLRN.ENUM_AXIS_TYPE.Z);
-				prtWrapper.InsertTransAlign("MANCIR", PCDLRN.ENUM_AXIS_TYPE.X);
-				prtWrapper.InsertTransAlign("MANCIR", PCDLRN.ENUM_AXIS_TYPE.Y);
+				prtWrapper.InsertTransAlign("MANPLN", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
+				prtWrapper.InsertTransAlign("MANCIR", PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
+				prtWrapper.InsertTransAlign("MANCIR", PCDLRN.ENUM_AXIS_TYPE.Y_AXIS);
 				prtWrapper.InsertEndAlign();
 				prtWrapper.InsertElseEndCommand();
 
@@ -359,11 +359,11 @@ namespace RalraNor.Gear
 				prtWrapper.SetInsertionAtEnd();
 
 				prtWrapper.InsertStartAlign("DCCALIGN", string.Empty);
-				prtWrapper.InsertLevelAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.Z);
-				prtWrapper.InsertRotateCircleAlign("DCCCIR", "DCCMIDP", PCDLRN.ENUM_AXIS_TYPE.X, PCDLRN.ENUM_AXIS_TYPE.Z);
-				prtWrapper.InsertTransAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.Z);
-				prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.X);
-				prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.Y);
+				prtWrapper.InsertLevelAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
+				prtWrapper.InsertRotateCircleAlign("DCCCIR", "DCCMIDP", PCDLRN.ENUM_AXIS_TYPE.X_AXIS, PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
+				prtWrapper.InsertTransAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
+				prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
+				prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.Y_AXIS);
 				prtWrapper.InsertEndAlign();
 				prtWrapper.SetInsertionAtEnd();
 
@@ -385,11 +385,11 @@ namespace RalraNor.Gear
 					// The rebuilt alignment must keep the name DCCALIGN, because later commands
 					// refer to that name.
 					prtWrapper.InsertStartAlign("DCCALIGN", string.Empty);
-					prtWrapper.InsertLevelAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.Z);
-					prtWrapper.InsertRotateCircleAlign("DCCCIR", "DCCMIDP2", PCDLRN.ENUM_AXIS_TYPE.X, PCDLRN.ENUM_AXIS_TYPE.Z);
-					prtWrapper.InsertTransAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.Z);
-					prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.X);
-					prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.Y);
+					prtWrapper.InsertLevelAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
+					prtWrapper.InsertRotateCircleAlign("DCCCIR", "DCCMIDP2", PCDLRN.ENUM_AXIS_TYPE.X_AXIS, PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
+					prtWrapper.InsertTransAlign("DCCPLN", PCDLRN.ENUM_AXIS_TYPE.Z_AXIS);
+					prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.X_AXIS);
+					prtWrapper.InsertTransAlign("DCCCIR", PCDLRN.ENUM_AXIS_TYPE.Y_AXIS);
 					prtWrapper.InsertEndAlign();
 					prtWrapper.SetInsertionAtEnd();
 				}

@@ -558,9 +558,9 @@ namespace RalraNor.Gear
 			
 			// Align the Axis
 			prtWrapper.InsertStartAlign("DCCALIGN", string.Empty);	
-			prtWrapper.InsertLevelAlign("DCCCYL", ENUM_AXIS_TYPE.EXAXIS);	
-			prtWrapper.InsertTransAlign("DCCCYL", ENUM_AXIS_TYPE.EYAXIS);	
-			prtWrapper.InsertTransAlign("DCCCYL", ENUM_AXIS_TYPE.EZAXIS);	
+			prtWrapper.InsertLevelAlign("DCCCYL", ENUM_AXIS_TYPE.X_AXIS);	
+			prtWrapper.InsertTransAlign("DCCCYL", ENUM_AXIS_TYPE.Y_AXIS);	
+			prtWrapper.InsertTransAlign("DCCCYL", ENUM_AXIS_TYPE.Z_AXIS);	
 			prtWrapper.InsertEndAlign();	
 			prtWrapper.InsertClearPlaneMove();
 
@@ -623,7 +623,7 @@ namespace RalraNor.Gear
 			}
 			// align the zero point
 			prtWrapper.InsertStartAlign("DCCALIGN", string.Empty);	
-			prtWrapper.InsertTransAlign("DCCZPNT", ENUM_AXIS_TYPE.EXAXIS);	
+			prtWrapper.InsertTransAlign("DCCZPNT", ENUM_AXIS_TYPE.X_AXIS);	
 			prtWrapper.InsertEndAlign();	
 			prtWrapper.InsertClearPlaneMove();	
 			if (measure.measParams.AlignUseMultipleTips) 

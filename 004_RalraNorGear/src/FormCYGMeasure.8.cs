@@ -171,15 +171,15 @@ namespace RalraNor.Gear
                             featCmd = cmd.FeatureCommand;
                             // GetData fills pdp through ref; pdp is reused for every feature, so
                             // it always holds the values from the most recent call.
-                            featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FD_3D_MATH, FDATA_COORDSYS.FD_CURRENTFRAME,
-                                            "", ENUM_PLANE_TYPE.PLANE_UNKNOWN);
+                            featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT,
+                                            "", ENUM_PLANE_TYPE.PLANE_NONE);
                             // Position comes from the machine hit and the normal from the nominal
                             // hit, both reported in the alignment frame named frameName. The
                             // diameter is pdp.X * 2, so pdp.X is taken as a radius.
-                            hitData1 = featCmd.GetHit(1, FHITDATA_TYPES.FHT_MACHINE, FDATA_DATASET.FD_3D_MATH,
-                                                FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                            hitData2 = featCmd.GetHit(1, FHITDATA_TYPES.FHT_NOMINALS, FDATA_DATASET.FD_3D_MATH,
-                                                FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
+                            hitData1 = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
+                            hitData2 = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
                             pPoint = new DrarenoBevelPoint(hitData1.X, hitData1.Y, hitData1.Z,
                                                         hitData2.I, hitData2.J, hitData2.K, pdp.X * 2);
                             pitch.RightPoints.Add(pPoint);
@@ -187,12 +187,12 @@ namespace RalraNor.Gear
                             //左螺旋齿面
                             cmd = cmdL.Item(hitIndex);
                             featCmd = cmd.FeatureCommand;
-                            featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FD_3D_MATH, FDATA_COORDSYS.FD_CURRENTFRAME,
-                                            "", ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                            hitData1 = featCmd.GetHit(1, FHITDATA_TYPES.FHT_MACHINE, FDATA_DATASET.FD_3D_MATH,
-                                                FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                            hitData2 = featCmd.GetHit(1, FHITDATA_TYPES.FHT_NOMINALS, FDATA_DATASET.FD_3D_MATH,
-                                                FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
+                            featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT,
+                                            "", ENUM_PLANE_TYPE.PLANE_NONE);
+                            hitData1 = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
+                            hitData2 = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
                             pPoint = new DrarenoBevelPoint(hitData1.X, hitData1.Y, hitData1.Z,
                                                         hitData2.I, hitData2.J, hitData2.K, pdp.X * 2);
                             pitch.LeftPoints.Add(pPoint);
@@ -262,12 +262,12 @@ namespace RalraNor.Gear
                         //右螺旋齿面
                         cmd = cmdR.Item(i);
                         featCmd = cmd.FeatureCommand;
-                        featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FD_3D_MATH, FDATA_COORDSYS.FD_CURRENTFRAME,
-                                        "", ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                        hitData1 = featCmd.GetHit(1, FHITDATA_TYPES.FHT_MACHINE, FDATA_DATASET.FD_3D_MATH,
-                                            FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                        hitData2 = featCmd.GetHit(1, FHITDATA_TYPES.FHT_NOMINALS, FDATA_DATASET.FD_3D_MATH,
-                                            FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
+                        featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT,
+                                        "", ENUM_PLANE_TYPE.PLANE_NONE);
+                        hitData1 = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                            FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
+                        hitData2 = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                            FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
                         pPoint = new DrarenoBevelPoint(hitData1.X, hitData1.Y, hitData1.Z,
                                                     hitData2.I, hitData2.J, hitData2.K, pdp.X * 2);
                         pitch.RightPoints.Add(pPoint);
@@ -275,12 +275,12 @@ namespace RalraNor.Gear
                         //左螺旋齿面
                         cmd = cmdL.Item(i);
                         featCmd = cmd.FeatureCommand;
-                        featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FD_3D_MATH, FDATA_COORDSYS.FD_CURRENTFRAME,
-                                        "", ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                        hitData1 = featCmd.GetHit(1, FHITDATA_TYPES.FHT_MACHINE, FDATA_DATASET.FD_3D_MATH,
-                                            FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                        hitData2 = featCmd.GetHit(1, FHITDATA_TYPES.FHT_NOMINALS, FDATA_DATASET.FD_3D_MATH,
-                                            FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
+                        featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT,
+                                        "", ENUM_PLANE_TYPE.PLANE_NONE);
+                        hitData1 = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                            FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
+                        hitData2 = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                            FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
                         pPoint = new DrarenoBevelPoint(hitData1.X, hitData1.Y, hitData1.Z,
                                                     hitData2.I, hitData2.J, hitData2.K, pdp.X * 2);
                         pitch.LeftPoints.Add(pPoint);
@@ -354,12 +354,12 @@ namespace RalraNor.Gear
                                     }
                                     strMsgInDlg = string.Format(rm.GetString("ReceivingProfileData"), nProgValue);
 
-                                    featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FD_3D_MATH, FDATA_COORDSYS.FD_CURRENTFRAME,
-                                                    "", ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                                    hitData1 = featCmd.GetHit(j, FHITDATA_TYPES.FHT_MACHINE, FDATA_DATASET.FD_3D_MATH,
-                                                         FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                                    hitData2 = featCmd.GetHit(j, FHITDATA_TYPES.FHT_NOMINALS, FDATA_DATASET.FD_3D_MATH,
-                                                         FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
+                                    featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT,
+                                                    "", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    hitData1 = featCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                         FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
+                                    hitData2 = featCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                         FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
                                     pPoint = new DrarenoBevelPoint(hitData1.X, hitData1.Y, hitData1.Z,
                                                                 hitData2.I, hitData2.J, hitData2.K, pdp.X * 2);
                                     toothPoints.RightPoints.Add(pPoint);
@@ -397,12 +397,12 @@ namespace RalraNor.Gear
                                     }
                                     strMsgInDlg = String.Format(rm.GetString("ReceivingProfileData"), nProgValue);
 
-                                    featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FD_3D_MATH, FDATA_COORDSYS.FD_CURRENTFRAME,
-                                                    "", ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                                    hitData1 = featCmd.GetHit(j, FHITDATA_TYPES.FHT_MACHINE, FDATA_DATASET.FD_3D_MATH,
-                                                        FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                                    hitData2 = featCmd.GetHit(j, FHITDATA_TYPES.FHT_NOMINALS, FDATA_DATASET.FD_3D_MATH,
-                                                        FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
+                                    featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT,
+                                                    "", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    hitData1 = featCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                        FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
+                                    hitData2 = featCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                        FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
                                     pPoint = new DrarenoBevelPoint(hitData1.X, hitData1.Y, hitData1.Z,
                                                                 hitData2.I, hitData2.J, hitData2.K, pdp.X * 2);
                                     toothPoints.LeftPoints.Add(pPoint);
@@ -471,12 +471,12 @@ namespace RalraNor.Gear
                                     }
                                     strMsgInDlg = string.Format(rm.GetString("ReceivingHelixData"), nProgValue);
 
-                                    featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FD_3D_MATH, FDATA_COORDSYS.FD_CURRENTFRAME,
-                                                    "", ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                                    hitData1 = featCmd.GetHit(j, FHITDATA_TYPES.FHT_MACHINE, FDATA_DATASET.FD_3D_MATH,
-                                                        FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                                    hitData2 = featCmd.GetHit(j, FHITDATA_TYPES.FHT_NOMINALS, FDATA_DATASET.FD_3D_MATH,
-                                                        FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
+                                    featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT,
+                                                    "", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    hitData1 = featCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                        FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
+                                    hitData2 = featCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                        FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
                                     pPoint = new DrarenoBevelPoint(hitData1.X, hitData1.Y, hitData1.Z,
                                                                 hitData2.I, hitData2.J, hitData2.K, pdp.X * 2);
                                     toothPoints.RightPoints.Add(pPoint);
@@ -513,12 +513,12 @@ namespace RalraNor.Gear
                                     }
                                     strMsgInDlg = string.Format(rm.GetString("ReceivingHelixData"), nProgValue);
 
-                                    featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FD_3D_MATH, FDATA_COORDSYS.FD_CURRENTFRAME,
-                                                    "", ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                                    hitData1 = featCmd.GetHit(j, FHITDATA_TYPES.FHT_MACHINE, FDATA_DATASET.FD_3D_MATH,
-                                                        FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
-                                    hitData2 = featCmd.GetHit(j, FHITDATA_TYPES.FHT_NOMINALS, FDATA_DATASET.FD_3D_MATH,
-                                                        FDATA_COORDSYS.FD_CURRENTFRAME, frameName, ENUM_PLANE_TYPE.PLANE_UNKNOWN);
+                                    featCmd.GetData(ref pdp, FDATA_TYPES.FDT_I_J_K_DIA, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT,
+                                                    "", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    hitData1 = featCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                        FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
+                                    hitData2 = featCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL,
+                                                        FDATA_COORDSYS.FDATA_PRT, frameName, ENUM_PLANE_TYPE.PLANE_NONE);
                                     pPoint = new DrarenoBevelPoint(hitData1.X, hitData1.Y, hitData1.Z,
                                                                 hitData2.I, hitData2.J, hitData2.K, pdp.X * 2);
                                     toothPoints.LeftPoints.Add(pPoint);

@@ -344,7 +344,7 @@ namespace RalraNor.Gear
 			try
 			{
 				 // "CMM1" must match the machine name that GetActiveMachine looks for.
-				 ppp = ppPartPrograms.Add(strPrgName, theBP.Unit == CYGearUnit.mm ? UNITTYPE.UNITTYPE_METRIC : UNITTYPE.UNITTYPE_ENGLISH, "CMM1", probFileName);
+				 ppp = ppPartPrograms.Add(strPrgName, theBP.Unit == CYGearUnit.mm ? UNITTYPE.MM : UNITTYPE.INCH, "CMM1", probFileName);
 			}
 			catch (Exception ex)
 			{

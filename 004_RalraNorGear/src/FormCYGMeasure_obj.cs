@@ -329,8 +329,8 @@ namespace RalraNor.Gear
 					cmdFeat.NumHits = n + 1;
 					for(int i = 0; i <= n; i++)//ECSetHit
 					{
-						cmdFeat.SetHit(i + 1, FHITDATA_TYPES.FHIT_POS,FDATA_DATASET.FDATA_NOMINAL,pData[i].xyzijk[0],pData[i].xyzijk[1],pData[i].xyzijk[2]);
-						cmdFeat.SetHit(i + 1, FHITDATA_TYPES.FHIT_SUR,FDATA_DATASET.FDATA_NOMINAL,pData[i].xyzijk[3],pData[i].xyzijk[4],pData[i].xyzijk[5]);
+						cmdFeat.SetHit(i + 1, FHITDATA_TYPES.FHITDATA_CART_COORDS,FDATA_DATASET.FDATA_NOMINAL,pData[i].xyzijk[0],pData[i].xyzijk[1],pData[i].xyzijk[2]);
+						cmdFeat.SetHit(i + 1, FHITDATA_TYPES.FHITDATA_IJK_COORDS,FDATA_DATASET.FDATA_NOMINAL,pData[i].xyzijk[3],pData[i].xyzijk[4],pData[i].xyzijk[5]);
 					}
 				}
 				return cmd;

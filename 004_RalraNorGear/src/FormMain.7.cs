@@ -489,7 +489,7 @@ namespace RalraNor.Gear
 				PointData Probe = pcdMachine.ProbePosition;
 				// Converts the probe position from machine to part coordinates when an alignment
 				// matrix is present; otherwise machine coordinates are shown.
-				if ((currentMatrix != null)) currentMatrix.TransformDataForward(ref Probe, ENUM_TRANSFORMATION_TYPES.MACHINE_TO_PART, ENUM_PLANE_TYPE.NONE);
+				if ((currentMatrix != null)) currentMatrix.TransformDataForward(ref Probe, ENUM_TRANSFORMATION_TYPES.MACHINE_TO_PART, ENUM_PLANE_TYPE.PLANE_NONE);
 				this.tssUpdateX.Text = String.Format("{0:F4}", ((PointData)Probe).X);
 				this.tssUpdateY.Text = String.Format("{0:F4}", ((PointData)Probe).Y);
 				this.tssUpdateZ.Text = String.Format("{0:F4}", ((PointData)Probe).Z);

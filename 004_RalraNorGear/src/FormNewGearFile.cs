@@ -97,7 +97,7 @@ namespace RalraNor.Gear
 
             // The indices must match the item order in cboGearType and the index checks in
             // cboGearType_SelectedIndexChanged. When no entry is selected, SelectedIndex is -1 and
-            // falls to Cylindrical, for which none of the blocks below runs.
+            // falls to the cylindrical type, like index 1.
             switch ( this.cboGearType.SelectedIndex)
             {
                 case 0:

@@ -476,20 +476,20 @@ namespace RalraNor.Gear
             valStr = "SQRT(MANPLN.HIT[1].X^2 + MANPLN.HIT[1].Y^2)";
             prtWrapper.InsertVariableCommand("PRAD", valStr);
 
-            cmnd = cmds.Add(PCDLRN.OBTYPE.START_ALIGN, false);
+            cmnd = cmds.Add(PCDLRN.OBTYPE.START_ALIGNMENT, false);
             cmnd.ID = "DCCALIGN";
             // Each Add is followed by InsertionPointAfter so the next command lands after it. This
             // keeps START_ALIGN, LEVEL_ALIGN and ALIGN_END in order.
             cmds.InsertionPointAfter(cmnd);
 
-            cmnd = cmds.Add(PCDLRN.OBTYPE.LEVEL_ALIGN, false);
+            cmnd = cmds.Add(PCDLRN.OBTYPE.LEVEL_ALIGNMENT, false);
             PCDLRN.AlignCmnd alignCmd = cmnd.AlignmentCommand;
             alignCmd.FeatID = "DCCPLN";
-            alignCmd.AXIS = ENUM_AXIS_TYPE.AXIS_ZA;
+            alignCmd.AXIS = ENUM_AXIS_TYPE.Z_AXIS;
 
             cmds.InsertionPointAfter(cmnd);
 
-            cmnd = cmds.Add(PCDLRN.OBTYPE.ALIGN_END, false);
+            cmnd = cmds.Add(PCDLRN.OBTYPE.END_ALIGNMENT, false);
             cmds.InsertionPointAfter(cmnd);
 
             cmnd = prtWrapper.InsertCircleCommmand(numPts, "DCCCIR", Out, true);
@@ -702,27 +702,27 @@ namespace RalraNor.Gear
             // INITPNT1 and INITPNT2 are created before the midpoint DCCMIDP, which names them.
             // This first alignment takes the Y axis from the circle centre towards DCCMIDP,
             // rotated about Z, with the origin in X and Y at DCCCIR.
-            aCmnd = cmds.Add(PCDLRN.OBTYPE.START_ALIGN, false);
+            aCmnd = cmds.Add(PCDLRN.OBTYPE.START_ALIGNMENT, false);
             aCmnd.ID = "DCCALIGN";
 
             aCmnd = cmds.Add(PCDLRN.OBTYPE.ROTATE_CIRCLE_ALIGN, false);
             alignCmnd = aCmnd.AlignmentCommand;
             alignCmnd.FeatID = "DCCCIR";
             alignCmnd.FeatID2 = "DCCMIDP";
-            alignCmnd.AXIS = ENUM_AXIS_TYPE.AXIS_YA;
-            alignCmnd.AboutAxis = ENUM_AXIS_TYPE.AXIS_ZA;
+            alignCmnd.AXIS = ENUM_AXIS_TYPE.Y_AXIS;
+            alignCmnd.AboutAxis = ENUM_AXIS_TYPE.Z_AXIS;
 
-            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANS_ALIGN, false);
+            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANSLATE_ALIGNMENT, false);
             alignCmnd = aCmnd.AlignmentCommand;
             alignCmnd.FeatID = "DCCCIR";
-            alignCmnd.AXIS = ENUM_AXIS_TYPE.AXIS_YA;
+            alignCmnd.AXIS = ENUM_AXIS_TYPE.Y_AXIS;
 
-            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANS_ALIGN, false);
+            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANSLATE_ALIGNMENT, false);
             alignCmnd = aCmnd.AlignmentCommand;
             alignCmnd.FeatID = "DCCCIR";
-            alignCmnd.AXIS = ENUM_AXIS_TYPE.AXIS_XA;
+            alignCmnd.AXIS = ENUM_AXIS_TYPE.X_AXIS;
 
-            aCmnd = cmds.Add(PCDLRN.OBTYPE.ALIGN_END, false);
+            aCmnd = cmds.Add(PCDLRN.OBTYPE.END_ALIGNMENT, false);
             cmds.InsertionPointAfter(aCmnd);
 
             // Inserting at the end makes the DCCPNT points follow ALIGN_END, so they are measured
@@ -735,33 +735,33 @@ namespace RalraNor.Gear
             prtWrapper.InsertConstMidPnt("DCCMIDP2", "DCCPNT1", "DCCPNT2");
 
             // Insert align command to do OD alignment using DCC Circle Feature
-            aCmnd = cmds.Add(PCDLRN.OBTYPE.START_ALIGN, false);
+            aCmnd = cmds.Add(PCDLRN.OBTYPE.START_ALIGNMENT, false);
             aCmnd.ID = "DCCALIGN";
 
             aCmnd = cmds.Add(PCDLRN.OBTYPE.ROTATE_CIRCLE_ALIGN, false);
             alignCmnd = aCmnd.AlignmentCommand;
             alignCmnd.FeatID = "DCCCIR";
             alignCmnd.FeatID2 = "DCCMIDP2";
-            alignCmnd.AXIS = ENUM_AXIS_TYPE.AXIS_YA;
-            alignCmnd.AboutAxis = ENUM_AXIS_TYPE.AXIS_ZA;
+            alignCmnd.AXIS = ENUM_AXIS_TYPE.Y_AXIS;
+            alignCmnd.AboutAxis = ENUM_AXIS_TYPE.Z_AXIS;
 
-            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANS_ALIGN, false);
+            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANSLATE_ALIGNMENT, false);
             alignCmnd = aCmnd.AlignmentCommand;
             alignCmnd.FeatID = "DCCCIR";
             // Unlike the first pass, this one also sets the Z origin at DCCCIR.
-            alignCmnd.AXIS = ENUM_AXIS_TYPE.AXIS_ZA;
+            alignCmnd.AXIS = ENUM_AXIS_TYPE.Z_AXIS;
 
-            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANS_ALIGN, false);
+            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANSLATE_ALIGNMENT, false);
             alignCmnd = aCmnd.AlignmentCommand;
             alignCmnd.FeatID = "DCCCIR";
-            alignCmnd.AXIS = ENUM_AXIS_TYPE.AXIS_YA;
+            alignCmnd.AXIS = ENUM_AXIS_TYPE.Y_AXIS;
 
-            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANS_ALIGN, false);
+            aCmnd = cmds.Add(PCDLRN.OBTYPE.TRANSLATE_ALIGNMENT, false);
             alignCmnd = aCmnd.AlignmentCommand;
             alignCmnd.FeatID = "DCCCIR";
-            alignCmnd.AXIS = ENUM_AXIS_TYPE.AXIS_XA;
+            alignCmnd.AXIS = ENUM_AXIS_TYPE.X_AXIS;
 
-            aCmnd = cmds.Add(PCDLRN.OBTYPE.ALIGN_END, false);
+            aCmnd = cmds.Add(PCDLRN.OBTYPE.END_ALIGNMENT, false);
             cmds.InsertionPointAfter(aCmnd);
 
             return true;
@@ -1098,7 +1098,7 @@ namespace RalraNor.Gear
 
             prtWrapper.SetInsertionAtEnd();
 
-            cmnd = cmds.Add(PCDLRN.OBTYPE.START_ALIGN, false);
+            cmnd = cmds.Add(PCDLRN.OBTYPE.START_ALIGNMENT, false);
             cmnd.ID = "MANALIGN";
 
             alignCmd = cmnd.AlignmentCommand;
@@ -1108,20 +1108,20 @@ namespace RalraNor.Gear
             alignCmd = cmnd.AlignmentCommand;
             alignCmd.FeatID2 = "MANMIDP";
             alignCmd.FeatID = "MANCIR";
-            alignCmd.AXIS = ENUM_AXIS_TYPE.AXIS_YA;
-            alignCmd.AboutAxis = ENUM_AXIS_TYPE.AXIS_ZA;
+            alignCmd.AXIS = ENUM_AXIS_TYPE.Y_AXIS;
+            alignCmd.AboutAxis = ENUM_AXIS_TYPE.Z_AXIS;
 
-            cmnd = cmds.Add(PCDLRN.OBTYPE.TRANS_ALIGN, false);
+            cmnd = cmds.Add(PCDLRN.OBTYPE.TRANSLATE_ALIGNMENT, false);
             alignCmd = cmnd.AlignmentCommand;
             alignCmd.FeatID = "MANCIR";
-            alignCmd.AXIS = ENUM_AXIS_TYPE.AXIS_YA;
+            alignCmd.AXIS = ENUM_AXIS_TYPE.Y_AXIS;
 
-            cmnd = cmds.Add(PCDLRN.OBTYPE.TRANS_ALIGN, false);
+            cmnd = cmds.Add(PCDLRN.OBTYPE.TRANSLATE_ALIGNMENT, false);
             alignCmd = cmnd.AlignmentCommand;
             alignCmd.FeatID = "MANCIR";
-            alignCmd.AXIS = ENUM_AXIS_TYPE.AXIS_XA;
+            alignCmd.AXIS = ENUM_AXIS_TYPE.X_AXIS;
 
-            cmnd = cmds.Add(PCDLRN.OBTYPE.ALIGN_END, false);
+            cmnd = cmds.Add(PCDLRN.OBTYPE.END_ALIGNMENT, false);
             cmds.InsertionPointAfter(cmnd);
 
             return true;
