@@ -14,8 +14,7 @@ namespace Drareno.Drawing
     ,Fixpoint = 3
     ,General = 4
     ,Angle = 5
-    // Fixpoint with one fractional digit, and fixpoint that trims trailing zeroes but always
-    // keeps one fractional digit.
+    // Fixpoint with one fractional digit, and fixpoint that never drops the fractional part.
     ,Float1 = 6
     ,ForceFract = 7
 	}// end enum NumberStyle
