@@ -178,7 +178,7 @@ internal class AliasEditorTab : TabPage {
     statusBox.Size = sz;
     statusBox.Text = "0 / 0 ";
     statusBox.TextAlign = ContentAlignment.MiddleRight;
-    statusBox.BorderStyle = BorderStyle.FixedSingle;
+    statusBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
     statusBox.BackColor = SystemColors.Window;
     statusBox.ForeColor = SystemColors.WindowText;
     // 
@@ -207,7 +207,7 @@ internal class AliasEditorTab : TabPage {
   public string[] Filters {
     get {
       // At most MAX filters are written, matching the cap AddFilter keeps on the box.
-      int n = Math.Min(filterBox.Items.Count, MAX);
+      int n = System.Math.Min(filterBox.Items.Count, MAX);
       string[] arr = new string[n];
       int k = 0;
       string sel = filterBox.SelectedItem as string;
@@ -241,7 +241,7 @@ internal class AliasEditorTab : TabPage {
 	  AddFilter(fi);
 	}
       }
-      filterBox.SelectedIndex = Math.Min(sel, filterBox.Items.Count - 1);
+      filterBox.SelectedIndex = System.Math.Min(sel, filterBox.Items.Count - 1);
     }
   }
 

@@ -121,7 +121,7 @@ namespace Drareno.Controls
 				// Clamp the value to show it.  This will help prevent the user
 				// from submitting bad values.
 				//
-				double checked_value = Math.Min(Math.Max(value, _minScale), _maxScale);
+				double checked_value = System.Math.Min(System.Math.Max(value, _minScale), _maxScale);
 
 				// show percent
 				box.Text = Strings.Format(checked_value * 100.0);
@@ -136,7 +136,7 @@ namespace Drareno.Controls
 			set
 			{
 				// don't let it get too small
-				_minScale = Math.Min(Math.Max(value, 1.0 / MAX_SCALE), _maxScale);
+				_minScale = System.Math.Min(System.Math.Max(value, 1.0 / MAX_SCALE), _maxScale);
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace Drareno.Controls
 			set
 			{
 				// don't let it get too big
-				_maxScale = Math.Min(Math.Max(value, _minScale), MAX_SCALE);
+				_maxScale = System.Math.Min(System.Math.Max(value, _minScale), MAX_SCALE);
 			}
 		}
 

@@ -125,7 +125,7 @@ namespace Drareno.Drawing
 			set
 			{
 				// Negative sizes are clamped, so -5 is stored as 0.
-				float size = Math.Max(value, 0);
+				float size = System.Math.Max(value, 0);
 				if (_gridSize != size)
 				{
 					PushState();

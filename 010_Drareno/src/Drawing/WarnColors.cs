@@ -87,7 +87,7 @@ namespace Drareno.Drawing
 			set {
 				// The value is clamped to 0.1..99.9, so the threshold stop always stays below the
 				// warn stop at 100; for example 150 becomes 99.9.
-				double val = Math.Min(Math.Max(value, 0.1), 99.9);
+				double val = System.Math.Min(System.Math.Max(value, 0.1), 99.9);
 				if (val != _threshold) {
 					// The old threshold key is removed first, so only one good stop remains in the
 					// table after a move.

@@ -37,7 +37,7 @@ namespace Drareno.Controls.Design {
             this.SuspendLayout();
 
 		    // list 
-		    this.list.BorderStyle = BorderStyle.FixedSingle;
+		    this.list.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 		    this.list.ItemHeight = 16;
 		    this.list.Location = new Point(8, 8);
 		    this.list.Size = new Size(200, 384);

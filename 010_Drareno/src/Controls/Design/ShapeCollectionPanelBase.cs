@@ -103,7 +103,7 @@ namespace Drareno.Controls.Design
 
 			list.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
 			list.BackColor = Color.WhiteSmoke;
-			list.BorderStyle = BorderStyle.FixedSingle;
+			list.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			// Multiple selection lets the property grid edit several shapes at once, while up,
 			// down and remove act only on SelectedIndex, the first selected item.
 			list.SelectionMode = SelectionMode.MultiExtended;

@@ -97,7 +97,7 @@ namespace Drareno.Controls.Design
 			// list
 			list.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			list.BackColor = System.Drawing.Color.WhiteSmoke;
-			list.BorderStyle = BorderStyle.FixedSingle;
+			list.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			// Multi-selection lets the grid edit several entries at once; the move and remove
 			// buttons act on SelectedIndex, the first selected item.
 			list.SelectionMode = SelectionMode.MultiExtended;

@@ -497,7 +497,7 @@ namespace Drareno.Controls.Tab
         // Slider positions are 25 steps per factor of sqrt(2), so 50 steps double the scale: 200%
         // maps to 25*ln 2/ln 1.414 = 50, and 100% maps to 0. The range -150..150 covers
         // sqrt(2)^±6, that is 1/8 to 8 times.
-        int value=(int)Math.Round(25*Math.Log(_scale)/Math.Log(SQRT_2));
+        int value=(int)System.Math.Round(25*System.Math.Log(_scale)/System.Math.Log(SQRT_2));
         scaleTrack.Value=value;
       }
       _changeScale=false;
@@ -509,7 +509,7 @@ namespace Drareno.Controls.Tab
       {
         // Inverse of the mapping in UpdateScale: value 25 gives sqrt(2)^1, about 141%, and value
         // -50 gives 50%.
-        _scale=Math.Pow(SQRT_2,scaleTrack.Value/25.0);
+        _scale=System.Math.Pow(SQRT_2,scaleTrack.Value/25.0);
         // Mode 2 refreshes only the text box, so the slider is not written back while its own
         // ValueChanged is being handled.
         UpdateScale(2);
@@ -554,6 +554,6 @@ namespace Drareno.Controls.Tab
     private bool _changeScale;
     private ISettingsDialog _parent;
     
-    private static readonly double SQRT_2=Math.Sqrt(2);
+    private static readonly double SQRT_2=System.Math.Sqrt(2);
   }
 }

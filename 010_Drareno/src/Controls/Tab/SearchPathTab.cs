@@ -690,7 +690,7 @@ namespace Drareno.Controls.Tab
 				// Check if we have still some entries...
 				if (keyBox.Items.Count > 0) {
 					// Change the item selection...
-					pos = Math.Min(pos, keyBox.Items.Count - 1);
+					pos = System.Math.Min(pos, keyBox.Items.Count - 1);
 					keyBox.SelectedIndex = pos;
 				} else {
 					// We have no active key...
@@ -734,7 +734,7 @@ namespace Drareno.Controls.Tab
 			// Check for folder...
 			if (_actFolder >= 0) {
 				// Calculate button panel position...
-				int vpos = Math.Max(0, folderBox.ItemHeight * _actFolder - 1);
+				int vpos = System.Math.Max(0, folderBox.ItemHeight * _actFolder - 1);
 
 				// 68 leaves room for the 64 pixel wide panel at the right edge of the list.
 				buttonPanel.Location = new Point(folderBox.Width - 68, vpos);
