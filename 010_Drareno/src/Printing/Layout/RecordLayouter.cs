@@ -58,6 +58,20 @@ namespace Drareno.Printing.Layout {
 		
 			// A copy is taken so the template frame itself is not changed.
 			IFrame frame = (IFrame)Drareno.Xml.XmlFacade.Copy(frmpat);
+			AliasUtil.InsertAliases(frame, item.GetAliases());
+
+			// Placed under the body's content, on a new inner page when it does not fit.
+			float y = _layouter.GetBottomOffset(body);
+			if (y + frame.Height > body.Height) {
+				_layouter.CreateInnerPage();
+				body = _layouter.GetBodyFrame();
+				if (body == null) return;
+				y = _layouter.GetBottomOffset(body);
+			}
+			frame.X = 0;
+			frame.Y = y;
+			body.Shapes.Add(frame);
+			item.PageNr = _layouter.CurrentPageNr;
 		}
 	}
 }

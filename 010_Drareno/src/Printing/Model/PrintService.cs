@@ -134,7 +134,7 @@ namespace Drareno.Printing.Model
             // reach the base handler.
             if (typeof(IReportService).IsAssignableFrom(args.Type))
             {
-                string svcId = args.Id;
+                int svcId = args.Id;
                 IReportService viewer = Registry.GetService(svcId) 
                    as IReportService;
                 _viewerReg.AddViewer(viewer, Reports);
@@ -145,9 +145,9 @@ namespace Drareno.Printing.Model
         protected override void OnServiceUnregistered(
            object source, ServiceEventArgs args)
         {
-            base.OnServiceRegistered(source, args);
+            base.OnServiceUnregistered(source, args);
 
-            string svcId = args.Id;
+            int svcId = args.Id;
             object svcObj = Registry.GetService(svcId);
             IReportService viewer = svcObj as IReportService;
             // Only a viewer the registry already holds is removed. Unknown or non-viewer services
@@ -297,7 +297,7 @@ namespace Drareno.Printing.Model
             // fails while any report is current.
             if (report != null)
             {
-                Logger.LogError(this, "AddReport", "Report '" + handle + "' already exists");
+                Logger.LogError(this, "AddReport", "Report '" + handle + "' already exists", null);
                 return;
             }
             if (Logging) LogDebug("AddReport", "handle=" + handle + "; template=" + template);
@@ -317,7 +317,7 @@ namespace Drareno.Printing.Model
                 RemoveReport(report);
             }
             else
-                Logger.LogError(this, "DeleteReport", "Report '" + handle + "' not found");
+                Logger.LogError(this, "DeleteReport", "Report '" + handle + "' not found", null);
         }
 
         public void RemoveReport(IReport report)
@@ -356,7 +356,7 @@ namespace Drareno.Printing.Model
             }
             else
                 Logger.LogError(this, "SelectReport", 
-                   "Report '" + handle + "' not found");
+                   "Report '" + handle + "' not found", null);
         }
 
         public void LoadReport(string file)
@@ -365,7 +365,7 @@ namespace Drareno.Printing.Model
             if (file == null)
             {
                 Logger.LogError(
-                   this, "LoadReport", "Invalid file name: '" + file + "'");
+                   this, "LoadReport", "Invalid file name: '" + file + "'", null);
                 return;
             }
             // A relative name is joined to the report directory. SetReportDir ensures that
@@ -398,7 +398,7 @@ namespace Drareno.Printing.Model
             // Null here means nothing that exists on disk matched, and nothing is loaded.
             if (fileNames == null)
             {
-                Logger.LogError(this, "LoadReport", "Invalid File: '" + file + "'");
+                Logger.LogError(this, "LoadReport", "Invalid File: '" + file + "'", null);
                 return;
             }
             if (Logging) foreach (string fName in fileNames)
@@ -532,7 +532,7 @@ namespace Drareno.Printing.Model
             if (report == null)
             {
                 Logger.LogError(this, "CopyReport", 
-                   "Report not found: '" + from + "'");
+                   "Report not found: '" + from + "'", null);
                 return;
             }
 
@@ -543,7 +543,7 @@ namespace Drareno.Printing.Model
                 copy.Name = to;
                 InsertReport(copy);
             }
-            else Logger.LogError(this, "CopyReport", "Copying of Report '" + from + "' failed");
+            else Logger.LogError(this, "CopyReport", "Copying of Report '" + from + "' failed", null);
         }
 
         public void ExportPages(string handle, string archive, string pageNrs)
@@ -556,7 +556,7 @@ namespace Drareno.Printing.Model
             if (report == null)
             {
                 Logger.LogError(this, "ExportPages", 
-                   "Report not found: '" + handle + "'");
+                   "Report not found: '" + handle + "'", null);
                 return;
             }
 
@@ -590,7 +590,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "SetPrintName", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "SetPrintName", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -601,7 +601,7 @@ namespace Drareno.Printing.Model
 
             if (report == null)
             {
-                Logger.LogError(this, "PrintReport", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "PrintReport", "Report not found: '" + handle + "'", null);
                 return;
             }
 
@@ -683,7 +683,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "SetReportPath", "Invalid path=" + dir);
+                Logger.LogError(this, "SetReportPath", "Invalid path=" + dir, null);
             }
         }
 
@@ -698,7 +698,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "SetExportPath", "Invalid path=" + dir);
+                Logger.LogError(this, "SetExportPath", "Invalid path=" + dir, null);
             }
         }
 
@@ -760,7 +760,7 @@ namespace Drareno.Printing.Model
             else
             {
                 Logger.LogError(
-                   this, "SetTemplate", "Report not found: '" + handle + "'");
+                   this, "SetTemplate", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -776,13 +776,13 @@ namespace Drareno.Printing.Model
             if (report == null)
             {
                 Logger.LogError(
-                   this, "SendTemplate", "Report not found: '" + handle + "'");
+                   this, "SendTemplate", "Report not found: '" + handle + "'", null);
                 return;
             }
 
             if (bufLen <= 0)
             {
-                Logger.LogError(this, "SendTemplate", "Buffer is empty");
+                Logger.LogError(this, "SendTemplate", "Buffer is empty", null);
                 return;
             }
 
@@ -844,13 +844,13 @@ namespace Drareno.Printing.Model
             {
                 Logger.LogError(
                    this, "SendTemplateAliases",
-                   "Report not found: '" + handle + "'");
+                   "Report not found: '" + handle + "'", null);
                 return;
             }
 
             if (bufLen <= 0)
             {
-                Logger.LogError(this, "SendTemplateAliases", "Buffer is empty");
+                Logger.LogError(this, "SendTemplateAliases", "Buffer is empty", null);
                 return;
             }
 
@@ -913,13 +913,13 @@ namespace Drareno.Printing.Model
             if (report == null)
             {
                 Logger.LogError(
-                   this, "SendData", "Report not found: '" + handle + "'");
+                   this, "SendData", "Report not found: '" + handle + "'", null);
                 return;
             }
 
             if (bufLen <= 0)
             {
-                Logger.LogError(this, "SendData", "Buffer is empty");
+                Logger.LogError(this, "SendData", "Buffer is empty", null);
                 return;
             }
 
@@ -999,7 +999,7 @@ namespace Drareno.Printing.Model
             else
             {
                 Logger.LogError(
-                   this, "ClearData", "Report not found: '" + handle + "'");
+                   this, "ClearData", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -1018,7 +1018,7 @@ namespace Drareno.Printing.Model
             else
             {
                 Logger.LogError(
-                   this, "InsertPageBreak", "Report not found: '" + handle + "'");
+                   this, "InsertPageBreak", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -1034,7 +1034,7 @@ namespace Drareno.Printing.Model
             {
                 Logger.LogError(
                    this, "ClearAllPageBreaks",
-                   "Report not found: '" + handle + "'");
+                   "Report not found: '" + handle + "'", null);
             }
         }
         #endregion
@@ -1075,7 +1075,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "ImportFrame", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "ImportFrame", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -1119,7 +1119,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "ImportFrame", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "ImportFrame", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -1148,7 +1148,7 @@ namespace Drareno.Printing.Model
                     // An order of 0 leaves the existing order unchanged.
                     if (entryOrd != 0)
                         newElem.Order = entryOrd;
-                    if (newElem.Label != null && newElem.Label.Length > 0)
+                    if (label != null && label.Length > 0)
                         newElem.Label = label;
                 }
                 newElem.Content = frame;
@@ -1183,7 +1183,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "ImportFrame", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "ImportFrame", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -1212,7 +1212,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "ImportPage", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "ImportPage", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -1228,7 +1228,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "ImportFrame", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "ImportFrame", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -1246,12 +1246,12 @@ namespace Drareno.Printing.Model
                 }
                 else
                 {
-                    Logger.LogError(this, "ImportPage", "Page is null");
+                    Logger.LogError(this, "ImportPage", "Page is null", null);
                 }
             }
             else
             {
-                Logger.LogError(this, "ImportPage", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "ImportPage", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -1291,7 +1291,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "ImportPage", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "ImportPage", "Report not found: '" + handle + "'", null);
             }
         }
         private void InsertPage(IReport report, string entryId, int entryOrd, string label, Drareno.Drawing.IPage page)
@@ -1316,7 +1316,7 @@ namespace Drareno.Printing.Model
                 else
                 {
                     if (entryOrd != 0) newElem.Order = entryOrd;
-                    if (newElem.Label != null && newElem.Label.Length > 0)
+                    if (label != null && label.Length > 0)
                         newElem.Label = label;
                 }
                 newElem.Content = page;
@@ -1342,7 +1342,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "SetLayoutAttribute", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "SetLayoutAttribute", "Report not found: '" + handle + "'", null);
             }
         }
 
@@ -1359,7 +1359,7 @@ namespace Drareno.Printing.Model
             }
             else
             {
-                Logger.LogError(this, "ResetLayoutAttributes", "Report not found: '" + handle + "'");
+                Logger.LogError(this, "ResetLayoutAttributes", "Report not found: '" + handle + "'", null);
             }
         }
         #endregion
