@@ -46,7 +46,9 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 		Point=9,
 		Cone=10,
 		Line=11,
-		Sphere=12
+		Sphere=12,
+		/// <summary>Ellipse feature (PC-DMIS feature conversion).</summary>
+		Ellipse=13
 	}
 
 	public enum FlankMode
