@@ -13,6 +13,7 @@ namespace Tests.Drareno.Xml
     public class Sample
     {
         public string Name;
+        public decimal Price;
         public Color Color;
         public Font Font;
         public Point Point;
@@ -65,7 +66,7 @@ namespace Tests.Drareno.Xml
         public void FormatThenParseGivesAnEqualObject()
         {
             string family = FontFamily.GenericSansSerif.Name;
-            Sample s = new Sample { Name = "gear", Color = Color.FromArgb(255, 10, 20, 30), Point = new Point(3, -4),
+            Sample s = new Sample { Name = "gear", Price = 12.5m, Color = Color.FromArgb(255, 10, 20, 30), Point = new Point(3, -4),
                 Font = new Font(family, 9.5f, FontStyle.Bold) };
             s.Inner = new Inner { Value = 1.25, Colors = new[] { Color.Red, Color.FromArgb(128, 1, 2, 3) } };
             s.Inner.Map["k"] = new Point(1, 2);
@@ -79,6 +80,7 @@ namespace Tests.Drareno.Xml
             Sample r = (Sample)XmlFacade.Parse(new StringReader(xml));
 
             Assert.Equal("gear", r.Name);
+            Assert.Equal(12.5m, r.Price);
             Assert.Equal(s.Color.ToArgb(), r.Color.ToArgb());
             Assert.Equal(s.Point, r.Point);
             Assert.Equal(family, r.Font.Name);

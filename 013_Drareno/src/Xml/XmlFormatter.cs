@@ -36,7 +36,7 @@ namespace Drareno.Xml {
 		///     Checks whether a type is ``built-in''
 		/// </summary>
 		private static bool IsBuiltIn(Type type) {
-			return type.IsPrimitive || type.IsEnum || type == typeof(string);
+			return type.IsPrimitive || type == typeof(decimal) || type.IsEnum || type == typeof(string);
 		}
 
 
@@ -188,7 +188,7 @@ namespace Drareno.Xml {
 		private static void AppendBuiltIn(XmlDocument doc, XmlElement elt,
 												object mem, bool includeType) {
 			Type type = mem.GetType();
-			if(type.IsPrimitive) {
+			if(type.IsPrimitive || type == typeof(decimal)) {
 				string val;
 				if(mem is float)
 					val = XmlUtil.FromFloat((float)mem);
@@ -277,7 +277,7 @@ namespace Drareno.Xml {
 				return null;
 			}
 
-			if(type.IsPrimitive) {
+			if(type.IsPrimitive || type == typeof(decimal)) {
 				string value = (string) elt.GetAttribute("Value");
 				if(type == typeof(bool))	 val = Boolean.Parse(value);
 				if(type == typeof(short))  val = Int16.Parse(value);
