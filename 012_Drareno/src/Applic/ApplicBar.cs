@@ -1,13 +1,6 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
-using Drareno.Rsrc.Msgs;
-using Drareno.Trace;
-using Drareno.Trace.Data;
-using Drareno.Trace.Messages;
-using Drareno.Util;
-using Drareno.Util.Monitor;
-using Drareno.Util.Procs;
 using Drareno.Serial;
 using System.Drawing;
 using System.Windows.Forms;

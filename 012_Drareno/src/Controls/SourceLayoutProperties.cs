@@ -7,7 +7,7 @@ using Drareno.Applic;
 
 namespace Drareno.Controls
 {
-	public delegate void SourceLayoutPropertiesChanged(object sender, bool layoutChanged);
+	public delegate void SourceLayoutPropertiesChanged(SourceLayoutProperties sender, bool layoutChanged);
 
 	/// <summary>
 	/// Serializable props for a SourceLayoutPanel

@@ -214,11 +214,9 @@ namespace Drareno.Logging
 			}
 			set
 			{
-				// Keeps only the part after the last backslash. "C:\\logs\\q.log" gives "q.log". A
-				// bare name gives LastIndexOf -1 + 1 = 0, which keeps it whole.
-				int sep = value.LastIndexOf ( '\\') + 1;
-				int len = value.Length - sep;
-				string file = value.Substring ( sep, len);
+				// Keeps only the file name. "C:\\logs\\q.log" gives "q.log", and a bare name is kept
+				// whole.
+				string file = System.IO.Path.GetFileName ( value);
 				if ( file != _logFile)
 				{
 					_logFile = file;

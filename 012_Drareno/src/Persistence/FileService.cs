@@ -71,7 +71,7 @@ namespace Drareno.Persistence
 			CheckFileName(name);
 			string s = GetPath(name);
 			//create directory if it doesn't exist in .Net used CreateDirectory
-			string path = s.Substring(0,s.LastIndexOf('\\'));			
+			string path = Path.GetDirectoryName(s);
 			if (!Directory.Exists(path)) {
 				Directory.CreateDirectory(path);
 			}		 

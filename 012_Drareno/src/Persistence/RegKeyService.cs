@@ -2,7 +2,6 @@ using Microsoft.Win32;
 
 using Drareno.Services.Log;
 using Drareno.Services.Persistence;
-using Drareno.Services.Profile;
 
 namespace Drareno.Persistence
 {

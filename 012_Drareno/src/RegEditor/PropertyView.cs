@@ -36,6 +36,82 @@ class PropertyView : TabPage {
     get { return combo; }
   }
 
+  /// <summary>
+  /// Combo box of the registered services and the selected type's name on top; below, the
+  /// member tree (its context menu picks the member kinds shown) beside a property grid of the
+  /// service.
+  /// </summary>
+  internal PropertyView(RegEditor regEdit) {
+    _regEdit = regEdit;
+
+    grid = new PropertyGrid();
+    treeView = new TreeView();
+    combo = new ComboBox();
+    label = new Label();
+    images = Drareno.Icons.IconLoader.LoadImages(new string[] {
+      "Class.ico", "Interface.ico", "Method.ico",
+      "Event.ico", "Indexer.ico", "ReadOnly.ico",
+      "ReadWrite.ico", "WriteOnly.ico", "Attribute.ico", "Error.ico" });
+    showProps = new IconMenuItem("Properties");
+    showFields = new IconMenuItem("Fields");
+    showEvents = new IconMenuItem("Events");
+    showMethods = new IconMenuItem("Methods");
+    showAttrib = new IconMenuItem("Attributes");
+    Panel top = new Panel();
+    Splitter splitter = new Splitter();
+
+    SuspendLayout();
+
+    combo.DropDownStyle = ComboBoxStyle.DropDownList;
+    combo.Dock = DockStyle.Top;
+    combo.Name = "combo";
+    combo.SelectedIndexChanged += new EventHandler(OnSelectedIndexChanged);
+
+    label.Dock = DockStyle.Top;
+    label.Name = "label";
+    label.Height = 20;
+    label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+
+    top.Dock = DockStyle.Top;
+    top.Height = 44;
+    top.Name = "top";
+    top.Controls.Add(label);
+    top.Controls.Add(combo);
+
+    ContextMenu treeMenu = new ContextMenu();
+    foreach (IconMenuItem item in new IconMenuItem[] { showProps, showFields, showEvents, showMethods, showAttrib }) {
+      item.CheckBox = true;
+      item.Click += new EventHandler(OnClickMenu);
+      treeMenu.MenuItems.Add(item);
+    }
+    showProps.Checked = true;
+    showFields.Checked = true;
+    showEvents.Checked = true;
+
+    treeView.Dock = DockStyle.Left;
+    treeView.Width = 400;
+    treeView.Name = "treeView";
+    treeView.ImageList = images;
+    treeView.ContextMenu = treeMenu;
+    treeView.BeforeExpand += new TreeViewCancelEventHandler(OnExpandNode);
+    treeView.AfterCollapse += new TreeViewEventHandler(OnCollapseNode);
+
+    splitter.Dock = DockStyle.Left;
+
+    grid.Dock = DockStyle.Fill;
+    grid.Name = "grid";
+
+    Controls.Add(grid);
+    Controls.Add(splitter);
+    Controls.Add(treeView);
+    Controls.Add(top);
+    Name = "propView";
+    Text = "Property View";
+    Padding = new Padding(4);
+
+    ResumeLayout(false);
+  }
+
   void OnClickMenu(object source, EventArgs args) {
     MenuItem item = source as MenuItem;
     if (item != null) {

@@ -151,11 +151,15 @@ namespace Drareno.Services
 
     private void InitRegistry()
     {
+      SetState (RegistryState.Initializing);
+
       // add the ServiceRegRegistrator
       RegisterService(typeof(IServiceRegistrator), new ServiceRegRegistrator());
 
       // set up the shared RegEditor instance
       RegEditor.RegEditor.Init(this);
+
+      SetState (RegistryState.Started);
     }
 
 
@@ -446,20 +450,23 @@ namespace Drareno.Services
 
             // Stays -1 if no ID entry holds this exact instance.
             int regId = -1;
-            // remove Id mapping entries
             for (int i = 0; i < _servicesById.Count; i++)
             {
               if (((ServiceEntry)_servicesById.GetByIndex(i)).Service == service)
               {
                 regId = (int) _servicesById.GetKey (i);
-                _servicesById.RemoveAt (i);
                 break;
               }
             }
 
-            LogService.LogInfo(this, "UnregisterService", "Unregistered ServiceRegistrator '" + service.GetType().Name + "'");
-
+            // Listeners are told while the ID still resolves, so they can look the service up.
             RegistryEvents.TiggerServiceRemoved (this, type, regId);
+
+            // remove Id mapping entries
+            if (regId >= 0)
+              _servicesById.Remove (regId);
+
+            LogService.LogInfo(this, "UnregisterService", "Unregistered ServiceRegistrator '" + service.GetType().Name + "'");
 
             // return ID
             return regId;
@@ -483,6 +490,9 @@ namespace Drareno.Services
 
             if (foundEntry.Type == type && foundEntry.Service == service)
             {
+              // Listeners are told while the ID still resolves, so they can look the service up.
+              RegistryEvents.TiggerServiceRemoved (this, type, foundEntry.Id);
+
               // remove entry from mapping tables
               serviceList.Remove (foundEntry);
 
@@ -494,8 +504,6 @@ namespace Drareno.Services
               _servicesById.Remove (foundEntry.Id);
 
               LogService.LogInfo(this, "UnregisterService", "Unregistered Service of type '" + type.Name + "'");
-
-              RegistryEvents.TiggerServiceRemoved (this, type, foundEntry.Id);
 
               // return ID
               return foundEntry.Id;
@@ -517,7 +525,7 @@ namespace Drareno.Services
     /// Gets an enumeration or all registered services (of any type).
     /// </summary>
     /// <returns></returns>
-    public IEnumerable GetServices()
+    public ICollection GetServices()
     {
       lock (this)
       {
@@ -535,7 +543,7 @@ namespace Drareno.Services
     /// </summary>
     /// <param name="type">type of the services</param>
     /// <returns>an enumeration of services with exact type</returns>
-    public IEnumerable GetServices (Type type)
+    public ICollection GetServices (Type type)
     {
       lock (this)
       {
@@ -573,13 +581,34 @@ namespace Drareno.Services
 
 
 
-    private class ServiceEnumerable : IEnumerable
+    private class ServiceEnumerable : ICollection
     {
-      private IEnumerable _en = null;
+      private ICollection _en = null;
         
-      internal ServiceEnumerable (IEnumerable en)
+      internal ServiceEnumerable (ICollection en)
       {   
         _en = en;
+      }
+
+      public int Count
+      {
+        get { return (_en != null) ? _en.Count : 0; }
+      }
+
+      public bool IsSynchronized
+      {
+        get { return false; }
+      }
+
+      public object SyncRoot
+      {
+        get { return this; }
+      }
+
+      public void CopyTo (Array array, int index)
+      {
+        foreach (object service in this)
+          array.SetValue (service, index++);
       }
         
         

@@ -2,7 +2,6 @@ namespace Drareno.Forms.Xml
 {
 	using Drareno.Xml.Formatter;
 	using Drareno.Applic.Xml;
-	using Drareno.Collections;
 	using Drareno.Forms;
 
 	/// <summary>

@@ -1,0 +1,9 @@
+namespace Drareno.Services
+{
+	/// <summary>
+	/// Marker interface of every service the registry holds.
+	/// </summary>
+	public interface IService
+	{
+	}
+}
