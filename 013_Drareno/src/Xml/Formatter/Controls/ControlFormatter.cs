@@ -32,14 +32,18 @@ namespace Drareno.Xml.Formatter.Controls
 			XmlFormatter.Append(doc, e, "Font", c.Font);
 			XmlFormatter.Append(doc, e, "Enabled", c.Enabled);
 			XmlFormatter.Append(doc, e, "TabIndex", c.TabIndex);
-			if (c.Controls.Count > 0)
+			XmlElement controls = null;
+			foreach (Control child in c.Controls)
 			{
-				XmlElement controls = doc.CreateElement("Controls");
-				e.AppendChild(controls);
-				foreach (Control child in c.Controls)
+				// Children of non-public types (the edit and buttons of an UpDownBase) are parts
+				// the control's constructor creates itself.
+				if (!child.GetType().IsVisible) continue;
+				if (controls == null)
 				{
-					XmlFormatter.Format(doc, controls, child);
+					controls = doc.CreateElement("Controls");
+					e.AppendChild(controls);
 				}
+				XmlFormatter.Format(doc, controls, child);
 			}
 		}
 
