@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using RalraNor.Gear.SpiralBevelGear.Lib;
-using DrarenoInterface;
 
 namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 {
@@ -164,11 +163,11 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 					nonmoveCVHighRow, nonmoveCVHighColumn, 	Radius, ZCoord, bp.ToothNum, tno+1, concaveAngle, convexAngle);
 
 				concavePointsInUse[0,0]	=	new DrarenoBevelPoint(nominalPoints[0].X,nominalPoints[0].Y,nominalPoints[0].Z,
-					nominalPoints[0].I, nominalPoints[0].J, nominalPoints[0].K,nonmoveCCLowRow,nonmoveCCLowColumn,PointType.GoodPoint,FlankMode.ConcaveMode,tno+1);
+					nominalPoints[0].I, nominalPoints[0].J, nominalPoints[0].K,nonmoveCCLowRow,nonmoveCCLowColumn,PointType.TouchPoint,FlankMode.ConcaveFlank,tno+1);
 			
 				// The convex point reuses the concave row index, as passed here.
 				convexPointsInUse[0,0]=	new DrarenoBevelPoint(nominalPoints[1].X,nominalPoints[1].Y,nominalPoints[1].Z,
-					nominalPoints[1].I, nominalPoints[1].J, nominalPoints[1].K,nonmoveCCLowRow,nonmoveCVHighColumn,PointType.GoodPoint,FlankMode.ConvexMode,tno+1);
+					nominalPoints[1].I, nominalPoints[1].J, nominalPoints[1].K,nonmoveCCLowRow,nonmoveCVHighColumn,PointType.TouchPoint,FlankMode.ConvexFlank,tno+1);
 
 				if(isDebug)
 				{
@@ -243,7 +242,7 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 			I = X * System.Math.Cos(Angle) - Y * System.Math.Sin(Angle);
 			J = X * System.Math.Sin(Angle) + Y * System.Math.Cos(Angle);
 			K = ptsMatrix.ConcavePoints[intRefRowCC, intRefColumnCC].K;
-			TempPoints[0] = new DrarenoBevelPoint(U, V, W, I, J, K, intRefRowCC, intRefColumnCC, PointType.GoodPoint, FlankMode.ConcaveMode, intToothNo);
+			TempPoints[0] = new DrarenoBevelPoint(U, V, W, I, J, K, intRefRowCC, intRefColumnCC, PointType.TouchPoint, FlankMode.ConcaveFlank, intToothNo);
 
 			// Calculate Init Move Points
 			double halfAngle = bb.ConeFace.halfAngle * PI / 180.0;
@@ -281,7 +280,7 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 				* System.Math.Cos(halfAngle)) * System.Math.Sin(halfAngle);
 			// Move points carry a zero normal, because they are only targets for positioning
 			// moves.
-			points[0] = new DrarenoBevelPoint(X, Y, Z, 0.0, 0.0, 0.0, intRefRowCC, 0, PointType.SafeMovePoint, FlankMode.ConcaveMode, intToothNo);
+			points[0] = new DrarenoBevelPoint(X, Y, Z, 0.0, 0.0, 0.0, intRefRowCC, 0, PointType.MovePoint, FlankMode.ConcaveFlank, intToothNo);
 
 			// Tranform CV Points
 			Angle = convexAngle;
@@ -296,7 +295,7 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 			I = X * System.Math.Cos(Angle) - Y * System.Math.Sin(Angle);
 			J = X * System.Math.Sin(Angle) + Y * System.Math.Cos(Angle);
 			K = ptsMatrix.ConvexPoints[intRefRowCV, intRefColumnCV].K;
-			TempPoints[1] = new DrarenoBevelPoint(U, V, W, I, J, K, intRefRowCV, intRefColumnCV, PointType.GoodPoint, FlankMode.ConvexMode, intToothNo);
+			TempPoints[1] = new DrarenoBevelPoint(U, V, W, I, J, K, intRefRowCV, intRefColumnCV, PointType.TouchPoint, FlankMode.ConvexFlank, intToothNo);
 
 			// Calculate Init Move Points
 			halfAngle = bb.ConeFace.halfAngle * PI / 180.0;
@@ -325,7 +324,7 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 				* System.Math.Cos(halfAngle)) * System.Math.Cos(halfAngle)) * System.Math.Sin(angle);
 			Z = TempPoints[1].Z + (clearanceDist + prbDia / 2.0 + (dt2 - rad)
 				* System.Math.Cos(halfAngle)) * System.Math.Sin(halfAngle);
-			points[1] = new DrarenoBevelPoint(X, Y, Z, 0.0, 0.0, 0.0, intRefRowCV, 0, PointType.SafeMovePoint, FlankMode.ConvexMode, intToothNo);
+			points[1] = new DrarenoBevelPoint(X, Y, Z, 0.0, 0.0, 0.0, intRefRowCV, 0, PointType.MovePoint, FlankMode.ConvexFlank, intToothNo);
 			return (points);
 		}
 
@@ -424,7 +423,7 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 					pt.I	=	0;
 					pt.J	=	0;
 					pt.K	=	0;
-					points.Add(new DrarenoBevelPoint(pt.X, pt.Y, pt.Z, pt.I, pt.J, pt.K, 0, 0, PointType.SafeMovePoint, FlankMode.SafeMovementMode, tno + 1));
+					points.Add(new DrarenoBevelPoint(pt.X, pt.Y, pt.Z, pt.I, pt.J, pt.K, 0, 0, PointType.MovePoint, FlankMode.BothFlanks, tno + 1));
 				}
 			}
 			return points;
@@ -468,7 +467,7 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 			J = I * System.Math.Sin(Angle) + J * System.Math.Cos(Angle);
 			I = temp;
 
-			points[0] = new DrarenoBevelPoint(U,V,W,I,J,K,intRefRowCC, intRefColumnCC, PointType.GoodPoint, FlankMode.ConcaveMode, intToothNo);
+			points[0] = new DrarenoBevelPoint(U,V,W,I,J,K,intRefRowCC, intRefColumnCC, PointType.TouchPoint, FlankMode.ConcaveFlank, intToothNo);
 
 			// Tranform CV Points
 			Angle = convexAngle;
@@ -488,7 +487,7 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 			J = I * System.Math.Sin(Angle) + J * System.Math.Cos(Angle);
 			I = temp;
 
-			points[1] = new DrarenoBevelPoint(U,V,W,I,J,K,intRefRowCV, intRefColumnCV, PointType.GoodPoint, FlankMode.ConvexMode, intToothNo);
+			points[1] = new DrarenoBevelPoint(U,V,W,I,J,K,intRefRowCV, intRefColumnCV, PointType.TouchPoint, FlankMode.ConvexFlank, intToothNo);
 			return(points);
 		}
 
@@ -546,11 +545,11 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 				basicParameters.ConePitch.zCoordOfApex	=	basicParaArr[3];
 				basicParameters.ConeRoot.halfAngle		=	basicParaArr[4];
 				basicParameters.ConeRoot.zCoordOfApex	=	basicParaArr[5];
-				// 0 means left handed and any other value means right handed.
+				// 0 gives the internal orientation and any other value the external one.
 				if((int)basicParaArr[6] == 0)
-					basicParameters.Orientation				=	GearOrientation.LeftHanded;
+					basicParameters.Orientation				=	GearOrientation.Internal;
 				else
-					basicParameters.Orientation				=	GearOrientation.RightHanded;
+					basicParameters.Orientation				=	GearOrientation.External;
 				basicParameters.CorrectionValue				=	basicParaArr[7];
 				basicParameters.DifferenceAngle				=	basicParaArr[8];
 				basicParameters.MeanSpiralAngle				=	basicParaArr[9];
@@ -894,7 +893,7 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 			double[,]			nomPointRCT					=	new double[inspNum,6];
 
 			string				metricSystem			=	"N";
-			if (bvGear.BasicParams.Unit == BevelUnit.Metric)
+			if (bvGear.BasicParams.Unit == BevelUnit.mm)
 				metricSystem						=	"N";
 			else
 				metricSystem						=	"Y";
@@ -906,15 +905,15 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 			switch (bvGear.BasicParams.EvalStandard)
 			{
 
-				case EvaluationStandards.ISOStandard: // ISO
+				case EvaluationStandards.AGMA_2009: // ISO
 					StdtNum								=	0;
 					break;
 
-				case EvaluationStandards.AGMA:
+				case EvaluationStandards.AGMA_390_03A:
 					StdtNum								=	1;
 					break;
 
-				case EvaluationStandards.Gleason:
+				case EvaluationStandards.DIN_3965:
 					StdtNum								=	2;
 					break;
 			}
@@ -972,9 +971,9 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 				int					mJ			=	bvGear.MasterFlk.ConcaveRefPointLine;
 
 				// The master-flank reference column and line are 1-based, so 1 is subtracted to
-				// index the point matrix.
-				double				mPx			=	bvGear.MasterFlk.NominalPointsMatrix.ConcavePoints[mI-1,mJ-1].X;
-				double				mPy			=	bvGear.MasterFlk.NominalPointsMatrix.ConcavePoints[mI-1,mJ-1].Y;
+				// index the point matrix, which is [line, column].
+				double				mPx			=	bvGear.MasterFlk.NominalPointsMatrix.ConcavePoints[mJ-1,mI-1].X;
+				double				mPy			=	bvGear.MasterFlk.NominalPointsMatrix.ConcavePoints[mJ-1,mI-1].Y;
 
 				dm					=	2 * System.Math.Sqrt(mPx*mPx+mPy*mPy);
 				cy					=	0.5 * dm;
@@ -1126,10 +1125,10 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 					cosd		=	cosc;
 				}
 
-				// Wraps the angle between the measured point and the nominal flank into a single
-				// turn. For example, cosa 359 and cosd 1 give 538, IEEERemainder(538, 360) gives
-				// 178, and the result is -2 degrees.
-				ptl				=	System.Math.Abs(System.Math.IEEERemainder((cosa - cosd + 180), 360.0))-180;
+				// Wraps the signed angle between the measured point and the nominal flank into
+				// -180..180. For example, cosa 359 and cosd 1 give IEEERemainder(358, 360) = -2
+				// degrees.
+				ptl				=	System.Math.IEEERemainder((cosa - cosd), 360.0);
 
 				// calculate deviations of index
 				pticontr			=	tmp1 * ptl * RAD * cy;
@@ -1261,7 +1260,7 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 					cosd	=	cosc;
 				}
 
-				ptl		=	System.Math.Abs(System.Math.IEEERemainder((cosa - cosd + 180), 360.0))-180;
+				ptl		=	System.Math.IEEERemainder((cosa - cosd), 360.0);
 
 				// calculate deviations of index
 				pticontr		=	tmp1 * ptl * RAD * cy;
