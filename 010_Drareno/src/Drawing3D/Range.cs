@@ -1,5 +1,6 @@
 using System;
 using Drareno.Util;
+using Math = System.Math;
 
 namespace Drareno.Drawing3D
 {

@@ -164,7 +164,7 @@ namespace Drareno.Pages
             }
             switch (AlignedAttrib.ToVertAlign(align))
             {
-                case VertAlign.Center: y = h / 2; break;
+                case VertAlign.Middle: y = h / 2; break;
                 case VertAlign.Bottom: y = h; break;
             }
             // Goes through page coordinates so that dest and this frame need not share a parent.
@@ -246,7 +246,7 @@ namespace Drareno.Pages
 		private Align GetAlign()
 		{
 			Align align = _frame.Attributes.Align;
-			if (align == Align.Undefined)
+			if (align == Align.None)
 			{
 				FrameDrawContext fdc = Parent as FrameDrawContext;
 				if (fdc != null)

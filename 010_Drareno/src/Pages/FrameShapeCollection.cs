@@ -53,7 +53,7 @@ namespace Drareno.Pages
 				if (value != null) {
 					lock(this) {
 						_list[index] = value;
-						FireChangedEvent(CollectionOpCode.Update, value);
+						FireChangedEvent(CollectionOpCode.ItemChanged, value);
 					}
 				}
 			}
@@ -167,7 +167,7 @@ namespace Drareno.Pages
 					SetParent(child);
 					ret = _list.Add(child);
 					CheckName(child);
-					FireChangedEvent(CollectionOpCode.Add, child);
+					FireChangedEvent(CollectionOpCode.ItemAdded, child);
 				}
 			}
 			return ret;
@@ -183,7 +183,7 @@ namespace Drareno.Pages
 					_list.Remove(child);
 					_list.Insert(index, child);
 				    CheckName(child);
-					FireChangedEvent(CollectionOpCode.Add, child);
+					FireChangedEvent(CollectionOpCode.ItemAdded, child);
 				}
 			}
 		}
@@ -198,7 +198,7 @@ namespace Drareno.Pages
 					// being rejected.
 					_list.Insert(_list.Count, child);
 				    CheckName(child);
-					FireChangedEvent(CollectionOpCode.Add, child);
+					FireChangedEvent(CollectionOpCode.ItemAdded, child);
 				}
 			}
 		}
@@ -215,7 +215,7 @@ namespace Drareno.Pages
 					// see the shape detached.
 					child.Parent = null;
 					_list.Remove(child);
-					FireChangedEvent(CollectionOpCode.Remove, child);
+					FireChangedEvent(CollectionOpCode.ItemRemoved, child);
 				}
 			}
 		}

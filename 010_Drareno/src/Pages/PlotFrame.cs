@@ -25,7 +25,7 @@ namespace Drareno.Pages
     public PlotFrame (string name,float x,float y,float w,float h,float phi):base (name,x,y,w,h,phi) {}
     public PlotFrame (string name,RectF r):base (name,r) {}
 
-    [Editor (typeof (CollectionEditor),typeof (System.Drawing.Design.UITypeEditor))]
+    [Editor (typeof (Drareno.Drawing.Design.CollectionEditor),typeof (System.Drawing.Design.UITypeEditor))]
     public override ICollection AliasElements
     {
       get

@@ -56,7 +56,7 @@ namespace Drareno.Pages
         {
             // When the selected frame is removed, the first frame becomes selected so _selected
             // never points at a removed shape.
-            if ((args.Tag == CollectionOpCode.Removed) && (_selected == args.Item))
+            if ((args.Tag == CollectionOpCode.ItemRemoved) && (_selected == args.Item))
             {
                 SwitchTo(0);
             }

@@ -82,8 +82,8 @@ namespace Drareno.Plotting
 		[Category("Format")]
 		public Unit Unit
 		{
-			get { return _metric ? Unit.Metric : Unit.English; }
-			set { _metric = (value != Unit.English); }
+			get { return _metric ? Unit.Millimeter : Unit.Inch; }
+			set { _metric = (value != Unit.Inch); }
 		}
 		[Browsable(false)]
 		public bool Metric {
@@ -168,7 +168,7 @@ namespace Drareno.Plotting
 				X           = 0;
 				Y           = 0;
 				Factor      = 1;
-				NumberStyle = NumberStyle.Generic;
+				NumberStyle = NumberStyle.General;
 				// Reset defaults to metric, which IsEmpty relies on.
 				Metric      = true;
 				Prefix      = UnitPrefix.None;

@@ -17,7 +17,7 @@ namespace Drareno.Plotting
 
 			curve.Name = name;
 			_list.Add  (name, curve);
-			FireChangedEvent (Drareno.Collections.CollectionOpCode.Insert, curve);
+			FireChangedEvent (Drareno.Collections.CollectionOpCode.ItemAdded, curve);
 		}
 
 		public bool Clear (string name)
@@ -28,7 +28,7 @@ namespace Drareno.Plotting
 				// Only points are cleared; the curve stays listed. Returns false for an unknown
 				// name.
 				curve.Points.Clear ();
-				FireChangedEvent (Drareno.Collections.CollectionOpCode.Update, curve);
+				FireChangedEvent (Drareno.Collections.CollectionOpCode.ItemChanged, curve);
 			}
 			return (curve != null);
 		}

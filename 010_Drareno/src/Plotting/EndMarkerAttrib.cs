@@ -25,7 +25,7 @@ namespace Drareno.Plotting
 			_mode   = 0;
 			// The default alignment must stay equal to the one checked in IsEmpty and restored by
 			// Set(null), or a fresh attribute would not read as empty.
-			_align  = (Align)HorAlign.Left|(Align)VertAlign.Center;
+			_align  = (Align)HorAlign.Left|(Align)VertAlign.Middle;
 		}
 
 		public EndMarkerAttrib(int mrk, int mode, Align align)
@@ -77,7 +77,7 @@ namespace Drareno.Plotting
 			get {
 				return (
 					_marker.Id == 0 && _mode == 0 &&
-					_align == ((Align)HorAlign.Left|(Align)VertAlign.Center)
+					_align == ((Align)HorAlign.Left|(Align)VertAlign.Middle)
 				);
 			}
 		}
@@ -96,7 +96,7 @@ namespace Drareno.Plotting
 				// Passing null resets every field to the defaults used by IsEmpty.
 				_marker.Id = 0;
 				_mode      = 0;
-				_align     = (Align)HorAlign.Left|(Align)VertAlign.Center;
+				_align     = (Align)HorAlign.Left|(Align)VertAlign.Middle;
 			}
 		}
 

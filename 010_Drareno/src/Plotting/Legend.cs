@@ -193,8 +193,8 @@ namespace Drareno.Plotting
 					if(_selected >= -1){
 						SelectionState s = 
 							(_selected == 0 ? 
-								SelectionState.EndPoints : 
-									SelectionState.Selected);
+								SelectionState.Active : 
+									SelectionState.Passive);
 						ShapeDrawUtil.DrawDot(gc, s, _bx, _by);
 						int ii = 1;
 						float bx = _bx;
@@ -203,14 +203,14 @@ namespace Drareno.Plotting
 							bx = bx + pt.X;
 							by = by + pt.Y;
 							s = (ii == _selected) ? 
-								SelectionState.EndPoints : 
-									SelectionState.Selected;
+								SelectionState.Active : 
+									SelectionState.Passive;
 							ShapeDrawUtil.DrawDot(gc, s, bx, by);
 							ii++;
 						}
 						s = (ii == _selected) ? 
-							SelectionState.EndPoints : 
-								SelectionState.Selected;
+							SelectionState.Active : 
+								SelectionState.Passive;
 						ShapeDrawUtil.DrawDot(gc, s, ex, ey);
 					}
 				}

@@ -29,7 +29,7 @@ namespace Drareno.Plotting
 				_list[index] = value;
 				// Unlike Add, the setter accepts null and duplicates, and it notifies with the
 				// index instead of the item.
-				FireChangedEvent(CollectionOpCode.SET, index);
+				FireChangedEvent(CollectionOpCode.ItemChanged, index);
 			}
 		}
 
@@ -58,7 +58,7 @@ namespace Drareno.Plotting
 			if (child != null && !_list.Contains(child))
 			{
 				int rc	= _list.Add(child);
-				FireChangedEvent(CollectionOpCode.ADD, child);
+				FireChangedEvent(CollectionOpCode.ItemAdded, child);
 				return rc;
 			}
 			return -1;
@@ -96,7 +96,7 @@ namespace Drareno.Plotting
 			if (child != null)
 			{
 				_list.Insert(index, child);
-				FireChangedEvent(CollectionOpCode.ADD, child);
+				FireChangedEvent(CollectionOpCode.ItemAdded, child);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace Drareno.Plotting
 			if (child != null && _list.Contains(child))
 			{
 				_list.Remove(child);
-				FireChangedEvent(CollectionOpCode.REMOVE, child);
+				FireChangedEvent(CollectionOpCode.ItemRemoved, child);
 			}
 		}
 

@@ -7,7 +7,6 @@ namespace Drareno.Plotting
   using Drareno.Collections;
   using Drareno.Drawing;
   using Drareno.Pages;
-  using Design=Drareno.Drawing.Design;
 
   using PEditor = System.Drawing.Design.UITypeEditor;
 
@@ -93,7 +92,7 @@ namespace Drareno.Plotting
       }
     }
 
-    [Editor(typeof(Design.CollectionEditor), typeof(PEditor))]
+    [Editor(typeof(Drareno.Drawing.Design.CollectionEditor), typeof(PEditor))]
     public override ICollection AliasElements
     {
       get

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Drareno.Collections;
 using Drareno.Drawing;
-using Design=Drareno.Drawing.Design;
 
 namespace Drareno.Plotting
 {
@@ -25,7 +24,7 @@ namespace Drareno.Plotting
     }
 
     [Category("Content"),
-    TypeConverter(typeof(Design.MarkerConverter))]
+    TypeConverter(typeof(Drareno.Drawing.Design.MarkerConverter))]
     public int Id
     {
       get

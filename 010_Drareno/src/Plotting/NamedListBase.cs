@@ -118,7 +118,7 @@ namespace Drareno.Plotting
 			if( o != null )
 			{
 				_list.Remove( name );
-				FireChangedEvent( Drareno.Collections.CollectionOpCode.Remove, o );
+				FireChangedEvent( Drareno.Collections.CollectionOpCode.ItemRemoved, o );
 				return true;
 			}
 			else return false;

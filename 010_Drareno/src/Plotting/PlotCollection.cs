@@ -17,7 +17,7 @@ namespace Drareno.Plotting
 	/// PlotCollection.
 	/// </summary>
 	[System.ComponentModel.Editor(typeof(PlotCollectionEditor), typeof(UITypeEditor))]
-	public class PlotCollection : ListBase
+	public class PlotCollection : ListBase, IList
 	{
 		/// <summary>
 		/// Element type that every plot must be assignable to; when null, the type of the first
@@ -44,7 +44,7 @@ namespace Drareno.Plotting
 			set {
 				if (value != null && CheckType(value)) {
 					_list[index] = value;
-					FireChangedEvent(Drareno.Collections.CollectionOpCode.Update, value);
+					FireChangedEvent(Drareno.Collections.CollectionOpCode.ItemChanged, value);
 				}
 			}
 		}
@@ -67,7 +67,7 @@ namespace Drareno.Plotting
 		/// </summary>
 		private void OnPlotChanged(object source, System.EventArgs args)
 		{
-			FireChangedEvent(Drareno.Collections.CollectionOpCode.Update, this);
+			FireChangedEvent(Drareno.Collections.CollectionOpCode.ItemChanged, this);
 		}
 		/// <summary>
 		/// Has a side effect: with no type set yet, the first checked plot fixes the element type
@@ -98,7 +98,7 @@ namespace Drareno.Plotting
 				ret = _list.Add(child);
 				// A change inside any held plot is reported as an Update of the whole collection.
 				child.Changed += new System.EventHandler(OnPlotChanged);
-				FireChangedEvent(Drareno.Collections.CollectionOpCode.Add, child);
+				FireChangedEvent(Drareno.Collections.CollectionOpCode.ItemAdded, child);
 			}
 			return ret;
 		}
@@ -160,7 +160,7 @@ namespace Drareno.Plotting
 			if (child != null && !_list.Contains(child) && CheckType(child)) {
 				if (index >= 0 && index <= _list.Count) {
 					_list.Insert(index, child);
-					FireChangedEvent(Drareno.Collections.CollectionOpCode.Add, child);
+					FireChangedEvent(Drareno.Collections.CollectionOpCode.ItemAdded, child);
 				}
 			}
 		}
@@ -178,7 +178,7 @@ namespace Drareno.Plotting
 				// Unsubscribing with a new delegate works because delegate removal compares target
 				// and method.
 				child.Changed -= new System.EventHandler(OnPlotChanged);
-				FireChangedEvent(Drareno.Collections.CollectionOpCode.Remove, child);
+				FireChangedEvent(Drareno.Collections.CollectionOpCode.ItemRemoved, child);
 			}
 		}
 		
@@ -196,7 +196,7 @@ namespace Drareno.Plotting
 					child = this[index];
 					_list.RemoveAt(index);
 					child.Changed -= new System.EventHandler(OnPlotChanged);
-					FireChangedEvent(Drareno.Collections.CollectionOpCode.Remove, child);
+					FireChangedEvent(Drareno.Collections.CollectionOpCode.ItemRemoved, child);
 				}
 			}
 		}

@@ -1,6 +1,7 @@
 using System;
 using Drareno.Shapes;
 using Drareno.Drawing;
+using Drareno.Collections;
 
 namespace Drareno.Plotting
 {
@@ -41,7 +42,7 @@ namespace Drareno.Plotting
 				_list.Remove( name );
 			}
 			_list.Add( name, circ );
-			FireChangedEvent( CollectionOpCode.Add, circ );
+			FireChangedEvent( CollectionOpCode.ItemAdded, circ );
 			return preExisting;
 		}
 

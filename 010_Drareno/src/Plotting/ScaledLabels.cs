@@ -64,7 +64,7 @@ namespace Drareno.Plotting
 				_list.Remove( name );
 			}
 			_list.Add( name, shape );
-			FireChangedEvent( CollectionOpCode.Add, shape );
+			FireChangedEvent( CollectionOpCode.ItemAdded, shape );
 			return preExisting;
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using Drareno.Shapes;
 using Drareno.Drawing;
+using Drareno.Collections;
 
 
 namespace Drareno.Plotting
@@ -42,7 +43,7 @@ namespace Drareno.Plotting
 				_list.Remove( name );
 			}
 			_list.Add( name, line );
-			FireChangedEvent( CollectionOpCode.Add, line );
+			FireChangedEvent( CollectionOpCode.ItemAdded, line );
 			// Returns true when an entry was replaced, not when the add succeeded.
 			return preExisting;
 		}

@@ -120,7 +120,7 @@ namespace Drareno.Plotting3D
 				if (_order != value)
 				{
 					_order = value;
-					FireChangedEvent (Drareno.Collections.CollectionOpCode.Update, this);
+					FireChangedEvent (Drareno.Collections.CollectionOpCode.ItemChanged, this);
 				}
 			}
 		}
@@ -226,7 +226,7 @@ namespace Drareno.Plotting3D
 							PlotCurve3D curve = GetByIndex (i);
 							curve.PointsOnGrid = _grid;
 						}
-						FireChangedEvent (Drareno.Collections.CollectionOpCode.Update, this);
+						FireChangedEvent (Drareno.Collections.CollectionOpCode.ItemChanged, this);
 					}
 				}
 			}
@@ -254,7 +254,7 @@ namespace Drareno.Plotting3D
 							PlotCurve3D curve = GetByIndex (i);
 							curve.InterpolationMode = _mode;
 						}
-						FireChangedEvent (Drareno.Collections.CollectionOpCode.Update, this);
+						FireChangedEvent (Drareno.Collections.CollectionOpCode.ItemChanged, this);
 					}
 				}
 			}
@@ -276,7 +276,7 @@ namespace Drareno.Plotting3D
 					curve.PointsOnGrid       = _grid;
 					curve.InterpolationMode = _mode;
 				}
-				FireChangedEvent (Drareno.Collections.CollectionOpCode.Update, this);
+				FireChangedEvent (Drareno.Collections.CollectionOpCode.ItemChanged, this);
 			}
 		}
 
@@ -301,7 +301,7 @@ namespace Drareno.Plotting3D
 			curve.PointsOnGrid = _grid;
 			curve.InterpolationMode = _mode;
 			curve.Changed += new EventHandler (OnCurveChanged); 
-			FireChangedEvent (Drareno.Collections.CollectionOpCode.Insert, curve);
+			FireChangedEvent (Drareno.Collections.CollectionOpCode.ItemAdded, curve);
 		}
 
 		public override object Add (string name)
@@ -322,14 +322,14 @@ namespace Drareno.Plotting3D
 				curve.Points.Clear ();
 				// Grid points are reset as well, since they come from the cleared points.
 				curve.ResetGridPoints ();
-				FireChangedEvent (Drareno.Collections.CollectionOpCode.Update, curve);
+				FireChangedEvent (Drareno.Collections.CollectionOpCode.ItemChanged, curve);
 			}
 			return (curve != null);
 		}
 
 		private void OnCurveChanged (object source, EventArgs args)
 		{
-			FireChangedEvent (Drareno.Collections.CollectionOpCode.Update, source);
+			FireChangedEvent (Drareno.Collections.CollectionOpCode.ItemChanged, source);
 		}
 	}
 }

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using Drareno.Drawing;
 using Drareno.Shapes;
 using Drareno.Util;
+using Math = System.Math;
 
 namespace Drareno.Shapes
 {

@@ -246,7 +246,7 @@ namespace Drareno.Shapes
 			{
 				t = _attrib.Align.ToString();
 			}
-			if (_attrib.ImageAlign != ImageAlign.Center)
+			if (_attrib.ImageAlign != ImageAlign.None)
 			{
 				if (t.Length > 0)
 					t = t + "; " + _attrib.ImageAlign.ToString();

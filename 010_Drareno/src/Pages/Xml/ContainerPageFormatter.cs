@@ -30,7 +30,7 @@ namespace Drareno.Pages.Xml
 			XmlFormatter.Append( doc, elt, "PageCount", page.PageCount );
 			XmlFormatter.Append( doc, elt, "RotateLeft", page.RotateLeft );
 			string optstr = XmlFormatterAbstr.GetRootAttribute( doc, XmlFormatUtil.OPTIONS );
-			bool pgs = XmlFormatUtil.Contains( optstr, XmlFormatOptions.AllFrames );
+			bool pgs = XmlFormatUtil.Contains( optstr, XmlFormatOptions.IncludePages );
 			IPage[] pages = page.PageArray;
 			if ( !pgs )
 			{

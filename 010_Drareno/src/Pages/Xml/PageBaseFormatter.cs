@@ -73,7 +73,7 @@ namespace Drareno.Pages.Xml
 			if ( page.DrawContext!=null )
 			{
 				string optstr = XmlFormatterAbstr.GetRootAttribute( doc, XmlFormatUtil.OPTIONS );
-				bool allDc = XmlFormatUtil.Contains( optstr, XmlFormatOptions.AllDrawContexts );
+				bool allDc = XmlFormatUtil.Contains( optstr, XmlFormatOptions.IncludeDrawContext );
 				if ( allDc )
 				{
 					XmlFormatter.Append( doc, elt, "DrawContext", page.DrawContext );

@@ -36,7 +36,7 @@ namespace Drareno.Pages.Xml
           // Plot attributes are written only when the document root's options include
           // FramesSettings; otherwise they are left out and loading keeps the frame's own.
           string opt = XmlFormatterAbstr.GetRootAttribute(doc, XmlFormatUtil.OPTIONS);  
-          bool full = XmlFormatUtil.Contains(opt, XmlFormatOptions.FramesSettings);          
+          bool full = XmlFormatUtil.Contains(opt, XmlFormatOptions.IncludePlotAttribs);          
           if(full)
           {
               XmlFormatter.Append(doc, extNode, "PlotAttribs", fr.PlotAttribs);

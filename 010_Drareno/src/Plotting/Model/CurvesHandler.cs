@@ -13,14 +13,14 @@ namespace Drareno.Plotting.Model
   {
     // Usefull align constants
     private static Align[] DIRECTIONS = new Align[8]{
-      Align.CenterRight, // ORI_LEFT
-      Align.LowerCenter, // ORI_BOTTOM
-      Align.LowerRight,  // ORI_BOTTOM_LEFT
-      Align.LowerLeft,   // ORI_BOTTOM_RIGHT
-      Align.UpperLeft,   // ORI_TOP_RIGHT
-      Align.UpperCenter, // ORI_TOP
-      Align.CenterLeft,  // ORI_RIGHT
-      Align.UpperRight   // ORI_TOP_LEFT
+      Align.MiddleRight, // ORI_LEFT
+      Align.BottomCenter, // ORI_BOTTOM
+      Align.BottomRight,  // ORI_BOTTOM_LEFT
+      Align.BottomLeft,   // ORI_BOTTOM_RIGHT
+      Align.TopLeft,   // ORI_TOP_RIGHT
+      Align.TopCenter, // ORI_TOP
+      Align.MiddleLeft,  // ORI_RIGHT
+      Align.TopRight   // ORI_TOP_LEFT
     };
 
     /// <summary>

@@ -878,7 +878,7 @@ namespace Drareno.Plotting.Model
 		{
 			// The marker name is parsed before the frame lookup, so the log shows the parsed
 			// marker id.
-			MarkerId mi = MarkerAttrib.ParseMarkerId ( marker );
+			MarkerId mi = Drareno.Drawing.MarkerAttrib.ParseMarkerId ( marker );
 			if ( Logging ) LogDebug ( "AddTblMrkItem", FormatTable(path,row,col)+", mrk="+mi+", fill="+filled+", pen="+pen+", brush="+brush );
 			ITableFrame frame = GetFrame ( path ) as ITableFrame;
 			if ( frame != null )
@@ -889,7 +889,7 @@ namespace Drareno.Plotting.Model
 					TableItem cell = cellRow[col-1];
 					if ( cell != null )
 					{
-						MarkerAttrib ma = new MarkerAttrib ( mi );
+						Drareno.Drawing.MarkerAttrib ma = new Drareno.Drawing.MarkerAttrib ( mi );
 						// The pen and brush aliases are resolved as given. Filled decides whether
 						// the brush is used for the marker.
 						ma.Pen = GetPen ( pen );

@@ -1,6 +1,6 @@
 using System.Xml;
 using Drareno.Xml.Formatter.Collections;
-using DrarenoDict = Drareno.Collections.NamedListBase;
+using DrarenoDict = Drareno.Plotting.NamedListBase;
 
 namespace Drareno.Plotting.Xml
 {

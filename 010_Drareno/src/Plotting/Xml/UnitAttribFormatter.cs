@@ -35,7 +35,7 @@ namespace Drareno.Plotting.Xml {
             if (xobj.FractDigits != 1) {
 				tnode.SetAttribute("Fract", XmlUtil.FromInt(xobj.FractDigits));
 			}			
-            if (xobj.NumberStyle != NumberStyle.Fixed) {
+            if (xobj.NumberStyle != NumberStyle.Fixpoint) {
 				tnode.SetAttribute("Style", xobj.NumberStyle.ToString());
 			}			
 			if (!xobj.Metric) {

@@ -125,7 +125,7 @@ namespace Drareno.Plotting3D.Cyl
 		[Category("Text")] 
 		public TextStyle TextStyle
 		{
-			get { return _views != null ? _views.TextStyle : TextStyle.Regular;} 
+			get { return _views != null ? _views.TextStyle : TextStyle.None;} 
 			set
 			{ 
 				if (_views != null) 

@@ -3,6 +3,7 @@ using System.Collections;
 
 
 using Drareno.Util;
+using Math = System.Math;
 using Drareno.Collections;
 using Drareno.Drawing;
 using Drareno.Alias;

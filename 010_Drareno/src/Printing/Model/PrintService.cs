@@ -413,7 +413,7 @@ namespace Drareno.Printing.Model
                 try
                 {
                     strategy = new XmlLoaderStrategy(
-                       this, XmlFormatOptions.StoreNone, DrawContext.DefaultContext);
+                       this, XmlFormatOptions.None, DrawContext.DefaultContext);
                     PageUtil.Load(fileNames, strategy);
                     foreach (IReport report in strategy.Reports)
                     {
@@ -574,7 +574,7 @@ namespace Drareno.Printing.Model
                 // Each page entry is named by its page number, so page 3 becomes "3" plus the page
                 // extension. Two pages with the same number would get the same entry name.
                 arch.Save(p, p.PageNumber + FileUtil.PAGE_EXT,
-                   XmlFormatOptions.ElementsAsSpecified);
+                   XmlFormatOptions.None);
             }
             arch.Close();
         }
@@ -1175,7 +1175,7 @@ namespace Drareno.Printing.Model
                     // The image shape fills the whole frame from the origin, using the requested
                     // width and height.
                     DImageShape shape = new DImageShape(new RectF(0, 0, (float) width, (float) height), image);
-                    shape.ImageAlign = ImageAlign.MatrixZoom;
+                    shape.ImageAlign = ImageAlign.Maximized;
                     shape.BorderStyle = BorderStyle.Dotted;
                     frame.Shapes.Add(shape);
                     InsertFrame(report, entryId, entryOrd, label, frame);

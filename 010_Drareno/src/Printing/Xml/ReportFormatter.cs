@@ -40,7 +40,7 @@ namespace Drareno.Printing.Xml
 			// of the XML.
 			string opts = GetRootAttribute( doc, Drareno.Drawing.XmlFormatUtil.OPTIONS );
 
-			bool strm = XmlFormatUtil.Contains( opts, XmlFormatOptions.Stream );
+			bool strm = XmlFormatUtil.Contains( opts, XmlFormatOptions.IncludeDrawContext );
 			if( strm )
 			{
 				XmlFormatter.Append( doc, elt, "DrawContext", report.DrawContext );
@@ -54,7 +54,7 @@ namespace Drareno.Printing.Xml
 					// when StreamTemplates is requested, or when the lookup throws; otherwise only
 					// the file name is written and the template must be found by name on load.
 					strm = TemplateContainer.Instance.Get( report.TemplateFile ) == null
-						|| XmlFormatUtil.Contains( opts, XmlFormatOptions.StreamTemplates );
+						|| XmlFormatUtil.Contains( opts, XmlFormatOptions.IncludeTemplate );
 				} catch( Exception )
 				{
 					strm = true;

@@ -61,7 +61,7 @@ namespace Drareno.Plotting3D.Cyl.Xml
 
       // The plot attributes are written only when the document's root options contain DRAWATTRIB.
       string opts = XmlFormatterAbstr.GetRootAttribute(doc, XmlFormatUtil.OPTIONS);
-      bool xdraw = XmlFormatUtil.Contains(opts, XmlFormatOptions.DRAWATTRIB);
+      bool xdraw = XmlFormatUtil.Contains(opts, XmlFormatOptions.IncludePlotAttribs);
 
       if (xdraw)
       {

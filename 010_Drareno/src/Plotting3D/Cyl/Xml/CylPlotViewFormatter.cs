@@ -29,7 +29,7 @@ namespace Drareno.Plotting3D.Cyl.Xml
       PenBrushFormatter.FormatPen(doc, elt, "AxisPen", view.AxisPen);
       XmlFormatter.Append(doc, elt, "TextColor", view.TextColor);
       // Default text style and a null font are left out, so reading leaves the view's defaults.
-      if (view.TextStyle!=TextStyle.Default)
+      if (view.TextStyle!=TextStyle.None)
         XmlFormatter.Append(doc, elt, "TextStyle", view.TextStyle);
       if (view.Font!=null)
         XmlFormatter.Append(doc, elt, "Font", view.Font);
