@@ -265,7 +265,7 @@ namespace RalraNor.Gear
             {
                 mc = cmd.ModalCommand;
                 // Any other mode value leaves the mode change at its default.
-                if (mode == SpiralBevelGear.Lib.ManualDCCMode.MANUAL)
+                if (mode == SpiralBevelGear.Lib.ManualDCCMode.Manual)
                     mc.ManDCCMode = DCCMODE.MANUAL;
                 else if (mode == SpiralBevelGear.Lib.ManualDCCMode.DCC)
                     mc.ManDCCMode = DCCMODE.DCC;
@@ -330,7 +330,7 @@ namespace RalraNor.Gear
             string str1 = String.Format("{0:F7}", data[0]);
             string str2 = String.Format("{0:F7}", data[1]);
             string str3 = String.Format("{0:F7}", data[2]);
-            cmd = cmds.Add(OBTYPE.TIP, true);
+            cmd = cmds.Add(OBTYPE.ACTIVATE_TIP, true);
             if (cmd != null)
             {
                 // A wrist probe uses the A0B0 tip ID. Otherwise the tip ID is TIP1.
@@ -364,7 +364,7 @@ namespace RalraNor.Gear
             string str1 = String.Format("{0:F7}", data[0]);
             string str2 = String.Format("{0:F7}", data[1]);
             string str3 = String.Format("{0:F7}", data[2]);
-            cmd = cmds.Add(OBTYPE.TIP, true);
+            cmd = cmds.Add(OBTYPE.ACTIVATE_TIP, true);
             if (cmd != null)
             {
                 if (HasWrist)
@@ -410,7 +410,7 @@ namespace RalraNor.Gear
             else
                 outin = "IN";
 
-            cmd = cmds.Add(OBTYPE.DATUM_CYLINDER, true);
+            cmd = cmds.Add(OBTYPE.FEAT_CYLINDER, true);
             if (cmd != null)
             {
                 cmd.ID = FeatID;
@@ -452,7 +452,7 @@ namespace RalraNor.Gear
             SetInsertionAtEnd();
 
             Commands cmds = partProgram.Commands;
-            Command cmd = cmds.Add(OBTYPE.DATUM_CYLINDER, true);
+            Command cmd = cmds.Add(OBTYPE.FEAT_CYLINDER, true);
             Command cmd2 = null;
             double[] angles = new double[3] { 0, 0, 1 };
 
@@ -540,7 +540,7 @@ namespace RalraNor.Gear
 
             double[] angles = new double[3] { 0, 0, 1 };
 
-            cmd = cmds.Add(OBTYPE.DATUM_CYLINDER, true);
+            cmd = cmds.Add(OBTYPE.FEAT_CYLINDER, true);
             if (cmd != null)
             {
                 cmd.ID = FeatID;
@@ -597,7 +597,7 @@ namespace RalraNor.Gear
                     jStr = String.Format("{0:F6}", ((RalraNor.Gear.SpiralBevelGear.Lib.DrarenoBevelPoint)SafeMovePoints[i]).J);
                     kStr = String.Format("{0:F6}", ((RalraNor.Gear.SpiralBevelGear.Lib.DrarenoBevelPoint)SafeMovePoints[i]).K);
 
-                    cmd = cmds.Add(OBTYPE.ABSMOVE, true);
+                    cmd = cmds.Add(OBTYPE.MOVE_POINT_COMMAND, true);
                     cmd.PutText(xStr, ENUM_FIELD_TYPES.FLD_X, 1);
                     cmd.PutText(yStr, ENUM_FIELD_TYPES.FLD_Y, 1);
                     cmd.PutText(zStr, ENUM_FIELD_TYPES.FLD_Z, 1);
@@ -627,7 +627,7 @@ namespace RalraNor.Gear
             string jStr = String.Format("{0:F6}", mvPoint.J);
             string kStr = String.Format("{0:F6}", mvPoint.K);
 
-            Command cmd_move = cmds.Add(OBTYPE.ABSMOVE, true);
+            Command cmd_move = cmds.Add(OBTYPE.MOVE_POINT_COMMAND, true);
             cmd_move.PutText(xStr, ENUM_FIELD_TYPES.FLD_X, 1);
             cmd_move.PutText(yStr, ENUM_FIELD_TYPES.FLD_Y, 1);
             cmd_move.PutText(zStr, ENUM_FIELD_TYPES.FLD_Z, 1);
@@ -737,7 +737,7 @@ namespace RalraNor.Gear
             SetInsertionAtEnd();
             // The alignment commands are added with false and do not move the insertion point, so
             // the caller must place commands that follow.
-            cmd = cmds.Add(OBTYPE.ALIGN_START, false);
+            cmd = cmds.Add(OBTYPE.START_ALIGNMENT, false);
             if (cmd != null)
             {
                 cmd.ID = AlignID;
@@ -759,7 +759,7 @@ namespace RalraNor.Gear
 
             cmds = partProgram.Commands;
             SetInsertionAtEnd();
-            cmd = cmds.Add(OBTYPE.ALIGN_LEVEL, false);
+            cmd = cmds.Add(OBTYPE.LEVEL_ALIGNMENT, false);
             if (cmd != null)
             {
                 ac = cmd.AlignmentCommand;

@@ -22,7 +22,7 @@ namespace RalraNor.Gear
 
             // This is added with false, unlike most inserts here. On a null result the method
             // returns null with no fields set.
-            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_ALIGN, false);
+            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.START_ALIGNMENT, false);
             if (cmd != null)
             {
                 PCDLRN.AlignCmnd astuffs = cmd.AlignmentCommand;
@@ -42,7 +42,7 @@ namespace RalraNor.Gear
             PCDLRN.Commands commands = partProgram.Commands;
             SetInsertionAtEnd();
 
-            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_ALIGNEND, false);
+            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.END_ALIGNMENT, false);
             // The insertion point is moved before any null check. AlignID and InitAlignID are
             // never written to the command.
             commands.InsertionPointAfter(cmd);
@@ -206,7 +206,7 @@ namespace RalraNor.Gear
             PCDLRN.Commands commands = partProgram.Commands;
             SetInsertionAtEnd();
 
-            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_COMMENT, true);
+            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.COMMENT, true);
 
             if (cmd != null)
             {
@@ -362,7 +362,7 @@ namespace RalraNor.Gear
             SetInsertionAtEnd();
 
             PCDLRN.Commands commands = partProgram.Commands;
-            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_PLANE, true);
+            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.FEAT_PLANE, true);
             if (cmd != null)
             {
                 cmd.ID = FeatID;
@@ -386,14 +386,14 @@ namespace RalraNor.Gear
                             tmpcmd.Mark();
                         }
                     }
-                    PCDLRN.Command tcmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_HIT, true);
+                    PCDLRN.Command tcmd = commands.Add(PCDLRN.OBTYPE.HIT, true);
                     tcmd.Mark();
                 }
                 string value = string.Format("{0}", HitNum);
                 // The hit count is written only after the hit commands exist. HitNum = 0 still
                 // produces a plane header and a finish command with no hits between them.
                 cmd.PutText(value, PCDLRN.ENUM_FIELD_TYPES.PCD_OUTPUT, 0);
-                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_FINISH, true);
+                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.ENDEF, true);
                 pcmd.Mark();
 
                 cmd.Mark();
@@ -446,7 +446,7 @@ namespace RalraNor.Gear
             {
                 ctype = 1;
             }
-            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_CIRCLE, true);
+            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.FEAT_CIRCLE, true);
             if (cmd != null)
             {
                 cmd.ID = FeatID;
@@ -466,7 +466,7 @@ namespace RalraNor.Gear
                             tmpcmd.Mark();
                         }
                     }
-                    PCDLRN.Command tcmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_HIT, true);
+                    PCDLRN.Command tcmd = commands.Add(PCDLRN.OBTYPE.HIT, true);
                     tcmd.Mark();
                 }
                 // This sets the same IN/OUT choice as InsertCircleCommand, but by toggle index
@@ -474,7 +474,7 @@ namespace RalraNor.Gear
                 cmd.SetToggleString(ctype, PCDLRN.ENUM_FIELD_TYPES.PCD_INOUT, 0);
                 string value = string.Format("{0}", HitNum);
                 cmd.PutText(value, PCDLRN.ENUM_FIELD_TYPES.PCD_OUTPUT, 0);
-                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_FINISH, true);
+                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.ENDEF, true);
                 pcmd.Mark();
                 cmd.Mark();
                 commands.InsertionPointAfter(pcmd);
@@ -504,7 +504,7 @@ namespace RalraNor.Gear
                 cmd.ID = featID;
                 for (int i = 0; i < hitNum; i++)
                 {
-                    PCDLRN.Command tmp = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_HIT, true);
+                    PCDLRN.Command tmp = commands.Add(PCDLRN.OBTYPE.HIT, true);
                     // Every hit is filled with a zero location and a zero vector, so real values
                     // must be written in later.
                     tmp.PutText("0.0", PCDLRN.ENUM_FIELD_TYPES.PCD_X_LOC, 1);
@@ -515,7 +515,7 @@ namespace RalraNor.Gear
                     tmp.PutText("0.0", PCDLRN.ENUM_FIELD_TYPES.PCD_K_PVEC, 1);
                 }
                 cmd.PutText(hitNum.ToString(), PCDLRN.ENUM_FIELD_TYPES.PCD_OUTPUT, 0);
-                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_FINISH, true);
+                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.ENDEF, true);
                 // The hits and the finish command are not marked here, unlike in
                 // InsertPlaneCommmand and InsertCircleCommmand.
                 cmd.Mark();
@@ -539,7 +539,7 @@ namespace RalraNor.Gear
         {
             PCDLRN.Commands commands = partProgram.Commands;
             SetInsertionAtEnd();
-            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_PLANE, true);
+            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.FEAT_PLANE, true);
             if (cmd != null)
             {
                 cmd.ID = featID;
@@ -550,10 +550,10 @@ namespace RalraNor.Gear
                         if (wShft)
                             commands.Add(PCDLRN.OBTYPE.PCD_TYP_SHIFT, true);
                     }
-                    commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_HIT, true);
+                    commands.Add(PCDLRN.OBTYPE.HIT, true);
                 }
                 cmd.PutText(hitNum.ToString(), PCDLRN.ENUM_FIELD_TYPES.PCD_OUTPUT, 0);
-                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_FINISH, true);
+                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.ENDEF, true);
                 cmd.Mark();
                 commands.InsertionPointAfter(pcmd);
                 return cmd;
@@ -585,7 +585,7 @@ namespace RalraNor.Gear
             {
                 ctype = "IN";
             }
-            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_CIRCLE, true);
+            PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.FEAT_CIRCLE, true);
             if (cmd != null)
             {
                 cmd.ID = featID;
@@ -598,11 +598,11 @@ namespace RalraNor.Gear
                         if (Out)
                             commands.Add(PCDLRN.OBTYPE.PCD_TYP_SHIFT, true);
                     }
-                    commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_HIT, true);
+                    commands.Add(PCDLRN.OBTYPE.HIT, true);
                 }
                 cmd.PutText(ctype, PCDLRN.ENUM_FIELD_TYPES.PCD_INOUT, 0);
                 cmd.PutText(hitNum.ToString(), PCDLRN.ENUM_FIELD_TYPES.PCD_OUTPUT, 0);
-                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_FEAT_FINISH, true);
+                PCDLRN.Command pcmd = commands.Add(PCDLRN.OBTYPE.ENDEF, true);
                 cmd.Mark();
                 commands.InsertionPointAfter(pcmd);
 
@@ -821,7 +821,7 @@ namespace RalraNor.Gear
 
             // None of the move-point overloads move the insertion point. Each relies on the next
             // call's SetInsertionAtEnd instead.
-            PCDLRN.Command movecmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_MOVEPT_ABS, true);
+            PCDLRN.Command movecmd = commands.Add(PCDLRN.OBTYPE.MOVE_POINT_COMMAND, true);
             if (movecmd != null)
             {
                 // Zero literals are stored before the expressions are set, mirroring the approach
@@ -848,7 +848,7 @@ namespace RalraNor.Gear
             PCDLRN.Commands commands = partProgram.Commands;
             SetInsertionAtEnd();
 
-            PCDLRN.Command movecmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_MOVEPT_ABS, true);
+            PCDLRN.Command movecmd = commands.Add(PCDLRN.OBTYPE.MOVE_POINT_COMMAND, true);
             if (movecmd != null)
             {
                 // Запись значений координат в ячейку
@@ -871,7 +871,7 @@ namespace RalraNor.Gear
             PCDLRN.Commands commands = partProgram.Commands;
             SetInsertionAtEnd();
 
-            PCDLRN.Command movecmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_MOVEPT_ABS, true);
+            PCDLRN.Command movecmd = commands.Add(PCDLRN.OBTYPE.MOVE_POINT_COMMAND, true);
             if (movecmd != null)
             {
                 movecmd.PutText(bvPoint.X.ToString(), PCDLRN.ENUM_FIELD_TYPES.PCD_X_LOC, 0);

@@ -156,7 +156,7 @@ namespace RalraNor.Gear
                 alignmentCommand = command.AlignmentCommand;
                 // The offset is applied as an X translation.
                 alignmentCommand.Offset = moveVal;
-                alignmentCommand.AXIS = ENUM_AXIS_TYPE.X_TRAN;
+                alignmentCommand.AXIS = ENUM_AXIS_TYPE.X_AXIS;
                 command.Mark();
             }
 
@@ -356,7 +356,7 @@ namespace RalraNor.Gear
             // Progress covers both loops as one scale: i / (2*tolTeethNumbers). With 30 slots,
             // i=15 shows 25 and the second loop starts at 50.
             frmMsg.progressBarMsg.Value = 0;
-            command1 = commands.Add(OBTYPE.CONE, true);
+            command1 = commands.Add(OBTYPE.FEAT_CONE, true);
             if (command1 != null)
             {
                 command1.ID = FeatID;
@@ -366,7 +366,7 @@ namespace RalraNor.Gear
                 // slot i matches toothNo[j]-1.
                 for (int i = 0; i < tolTeethNumbers; i++)
                 {
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                     int percent = (int)(((double)i * (double)100) / ((double)tolTeethNumbers * (double)2));
                     frmMsg.progressBarMsg.Value = percent;
                     
@@ -385,7 +385,7 @@ namespace RalraNor.Gear
                     }
                     for (int j = 0; j < teethNum; j++)
                     {
-                        Application.DoEvents();
+                        System.Windows.Forms.Application.DoEvents();
                         // Only the first j whose slot equals i gets a hit, then the search stops.
                         // A repeated slot number in toothNo never gives a second hit.
                         if (j > 0 && i == (toothNo[j] - 1))
@@ -408,7 +408,7 @@ namespace RalraNor.Gear
                 // least 2*teethNum entries and toothNo at least teethNum.
                 for (int i = tolTeethNumbers; i < 2 * tolTeethNumbers; i++)
                 {
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                     int percent = (int)(((double)i * (double)100) / ((double)tolTeethNumbers * (double)2));
                     frmMsg.progressBarMsg.Value = percent;
                     
@@ -430,7 +430,7 @@ namespace RalraNor.Gear
                     {
                         if (j > 0 && i == (toothNo[j] - 1 + tolTeethNumbers))
                         {
-                            Application.DoEvents();
+                            System.Windows.Forms.Application.DoEvents();
                             InsertMovePoint(movePoints[i]);		// first move ahead.
                             command = commands.Add(OBTYPE.BALL, true);
                             command.SetExpression(System.Convert.ToString(hitPoints[j + teethNum].X), ENUM_FIELD_TYPES.X, 1);
@@ -464,7 +464,7 @@ namespace RalraNor.Gear
                 command1.PutText(Direction, ENUM_FIELD_TYPES.DIRECTION, 0);
                 command1.PutText(RealTeethNum.ToString(), ENUM_FIELD_TYPES.EXECUTE_MODE, 0);
 
-                command = commands.Add(OBTYPE.END, true);
+                command = commands.Add(OBTYPE.ENDEF, true);
                 command1.Mark();
 
                 commands.InsertionPointAfter(command);
@@ -579,7 +579,7 @@ namespace RalraNor.Gear
                     // hitCCPoints is indexed by i with hitCVPoints.Count as the bound, so both
                     // lists, and all the move lists, must have at least as many entries.
                     command1.PutText((hitCVPoints.Count * 2).ToString(), ENUM_FIELD_TYPES.EXECUTE_MODE, 0);
-                    command = commands.Add(OBTYPE.END, true);
+                    command = commands.Add(OBTYPE.ENDEF, true);
                     command1.Mark();
 
                     commands.InsertionPointAfter(command);
@@ -652,7 +652,7 @@ namespace RalraNor.Gear
                     }
                     // The count written is two hits per tooth, taken from hitCCPoints here.
                     command1.PutText((hitCCPoints.Count * 2).ToString(), ENUM_FIELD_TYPES.EXECUTE_MODE, 0);
-                    command = commands.Add(OBTYPE.END, true);
+                    command = commands.Add(OBTYPE.ENDEF, true);
                     command1.Mark();
 
                     commands.InsertionPointAfter(command);

@@ -137,7 +137,7 @@ namespace RalraNor.Gear
 				cmd.PutText(total.ToString(), PCDLRN.ENUM_FIELD_TYPES.I_FIELD_INT, 0);
 
 				// create an End Feature command (this MUST be done for a "feature" command to work properly)
-                Command cmd1 = (Command) cmds.Add(PCDLRN.OBTYPE.I_FEATURE_SET_END, true);
+                Command cmd1 = (Command) cmds.Add(PCDLRN.OBTYPE.ENDEF, true);
 				// Marking the feature set start selects it so that the engine treats the whole
 				// block, from the set command through the end command, as one unit. The insertion
 				// point is then placed after the end command, so anything added later lands
@@ -187,7 +187,7 @@ namespace RalraNor.Gear
 			}
 			else
 			{
-				InsertManDCCMode(ManualDCCMode.MAN);
+				InsertManDCCMode(ManualDCCMode.Manual);
 			}
 			
 			// Refresh is called after all setup commands have been inserted.
@@ -239,16 +239,16 @@ namespace RalraNor.Gear
 			int cnt = 0;
 			// The count covers only the flanks that will be probed. It becomes the progress bar
 			// maximum, and InsertBevelFlankFeatureSetCommand advances the bar once per hit.
-			if (masterFlk.Flanks == FlankMode.BOTH)
+			if (masterFlk.Flanks == FlankMode.BothFlanks)
 			{
 				cnt = masterFlk.ConvexLinesNum * masterFlk.ConvexColumnsNum + 
 					masterFlk.ConcaveLinesNum * masterFlk.ConcaveColumnsNum;
 			}
-			else if (masterFlk.Flanks == FlankMode.CONVEX)
+			else if (masterFlk.Flanks == FlankMode.ConvexFlank)
 			{
 				cnt = masterFlk.ConvexLinesNum * masterFlk.ConvexColumnsNum;
 			}
-			else if (masterFlk.Flanks == FlankMode.CONCAVE)
+			else if (masterFlk.Flanks == FlankMode.ConcaveFlank)
 			{
 				cnt = masterFlk.ConcaveLinesNum * masterFlk.ConcaveColumnsNum;
 			}
@@ -281,7 +281,7 @@ namespace RalraNor.Gear
 			// out.
 			if (!isConvexOnRightSide)
 			{
-				if (masterFlk.Flanks == FlankMode.CONVEX || masterFlk.Flanks == FlankMode.BOTH)
+				if (masterFlk.Flanks == FlankMode.ConvexFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 				{
 					string featID = "MASTERFLANK_CONVEX_DCCREFPOINTS_0_" + masterFlk.ConvexLinesNum.ToString() + "_" + masterFlk.ConvexColumnsNum.ToString();
 					// Only MeasuredData[0] is used here because this program measures a single
@@ -320,7 +320,7 @@ namespace RalraNor.Gear
 						rightPoints,						
 						rightStartMove,
 						rightEndMove,
-						FlankMode.CONVEX,
+						FlankMode.ConvexFlank,
 						masterFlk.ConvexLinesNum, 
 						masterFlk.ConvexColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
@@ -336,7 +336,7 @@ namespace RalraNor.Gear
 					}
 				}
 
-				if (masterFlk.Flanks == FlankMode.CONCAVE || masterFlk.Flanks == FlankMode.BOTH)
+				if (masterFlk.Flanks == FlankMode.ConcaveFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 				{
 					string featID = "MASTERFLANK_CONCAVE_DCCREFPOINTS_0_" + masterFlk.ConcaveLinesNum.ToString() + "_" + masterFlk.ConcaveColumnsNum.ToString();
 					DrarenoBevelPoint[,] leftPoints = ((PointsMatrix)masterFlk.MeasuredData[0]).ConcavePoints;
@@ -365,7 +365,7 @@ namespace RalraNor.Gear
 						leftPoints,						
 						leftStartMove,
 						leftEndMove,
-						FlankMode.CONCAVE,
+						FlankMode.ConcaveFlank,
 						masterFlk.ConvexLinesNum, 
 						masterFlk.ConcaveColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
@@ -383,7 +383,7 @@ namespace RalraNor.Gear
 			{
 				// When the convex side is on the right hand side (for a left hand pinion), the concave
 				// side of the tooth is probed before the convex side.
-				if (masterFlk.Flanks == FlankMode.CONCAVE || masterFlk.Flanks == FlankMode.BOTH)
+				if (masterFlk.Flanks == FlankMode.ConcaveFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 				{
 					string featID = "MASTERFLANK_CONCAVE_DCCREFPOINTS_0_" + masterFlk.ConcaveLinesNum.ToString() + "_" + masterFlk.ConcaveColumnsNum.ToString();
 					DrarenoBevelPoint[,] leftPoints = ((PointsMatrix)masterFlk.MeasuredData[0]).ConcavePoints;
@@ -411,7 +411,7 @@ namespace RalraNor.Gear
 						leftPoints,						
 						leftStartMove,
 						leftEndMove,
-						FlankMode.CONCAVE,
+						FlankMode.ConcaveFlank,
 						masterFlk.ConvexLinesNum, 
 						masterFlk.ConcaveColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
@@ -425,7 +425,7 @@ namespace RalraNor.Gear
 					}
 				}
 			
-				if (masterFlk.Flanks == FlankMode.CONVEX || masterFlk.Flanks == FlankMode.BOTH)
+				if (masterFlk.Flanks == FlankMode.ConvexFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 				{
 					string featID = "MASTERFLANK_CONVEX_DCCREFPOINTS_0_" + masterFlk.ConvexLinesNum.ToString() + "_" + masterFlk.ConvexColumnsNum.ToString();
 					DrarenoBevelPoint[,] rightPoints = ((PointsMatrix)masterFlk.MeasuredData[0]).ConvexPoints;
@@ -453,7 +453,7 @@ namespace RalraNor.Gear
 						rightPoints,						
 						rightStartMove,
 						rightEndMove,
-						FlankMode.CONVEX,
+						FlankMode.ConvexFlank,
 						masterFlk.ConvexLinesNum, 
 						masterFlk.ConvexColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
@@ -484,7 +484,7 @@ namespace RalraNor.Gear
 		/// has been successfully measured.
 		/// </summary>
 		public void	CreateMasterFlankFinalDCCProgram(MasterFlank masterFlk, MeasParams measParams, string firstTipName,
-				bool UseOnlyOneTipAngle, double ClearProbeDist, SpiralBevelType GearType)
+				bool UseOnlyOneTipAngle, double ClearProbeDist, FlankType GearType)
 		{
 			masterFlank = masterFlk;
 
@@ -497,7 +497,7 @@ namespace RalraNor.Gear
 			frmMsg.lblMessage.Text = "Creating part program for master gear measurement...";
 
 			int cnt = 0;
-			if (masterFlk.Flanks == FlankMode.BOTH)
+			if (masterFlk.Flanks == FlankMode.BothFlanks)
 			{
 				// For example, with 3 listed teeth, a 4 by 6 convex grid and a 4 by 5 concave
 				// grid, BOTH gives 3 * (24 + 20) = 132 progress steps.
@@ -505,12 +505,12 @@ namespace RalraNor.Gear
 					(masterFlk.ConvexLinesNum * masterFlk.ConvexColumnsNum + 
 					masterFlk.ConcaveLinesNum * masterFlk.ConcaveColumnsNum);
 			}
-			else if (masterFlk.Flanks == FlankMode.CONVEX)
+			else if (masterFlk.Flanks == FlankMode.ConvexFlank)
 			{
 				cnt = masterFlk.TeethNumbers.Length * 
 					(masterFlk.ConvexLinesNum * masterFlk.ConvexColumnsNum);
 			}
-			else if (masterFlk.Flanks == FlankMode.CONCAVE)
+			else if (masterFlk.Flanks == FlankMode.ConcaveFlank)
 			{
 				cnt = masterFlk.TeethNumbers.Length * 
 					(masterFlk.ConcaveLinesNum * masterFlk.ConcaveColumnsNum);
@@ -545,7 +545,7 @@ namespace RalraNor.Gear
 			{
 				// This is only needed for spiral - the safe move points are in a ArrayList, we move straight through those
 				// points with a Bevel Move point command.
-				if (GearType == SpiralBevelType.Spiral)
+				if (GearType == FlankType.Spiral)
 				{
 					ArrayList safePoints = ((PointsMatrix)masterFlk.MeasuredData[i]).SafeMovePoints;
 					InsertBevelMovePointsCommand(safePoints);
@@ -554,7 +554,7 @@ namespace RalraNor.Gear
 				// next insert the measurement of the right and left borders of the teeth
 				if (!isConvexOnRightSide)
 				{
-					if (masterFlk.Flanks == FlankMode.CONVEX || masterFlk.Flanks == FlankMode.BOTH)
+					if (masterFlk.Flanks == FlankMode.ConvexFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 					{
 						// The feature id carries the tooth number and the grid size, so each tooth
 						// and flank gets its own distinct id.
@@ -585,7 +585,7 @@ namespace RalraNor.Gear
 							rightPoints,						
 							rightStartMove,
 							rightEndMove,
-							FlankMode.CONVEX,
+							FlankMode.ConvexFlank,
 							masterFlk.ConvexLinesNum, 
 							masterFlk.ConvexColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 						
@@ -599,7 +599,7 @@ namespace RalraNor.Gear
 						}
 					}
 
-					if (masterFlk.Flanks == FlankMode.CONCAVE || masterFlk.Flanks == FlankMode.BOTH)
+					if (masterFlk.Flanks == FlankMode.ConcaveFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 					{
 						string featID = "MASTERFLANK_CONCAVE_DCCFINALPOINTS_" + masterFlk.TeethNumbers[i].ToString() + "_" + masterFlk.ConvexLinesNum.ToString() + "_" + masterFlk.ConvexColumnsNum.ToString();
 						DrarenoBevelPoint[,] leftPoints = ((PointsMatrix)masterFlk.MeasuredData[i]).ConcavePoints;
@@ -628,7 +628,7 @@ namespace RalraNor.Gear
 							leftPoints,						
 							leftStartMove,
 							leftEndMove,
-							FlankMode.CONCAVE,
+							FlankMode.ConcaveFlank,
 							masterFlk.ConvexLinesNum, 
 							masterFlk.ConvexColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
@@ -646,7 +646,7 @@ namespace RalraNor.Gear
 				{
 					// When the convex side is on the right hand side (for a left hand pinion), the concave
 					// side of the tooth is probed before the convex side.
-					if (masterFlk.Flanks == FlankMode.CONCAVE || masterFlk.Flanks == FlankMode.BOTH)
+					if (masterFlk.Flanks == FlankMode.ConcaveFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 					{
 						string featID = "MASTERFLANK_CONCAVE_DCCFINALPOINTS_" + masterFlk.TeethNumbers[i].ToString() + "_" + masterFlk.ConvexLinesNum.ToString() + "_" + masterFlk.ConvexColumnsNum.ToString();
 						DrarenoBevelPoint[,] leftPoints = ((PointsMatrix)masterFlk.MeasuredData[i]).ConcavePoints;
@@ -675,7 +675,7 @@ namespace RalraNor.Gear
 							leftPoints,						
 							leftStartMove,
 							leftEndMove,
-							FlankMode.CONCAVE,
+							FlankMode.ConcaveFlank,
 							masterFlk.ConvexLinesNum, 
 							masterFlk.ConvexColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
@@ -689,7 +689,7 @@ namespace RalraNor.Gear
 						}
 					}
 
-					if (masterFlk.Flanks == FlankMode.CONVEX || masterFlk.Flanks == FlankMode.BOTH)
+					if (masterFlk.Flanks == FlankMode.ConvexFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 					{
 						string featID = "MASTERFLANK_CONVEX_DCCFINALPOINTS_" + masterFlk.TeethNumbers[i].ToString() + "_" + masterFlk.ConvexLinesNum.ToString() + "_" + masterFlk.ConvexColumnsNum.ToString();
 						DrarenoBevelPoint[,] rightPoints = ((PointsMatrix)masterFlk.MeasuredData[i]).ConvexPoints;
@@ -718,7 +718,7 @@ namespace RalraNor.Gear
 							rightPoints,						
 							rightStartMove,
 							rightEndMove,
-							FlankMode.CONVEX,
+							FlankMode.ConvexFlank,
 							masterFlk.ConvexLinesNum, 
 							masterFlk.ConvexColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 						

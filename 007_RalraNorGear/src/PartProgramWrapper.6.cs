@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PCDLRN;
 
 using RalraNor.Gear.SpiralBevelGear.Lib;
-using RalraNor.Gear.SpiralBevelGear.Data;
 
 namespace RalraNor.Gear
 {
@@ -59,7 +58,7 @@ namespace RalraNor.Gear
                 double tempfactor = 1;
                 // The approach distance is held in millimetres and converted, so inch programs get
                 // 2.54 / 25.4 = 0.1.
-                if (Unit == UNITTYPE.dINCH)
+                if (Unit == UNITTYPE.INCH)
                     tempfactor = 25.4;
                 string goDownInc = string.Format("{0}", 2.54 / tempfactor);
                 
@@ -208,8 +207,8 @@ namespace RalraNor.Gear
                     {
 
 
-                        featPcdmis.SetHit(i + 1, FHITDATA_TYPES.FHD_COORD, FDATA_DATASET.FD_MEAS, points[i].X, points[i].Y, points[i].Z);
-                        featPcdmis.SetHit(i + 1, FHITDATA_TYPES.FHD_VEC, FDATA_DATASET.FD_MEAS, points[i].I, points[i].J, points[i].K);
+                        featPcdmis.SetHit(i + 1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, points[i].X, points[i].Y, points[i].Z);
+                        featPcdmis.SetHit(i + 1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, points[i].I, points[i].J, points[i].K);
 
                         // Progress advances once per hit, so the bar maximum must account for
                         // every point of every scan line.
@@ -593,12 +592,12 @@ namespace RalraNor.Gear
             int toggleAlgo = 0;
             switch (resultType)
             {
-                case FeatType.eCircle: { toggleAlgo = 2; break; }
-                case FeatType.ePoint: { toggleAlgo = 6; break; }
-                case FeatType.eLine: { toggleAlgo = 7; break; }
-                case FeatType.ePlane: { toggleAlgo = 3; break; }
-                case FeatType.eEllipse: { toggleAlgo = 5; break; }
-                case FeatType.eCylinder: { toggleAlgo = 4; break; }
+                case FeatType.Circle: { toggleAlgo = 2; break; }
+                case FeatType.Point: { toggleAlgo = 6; break; }
+                case FeatType.Line: { toggleAlgo = 7; break; }
+                case FeatType.Plane: { toggleAlgo = 3; break; }
+                case FeatType.Ellipse: { toggleAlgo = 5; break; }
+                case FeatType.Cylinder: { toggleAlgo = 4; break; }
 
             }
 
@@ -700,17 +699,17 @@ namespace RalraNor.Gear
         {
             char[] splitchar = { '_' };
             string[] name = featName.Split(splitchar, 10);
-            FlankMode mode = FlankMode.eConvex;
+            FlankMode mode = FlankMode.ConvexFlank;
 
             if (name[0] == "MASTERFLANK" || name[0] == "TOPOGRAPHY")
             {
                 if (name[1] == "CONVEX")
                 {
-                    mode = FlankMode.eConvex;
+                    mode = FlankMode.ConvexFlank;
                 }
                 else if (name[1] == "CONCAVE")
                 {
-                    mode = FlankMode.eConcave;
+                    mode = FlankMode.ConcaveFlank;
                 }
 
             }
@@ -718,11 +717,11 @@ namespace RalraNor.Gear
             {
                 if (name[1] == "L")
                 {
-                    mode = FlankMode.eConvex;
+                    mode = FlankMode.ConvexFlank;
                 }
                 else if (name[2] == "R")
                 {
-                    mode = FlankMode.eConcave;
+                    mode = FlankMode.ConcaveFlank;
                 }
             }
 
@@ -736,18 +735,18 @@ namespace RalraNor.Gear
         {
             char[] splitchar = { '_' };
             string[] name = featName.Split(splitchar, 10);
-            FeatType type = FeatType.eNone;
+            FeatType type = FeatType.None;
 
             switch (name[0])
             {
                 case "PITCH":
-                    type = FeatType.ePitch;
+                    type = FeatType.Pitch;
                     break;
                 case "MASTERFLANK":
-                    type = FeatType.eMasterFlank;
+                    type = FeatType.MasterFlank;
                     break;
                 case "TOPOGRAPHY":
-                    type = FeatType.eTopography;
+                    type = FeatType.Topography;
                     break;
                 default:
                     break;

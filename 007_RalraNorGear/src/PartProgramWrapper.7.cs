@@ -70,16 +70,16 @@ namespace RalraNor.Gear
                 // Only hit 1 is read, since pitch takes a single point per tooth and flank.
                 // Position and vector come from separate calls, both in the GEARALN alignment and
                 // part dataset.
-                pData = fc0motor.GetHit(1, FHITDATA_TYPES.FDATA_TYPE_POS, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                vData = fc0motor.GetHit(1, FHITDATA_TYPES.FDATA_TYPE_VEC_3D, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                pData = fc0motor.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                vData = fc0motor.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                 DrarenoBevelPoint leftPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                 cyPitch.RightPoints.Add(leftPoint);
 
                 Command tmc0l = tfl0pntmy.Item(i);
                 fc0motor = tmc0l.FeatureCommand;
-                pData = fc0motor.GetHit(1, FHITDATA_TYPES.FDATA_TYPE_POS, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                vData = fc0motor.GetHit(1, FHITDATA_TYPES.FDATA_TYPE_VEC_3D, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                pData = fc0motor.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                vData = fc0motor.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                 DrarenoBevelPoint rightPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                 cyPitch.LeftPoints.Add(rightPoint);
@@ -120,8 +120,8 @@ namespace RalraNor.Gear
                             {
                                 for (int hi = 1; hi <= hitNums; hi++)
                                 {
-                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FDATA_TYPE_POS, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FDATA_TYPE_VEC_3D, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                                     DrarenoBevelPoint profPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                                     profTP.RightPoints.Add(profPoint);
@@ -139,8 +139,8 @@ namespace RalraNor.Gear
                             {
                                 for (int hi = 1; hi <= hitNums; hi++)
                                 {
-                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FDATA_TYPE_POS, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FDATA_TYPE_VEC_3D, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                                     DrarenoBevelPoint profPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                                     profTP.LeftPoints.Add(profPoint);
@@ -181,8 +181,8 @@ namespace RalraNor.Gear
                             {
                                 for (int hi = 1; hi <= hitNums; hi++)
                                 {
-                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FDATA_TYPE_POS, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FDATA_TYPE_VEC_3D, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                                     DrarenoBevelPoint leadPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                                     leadTP.RightPoints.Add(leadPoint);
@@ -200,8 +200,8 @@ namespace RalraNor.Gear
                             {
                                 for (int hi = 1; hi <= hitNums; hi++)
                                 {
-                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FDATA_TYPE_POS, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FDATA_TYPE_VEC_3D, FDATA_DATASET.DATASET_PART, FDATA_COORDSYS.COORDSYS_GEARALN, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                                     DrarenoBevelPoint leadPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                                     leadTP.LeftPoints.Add(leadPoint);
@@ -244,7 +244,7 @@ namespace RalraNor.Gear
 
             Commands mycmds = partProgram.Commands;
 
-            FeatType currentFeatType = FeatType.FeatNone;
+            FeatType currentFeatType = FeatType.None;
             PointsMatrix pitchPointsForCurrentTooth = null;
 
             // Commands are 1-based, so the loop runs up to Count inclusive.
@@ -272,8 +272,8 @@ namespace RalraNor.Gear
                     FeatType myFeatType = CheckFeatType(cmdFeat.ID);
                     switch (myFeatType)
                     {
-                        case FeatType.FeatMasterFlank:
-                            currentFeatType = FeatType.FeatMasterFlank;
+                        case FeatType.MasterFlank:
+                            currentFeatType = FeatType.MasterFlank;
                             this.currentFeatName = cmdFeat.ID;
                             this.currentToothNo = CheckFeatToothNo(cmdFeat.ID);
                             this.currentFlank = CheckFeatFlank(cmdFeat.ID);
@@ -290,8 +290,8 @@ namespace RalraNor.Gear
                             // 1.
                             this.hitNo = 0;
                             break;
-                        case FeatType.FeatTopography:
-                            currentFeatType = FeatType.FeatTopography;
+                        case FeatType.Topography:
+                            currentFeatType = FeatType.Topography;
                             this.currentFeatName = cmdFeat.ID;
                             this.currentToothNo = CheckFeatToothNo(cmdFeat.ID);
                             this.currentFlank = CheckFeatFlank(cmdFeat.ID);
@@ -303,8 +303,8 @@ namespace RalraNor.Gear
                                                                      this.currentRows, this.currentColumns));
                             this.hitNo = 0;
                             break;
-                        case FeatType.FeatPitch:
-                            currentFeatType = FeatType.FeatPitch;
+                        case FeatType.Pitch:
+                            currentFeatType = FeatType.Pitch;
                             this.currentFeatName = cmdFeat.ID;
                             this.hitNo = 0;
                             break;
@@ -323,7 +323,7 @@ namespace RalraNor.Gear
                         this.RefPoint1.I = Convert.ToDouble(mycmd.GetText(ENUM_FIELD_TYPES.FIELD_NOMI, 0));
                         this.RefPoint1.J = Convert.ToDouble(mycmd.GetText(ENUM_FIELD_TYPES.FIELD_NOMJ, 0));
                         this.RefPoint1.K = Convert.ToDouble(mycmd.GetText(ENUM_FIELD_TYPES.FIELD_NOMK, 0));
-                        this.RefPoint1.Type = PointType.FlankPoint;
+                        this.RefPoint1.Type = PointType.TouchPoint;
                         this.RefPoint1.ToothNo = 1;
                         this.RefPoint1.Row = 1;
                         this.RefPoint1.Col = 1;
@@ -337,13 +337,13 @@ namespace RalraNor.Gear
                         this.RefPoint2.I = Convert.ToDouble(mycmd.GetText(ENUM_FIELD_TYPES.FIELD_NOMI, 0));
                         this.RefPoint2.J = Convert.ToDouble(mycmd.GetText(ENUM_FIELD_TYPES.FIELD_NOMJ, 0));
                         this.RefPoint2.K = Convert.ToDouble(mycmd.GetText(ENUM_FIELD_TYPES.FIELD_NOMK, 0));
-                        this.RefPoint2.Type = PointType.FlankPoint;
+                        this.RefPoint2.Type = PointType.TouchPoint;
                         this.RefPoint2.ToothNo = 1;
                         this.RefPoint2.Row = 1;
                         this.RefPoint2.Col = 1;
                     }
 
-                    if (currentFeatType != FeatType.FeatNone)
+                    if (currentFeatType != FeatType.None)
                     {
                         // Get the x, y, z, and i, j, k values of the hit point
                         double valX = Convert.ToDouble(mycmd.GetText(ENUM_FIELD_TYPES.FIELD_NOMXAG, 0));
@@ -356,18 +356,18 @@ namespace RalraNor.Gear
                         int col = 0;
                         switch (currentFeatType)
                         {
-                            case FeatType.FeatMasterFlank:
+                            case FeatType.MasterFlank:
                                 hitNo++;
 
-                                if (this.currentFlank == FlankMode.FlankConvex)
+                                if (this.currentFlank == FlankMode.ConvexFlank)
                                 {
-                                    if (this.masterFlank.Step == MasterFlankStep.FirstPointSet)
+                                    if (this.masterFlank.Step == MasterFlankStep.Manual9Points)
                                     {
                                         // In the first point set, hits are laid out three per row
                                         // whatever the flank's column count.
                                         col = 3;
                                     }
-                                    else if (this.masterFlank.Step == MasterFlankStep.SecondPointSet || this.masterFlank.Step == MasterFlankStep.BlackHatPointSet)
+                                    else if (this.masterFlank.Step == MasterFlankStep.DCCRefPoints || this.masterFlank.Step == MasterFlankStep.DCCFinalPoints)
                                     {
                                         col = this.masterFlank.ConvexColumnsNum;
                                     }
@@ -377,15 +377,15 @@ namespace RalraNor.Gear
                                     int row = (((this.hitNo - 1) / col));
                                     int newcol = ((this.hitNo - 1) % col);
 
-                                    ((PointsMatrix)this.masterflankMeasuredData[masterflankMeasuredData.Count - 1]).ConvexPoints[row, newcol] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, row, newcol, PointType.FlankPoint, FlankMode.FlankConvex, this.currentToothNo);
+                                    ((PointsMatrix)this.masterflankMeasuredData[masterflankMeasuredData.Count - 1]).ConvexPoints[row, newcol] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, row, newcol, PointType.TouchPoint, FlankMode.ConvexFlank, this.currentToothNo);
                                 }
-                                else if (this.currentFlank == FlankMode.FlankConcave)
+                                else if (this.currentFlank == FlankMode.ConcaveFlank)
                                 {
-                                    if (this.masterFlank.Step == MasterFlankStep.FirstPointSet)
+                                    if (this.masterFlank.Step == MasterFlankStep.Manual9Points)
                                     {
                                         col = 3;
                                     }
-                                    else if (this.masterFlank.Step == MasterFlankStep.SecondPointSet || this.masterFlank.Step == MasterFlankStep.BlackHatPointSet)
+                                    else if (this.masterFlank.Step == MasterFlankStep.DCCRefPoints || this.masterFlank.Step == MasterFlankStep.DCCFinalPoints)
                                     {
                                         col = this.masterFlank.ConcaveColumnsNum;
                                     }
@@ -393,14 +393,14 @@ namespace RalraNor.Gear
                                     int row = (((this.hitNo - 1) / col));
                                     int newcol = ((this.hitNo - 1) % col);
 
-                                    ((PointsMatrix)this.masterflankMeasuredData[masterflankMeasuredData.Count - 1]).ConcavePoints[row, newcol] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, row, newcol, PointType.FlankPoint, FlankMode.FlankConcave, this.currentToothNo);
+                                    ((PointsMatrix)this.masterflankMeasuredData[masterflankMeasuredData.Count - 1]).ConcavePoints[row, newcol] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, row, newcol, PointType.TouchPoint, FlankMode.ConcaveFlank, this.currentToothNo);
                                 }
                                 break;
 
-                            case FeatType.FeatTopography:
+                            case FeatType.Topography:
                                 hitNo++;
 
-                                if (this.currentFlank == FlankMode.FlankConvex)
+                                if (this.currentFlank == FlankMode.ConvexFlank)
                                 {
                                     // col holds the column count only until the row is computed.
                                     // It is then overwritten with the column index, so the row
@@ -410,20 +410,20 @@ namespace RalraNor.Gear
                                     int hitrow = (((this.hitNo - 1) / col));
                                     col = ((this.hitNo - 1) % col);
 
-                                    ((PointsMatrix)this.TopographyData[TopographyData.Count - 1]).ConvexPoints[hitrow, col] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, hitrow, col, PointType.FlankPoint, FlankMode.FlankConvex, this.currentToothNo);
+                                    ((PointsMatrix)this.TopographyData[TopographyData.Count - 1]).ConvexPoints[hitrow, col] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, hitrow, col, PointType.TouchPoint, FlankMode.ConvexFlank, this.currentToothNo);
                                 }
-                                else if (this.currentFlank == FlankMode.FlankConcave)
+                                else if (this.currentFlank == FlankMode.ConcaveFlank)
                                 {
                                     col = this.currentColumns;
 
                                     int hitrow = ((this.hitNo - 1) / col);
                                     col = ((this.hitNo - 1) % col);
 
-                                    ((PointsMatrix)this.TopographyData[TopographyData.Count - 1]).ConcavePoints[hitrow, col] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, hitrow, col, PointType.FlankPoint, FlankMode.FlankConcave, this.currentToothNo);
+                                    ((PointsMatrix)this.TopographyData[TopographyData.Count - 1]).ConcavePoints[hitrow, col] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, hitrow, col, PointType.TouchPoint, FlankMode.ConcaveFlank, this.currentToothNo);
                                 }
                                 break;
 
-                            case FeatType.FeatPitch:
+                            case FeatType.Pitch:
 
                                 this.hitNo++;
 
@@ -436,7 +436,7 @@ namespace RalraNor.Gear
                                 {
                                     if ((this.hitNo % 2 == 0) && hitNo != 1)
                                     {
-                                        pitchPointsForCurrentTooth.ConcavePoints[0, 0] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, 1, 1, PointType.FlankPoint, FlankMode.FlankConcave, this.hitNo / 2);
+                                        pitchPointsForCurrentTooth.ConcavePoints[0, 0] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, 1, 1, PointType.TouchPoint, FlankMode.ConcaveFlank, this.hitNo / 2);
 
                                         this.PitchMeasuredData.Add(pitchPointsForCurrentTooth);
                                     }
@@ -445,21 +445,21 @@ namespace RalraNor.Gear
                                         // If the feature ends on an odd hit, this matrix is never
                                         // added to PitchMeasuredData.
                                         pitchPointsForCurrentTooth = new PointsMatrix(this.hitNo / 2 + 1, 1, 1, 1, 1);
-                                        pitchPointsForCurrentTooth.ConvexPoints[0, 0] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, 1, 1, PointType.FlankPoint, FlankMode.FlankConvex, this.hitNo / 2 + 1);
+                                        pitchPointsForCurrentTooth.ConvexPoints[0, 0] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, 1, 1, PointType.TouchPoint, FlankMode.ConvexFlank, this.hitNo / 2 + 1);
                                     }
                                 }
                                 else
                                 {
                                     if ((this.hitNo % 2 == 0) && hitNo != 1)
                                     {
-                                        pitchPointsForCurrentTooth.ConvexPoints[0, 0] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, 1, 1, PointType.FlankPoint, FlankMode.FlankConvex, this.hitNo / 2);
+                                        pitchPointsForCurrentTooth.ConvexPoints[0, 0] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, 1, 1, PointType.TouchPoint, FlankMode.ConvexFlank, this.hitNo / 2);
 
                                         this.PitchMeasuredData.Add(pitchPointsForCurrentTooth);
                                     }
                                     else
                                     {
                                         pitchPointsForCurrentTooth = new PointsMatrix(this.hitNo / 2 + 1, 1, 1, 1, 1);
-                                        pitchPointsForCurrentTooth.ConcavePoints[0, 0] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, 1, 1, PointType.FlankPoint, FlankMode.FlankConcave, this.hitNo / 2 + 1);
+                                        pitchPointsForCurrentTooth.ConcavePoints[0, 0] = new DrarenoBevelPoint(valX, valY, valZ, valI, valJ, valK, 1, 1, PointType.TouchPoint, FlankMode.ConcaveFlank, this.hitNo / 2 + 1);
                                     }
                                 }
                                 break;
