@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Reflection;
 using Microsoft.Win32;
+using RalraNor.Gear;
 
 namespace CytaVik.Gear.RegistryEditor
 {

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CytaVik.Gear.RegistryEditor;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests.Gear.RegEditor
+{
+    public class RegistryEditorTests
+    {
+        // Export to a .txt and Import it back through the form's own buttons gives the options read at load.
+        [Fact]
+        public void ExportedOptionsImportBackEqual()
+        {
+            using (RegistryKey options = Registry.CurrentUser.CreateSubKey(@"Software\SOLLETIX\Gear\Options"))
+            {
+                foreach (PropertyInfo p in typeof(GearRegistryKeys).GetProperties())
+                    options.SetValue(p.Name, p.PropertyType == typeof(bool) ? "True" : p.PropertyType == typeof(string) ? p.Name + " text" : "2");
+                options.SetValue("Language", "German");
+            }
+            string file = Path.Combine(Path.GetTempPath(), "gear-options-" + Guid.NewGuid() + ".txt");
+            var form = new FormGearRegEditor();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                var loaded = (GearRegistryKeys)Field(form, "m_keysGear");
+                Assert.Equal(Languages.German, loaded.Language);
+
+                Click(form, "btnExport_Click", file);
+                Assert.True(File.Exists(file));
+                Click(form, "btnImport_Click", file);
+
+                var imported = (GearRegistryKeys)Field(form, "m_keysGear");
+                Assert.NotSame(loaded, imported);
+                foreach (PropertyInfo p in typeof(GearRegistryKeys).GetProperties())
+                    Assert.Equal(p.GetValue(loaded), p.GetValue(imported));
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(file);
+            }
+        }
+
+        static object Field(Form form, string name) =>
+            form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        // Runs a button handler whose file dialog is answered with the given path, as a user would type it.
+        static void Click(Form form, string handler, string path)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                Control[] all = Descendants(dialog).ToArray();
+                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+            };
+            timer.Start();
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            timer.Dispose();
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+    }
+}
