@@ -82,7 +82,7 @@ namespace Drareno.Plotting
 		[Category("Format")]
 		public Unit Unit
 		{
-			get { return _metric ? Unit.Millimeter : Unit.Inch; }
+			get { return _metric ? Unit.Metre : Unit.Inch; }
 			set { _metric = (value != Unit.Inch); }
 		}
 		[Browsable(false)]

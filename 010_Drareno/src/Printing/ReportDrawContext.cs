@@ -59,7 +59,7 @@ namespace Drareno.Printing
 		//
 		private object GetPageCount() { return Pages; }
 		private object GetSelectedPage() { return (_report != null ? _report.SelectedPage : null); }
-		private object GetUnit() { return (_report != null ? (_report.LayoutAttributes.Metric ? Unit.Millimeter : Unit.Inch) : Unit.Millimeter); }
+		private object GetUnit() { return (_report != null ? (_report.LayoutAttributes.Metric ? Unit.Metre : Unit.Inch) : Unit.Metre); }
 		private object GetPrefix() { return (_report != null ? (_report.LayoutAttributes.Metric ? UnitPrefix.Milli : UnitPrefix.None) : UnitPrefix.Milli); }
 		private object GetShowUnit() { return (_report != null ? _report.LayoutAttributes.ShowUnit : (object) false); }
 		private object GetScaleMode() { return (_report != null ? _report.LayoutAttributes.TolScaleMode : TolScaleMode.None); }
