@@ -307,7 +307,8 @@ namespace RalraNor.Gear
 
             try
             {
-                t = Type.GetTypeFromProgID("PCDLRN.Application");
+                // Mono has no COM activation: the PC-DMIS stand-in's class is created directly.
+                t = typeof(PCDLRN.Application);
                 
                 // Create the file
                 if (this.PortableModeOn || !this.OnlineMode)

@@ -635,7 +635,7 @@ namespace RalraNor.Gear
         /// the evaluate, new-file, master-flank, K-chart and vision measure dialogs are only
         /// closed.
         /// </summary>
-        private void CloseAllOpenedForms()
+        internal void CloseAllOpenedForms()
         {
             // When no dialog flag is set it returns early, so the data viewer list is not cleared
             // and the toolbar state is not reset on this path.

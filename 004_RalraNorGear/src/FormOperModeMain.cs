@@ -310,7 +310,8 @@ namespace RalraNor.Gear
 			Type pcdApplicationType = null;
 			object oPcdApp = null;
 			try {
-				pcdApplicationType = System.Type.GetTypeFromProgID("PCDLRN.Application");
+				// Mono has no COM activation: the PC-DMIS stand-in's class is created directly.
+				pcdApplicationType = typeof(PCDLRN.Application);
 
 				if ((mainForm.PortableModeOn == true || mainForm.OnlineMode == false)) {
 					string pcdmisPath = SOLLETIXPath.GetLastPCDSystemHiddenDataPath();
@@ -397,7 +398,7 @@ namespace RalraNor.Gear
 
 		private FormMain GearMainWindow
 		{
-			get { return (FormMain)MdiParent; }
+			get { return parent; }
 		}
 
 		private bool NeedDisplayAdjacentPitError()
@@ -728,6 +729,103 @@ namespace RalraNor.Gear
 			main.isEvalWindowOpened = false;
 			main.isDirty = false;
 			main.closeToolStripMenuItem_Click(sender, e);
+		}
+
+
+		/// <summary>
+		/// Opens the active shortcut's gear file in the main window, as tsbEvaluate_Click does,
+		/// for an alignment or measurement run from operator mode.
+		/// </summary>
+		private bool OpenActiveGear()
+		{
+			FormMain main = parent;
+			if (main.isExecuting || main.isPcdmisLoading || ActiveProgramName == "")
+			{
+				return false;
+			}
+			main.CloseAllOpenedForms();
+			main.CloseActiveFile();
+			if (!main.OpenFile(ActiveProgramName))
+			{
+				return false;
+			}
+			main.fileType = FileType.GEAR_FILE;
+			main.UpdateTitle(main.ActiveFileName);
+			main.UpdateItemsTree();
+			main.isDirty = false;
+			return main.isFileOpened;
+		}
+
+		/// <summary>
+		/// Runs a step form that the main window built without showing it (operator mode) through
+		/// its OK button, the same path as in programmer mode.
+		/// </summary>
+		private void RunStepForm(Form stepForm)
+		{
+			if (stepForm == null)
+			{
+				return;
+			}
+			Control[] found = stepForm.Controls.Find("btnOK", true);
+			if (found.Length > 0)
+			{
+				InvokeOnClick(found[0], EventArgs.Empty);
+			}
+		}
+
+		private void tsbAlign_Click(object sender, System.EventArgs e)
+		{
+			FormMain main = parent;
+			if (!OpenActiveGear())
+			{
+				return;
+			}
+			main.ShowAlignForm(false);
+			switch (main.gearType)
+			{
+				case GearType.BevelGear:
+					RunStepForm(main.frmBVGAlign);
+					break;
+				case GearType.VisionGear:
+					RunStepForm(main.frmVisionAlign);
+					break;
+				case GearType.PortableGear:
+					RunStepForm(main.frmPortableAlign);
+					break;
+				default:
+					RunStepForm(main.frmCYGAlign);
+					break;
+			}
+		}
+
+		private void tsbMeasure_Click(object sender, System.EventArgs e)
+		{
+			FormMain main = parent;
+			if (!OpenActiveGear())
+			{
+				return;
+			}
+			main.ShowMeasureForm();
+			switch (main.gearType)
+			{
+				case GearType.BevelGear:
+					RunStepForm(main.frmBVGMeasure);
+					break;
+				case GearType.VisionGear:
+					RunStepForm(main.frmVisionMeasure);
+					break;
+				case GearType.PortableGear:
+					RunStepForm(main.frmPortableMeasure);
+					break;
+				default:
+					RunStepForm(main.frmCYGMeasure);
+					break;
+			}
+		}
+
+		private void tsbProbe_Click(object sender, System.EventArgs e)
+		{
+			parent.probeCalibrationToolStripMenuItem_Click(sender, e);
 		}
 
 		#endregion

@@ -38,9 +38,9 @@ namespace PCDLRN
         public int GetRegistryInt(string section, string entry, int defaultValue) { return Convert.ToInt32(GetRegistry(section, entry, defaultValue)); }
         public double GetRegistryDouble(string section, string entry, double defaultValue) { return Convert.ToDouble(GetRegistry(section, entry, defaultValue)); }
         public string GetRegistryString(string section, string entry, string defaultValue) { return Convert.ToString(GetRegistry(section, entry, defaultValue)); }
-        public void WriteRegistryInt(string section, string entry, int value, bool global) { registry[section + "\\" + entry] = value; }
-        public void WriteRegistryDouble(string section, string entry, double value, bool global) { registry[section + "\\" + entry] = value; }
-        public void WriteRegistryString(string section, string entry, string value, bool global) { registry[section + "\\" + entry] = value; }
+        public void WriteRegistryInt(string section, string entry, int value, bool global = false) { registry[section + "\\" + entry] = value; }
+        public void WriteRegistryDouble(string section, string entry, double value, bool global = false) { registry[section + "\\" + entry] = value; }
+        public void WriteRegistryString(string section, string entry, string value, bool global = false) { registry[section + "\\" + entry] = value; }
 
         private object GetRegistry(string section, string entry, object defaultValue)
         {
