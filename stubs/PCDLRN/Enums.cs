@@ -421,6 +421,8 @@ namespace PCDLRN
         MODE_CHANGE = 1026,
         MOV = 1027,
         MOVE_POINT_COMMAND = 1028,
+        OBTYP_PLANE = 576,
+        OBTYP_POINT = 510,
         OBTYP_PT_XYZ = 1029,
         OBTYPE_CONST_TARGET_PLANE = 1030,
         OBUNIT = 1031,
