@@ -396,14 +396,12 @@ namespace RalraNor.Gear
             // btnBrowseWorkingFolder
             // 
             resources.ApplyResources(this.btnBrowseWorkingFolder, "btnBrowseWorkingFolder");
-            this.btnBrowseWorkingFolder.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnBrowseWorkingFolder.Name = "btnBrowseWorkingFolder";
             this.btnBrowseWorkingFolder.Click += new System.EventHandler(this.btnBrowseWorkingFolder_Click);
             // 
             // btnBrowseLogFile
             // 
             resources.ApplyResources(this.btnBrowseLogFile, "btnBrowseLogFile");
-            this.btnBrowseLogFile.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnBrowseLogFile.Name = "btnBrowseLogFile";
             this.btnBrowseLogFile.Click += new System.EventHandler(this.btnBrowseLogFile_Click);
             // 

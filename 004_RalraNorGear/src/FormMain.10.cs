@@ -521,6 +521,11 @@ namespace RalraNor.Gear
 
                 frmDataViewer.cboTToothNo.Items.Clear();
                 frmDataViewer.cboTToothNo.Items.Add("All");
+                // Index i selects the i-th measured tooth of the feature (DisplayCYGProfileData).
+                int measuredTeeth = Math.Max(this.mesCylGear.measFeatures.featProfile.MeasuredData.Count,
+                                             this.mesCylGear.measFeatures.featHelix.MeasuredData.Count);
+                for (int i = 1; i <= measuredTeeth; i++)
+                    frmDataViewer.cboTToothNo.Items.Add(i.ToString());
                 frmDataViewer.cboTToothNo.SelectedIndex = 0;
                 // Teeth counts and lists are handed over before Show, so the viewer has them when
                 // it first draws.

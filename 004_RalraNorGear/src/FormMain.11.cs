@@ -771,7 +771,7 @@ namespace RalraNor.Gear
 
             //MagnificationofRange
             sTemp = resManager.GetString("MagnificationofRange");
-            tnTempA = new TreeNode(sTemp + " : " + CylGearProfile.EvaParams.MagnDev.ToString());
+            tnTempA = new TreeNode(sTemp + " : " + CylGearProfile.EvaParams.MagnRange.ToString());
             tnProfile.Nodes.Add(tnTempA);
 
             //ToleranceofProfileAngleDev
@@ -791,7 +791,7 @@ namespace RalraNor.Gear
 
             //ToleranceofProfileError
             sTemp = resManager.GetString("ToleranceofProfileError");
-            tnTempA = new TreeNode(sTemp + " : " + CylGearProfile.EvaParams.StartEvalRange.ToString());
+            tnTempA = new TreeNode(sTemp + " : " + CylGearProfile.EvaParams.TolProfError.ToString());
             tnProfile.Nodes.Add(tnTempA);
 
             tnPlotInfo.Nodes.Add(tnProfile);
@@ -833,7 +833,7 @@ namespace RalraNor.Gear
 
             //ToleranceofHelixFormDev
             sTemp = resManager.GetString("ToleranceofHelixFormDev");
-            tnTempA = new TreeNode(sTemp + " : " + CylGearHelix.EvaParams.TolHelixError.ToString());
+            tnTempA = new TreeNode(sTemp + " : " + CylGearHelix.EvaParams.TolFormDev.ToString());
             tnHelix.Nodes.Add(tnTempA);
 
             //ToleranceofLeadError

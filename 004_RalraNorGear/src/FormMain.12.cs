@@ -495,12 +495,12 @@ namespace RalraNor.Gear {
 
                 //Correction Value
                 strTemp = resourceRM.GetString("CorrectionValueForMountingDistance");       //"Correction value for mounting distance"
-                myNode = new TreeNode(strTemp + " :  " + bvGear.BasicParams.MountingDist.ToString());
+                myNode = new TreeNode(strTemp + " :  " + bvGear.BasicParams.CorrectionValue.ToString());
                 nodeGeometry.Nodes.Add(myNode);
 
                 //Mounting distance
                 strTemp = resourceRM.GetString("MountingDistance");              //"Mounting distance"
-                myNode = new TreeNode(strTemp + " :  " + bvGear.BasicParams.CorrectionValue.ToString());
+                myNode = new TreeNode(strTemp + " :  " + bvGear.BasicParams.MountingDist.ToString());
                 nodeGeometry.Nodes.Add(myNode);
 
                 //Difference angle

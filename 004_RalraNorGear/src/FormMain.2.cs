@@ -1016,6 +1016,7 @@ namespace RalraNor.Gear
             this.Load += new System.EventHandler(this.FormMain_Load);
             this.SizeChanged += new System.EventHandler(this.FormMain_SizeChanged);
             this.DragEnter += new System.Windows.Forms.DragEventHandler(this.FormMain_DragEnter);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.FormMain_DragDrop);
             this.panelMessage.ResumeLayout(false);
             this.panelMessage.PerformLayout();
             this.statusStripMain.ResumeLayout(false);

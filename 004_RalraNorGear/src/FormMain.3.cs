@@ -167,7 +167,7 @@ namespace RalraNor.Gear
                         {
                             keyBevel = keySOLLETIX.CreateSubKey("Gear");
                         }
-                        RegistryKey keyOptions = keySOLLETIX.OpenSubKey("Options", true);
+                        RegistryKey keyOptions = keyBevel.OpenSubKey("Options", true);
                         if (keyOptions == null)
                         {
                             keyOptions = keyBevel.CreateSubKey("Options");
@@ -379,14 +379,10 @@ namespace RalraNor.Gear
 
             tssMessage.Text = rm.GetString("Idle");
 
-            /* Set main status bar visibility from Registry Value */
+            /* Operator mode from the /opermode switch or, without it, from the last session */
             if (regKeys["LastOperatorMode"].ToString() == "True")
 			{
 				OperModeOn = true;
-			}
-			else 
-			{
-				OperModeOn = false;
 			}
 
             // init run plot module
@@ -544,6 +540,14 @@ namespace RalraNor.Gear
 
         private void FormMain_DragEnter(object sender, DragEventArgs e)
         {
+            e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        /// <summary>
+        /// Opens a .pdg file dropped on the window the way File > Open does.
+        /// </summary>
+        private void FormMain_DragDrop(object sender, DragEventArgs e)
+        {
             ResourceManager rm = new ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());
 
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
@@ -554,7 +558,7 @@ namespace RalraNor.Gear
                 {
                     if (isExecuting || isPcdmisLoading || isAlignWindowOpened || isMeasureWindowOpened || isEvalWindowOpened || isDefineWindowOpened || isCreateNewFileWindowOpened) return;
                     CloseActiveFile();
-                    ActiveFileName = filepaths[0].ToUpper();
+                    ActiveFileName = filepaths[0];
                     fileType = 0;
                     /* Open existing .pdg file */
                     IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
@@ -593,10 +597,10 @@ namespace RalraNor.Gear
                             tssUnits.Text = rm.GetString("INCH");
                     }
 
-                    if (gearType == GearType.VisionGear)
+                    if (gearType == GearType.VisionGear || gearType == GearType.PortableGear)
                     {
-                        /* No mod vision gear? */
-                        if (!isModVisionGearOK)
+                        /* No mod vision or portable gear? */
+                        if ((gearType == GearType.VisionGear && !isModVisionGearOK) || (gearType == GearType.PortableGear && !isModPortableGearOK))
                         {
                             if (MessageBox.Show(rm.GetString("NoModGearHX"), "PC-DMIS Gear") == DialogResult.OK)
                                 return;
@@ -651,6 +655,11 @@ namespace RalraNor.Gear
                     UpdateItemsTree();
                     isDirty = false;
                     closeToolStripMenuItem.Enabled = true;
+                    fileType = 0;
+                    InsertFileToRecentList(ActiveFileName);
+                    UpdateUIStatus(true);
+                    SetupParameterTreePanelVisibility();
+                    defineGearToolStripMenuItem_Click(sender, e);
                 }
             }
 

@@ -855,7 +855,7 @@ namespace RalraNor.Gear
                 searchOrder = pcdApp.GetRegistryInt("Option", "SearchOrder", 0);
                  AutoDim = pcdApp.GetRegistryInt("Option", "AutoDim", 0);
                     
-                Ph9WarnDelta = pcdApp.GetRegistryDouble("Option", "PH9WarnDelta", 0.0);
+                Ph9WarnDelta = pcdApp.GetRegistryDouble("Option", "Ph9WarnDelta", 0.0);
 
                 TextBoxMaximumActive = pcdApp.GetRegistryInt("Option", "TextBoxMaximumActive", 0);
 

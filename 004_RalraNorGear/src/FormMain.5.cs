@@ -30,7 +30,7 @@ namespace RalraNor.Gear
                 {
                     SchemaNumber = (int)formatter.Deserialize(strm);
                     gearType = (GearType)formatter.Deserialize(strm);
-                    if (gearType == GearType.CylinderGear)
+                    if (gearType == GearType.CylinderGear || gearType == GearType.VisionGear || gearType == GearType.PortableGear)
                     {
                         evaCylGear = (CYGAnalysis)formatter.Deserialize(strm);
                         mesCylGear = evaCylGear.cylMeasure;

@@ -189,7 +189,7 @@ namespace RalraNor.Gear
 					frmBevelAlign.txtZAxisID.Text		= measParams.alnZAxisFeat;
 					frmBevelAlign.txtXOriginID.Text		= measParams.alnXOrigFeat;
 					frmBevelAlign.txtYOriginID.Text		= measParams.alnYOrigFeat;
-					frmBevelAlign.txtZOriginID.Text		= measParams.alnZAxisFeat;
+					frmBevelAlign.txtZOriginID.Text		= measParams.alnZOrigFeat;
 					frmBevelAlign.txtZOriginOffSet.Text	= measParams.alnZOffsetDist.ToString();
 
 					frmBevelAlign.comboZAxis.SelectedIndex = measParams.alnZAxis;

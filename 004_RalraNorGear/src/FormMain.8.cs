@@ -558,8 +558,8 @@ namespace RalraNor.Gear
 								mesCylGear.measParams.ClearanceHeight							= (cylinderGear.BasicParams.Unit == CYGearUnit.mm ?
 									40.0 : 40.0/25.4);
 							}
-							if (modGearHXImp.AlignClr == 0.0)
-								mesCylGear.measParams.AlignClearanceDist						= modGearHXImp.ClrCircle;
+							if (modGearHXImp.AlignClr != 0.0)
+								mesCylGear.measParams.AlignClearanceDist						= modGearHXImp.AlignClr;
 							else
 							{
 								mesCylGear.measParams.AlignClearanceDist						= (cylinderGear.BasicParams.Unit == CYGearUnit.mm ?
@@ -1022,8 +1022,8 @@ namespace RalraNor.Gear
 							mesCylGear.measParams.ClearanceHeight							= (cylinderGear.BasicParams.Unit == CYGearUnit.mm ?
 								40.0 : 40.0/25.4);
 						}
-						if (modGearHXImp.AlignClr == 0.0)
-							mesCylGear.measParams.AlignClearanceDist						= modGearHXImp.ClrCircle;
+						if (modGearHXImp.AlignClr != 0.0)
+							mesCylGear.measParams.AlignClearanceDist						= modGearHXImp.AlignClr;
 						else
 						{
 							mesCylGear.measParams.AlignClearanceDist						= (cylinderGear.BasicParams.Unit == CYGearUnit.mm ?

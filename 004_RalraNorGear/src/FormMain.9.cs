@@ -259,7 +259,7 @@ namespace RalraNor.Gear
             {
                 pcdApplication.Quit();
             }
-            if (pcdApplication != null)
+            if (pcdApplication != null && System.Runtime.InteropServices.Marshal.IsComObject(pcdApplication))
             {
                 // The runtime wrapper is released explicitly, and the forced collection that
                 // follows runs pending finalizers, so no wrapper keeps the host process alive
