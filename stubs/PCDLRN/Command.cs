@@ -59,7 +59,7 @@ namespace PCDLRN
                     ENUM_FIELD_TYPES.PCD_I_PVEC, ENUM_FIELD_TYPES.PCD_J_PVEC, ENUM_FIELD_TYPES.PCD_K_PVEC },
         };
 
-        public static string Key(ENUM_FIELD_TYPES field, int index) { return (int)field + "|" + index; }
+        public static string Key(ENUM_FIELD_TYPES field, int index) { return field + "|" + index; }
 
         public string GetField(ENUM_FIELD_TYPES field, int index)
         {
@@ -67,7 +67,7 @@ namespace PCDLRN
             if (Fields.TryGetValue(Key(field, index), out text))
                 return text;
             // The same field written under another index.
-            string prefix = (int)field + "|";
+            string prefix = field + "|";
             foreach (KeyValuePair<string, string> pair in Fields)
                 if (pair.Key.StartsWith(prefix, StringComparison.Ordinal))
                     return pair.Value;
@@ -290,7 +290,7 @@ namespace PCDLRN
         public bool SetExpression(string expression, ENUM_FIELD_TYPES field, int index) { return PutText(expression, field, index); }
         public bool SetExpression(string expression, FIELD_TYPES field, int index)
         {
-            Data.Fields["F" + (int)field + "|" + index] = expression;
+            Data.Fields[field + "|" + index] = expression;
             return true;
         }
 

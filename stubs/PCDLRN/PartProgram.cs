@@ -80,17 +80,23 @@ namespace PCDLRN
 
         /// <summary>
         /// Runs the program: every feature is measured at its nominal points (measured = nominal),
-        /// OnObjectExecuted is raised for each executed feature, then OnEndExecution(0).
+        /// OnObjectExecuted is raised for each command (the hits inside a feature go with it),
+        /// then OnEndExecution(0).
         /// </summary>
         public bool EXECUTE()
         {
             ExecutionWasCancelled = false;
             OnExecuteDialogStatusMsg?.Invoke("Executing");
-            foreach (CommandData data in Commands.All)
+            HashSet<CommandData> inside = new HashSet<CommandData>();
+            foreach (CommandData data in Commands.All.ToArray())
             {
-                if (!data.IsFeature)
+                if (inside.Contains(data))
                     continue;
-                Commands.Measure(data);
+                if (data.IsFeature)
+                {
+                    Commands.Measure(data);
+                    inside.UnionWith(Commands.Children(data));
+                }
                 OnObjectExecuted?.Invoke(new Command(Commands, data));
             }
             OnEndExecution?.Invoke(0);
