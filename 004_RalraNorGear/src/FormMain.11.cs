@@ -367,8 +367,7 @@ namespace RalraNor.Gear
 
                 }
 
-                // CreateInstance starts or attaches to the measuring software through COM. A
-                // missing registration makes t null and throws. The exception is shown to the user
+                // CreateInstance starts the measuring software. An exception is shown to the user
                 // and not rethrown.
                 o = Activator.CreateInstance(t);
             }

@@ -30,6 +30,20 @@ namespace RalraNor.Gear
                 {
                     SchemaNumber = (int)formatter.Deserialize(strm);
                     gearType = (GearType)formatter.Deserialize(strm);
+
+                    /* The licence refusals of File > Open */
+                    string refusal = null;
+                    if (gearType == GearType.CylinderGear && !isModGearOK) refusal = "NoModGearHX";
+                    if (gearType == GearType.VisionGear && !isModVisionGearOK) refusal = "NoModGearVision";
+                    if (gearType == GearType.PortableGear && !isModPortableGearOK) refusal = "NoModGearPortable";
+                    if (gearType == GearType.BevelGear && !isModBevelGearOK) refusal = "NoModGearBV";
+                    if (refusal != null)
+                    {
+                        strm.Close();
+                        MessageBox.Show(manager.GetString(refusal), "PC-DMIS Gear");
+                        return false;
+                    }
+
                     if (gearType == GearType.CylinderGear || gearType == GearType.VisionGear || gearType == GearType.PortableGear)
                     {
                         evaCylGear = (CYGAnalysis)formatter.Deserialize(strm);
@@ -42,6 +56,7 @@ namespace RalraNor.Gear
                             cylinderGear.BasicParams.InvoluteDefineType = (InvoluteInputType)Convert.ToInt32(obj);
                         }
                         isFileOpened = true;
+                        tssUnits.Text = manager.GetString(cylinderGear.BasicParams.Unit == CYGearUnit.mm ? "MM" : "INCH");
                     }
                     if (gearType == GearType.BevelGear)
                     {
@@ -50,6 +65,7 @@ namespace RalraNor.Gear
                         bevelGears = new System.Collections.ArrayList();
                         bevelGears.Add(mesBevel.bvGear);
                         isFileOpened = true;
+                        tssUnits.Text = manager.GetString(mesBevel.bvGear.BasicParams.Unit == BevelUnit.mm ? "MM" : "INCH");
                     }
 
                     strm.Close();
