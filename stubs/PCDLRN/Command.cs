@@ -256,23 +256,24 @@ namespace PCDLRN
         public bool IsFeature { get { return Data.IsFeature; } }
         public bool IsMeasuredFeature { get { return Data.IsFeature; } }
         public bool IsHit { get { return Data.IsHit; } }
-        public bool IsAlignment
-        {
-            get
-            {
-                return Data.Type == OBTYPE.START_ALIGNMENT || Data.Type == OBTYPE.RECALL_ALIGNMENT || Data.Type == OBTYPE.END_ALIGNMENT
-                    || Data.Type == OBTYPE.LEVEL_ALIGNMENT || Data.Type == OBTYPE.TRANSLATE_ALIGNMENT || Data.Type == OBTYPE.ROTATE_OFFSET_ALIGNMENT
-                    || Data.Type == OBTYPE.TRANSLATE_OFFSET_ALIGNMENT || Data.Type == OBTYPE.ROTATE_CIRCLE_ALIGN || Data.Type == OBTYPE.ALIGN_ROTATE;
-            }
-        }
+        public bool IsAlignment { get { return AlignmentTypes.Contains(Data.Type); } }
         public bool IsActiveTip { get { return Data.Type == OBTYPE.ACTIVATE_TIP; } }
         public bool IsComment { get { return Data.Type == OBTYPE.COMMENT; } }
         public bool IsBasicScan { get { return Data.Type == OBTYPE.BASIC_SCAN_COMMAND; } }
 
-        public FeatCmd FeatureCommand { get { return IsFeature || IsHit ? new FeatCmd(commands, Data) : null; } }
-        public AlignCmnd AlignmentCommand { get { return IsAlignment ? Data.Align : null; } }
+        private static readonly HashSet<OBTYPE> AlignmentTypes = new HashSet<OBTYPE>
+        {
+            OBTYPE.START_ALIGNMENT, OBTYPE.END_ALIGNMENT, OBTYPE.RECALL_ALIGNMENT, OBTYPE.SAVE_ALIGNMENT,
+            OBTYPE.LEVEL_ALIGNMENT, OBTYPE.TRANSLATE_ALIGNMENT, OBTYPE.TRANSLATE_OFFSET_ALIGNMENT,
+            OBTYPE.ROTATE_OFFSET_ALIGNMENT, OBTYPE.ROTATE_CIRCLE_ALIGN, OBTYPE.ALIGN_ROTATE, OBTYPE.ALIGN_DATUM,
+            OBTYPE.ALIGN_XAX, OBTYPE.ALIGN_ZAX, OBTYPE.UDMT_ROT,
+        };
+
+        /// <summary>The data views of a command; the stand-in gives each for any command.</summary>
+        public FeatCmd FeatureCommand { get { return new FeatCmd(commands, Data); } }
+        public AlignCmnd AlignmentCommand { get { return Data.Align; } }
         IAlignCommand ICommand.AlignmentCommand { get { return AlignmentCommand; } }
-        public ActiveTip ActiveTipCommand { get { return IsActiveTip ? Data.Tip : null; } }
+        public ActiveTip ActiveTipCommand { get { return Data.Tip; } }
         IActiveTip ICommand.ActiveTipCommand { get { return ActiveTipCommand; } }
         public Comment CommentCommand { get { return Data.Comment; } }
         public object BasicScanCommand { get { return Data.Scan; } }
