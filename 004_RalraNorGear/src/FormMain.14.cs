@@ -278,6 +278,7 @@ namespace RalraNor.Gear
                 return;
             ResourceManager rm = new ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());
 
+            // MeasuredDataFileFilter is a dialog filter, e.g. "Measured Data File(*.pmd)|*.pmd".
             openFileDialog.Filter = rm.GetString("MeasuredDataFileFilter");
             openFileDialog.Title = rm.GetString("Import");
             openFileDialog.InitialDirectory = DefaultGearPath;
@@ -376,6 +377,7 @@ namespace RalraNor.Gear
             }
             BevelGear bevelGear = GetBevelGearObject();
 
+            // MasterFlankDataFilter is a dialog filter, e.g. "Gleason File(*.dat)|*.dat|All Files(*.*)|*.*".
             saveFileDialog.Filter = rm.GetString("MasterFlankDataFilter");
             saveFileDialog.InitialDirectory = DefaultGearPath;
             saveFileDialog.FileName = bevelGear.Name + "_MasterFlank.dat";
@@ -408,6 +410,7 @@ namespace RalraNor.Gear
             ResourceManager rm = new ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());
 
             OpenFileDialog probeDialog = new OpenFileDialog();
+            // ProbeFileFilter is a dialog filter, e.g. "Probe File(*.prb)|*.prb".
             probeDialog.Filter = rm.GetString("ProbeFileFilter");
             probeDialog.Title = rm.GetString("SpecifyProbeFileName");
             probeDialog.InitialDirectory = DefaultGearPath;

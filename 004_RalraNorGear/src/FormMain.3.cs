@@ -655,7 +655,6 @@ namespace RalraNor.Gear
                     UpdateItemsTree();
                     isDirty = false;
                     closeToolStripMenuItem.Enabled = true;
-                    fileType = 0;
                     InsertFileToRecentList(ActiveFileName);
                     UpdateUIStatus(true);
                     SetupParameterTreePanelVisibility();
