@@ -26,13 +26,17 @@ namespace RalraNor.Gear
         /// <summary>
         /// Starts PC-DMIS on a thread while FormMessage shows, then takes the active machine and
         /// version, hooks the application events, saves the user's PC-DMIS settings and puts in
-        /// the ones a gear run needs. Returns true when PC-DMIS is online. A second call while it
-        /// is online does nothing.
+        /// the ones a gear run needs. Returns true when PC-DMIS is online. While it is online a
+        /// call only puts the gear run's settings in again, since each run writes the user's
+        /// back when it ends (SetCurrentRegistrySettings(app, false)).
         /// </summary>
         public bool LoadPcdmis()
         {
             if (isPcdmisOnline && pcdApplication != null)
+            {
+                SetCurrentRegistrySettings(pcdApplication, true);
                 return true;
+            }
             if (isPcdmisLoading)
                 return false;
 
