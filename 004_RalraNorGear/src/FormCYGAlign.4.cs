@@ -127,7 +127,7 @@ namespace RalraNor.Gear {
             System.Type type = null;
             object pcdmisApp = null;
             try {
-                type = System.Type.GetTypeFromProgID("PCDLRN.Application");
+                type = typeof(PCDLRN.Application);
                 // The startup options file is written only for portable or offline mode, and it
                 // must exist before CreateInstance, which is what starts the application.
                 if (pForm.PortableModeOn || (false == pForm.OnlineMode)) {
@@ -173,8 +173,6 @@ namespace RalraNor.Gear {
                     }
                     writer.Close();
                 }
-                // If GetTypeFromProgID returns null because the ProgID is not registered,
-                // CreateInstance throws and the catch below handles it.
                 pcdmisApp = System.Activator.CreateInstance(type);
             }
             catch (Exception errExc) {
@@ -182,10 +180,9 @@ namespace RalraNor.Gear {
                 pForm.failLoadingPcdmis = true;
             }
 
-            // This runs even after a failure. The 'as' cast then yields null, and setting Visible
-            // throws a NullReferenceException outside the try block.
+            // After a failure the 'as' cast yields null and the application is left alone.
             pForm.pcdApplication = pcdmisApp as PCDLRN.Application;
-            pForm.pcdApplication.Visible = false;
+            if (pForm.pcdApplication != null) pForm.pcdApplication.Visible = false;
             // The loaded and loading flags are set whether or not the start succeeded, so
             // IsGearBusyNow stops reporting loading after any attempt.
             pForm.isPcdmisLoaded = true;

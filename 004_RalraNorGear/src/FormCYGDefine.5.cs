@@ -115,7 +115,7 @@ namespace RalraNor.Gear
                     //R0.5.7x - R0.6.0
                     GearMath.GearTols(3, "S", "Fr", ref igr, ref dtol, 1.0, MN, MBETA, RBD, MB * MSRUNITS, (double)Z, MUNIT, 0, 0, 0, (double)kveval);
                     txtCYGPitchEvalTolRunout.Text = string.Format("{0:F5}", dtol / MSDECPLS);//PtRnuout
-                    GearMath.GearTols(2, "S", "Fpk", ref igr, ref dtol, 1.0, MN, MBETA, RBD, MB * MSRUNITS, (double)Z, MUNIT, 0, 0, 0, (double)kveval);
+                    GearMath.GearTols(3, "S", "Fpk", ref igr, ref dtol, 1.0, MN, MBETA, RBD, MB * MSRUNITS, (double)Z, MUNIT, 0, 0, 0, (double)kveval);
                     txtCYGPitchEvalTolCumKTeethPitchError.Text = string.Format("{0:F5}", dtol / MSDECPLS);
                     break;
             }

@@ -32,16 +32,16 @@ namespace RalraNor.Gear
 			{
 				formMain.isSubWindowMaximized = false;
 			}
-			// The dialog and the static lead settings are created only once. Later clicks reuse
+			// The dialog and the lead settings are created only once. Later clicks reuse
 			// both, so values the user set earlier are kept.
 			if (formMain.frmKChartLead == null)
 			{
 				formMain.frmKChartLead = new FormKChartLead(formMain);
-				if (FormCYGDefine.KChartSettingLead == null)
+				if (this.KChartSettingLead == null)
 				{
-					FormCYGDefine.KChartSettingLead = new CYGKChartLead();
+					this.KChartSettingLead = new CYGKChartLead();
 				}
-				formMain.frmKChartLead.KChartSetting = FormCYGDefine.KChartSettingLead;
+				formMain.frmKChartLead.KChartSetting = this.KChartSettingLead;
 			}
 			// The define form is hidden before the dialog is shown, so only one of the two is
 			// visible at a time.
@@ -53,10 +53,10 @@ namespace RalraNor.Gear
 				formMain.isKChartLeadDlgOpened = true;
 				// SAW always comes from the helix measurement start Z on this form and replaces
 				// any stored SAW. The text must parse as a number or this throws.
-				FormCYGDefine.KChartSettingLead.SAW = Convert.ToDouble(this.txtCYGHelixMeasStartZCoord.Text);
+				this.KChartSettingLead.SAW = Convert.ToDouble(this.txtCYGHelixMeasStartZCoord.Text);
 				// Type4 maps to combo index 0 and Type5 to index 1. Any other type falls back to
 				// index 0.
-				switch (FormCYGDefine.KChartSettingLead.Type)
+				switch (this.KChartSettingLead.Type)
 				{
 				case LeadKChartType.StandardKChart:
 					formMain.frmKChartLead.cboKChartType.SelectedIndex = 0;
@@ -68,11 +68,11 @@ namespace RalraNor.Gear
 					formMain.frmKChartLead.cboKChartType.SelectedIndex = 0;
 					break;
 				}
-				if (FormCYGDefine.KChartSettingLead.Type == LeadKChartType.CustomKChart)
+				if (this.KChartSettingLead.Type == LeadKChartType.CustomKChart)
 				{
 					// Custom types 1 to 4 map to combo indexes 0 to 3. Any other value leaves the
 					// combo selection unchanged.
-					switch (FormCYGDefine.KChartSettingLead.CustomKChartType)
+					switch (this.KChartSettingLead.CustomKChartType)
 					{
 					case 1:
 						formMain.frmKChartLead.cboCustomKChartType.SelectedIndex = 0;
@@ -92,60 +92,58 @@ namespace RalraNor.Gear
 				{
 					formMain.frmKChartLead.cboCustomKChartType.SelectedIndex = 0;
 				}
-				if (FormCYGDefine.KChartSettingLead.Type == LeadKChartType.StandardKChart)
+				if (this.KChartSettingLead.Type == LeadKChartType.StandardKChart)
 				{
-					formMain.frmKChartLead.txtStandardTypeSAW.Text = FormCYGDefine.KChartSettingLead.SAW.ToString();
-					formMain.frmKChartLead.txtStandardTypeW1.Text = FormCYGDefine.KChartSettingLead.W1.ToString();
-					formMain.frmKChartLead.txtStandardTypeW2.Text = FormCYGDefine.KChartSettingLead.W2.ToString();
-					formMain.frmKChartLead.txtStandardTypeT1.Text = FormCYGDefine.KChartSettingLead.T1.ToString();
-					formMain.frmKChartLead.txtStandardTypeT2.Text = FormCYGDefine.KChartSettingLead.T2.ToString();
+					formMain.frmKChartLead.txtStandardTypeSAW.Text = this.KChartSettingLead.SAW.ToString();
+					formMain.frmKChartLead.txtStandardTypeW1.Text = this.KChartSettingLead.W1.ToString();
+					formMain.frmKChartLead.txtStandardTypeW2.Text = this.KChartSettingLead.W2.ToString();
+					formMain.frmKChartLead.txtStandardTypeT1.Text = this.KChartSettingLead.T1.ToString();
+					formMain.frmKChartLead.txtStandardTypeT2.Text = this.KChartSettingLead.T2.ToString();
 				}
-				else if (FormCYGDefine.KChartSettingLead.Type == LeadKChartType.CustomKChart)
+				else if (this.KChartSettingLead.Type == LeadKChartType.CustomKChart)
 				{
-					// These branches test CustomKChartType against 0 to 3, while the combo mapping
-					// above uses 1 to 4. The value 4 fills no fields here.
-					if (FormCYGDefine.KChartSettingLead.CustomKChartType == 0)
+					if (this.KChartSettingLead.CustomKChartType == 1)
 					{
-						formMain.frmKChartLead.txtCustomType1SAW.Text = FormCYGDefine.KChartSettingLead.SAW.ToString();
-						formMain.frmKChartLead.txtCustomType1W1.Text = FormCYGDefine.KChartSettingLead.W1.ToString();
-						formMain.frmKChartLead.txtCustomType1W2.Text = FormCYGDefine.KChartSettingLead.W2.ToString();
-						formMain.frmKChartLead.txtCustomType1W3.Text = FormCYGDefine.KChartSettingLead.W3.ToString();
-						formMain.frmKChartLead.txtCustomType1W4.Text = FormCYGDefine.KChartSettingLead.W4.ToString();
-						formMain.frmKChartLead.txtCustomType1T1.Text = FormCYGDefine.KChartSettingLead.T1.ToString();
-						formMain.frmKChartLead.txtCustomType1T2.Text = FormCYGDefine.KChartSettingLead.T2.ToString();
-						formMain.frmKChartLead.txtCustomType1T3.Text = FormCYGDefine.KChartSettingLead.T3.ToString();
+						formMain.frmKChartLead.txtCustomType1SAW.Text = this.KChartSettingLead.SAW.ToString();
+						formMain.frmKChartLead.txtCustomType1W1.Text = this.KChartSettingLead.W1.ToString();
+						formMain.frmKChartLead.txtCustomType1W2.Text = this.KChartSettingLead.W2.ToString();
+						formMain.frmKChartLead.txtCustomType1W3.Text = this.KChartSettingLead.W3.ToString();
+						formMain.frmKChartLead.txtCustomType1W4.Text = this.KChartSettingLead.W4.ToString();
+						formMain.frmKChartLead.txtCustomType1T1.Text = this.KChartSettingLead.T1.ToString();
+						formMain.frmKChartLead.txtCustomType1T2.Text = this.KChartSettingLead.T2.ToString();
+						formMain.frmKChartLead.txtCustomType1T3.Text = this.KChartSettingLead.T3.ToString();
 					}
-					else if (FormCYGDefine.KChartSettingLead.CustomKChartType == 1)
+					else if (this.KChartSettingLead.CustomKChartType == 2)
 					{
-						formMain.frmKChartLead.txtCustomType2SAW.Text = FormCYGDefine.KChartSettingLead.SAW.ToString();
-						formMain.frmKChartLead.txtCustomType2W1.Text = FormCYGDefine.KChartSettingLead.W1.ToString();
-						formMain.frmKChartLead.txtCustomType2W2.Text = FormCYGDefine.KChartSettingLead.W2.ToString();
-						formMain.frmKChartLead.txtCustomType2W3.Text = FormCYGDefine.KChartSettingLead.W3.ToString();
-						formMain.frmKChartLead.txtCustomType2W4.Text = FormCYGDefine.KChartSettingLead.W4.ToString();
-						formMain.frmKChartLead.txtCustomType2T1.Text = FormCYGDefine.KChartSettingLead.T1.ToString();
-						formMain.frmKChartLead.txtCustomType2T2.Text = FormCYGDefine.KChartSettingLead.T2.ToString();
-						formMain.frmKChartLead.txtCustomType2T3.Text = FormCYGDefine.KChartSettingLead.T3.ToString();
-						formMain.frmKChartLead.txtCustomType2T4.Text = FormCYGDefine.KChartSettingLead.T4.ToString();
+						formMain.frmKChartLead.txtCustomType2SAW.Text = this.KChartSettingLead.SAW.ToString();
+						formMain.frmKChartLead.txtCustomType2W1.Text = this.KChartSettingLead.W1.ToString();
+						formMain.frmKChartLead.txtCustomType2W2.Text = this.KChartSettingLead.W2.ToString();
+						formMain.frmKChartLead.txtCustomType2W3.Text = this.KChartSettingLead.W3.ToString();
+						formMain.frmKChartLead.txtCustomType2W4.Text = this.KChartSettingLead.W4.ToString();
+						formMain.frmKChartLead.txtCustomType2T1.Text = this.KChartSettingLead.T1.ToString();
+						formMain.frmKChartLead.txtCustomType2T2.Text = this.KChartSettingLead.T2.ToString();
+						formMain.frmKChartLead.txtCustomType2T3.Text = this.KChartSettingLead.T3.ToString();
+						formMain.frmKChartLead.txtCustomType2T4.Text = this.KChartSettingLead.T4.ToString();
 					}
-					else if (FormCYGDefine.KChartSettingLead.CustomKChartType == 2)
+					else if (this.KChartSettingLead.CustomKChartType == 3)
 					{
-						formMain.frmKChartLead.txtCustomType3SAW.Text = FormCYGDefine.KChartSettingLead.SAW.ToString();
-						formMain.frmKChartLead.txtCustomType3W1.Text = FormCYGDefine.KChartSettingLead.W1.ToString();
-						formMain.frmKChartLead.txtCustomType3W2.Text = FormCYGDefine.KChartSettingLead.W2.ToString();
-						formMain.frmKChartLead.txtCustomType3W3.Text = FormCYGDefine.KChartSettingLead.W3.ToString();
-						formMain.frmKChartLead.txtCustomType3T1.Text = FormCYGDefine.KChartSettingLead.T1.ToString();
-						formMain.frmKChartLead.txtCustomType3T2.Text = FormCYGDefine.KChartSettingLead.T2.ToString();
-						formMain.frmKChartLead.txtCustomType3T3.Text = FormCYGDefine.KChartSettingLead.T3.ToString();
-						formMain.frmKChartLead.txtCustomType3T4.Text = FormCYGDefine.KChartSettingLead.T4.ToString();
+						formMain.frmKChartLead.txtCustomType3SAW.Text = this.KChartSettingLead.SAW.ToString();
+						formMain.frmKChartLead.txtCustomType3W1.Text = this.KChartSettingLead.W1.ToString();
+						formMain.frmKChartLead.txtCustomType3W2.Text = this.KChartSettingLead.W2.ToString();
+						formMain.frmKChartLead.txtCustomType3W3.Text = this.KChartSettingLead.W3.ToString();
+						formMain.frmKChartLead.txtCustomType3T1.Text = this.KChartSettingLead.T1.ToString();
+						formMain.frmKChartLead.txtCustomType3T2.Text = this.KChartSettingLead.T2.ToString();
+						formMain.frmKChartLead.txtCustomType3T3.Text = this.KChartSettingLead.T3.ToString();
+						formMain.frmKChartLead.txtCustomType3T4.Text = this.KChartSettingLead.T4.ToString();
 					}
-					else if (FormCYGDefine.KChartSettingLead.CustomKChartType == 3)
+					else if (this.KChartSettingLead.CustomKChartType == 4)
 					{
-						formMain.frmKChartLead.txtCustomType4SAW.Text = FormCYGDefine.KChartSettingLead.SAW.ToString();
-						formMain.frmKChartLead.txtCustomType4W1.Text = FormCYGDefine.KChartSettingLead.W1.ToString();
-						formMain.frmKChartLead.txtCustomType4W2.Text = FormCYGDefine.KChartSettingLead.W2.ToString();
-						formMain.frmKChartLead.txtCustomType4T1.Text = FormCYGDefine.KChartSettingLead.T1.ToString();
-						formMain.frmKChartLead.txtCustomType4T2.Text = FormCYGDefine.KChartSettingLead.T2.ToString();
-						formMain.frmKChartLead.txtCustomType4T3.Text = FormCYGDefine.KChartSettingLead.T3.ToString();
+						formMain.frmKChartLead.txtCustomType4SAW.Text = this.KChartSettingLead.SAW.ToString();
+						formMain.frmKChartLead.txtCustomType4W1.Text = this.KChartSettingLead.W1.ToString();
+						formMain.frmKChartLead.txtCustomType4W2.Text = this.KChartSettingLead.W2.ToString();
+						formMain.frmKChartLead.txtCustomType4T1.Text = this.KChartSettingLead.T1.ToString();
+						formMain.frmKChartLead.txtCustomType4T2.Text = this.KChartSettingLead.T2.ToString();
+						formMain.frmKChartLead.txtCustomType4T3.Text = this.KChartSettingLead.T3.ToString();
 					}
 				}
 				// The handler is called directly so the dialog shows the panel for the selected

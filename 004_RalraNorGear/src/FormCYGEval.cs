@@ -123,7 +123,7 @@ namespace RalraNor.Gear {
             return GearMainWindow.mesCylGear.IsProfileMeasured && 
                 (GearMainWindow.mesCylGear.measFeatures.featProfile != null) &&
                 (GearMainWindow.mesCylGear.measFeatures.featProfile.MeasuredData != null) 
-                && (GearMainWindow.mesCylGear.measFeatures.featProfile.MeasuredData.Count >= 0);
+                && (GearMainWindow.mesCylGear.measFeatures.featProfile.MeasuredData.Count > 0);
         }
 
         private bool IsHelixLeadDataAvailable()
@@ -131,7 +131,7 @@ namespace RalraNor.Gear {
             return GearMainWindow.mesCylGear.IsHelixMeasured &&
                 (GearMainWindow.mesCylGear.measFeatures.featHelix != null) && 
                 (GearMainWindow.mesCylGear.measFeatures.featHelix.MeasuredData != null) &&
-                (GearMainWindow.mesCylGear.measFeatures.featHelix.MeasuredData.Count >= 0);
+                (GearMainWindow.mesCylGear.measFeatures.featHelix.MeasuredData.Count > 0);
         }
 
         private void DisplayGearReport()

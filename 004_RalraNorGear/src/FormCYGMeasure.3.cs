@@ -28,7 +28,7 @@ namespace RalraNor.Gear
 			object PCD= null ;
 			try
 			{
-				PCDType = Type.GetTypeFromProgID("PCDLRN.Application");
+				PCDType = typeof(PCDLRN.Application);
 				if (frm.PortableModeOn || !frm.OnlineMode )
 				{
 					string sPath= SOLLETIXPath.GetLastPCDSystemHiddenDataPath();
@@ -79,7 +79,7 @@ namespace RalraNor.Gear
 				frm.failLoadingPcdmis = true;
 			}		
 			frm.pcdApplication = PCD as PCDLRN.Application;
-			frm.pcdApplication.Visible = false;			
+			if (frm.pcdApplication != null) frm.pcdApplication.Visible = false;			
 			frm.isPcdmisLoaded  = true;		
 			frm.isPcdmisLoading = false;
 		}

@@ -45,9 +45,9 @@ namespace RalraNor.Gear
             
             System.Type optype = null;
             object ipcdPointsObj = null;
-            // PointData is made through its ProgID because GetData needs an existing object to
+            // PointData is made beforehand because GetData needs an existing object to
             // pass by ref.
-            optype = System.Type.GetTypeFromProgID("PCDLRN.PointData");
+            optype = typeof(PCDLRN.PointData);
             ipcdPointsObj = System.Activator.CreateInstance(optype);
             PointData pdp = ipcdPointsObj as PointData;
 

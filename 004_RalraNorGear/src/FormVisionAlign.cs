@@ -186,7 +186,7 @@ namespace RalraNor.Gear
         
             // diametral pitch/module calc
 
-            if (param.Unit == CYGearUnit.mm)
+            if (param.Unit == CYGearUnit.inch)
             {
                 normalMod = param.NormModule;
 
@@ -197,24 +197,24 @@ namespace RalraNor.Gear
             }
             else
             {
-                // Outside mm mode NormModule is inverted: 10 becomes 0.1. ps and m take NormModule
+                // In mm mode NormModule is inverted: 10 becomes 0.1. ps and m take NormModule
                 // unchanged in both branches.
                 normalMod = 1.0F / param.NormModule;
 
                 ps = 1.0F / param.NormModule;
                 m = param.NormModule;
 
-                // This only scales the offset added to the profile start diameter: 0.0001 in mm
-                // mode, 0.00254 otherwise.
+                // This only scales the offset added to the profile start diameter: 0.0001 in inch
+                // mode, 0.00254 in mm mode.
                 unitMultiplier = 25.4;
             }
 
 
             // align feature diameter from statistic design
 
-            if (param.Unit == CYGearUnit.mm)
+            if (param.Unit == CYGearUnit.inch)
             {
-                // Orientation_Left gives a negative value. Example with NormModule 2 in mm mode:
+                // Orientation_Left gives a negative value. Example with NormModule 2 in inch mode:
                 // -1.25 for Orientation_Left, 2.25 otherwise.
                 if (param.Orientation == CYGearOrientation.External)
                     majorDiam = -(1.0F / param.NormModule) * 2.5F;
@@ -287,7 +287,7 @@ namespace RalraNor.Gear
                  (param.BaseCircleDiam > profileFeature.StartDiameter) )
             {
                 // The profile cannot start inside the base circle, where no involute exists, so
-                // the start moves just outside it. A base of 56.38 in mm mode gives 56.3801.
+                // the start moves just outside it. A base of 56.38 in inch mode gives 56.3801.
                 profileFeature.StartDiameter = param.BaseCircleDiam  + 0.0001 * unitMultiplier;
             }
             else if ( (param.Orientation == CYGearOrientation.External) &&
@@ -300,13 +300,13 @@ namespace RalraNor.Gear
 
             ih = (1.0F + param.AddendumModifier) / s;
 
-            // The root fillet term is 1.25 / s in inch mode or when s is at most 20, and 1.2 / s
+            // The root fillet term is 1.25 / s in mm mode or when s is at most 20, and 1.2 / s
             // otherwise.
             double gear_root_fillet;
 
             // Different depending on unit mod
 
-            if ( (param.Unit == CYGearUnit.inch) || (s <= 20) )
+            if ( (param.Unit == CYGearUnit.mm) || (s <= 20) )
                 gear_root_fillet = 1.25 / s;
             else
                 gear_root_fillet = 1.2 / s;
@@ -352,7 +352,7 @@ namespace RalraNor.Gear
 
             try
             {
-                typePcd = System.Type.GetTypeFromProgID("PCDLRN.Application");
+                typePcd = typeof(PCDLRN.Application);
 
                 {
                     if (main.PortableModeOn || (!main.OnlineMode))

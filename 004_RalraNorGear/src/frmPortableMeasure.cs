@@ -1760,7 +1760,7 @@ namespace RalraNor.Gear
 
 			try
 			{
-				pcdType = Type.GetTypeFromProgID("PCDLRN.Application");
+				pcdType = typeof(PCDLRN.Application);
 
 				if (formMain.PortableModeOn || !formMain.OnlineMode)
 				{
@@ -1825,7 +1825,7 @@ namespace RalraNor.Gear
 			// not a PCDLRN.Application.
 			formMain.pcdApplication = pcdApp as PCDLRN.Application;
 
-			formMain.pcdApplication.Visible = false;
+			if (formMain.pcdApplication != null) formMain.pcdApplication.Visible = false;
 
 			formMain.isPcdmisLoaded = true;
 
@@ -2265,9 +2265,9 @@ namespace RalraNor.Gear
 
 			object dataApp = null;
 
-			// A PointData instance is created through COM so GetData has an object to fill by
+			// A PointData instance is created first so GetData has an object to fill by
 			// reference.
-			dataType = System.Type.GetTypeFromProgID("PCDLRN.PointData");
+			dataType = typeof(PCDLRN.PointData);
 
 			dataApp = Activator.CreateInstance(dataType);
 
