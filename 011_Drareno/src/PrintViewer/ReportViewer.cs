@@ -1,5 +1,6 @@
 using Drareno.Applic;
 using Drareno.Printing;
+using Drareno.Services;
 using Drareno.Services.Common;
 using Drareno.Services.Pages;
 using Drareno.Services.Printing;
