@@ -736,7 +736,10 @@ namespace RalraNor.Gear {
             // The geometry must be current before the program is generated, and the software must
             // be loaded before its registry options can be written.
             CalcValues();
-            LoadPcdmis();
+            if (!LoadPcdmis()) {
+                this.Show();
+                return;
+            }
             SetupPcdmisDefaultSearchDirectory();
 
             // Start to generate pp and execute pp.

@@ -158,8 +158,22 @@ namespace RalraNor.Gear
 		[DllImport("user32.dll", EntryPoint = "SetParent")]
 		public static extern int SetParent(int hWndChild, int hWndNewParent);
 
-		[DllImport("User32.dll", EntryPoint = "MessageBox")]
-		public static extern int MyMessageBox(int handle, string message, string caption, uint type);
+		/// <summary>
+		/// The Win32 MessageBox call (Mono has no user32): MB_YESNO asks Yes/No and answers IDYES or
+		/// IDNO, any other style shows OK and answers IDOK.
+		/// </summary>
+		public static int MyMessageBox(int handle, string message, string caption, uint type)
+		{
+			MessageBoxButtons buttons = ((type & 0xF) == MB_YESNO) ? MessageBoxButtons.YesNo : MessageBoxButtons.OK;
+			MessageBoxIcon icon = MessageBoxIcon.None;
+			if ((type & 0xF0) == MB_ICONQUESTION) icon = MessageBoxIcon.Question;
+			else if ((type & 0xF0) == MB_ICONINFORMATION) icon = MessageBoxIcon.Information;
+			else if ((type & 0xF0) == MB_ICONSTOP) icon = MessageBoxIcon.Stop;
+			DialogResult result = MessageBox.Show(message, caption, buttons, icon);
+			if (result == DialogResult.Yes) return IDYES;
+			if (result == DialogResult.No) return IDNO;
+			return IDOK;
+		}
 
 		public static double DEG2RAD = System.Math.PI / 180.0;
 		public static double RAD2DEG = 180.0 / System.Math.PI;

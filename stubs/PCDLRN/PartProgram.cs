@@ -30,6 +30,20 @@ namespace PCDLRN
             return program;
         }
 
+        /// <summary>
+        /// Opens a part program file; it becomes the active one. A program of that name still open
+        /// in this session is the one returned (the stand-in does not read saved files back).
+        /// </summary>
+        public PartProgram Open(string fileName, string machineName)
+        {
+            PartProgram program = list.Find(p => string.Equals(p.FileName, fileName, System.StringComparison.OrdinalIgnoreCase));
+            if (program == null)
+                program = new PartProgram(this, fileName, UNITTYPE.MM, string.Empty);
+            list.Remove(program);
+            list.Add(program);
+            return program;
+        }
+
         public void CloseAll() { list.Clear(); }
 
         internal void Remove(PartProgram program) { list.Remove(program); }
@@ -61,6 +75,7 @@ namespace PCDLRN
         }
 
         public PartPrograms Parent { get; private set; }
+        internal string FileName { get { return fileName; } }
         public Commands Commands { get; private set; }
         public Probes Probes { get; private set; }
         public PartProgramSettings PartProgramSettings { get; private set; }
