@@ -491,8 +491,8 @@ namespace RalraNor.Gear
 				parent.lblMessage.Text = rm.GetString("FailToGeneratePP");
 				result = false;
 			}
-			// The program is saved whether generation succeeded or not; it is closed only when
-			// measuring was not requested.
+			// The program is saved whether generation succeeded or not; when measuring follows it
+			// is closed, and the run opens the saved file again.
 			prtWrapper.partProgram.Save();
 			if (theParam.MeasureNow)
 			{

@@ -15,6 +15,8 @@ namespace PCDLRN
     public class PartPrograms : IPartPrograms
     {
         private readonly List<PartProgram> list = new List<PartProgram>();
+        /// <summary>Programs saved in this session, by file name (what Open finds again).</summary>
+        internal readonly Dictionary<string, PartProgram> Saved = new Dictionary<string, PartProgram>(System.StringComparer.OrdinalIgnoreCase);
 
         public PartPrograms(Application parent) { Parent = parent; }
 
@@ -31,13 +33,13 @@ namespace PCDLRN
         }
 
         /// <summary>
-        /// Opens a part program file; it becomes the active one. A program of that name still open
-        /// in this session is the one returned (the stand-in does not read saved files back).
+        /// Opens a part program file; it becomes the active one. The program of that name open or
+        /// saved in this session is the one returned (the stand-in does not read files back).
         /// </summary>
         public PartProgram Open(string fileName, string machineName)
         {
             PartProgram program = list.Find(p => string.Equals(p.FileName, fileName, System.StringComparison.OrdinalIgnoreCase));
-            if (program == null)
+            if (program == null && !Saved.TryGetValue(fileName, out program))
                 program = new PartProgram(this, fileName, UNITTYPE.MM, string.Empty);
             list.Remove(program);
             list.Add(program);
@@ -123,6 +125,7 @@ namespace PCDLRN
         {
             if (string.IsNullOrEmpty(fileName))
                 return false;
+            Parent.Saved[fileName] = this;
             using (StreamWriter writer = new StreamWriter(fileName))
             {
                 foreach (CommandData data in Commands.All)
