@@ -322,6 +322,8 @@ namespace Drareno.Plotting.Model
 			if (Logging) LogDebug("DelAllPages", "");
 			_current = null;
 			_pages.Clear();
+			// With no page left the numbering starts again at 1.
+			_nextNr = 1;
 			_viewerReg.RemoveAllPages();
 			ForceGarbageCollection();
 		}
