@@ -1,0 +1,76 @@
+using System.Collections;
+using System.IO;
+using Drareno.Alias;
+using Drareno.Drawing;
+using Drareno.Xml;
+using Xunit;
+
+namespace Tests.Drareno.Drawing
+{
+    public class DrawingAttribTests
+    {
+        // A page's alias tree: the attributes it draws, found by their alias keys.
+        class AliasPage : IAliasCollection
+        {
+            readonly ArrayList _items;
+            public AliasPage(params IAlias[] items) { _items = new ArrayList(items); }
+            public string AliasId { get { return "Page"; } }
+            public string AliasKey { get; set; }
+            public ICollection AliasElements { get { return _items; } }
+        }
+
+        // A number sent with its format ("fp2") lands on a number attribute that carries the
+        // unit mm; the text shows the value in that format with the unit.
+        [Fact]
+        public void NumberAttribShowsValueInItsFormatAndUnit()
+        {
+            NumberAttrib num = new NumberAttrib();
+            num.AliasKey = "Dia";
+            num.Unit = Unit.Metre;
+            num.Prefix = UnitPrefix.Milli;
+            AliasUtil.InsertAliases(new AliasPage(num),
+                new[] { new AliasEntry("Dia", new NumberRef("", 12.3456, "fp2")) });
+
+            Assert.Equal("12.35 mm", num.FormatText(null));
+            num.Text = "D = %v %u";
+            Assert.Equal("D = 12.35 mm", num.FormatText(null));
+        }
+
+        // An expression over two aliases is evaluated once the page's aliases are filled in,
+        // and drawn with its own number format; operator precedence and parentheses hold.
+        [Fact]
+        public void ExprAttribEvaluatesOverTwoAliases()
+        {
+            NumberAttrib a = new NumberAttrib { AliasKey = "Ele$A" };
+            NumberAttrib b = new NumberAttrib { AliasKey = "B" };
+            ExprAttrib expr = new ExprAttrib("(Ele$A + %(B)) / 4 - B * 2^2");
+            expr.NumberStyle = NumberStyle.Fixpoint;
+            expr.FractDigits = -1;
+            AliasPage page = new AliasPage(a, b, expr);
+
+            AliasUtil.InsertAliases(page, new[] {
+                new AliasEntry("Ele$A", new NumberRef(10.5)),
+                new AliasEntry("B", new StringRef("1,5")) });
+            AliasUtil.EvaluateAliases(page, typeof(ExprAttrib), null);
+
+            Assert.Equal("-3.0", expr.FormatText(null));
+            expr.Text = "%e = %v";
+            Assert.Equal("(Ele$A + %(B)) / 4 - B * 2^2 = -3.0", expr.FormatText(null));
+        }
+
+        // A report value kept in XML comes back under its id and key (the id was read into the
+        // key before).
+        [Fact]
+        public void AliasDummyKeepsIdKeyAndValueThroughXml()
+        {
+            XmlFormatterRegistry.Init();
+            string xml;
+            XmlFacade.Format(new AliasDummy("Label", "Frame$_", new StringRef("Gear 12")), out xml);
+            AliasDummy r = (AliasDummy)XmlFacade.Parse(new StringReader(xml));
+
+            Assert.Equal("Label", r.AliasId);
+            Assert.Equal("Frame$_", r.AliasKey);
+            Assert.Equal("Gear 12", ((StringRef)r.AliasValue).Text);
+        }
+    }
+}
