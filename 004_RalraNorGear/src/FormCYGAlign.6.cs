@@ -512,40 +512,11 @@ namespace RalraNor.Gear
 			FormMain pForm = (FormMain)this.MdiParent;
 			ResourceManager rm = new ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());
 			CYGBasicParam param = pForm.cylinderGear.BasicParams;
-			CYGMeasure mes = pForm.mesCylGear;
-
-			double hitDiameter = mes.measFeatures.featPitch.MeasDiameter;
-			double hitZ = mes.measFeatures.featPitch.MeasZCoord;
-			double hitHelixAngle = param.HelixAngle;
-			if (param.HelixDirection == CYGearHelixDirection.Left)
-			{
-				hitHelixAngle *= -1.0;
-			}
 			bool external = (param.Orientation == CYGearOrientation.External);
-			double refThickness = external ? param.SpaceWidth : param.CalcToothThickness;
-
-			double helixRad = Math.Atan(Math.Tan(hitHelixAngle * DEG2RAD));
-			double hitPressAngle = Math.Acos(param.BaseCircleDiam / hitDiameter);
-			double invRef = Math.Tan(param.TransvPressureAngle * DEG2RAD) - param.TransvPressureAngle * DEG2RAD;
-			double invHit = Math.Tan(hitPressAngle) - hitPressAngle;
-			double hitThickness = refThickness - hitDiameter * (invHit - invRef);
-			double halfAngle = hitThickness / hitDiameter;
-			double hitRadius = hitDiameter / 2.0;
-			double flankSign = external ? -1.0 : 1.0;
 
 			for (int n = 1; n <= 2; n++)
 			{
-				// The second point mirrors the first across the X axis.
-				double side = (n == 1) ? 1.0 : -1.0;
-				double[] points = new double[6];
-				points[5] = side * Math.Sin(helixRad);
-				double scale = Math.Sqrt(1.0 - points[5] * points[5]);
-				points[3] = flankSign * Math.Sin(hitPressAngle - halfAngle) * scale;
-				points[4] = -flankSign * side * Math.Cos(hitPressAngle - halfAngle) * scale;
-				points[0] = hitRadius * Math.Cos(halfAngle);
-				points[1] = -side * hitRadius * Math.Sin(halfAngle);
-				points[2] = hitZ;
-
+				double[] points = ClockingPoint(param, pForm.mesCylGear.measFeatures.featPitch, n - 1);
 				string ipnt = string.Format("ARRAY({0:F6},{1:F6},{2:F6},{3:F6},{4:F6},{5:F6})",
 					points[0], points[1], points[2], points[3], points[4], points[5]);
 				prtWrapper.InsertVariableCommand("IPNT", ipnt);
@@ -568,6 +539,45 @@ namespace RalraNor.Gear
 				}
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// Nominal clocking point (x, y, z, i, j, k) on the left (side 0) or right (side 1) flank
+		/// of the tooth space (external gears) or tooth (internal gears) centred on +X, at the
+		/// pitch measuring diameter and height: the reference thickness is carried to the measuring
+		/// diameter through the involute function, and the normal is tilted by the helix angle.
+		/// </summary>
+		internal static double[] ClockingPoint(CYGBasicParam param, CYGPitch pitch, int side)
+		{
+			double hitDiameter = pitch.MeasDiameter;
+			double hitHelixAngle = param.HelixAngle;
+			if (param.HelixDirection == CYGearHelixDirection.Left)
+			{
+				hitHelixAngle *= -1.0;
+			}
+			bool external = (param.Orientation == CYGearOrientation.External);
+			double refThickness = external ? param.SpaceWidth : param.CalcToothThickness;
+
+			double helixRad = Math.Atan(Math.Tan(hitHelixAngle * DEG2RAD));
+			double hitPressAngle = Math.Acos(param.BaseCircleDiam / hitDiameter);
+			double invRef = Math.Tan(param.TransvPressureAngle * DEG2RAD) - param.TransvPressureAngle * DEG2RAD;
+			double invHit = Math.Tan(hitPressAngle) - hitPressAngle;
+			double hitThickness = refThickness - hitDiameter * (invHit - invRef);
+			double halfAngle = hitThickness / hitDiameter;
+			double hitRadius = hitDiameter / 2.0;
+			double flankSign = external ? -1.0 : 1.0;
+			// The right point mirrors the left one across the X axis.
+			double mirror = (side == 0) ? 1.0 : -1.0;
+
+			double[] points = new double[6];
+			points[5] = mirror * Math.Sin(helixRad);
+			double scale = Math.Sqrt(1.0 - points[5] * points[5]);
+			points[3] = flankSign * Math.Sin(hitPressAngle - halfAngle) * scale;
+			points[4] = -flankSign * mirror * Math.Cos(hitPressAngle - halfAngle) * scale;
+			points[0] = hitRadius * Math.Cos(halfAngle);
+			points[1] = -mirror * hitRadius * Math.Sin(halfAngle);
+			points[2] = pitch.MeasZCoord;
+			return points;
 		}
 
 		/// <summary>

@@ -21,8 +21,6 @@ namespace RalraNor.Gear
     /// </summary>
     public partial class FormVisionMeasure : Form
     {
-        public static double DEG2RAD = Math.PI / 180.0;
-
         private bool isDirty = false;
         private PartProgramWrapper prtWrapper;
 
@@ -181,34 +179,17 @@ namespace RalraNor.Gear
 
         /// <summary>
         /// Nominal flank points of tooth index n (0-based): the clocking points of the alignment
-        /// (FormVisionAlign.CreateAlignPnts) turned by n pitches. side 0 is the left, 1 the right
+        /// (FormCYGAlign.ClockingPoint) turned by n pitches. side 0 is the left, 1 the right
         /// flank; the result holds x, y, z, i, j, k.
         /// </summary>
         private double[] NominalFlankPoint(int n, int side)
         {
             FormMain main = (FormMain)MdiParent;
             CYGBasicParam param = main.cylinderGear.BasicParams;
-            CYGPitch pitch = main.mesCylGear.measFeatures.featPitch;
-
-            bool external = (param.Orientation == CYGearOrientation.External);
-            double refThickness = external ? param.SpaceWidth : param.CalcToothThickness;
-            double hitDiameter = pitch.MeasDiameter;
-            double hitPressAngle = Math.Acos(param.BaseCircleDiam / hitDiameter);
-            double invRef = Math.Tan(param.TransvPressureAngle * DEG2RAD) - param.TransvPressureAngle * DEG2RAD;
-            double invHit = Math.Tan(hitPressAngle) - hitPressAngle;
-            double halfAngle = (refThickness - hitDiameter * (invHit - invRef)) / hitDiameter;
-            double hitRadius = hitDiameter / 2.0;
-            double flankSign = external ? -1.0 : 1.0;
-            double mirror = (side == 0) ? 1.0 : -1.0;
-
-            double x = hitRadius * Math.Cos(halfAngle);
-            double y = -mirror * hitRadius * Math.Sin(halfAngle);
-            double i = flankSign * Math.Sin(hitPressAngle - halfAngle);
-            double j = -flankSign * mirror * Math.Cos(hitPressAngle - halfAngle);
-
+            double[] p = FormCYGAlign.ClockingPoint(param, main.mesCylGear.measFeatures.featPitch, side);
             double turn = 2.0 * Math.PI * n / param.ToothNum;
             double c = Math.Cos(turn), s = Math.Sin(turn);
-            return new double[] { x * c - y * s, x * s + y * c, pitch.MeasZCoord, i * c - j * s, i * s + j * c, 0.0 };
+            return new double[] { p[0] * c - p[1] * s, p[0] * s + p[1] * c, p[2], p[3] * c - p[4] * s, p[3] * s + p[4] * c, 0.0 };
         }
 
         /// <summary>
