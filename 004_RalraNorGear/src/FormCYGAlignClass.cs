@@ -777,9 +777,9 @@ namespace RalraNor.Gear
 					strTmp = rm.GetString("AutoMoveSafePos");
 					prtWrapper.InsertCommentOperatorCommand(strTmp);
 
-					// A left-hand helix takes the cylinder routine, and every other helix
-					// direction takes the helix routine.
-					if (basicParam.HelixDirection == CYGearHelixDirection.Left) 
+					// A spur gear takes the cylinder routine, a helical gear the helix routine
+					// (as in CreateExternalSpurAndHelicalAlign).
+					if (basicParam.GearType == CYGearType.Spur) 
 					{
 						AddDCCFeaturesAndAlignCylExtern (clockWise, false);
 					}
