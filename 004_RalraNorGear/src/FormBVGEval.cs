@@ -512,7 +512,7 @@ namespace RalraNor.Gear
 			GearMainWindow.evaBevel.plotInfo.Inspector = txtInspector.Text;
 			GearMainWindow.evaBevel.plotInfo.MachineID = txtMachineID.Text;
 			GearMainWindow.evaBevel.plotInfo.Notation = txtNotation.Text;
-			GearMainWindow.evaBevel.plotInfo.PartNumber = txtProgNumber.Text;
+			GearMainWindow.evaBevel.plotInfo.ProgramNo = txtProgNumber.Text;
 			GearMainWindow.evaBevel.plotInfo.SerialNumber = txtSerialNumber.Text;
 			GearMainWindow.evaBevel.plotInfo.DrawingNo = txtDrawingNo.Text; 
 			GearMainWindow.evaBevel.plotInfo.PartNumber = txtPartMachineNo.Text; 

@@ -321,7 +321,7 @@ namespace RalraNor.Gear
                     }
                     for (int j = 1; j <= NumHits; j++)
                     {
-                        point = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
+                        point = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
                         hX = point.X;
                         hY = point.Y;
                         hZ = point.Z;
@@ -496,8 +496,8 @@ namespace RalraNor.Gear
                         {
 
                             // Obtain the data points and their normals
-                            pointP = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
-                            pointN = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
+                            pointP = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
+                            pointN = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
                             tX = pointP.X;
                             tY = pointP.Y;
                             tZ = pointP.Z;
@@ -643,12 +643,12 @@ namespace RalraNor.Gear
 
                         for (int j = 1; j <= tmpHitNumbers; j++)
                         {
-                            pointP = newFcmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
+                            pointP = newFcmd.GetHit(j, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
                             tX = pointP.X;
                             tY = pointP.Y;
                             tZ = pointP.Z;
 
-                            pointN = newFcmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_NOMINAL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
+                            pointN = newFcmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
                             tI = pointN.I;
                             tJ = pointN.J;
                             tK = pointN.K;

@@ -572,7 +572,7 @@ namespace RalraNor.Gear
             {
                 mdiParent.pcdApplication.PartPrograms.CloseAll();
                 mdiParent.lblMessage.Text = "";
-                mdiParent.mesBevel.IsTopographyMeasured = false;
+                mdiParent.mesBevel.IsPitchMeasured = false;
                 currentToothIndex = 0;
                 mdiParent.isDirty = true;
                 return false;

@@ -287,7 +287,7 @@ namespace RalraNor.Gear
 			} else {
 				if (arrName[1] == "L") {
 					flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.ConvexFlank;
-				} else if (arrName[2] == "R") {
+				} else if (arrName[1] == "R") {
 					flank = RalraNor.Gear.SpiralBevelGear.Lib.FlankMode.ConcaveFlank;
 				}
 			}

@@ -17,6 +17,7 @@ namespace RalraNor.Gear
     {
         PartProgramWrapper prtWrapper;
         FormBVGMasterFlankDataMeasurement parent;
+        FormBVGMeasure measureParent;
         FormMain mainWindow;
 
         //flags for parent to determine when complete.
@@ -56,9 +57,49 @@ namespace RalraNor.Gear
         {
             InitializeComponent();
             this.prtWrapper = prtWrapper;
+            measureParent = parent;
             // The parent must have FormMain as its MdiParent. Any other MdiParent type makes this
             // cast throw.
             mainWindow = (FormMain)parent.MdiParent;
+        }
+
+        /// <summary>
+        /// Flank (0 first, 1 second) and point count of the 9-point run, kept by the window that
+        /// opened this wizard.
+        /// </summary>
+        private int MasterFlankType
+        {
+            get { return parent != null ? parent.MasterFlankType : measureParent.MasterFlankType; }
+            set { if (parent != null) parent.MasterFlankType = value; else measureParent.MasterFlankType = value; }
+        }
+
+        private int PointCount
+        {
+            get { return parent != null ? parent.PointCount : measureParent.PointCount; }
+            set { if (parent != null) parent.PointCount = value; else measureParent.PointCount = value; }
+        }
+
+        /// <summary>
+        /// Offers the probe's tips (FormMain.TipList) unless the opener has filled the list,
+        /// starts at point 0 with Done disabled, and hears the joystick's Done while open.
+        /// </summary>
+        private void FormMasterFlankManual3By3_Load(object sender, EventArgs e)
+        {
+            if (cboActiveTip.Items.Count == 0)
+            {
+                foreach (ProbeTip tip in mainWindow.TipList)
+                    cboActiveTip.Items.Add(tip.Name);
+            }
+            lblPointNumber.Text = "0";
+            btnDone.Enabled = false;
+            isReady = false;
+            isSuccessful = false;
+
+            if (mainWindow.pcdMachine != null)
+            {
+                mainWindow.pcdMachine.Command += new MachineCommandHandler(pcdMachine_Command);
+                FormClosed += delegate { mainWindow.pcdMachine.Command -= new MachineCommandHandler(pcdMachine_Command); };
+            }
         }
         public FormMasterFlankWizard(PartProgramWrapper prtWrapper, FormBVGMasterFlankDataMeasurement parent)
         {
@@ -101,13 +142,13 @@ namespace RalraNor.Gear
             this.btnDone.Enabled = false;
 
             //cycle master flank type
-            if (parent.MasterFlankType == 1 && parent.PointCount == 0)
+            if (MasterFlankType == 1 && PointCount == 0)
             {
                 // Going back to flank 0 resumes at point 9, so the search below targets that
                 // flank's ninth point.
-                parent.PointCount = 9;
+                PointCount = 9;
                 this.lblPointNumber.Text = "9";
-                parent.MasterFlankType = 0;
+                MasterFlankType = 0;
 
                 if (((BevelGear)mainWindow.bevelGears[0]).BasicParams.TypeOfFlank == FlankType.Spiral) //BiLateral
                     lblFlankType.Text = (((BevelGear)mainWindow.bevelGears[0]).BasicParams.IsConvexOnRightSide) ? res_man.GetString("CC_Flank") + ":" : res_man.GetString("CV_Flank") + ":";
@@ -118,11 +159,11 @@ namespace RalraNor.Gear
 
             //find next to last command
             string searchParam = (!((BevelGear)mainWindow.bevelGears[0]).BasicParams.IsConvexOnRightSide) ?
-                (parent.MasterFlankType == 0) ? "CV_" : "CC_" :
-                    (parent.MasterFlankType == 0) ? "CC_" : "CV_";
+                (MasterFlankType == 0) ? "CV_" : "CC_" :
+                    (MasterFlankType == 0) ? "CC_" : "CV_";
             // Example: not convex on the right, flank 0, count 9 gives "CV_9". Convex on the
             // right, flank 0, count 9 gives "CC_9".
-            searchParam += parent.PointCount.ToString();
+            searchParam += PointCount.ToString();
             PCDLRN.ICommands commands = this.prtWrapper.partProgram.Commands;
             // Commands are indexed from 1 to Count. Every command with a matching ID is renamed,
             // and each match lowers the count once.
@@ -134,8 +175,8 @@ namespace RalraNor.Gear
                     // The command is kept but renamed with a "DEL_" prefix, so it no longer
                     // matches its point ID.
                     cmnd.ID = "DEL_" + searchParam;
-                    parent.PointCount--;
-                    this.lblPointNumber.Text = parent.PointCount.ToString();
+                    PointCount--;
+                    this.lblPointNumber.Text = PointCount.ToString();
                 }
             }
             // With an empty list nothing is removed, but the command search above has already run.

@@ -134,6 +134,31 @@ namespace RalraNor.Gear
             isSuccessful = false;
         }
 
+        /// <summary>
+        /// Offers the tips of the probe (FormMain.TipList) with none chosen yet, so Start waits
+        /// for a tip and two points, and hears the joystick's Done while the window is open.
+        /// </summary>
+        private void FormTwoRefPoints_Load(object sender, EventArgs e)
+        {
+            cboActiveTip.Items.Clear();
+            foreach (SpiralBevelGear.Lib.ProbeTip tip in mainWindow.TipList)
+                cboActiveTip.Items.Add(tip.Name);
+            cboActiveTip.Tag = false;
+            cboActiveTip.BackColor = Color.Yellow;
+            lblPointNumber.Text = "0";
+            listVwPointData.Items.Clear();
+            btnDelPnt.Enabled = false;
+            btnStart.Enabled = false;
+            isReady = false;
+            isSuccessful = false;
+
+            if (mainWindow.pcdMachine != null)
+            {
+                mainWindow.pcdMachine.Command += new PCDLRN.MachineCommandHandler(pcdMachine_Command);
+                FormClosed += delegate { mainWindow.pcdMachine.Command -= new PCDLRN.MachineCommandHandler(pcdMachine_Command); };
+            }
+        }
+
         private void pcdMachine_Command(int Code)
         {
             if (Code == 4030)
