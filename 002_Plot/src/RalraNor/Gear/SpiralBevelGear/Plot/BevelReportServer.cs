@@ -313,9 +313,9 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
             #region Spike_R
             ///////////////// draw flank
 
-            if ((flank == FlankMode.Both) || 
+            if ((flank == FlankMode.BothFlanks) || 
                 (flank == (gearObject.BasicParams.IsConvexOnRightSide
-                    ? FlankMode.Drive : FlankMode.Coast)))
+                    ? FlankMode.ConvexFlank : FlankMode.ConcaveFlank)))
             {
                 for (int i = 0; i < numL; i++)
                     aryaryLPoints_1[i] = new ArrayList();
@@ -352,9 +352,9 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
 
             #region Spike_L
             ///////////////// coast flank
-            if ((flank == FlankMode.Both) ||
+            if ((flank == FlankMode.BothFlanks) ||
                 (flank == (gearObject.BasicParams.IsConvexOnRightSide
-                    ? FlankMode.Coast : FlankMode.Drive)))
+                    ? FlankMode.ConcaveFlank : FlankMode.ConvexFlank)))
             {
                 for (int i = 0; i < numL; i++)
                     aryaryLPoints_1[i] = new ArrayList();
@@ -532,11 +532,11 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
 
             #region Plot Ave and PtP 
 
-            // The divider is 10 for every unit except English, where it is 1. Values are shown as
-            // value * 1000 * divider. For example, 0.0123 prints as 123.0, or as 12.3 in English
-            // units.
+            // The divider is 1 for millimetres (values in µm) and 10 for inches (values in 10^-4 in).
+            // Values are shown as value * 1000 * divider. For example, 0.0123 prints as 12.3 in
+            // millimetres and as 123.0 in inches.
             double divider = 10;
-            if (gearObject.BasicParams.Unit != BevelUnit.English)
+            if (gearObject.BasicParams.Unit != BevelUnit.mm)
                 divider = 10;
             else
                 divider = 1;
@@ -594,7 +594,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
             y3 = yc;
             x4 = xc + arrowLeft1a * 10.0;
             y4 = yc - arrowLeft1b * 10.0;
-            // Outside English units the arrow shaft grows from 10 to 12.7 units along the same
+            // In inches the arrow shaft grows from 10 to 12.7 units along the same
             // direction.
             if (divider > 5)
             {
@@ -618,8 +618,8 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
             #endregion
 
             double plotMagnification = topo.EvalParams.PlotMagnication;
-            // Only English units give a divider below 5. The scale label reads 10000 /
-            // magnification in metric and 5000 / magnification in English. For example, a
+            // Only millimetres give a divider below 5. The scale label reads 10000 /
+            // magnification in µm and 5000 / magnification in 10^-4 in. For example, a
             // magnification of 1000 gives 10 and 5.
             if (divider < 5)
             {
@@ -933,9 +933,9 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
             double plotMagnification = pitch.EvaParams.PlotMagnication;
 
             double ratio, magnification;
-            // The ratio of 25.4 and the factor of 10 apply to every unit except English. They
-            // scale both the frame and the printed values.
-            if (gearObject.BasicParams.Unit == BevelUnit.English)
+            // The ratio of 25.4 and the factor of 10 apply to inches (values in 10^-4 in), not to
+            // millimetres (values in µm). They scale both the frame and the printed values.
+            if (gearObject.BasicParams.Unit == BevelUnit.mm)
             {
                 ratio = 1;
                 magnification = 1;
@@ -950,7 +950,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
             double[] Grade_Scal = new double[]{18.5, 56.2, 93.8, 130.8, 17.3};
             double datum1;
             double datum2;
-            // In English units the ticks are drawn ±10 around each Grade_Scal centre, and
+            // In millimetres the ticks are drawn ±10 around each Grade_Scal centre, and
             // otherwise ±12.7. There are four centres in PLOFLD1, and the fifth belongs to
             // PLOFLD2.
             if (ratio < 10)
@@ -1118,7 +1118,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
             DrawPitchRunoutErrorCurve(pitch);
 
             // The frame scale is 10 / (magnification * ratio). For a magnification of 1000 this is
-            // 0.01 in English units and about 0.000394 otherwise.
+            // 0.01 in millimetres and about 0.000394 in inches.
             PlotServer.SetFramePScale("PLOFLD1", 1, 10.0F / (float)(plotMagnification * ratio), 50, 0);
             PlotServer.SetFramePScale("PLOFLD2", 1, 10.0F / (float)(plotMagnification * ratio), 50, 0);
 
@@ -1151,15 +1151,15 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
             double pitch_Z = gearObject.BasicParams.ConePitch.zCoordOfApex;
             double root_angle = gearObject.BasicParams.ConeRoot.halfAngle;
             double root_Z = gearObject.BasicParams.ConeRoot.zCoordOfApex;
-            EvaLtrOrientation evaLtrType = gearObject.BasicParams.Orientation;
+            GearOrientation evaLtrType = gearObject.BasicParams.Orientation;
             double spiral_angle = gearObject.BasicParams.NormModule;
             int z_no = gearObject.BasicParams.ToothNum;
-            double l0 = gearObject.BasicParams.ToothThickness;
+            ThickDef l0 = gearObject.BasicParams.ToothThickness;
             double bf = gearObject.BasicParams.ToothWidth;
 
             #region T5
             // Values are printed as value * 1000 * magnification. For example, 0.0123 prints as
-            // 123.0 in metric and 12.3 in English units.
+            // 12.3 in millimetres and 123.0 in inches.
             PlotServer.AddString("T5", string.Format("{0:F1}", 1000 * fp_left * magnification), 1, 3);
             PlotServer.AddString("T5", string.Format("{0:F1}", 1000 * Fp_left * magnification), 2, 3);
             PlotServer.AddString("T5", string.Format("{0:F1}", 1000 * fu_left * magnification), 3, 3);
