@@ -10,7 +10,12 @@ namespace Drareno.Drawing {
 		Horizontal = 1,
 		Vertical   = 2,
 		Rectangle  = 3,
-		Note       = 4
+		Note       = 4,
+		Dotted     = 5,
+		DropShadow = 6,
+		DropShadow2= 7,
+		Header     = 8,
+		TopLine    = 9
 	}
 
 	///	<summary>
@@ -20,8 +25,9 @@ namespace Drareno.Drawing {
 	///
 	public enum BorderMode {
 		/// <summary>
-		/// No member is 0, so a default BorderMode has no name.
+		/// A default BorderMode is None: no border is drawn.
 		/// </summary>
+		None    = 0,
 		Outside = 1,
 		Inside  = 2,
 		/// <summary>
@@ -29,6 +35,11 @@ namespace Drareno.Drawing {
 		/// combination of them.
 		/// </summary>
 		Both    = (int)Outside + (int)Inside, // = Outside | Inside.
-		Mixed   = 4                           // some lines drawn outside, others inside:
+		Mixed   = 4,                          // some lines drawn outside, others inside:
+		Centered    = 8,
+		Drawing     = 16,
+		Border      = 32,
+		ClearBorder = 64,
+		Fill        = 128
 	}
 }

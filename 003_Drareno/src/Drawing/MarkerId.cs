@@ -66,5 +66,9 @@ namespace Drareno.Drawing
     Info=45,
     Yield=46,
     Bomb=47,
+    DoubleCurve=48,
+    Single=49,
+    First=50,
+    Last=51,
 	}// end enum MarkerId
 }//end namespace Drareno.Drawing

@@ -99,7 +99,7 @@ namespace Drareno.Pages
 			_padding = new Padding();
 			_spacing = new Spacing();
 			_attrib = new FullAlignedAttrib();
-			_borderMode = BorderMode.Outer;
+			_borderMode = BorderMode.Outside;
 			_shapes = new FrameShapeCollection(this);
 			_shapes.Changed += new CollectionEvent(OnCollectionChanged);
 		}
@@ -669,7 +669,7 @@ namespace Drareno.Pages
 				// The saved clip is taken after the translation and restored before the transform
 				// is reset, so it is read back under the same transform.
 				save = g.Clip;
-				if (BorderMode == BorderMode.Inner)
+				if (BorderMode == BorderMode.Inside)
 				{
 					SizeF sz = ClientSize;
 					// Inner mode clips to the client region. The other modes clip to the whole
@@ -717,7 +717,7 @@ namespace Drareno.Pages
 		{
 			// Inner mode fills only the client region. Every other mode fills the whole aligned
 			// rectangle.
-			if (BorderMode != BorderMode.Inner)
+			if (BorderMode != BorderMode.Inside)
 			{
 				SizeF size = AlignedSize;
 				DrawBackground(g, context, 0, 0, size.Width, size.Height);
@@ -748,13 +748,13 @@ namespace Drareno.Pages
 		{
 			// The outer border is drawn in every mode except Inner and Drawing. The inner border
 			// is drawn in every mode except Outer, so some modes draw both.
-			if (BorderMode != BorderMode.Inner &&
+			if (BorderMode != BorderMode.Inside &&
 				BorderMode != BorderMode.Drawing)
 			{
 				SizeF size = AlignedSize;
 				DrawBorder(g, context, 0, 0, size.Width, size.Height);
 			}
-			if (BorderMode != BorderMode.Outer)
+			if (BorderMode != BorderMode.Outside)
 			{
 				SizeF size = ClientSize;
 				DrawBorder(g, context, Spacing.Left, Spacing.Top, size.Width, size.Height);

@@ -111,7 +111,7 @@ namespace Drareno.Shapes
 			{
 				_drawVert = ((value & 0x01) == 0x01);
 				// Any border other than none is stored as a single bit, so it reads back as Solid.
-				BorderStyle = ((value & 0x02) == 0x02) ? BorderStyle.Solid : BorderStyle.None;
+				BorderStyle = ((value & 0x02) == 0x02) ? BorderStyle.Rectangle : BorderStyle.None;
 				_drawSep = ((value & 0x04) == 0x04);
 				_rotateText = ((value & 0x08) == 0x08);
 			}

@@ -21,7 +21,7 @@ namespace Drareno.Shapes
 		/// </summary>
 		public DMarkerShape(): base() 
 		{
-			MarkerId = MarkerId.Bullet;
+			MarkerId = MarkerId.Circle;
 		}
 		
 		/// <summary>
@@ -38,7 +38,7 @@ namespace Drareno.Shapes
 		public DMarkerShape(float x, float y, float w, float h, float phi):
 			base(x, y, w, h, phi) 
 		{
-			MarkerId = MarkerId.Bullet;
+			MarkerId = MarkerId.Circle;
 		}
 		
 		/// <summary>

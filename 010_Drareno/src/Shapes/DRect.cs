@@ -14,7 +14,7 @@ namespace Drareno.Shapes
 	public class DRect :
 		DRectBase, IBorderRect
 	{
-		private BorderStyle _bstyle = BorderStyle.NoBorder;
+		private BorderStyle _bstyle = BorderStyle.None;
 		private float _rad = 0;
 
 		/// <summary>
@@ -96,7 +96,7 @@ namespace Drareno.Shapes
 		{
 			// A rectangle with the NoBorder style never gets a border, whatever the base class
 			// decides.
-			get { return base.HasBorder && _bstyle!=BorderStyle.NoBorder; }
+			get { return base.HasBorder && _bstyle!=BorderStyle.None; }
 		}
 		/// <summary>クリッピング領域（override）</summary>
 		/// <remarks>Rectangle which should be redrawn when the rect is modified[表示変更通知が行われる矩形]</remarks>

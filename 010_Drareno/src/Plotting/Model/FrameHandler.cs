@@ -55,7 +55,7 @@ namespace Drareno.Plotting.Model
 				// A new frame starts with a border on each side. SetBorder can later change both
 				// the style and the mode.
 				f = (IFrame)ci.Invoke(new object[] {name});
-				f.BorderStyle = Drareno.Drawing.BorderStyle.EachSide;
+				f.BorderStyle = Drareno.Drawing.BorderStyle.Rectangle;
 				f.BorderMode = BorderMode.Border;
 				parent.Shapes.Add(f);
 				// Only a newly created frame becomes the alias. When the name already exists, the
@@ -143,7 +143,7 @@ namespace Drareno.Plotting.Model
 			// ignored without a warning.
 			if (style.ToUpper() == "ALL")
 			{
-				f.BorderStyle = BorderStyle.EachSide;
+				f.BorderStyle = BorderStyle.Rectangle;
 				f.Pen         = p;
 				f.BorderMode  = BorderMode.ClearBorder;
 				f.BorderRadius = rad;

@@ -64,7 +64,7 @@ namespace Drareno.Plotting.Model
 				case "all":
 				case "box":
 				case "obox":
-					sty = BorderStyle.All;
+					sty = BorderStyle.Rectangle;
 					break;
 
 				case "note":
@@ -383,7 +383,7 @@ namespace Drareno.Plotting.Model
 			// Each call adds a new rectangle, even when one already exists at the same position.
 			DRect r = new DRect(rect);
 			r.BorderRadius = rad;
-			r.BorderStyle = BorderStyle.All;
+			r.BorderStyle = BorderStyle.Rectangle;
 			r.Pen = GetPen(pen);
 
 			f.Shapes.Add(r);

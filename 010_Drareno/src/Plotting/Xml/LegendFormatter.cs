@@ -38,8 +38,8 @@ namespace Drareno.Plotting.Xml
       if (leg.EndMarker.Id != 0) {
         XmlElement endm = doc.CreateElement("EndMarker");
 	elt.AppendChild(endm);
-	// Align Start and Mode 0 are omitted, and Parse only sets them when the attribute is present.
-	if (leg.EndMarker.Align != Align.Start) {
+	// Align None and Mode 0 are omitted, and Parse only sets them when the attribute is present.
+	if (leg.EndMarker.Align != Align.None) {
 	  endm.SetAttribute("Align", leg.EndMarker.Align.ToString());
 	}
 	if (leg.EndMarker.Mode != 0) {

@@ -48,9 +48,9 @@ namespace Drareno.Plotting.Xml
       XmlFormatter.Append(doc, elt, "AutoRaster", tick.AutoRaster);
       XmlFormatter.Append(doc, elt, "Raster", tick.Raster);
       XmlFormatter.Append(doc, elt, "Length", tick.Length);
-      // Start, None and empty values are left out to keep the XML short; Parse then keeps the
+      // None and empty values are left out to keep the XML short; Parse then keeps the
       // tick's existing value.
-      if (tick.Align != Align.Start) {
+      if (tick.Align != Align.None) {
 	XmlFormatter.Append(doc, elt, "Align", tick.Align);
       }
       if (tick.TextStyle != TextStyle.None) {

@@ -295,15 +295,15 @@ namespace Drareno.Printing.Data
 						case 'I': marker = MarkerId.Plus;       break;
 						case 'N':
 						default:
-							marker = MarkerId.ArrowUp;
+							marker = MarkerId.Arrow;
 							break;
 					}
 				}
 			}
-			// if no $G field, use arrow up marker
+			// if no $G field, use the arrow marker
 			else if (mval != null && (mval.Utilisation < -100 || mval.Utilisation > 100))
 			{
-				marker = MarkerId.ArrowUp;
+				marker = MarkerId.Arrow;
 			}
 			AddAlias (aliases, "Marker", "Eva$Mrk",
 				new MarkerRef (marker));

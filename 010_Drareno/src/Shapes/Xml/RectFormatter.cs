@@ -26,7 +26,7 @@ namespace Drareno.Shapes.Xml
 			{
 				geos.SetAttribute( "Rad", XmlUtil.FromFloat( shape.BorderRadius ) );
 			}
-			if ( shape.BorderStyle!=BorderStyle.Default )
+			if ( shape.BorderStyle!=BorderStyle.None )
 			{
 				XmlFormatter.Append( doc, elt, "BorderStyle", shape.BorderStyle );
 			}
@@ -53,7 +53,7 @@ namespace Drareno.Shapes.Xml
 				}
 				catch ( Exception )
 				{
-					shape.BorderStyle = BorderStyle.Solid;
+					shape.BorderStyle = BorderStyle.Rectangle;
 				}
 			}
 			return shape;

@@ -1,0 +1,157 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using Drareno.Alias;
+using Drareno.Drawing;
+using Drareno.Pages;
+using Drareno.Plotting.Model;
+using Drareno.Printing.Model;
+using Drareno.Services.Plotting;
+using Drareno.Services.Printing;
+using Drareno.Shapes;
+using Drareno.Util;
+using Xunit;
+using Math = System.Math;
+
+namespace Tests.Drareno.Pages
+{
+    // One class: the plot and print services are singletons.
+    public class PagesTests : IDisposable
+    {
+        private readonly string _dir;
+
+        public PagesTests()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "drareno-pages-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            PlotService.Instance.DelAllPages();
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        // Counts the dark pixels of the longest row and the longest column of an image.
+        private static void LongestLines(string png, out int row, out int col)
+        {
+            using (Bitmap b = new Bitmap(png))
+            {
+                int[] rows = new int[b.Height], cols = new int[b.Width];
+                for (int y = 0; y < b.Height; y++)
+                    for (int x = 0; x < b.Width; x++)
+                        if (b.GetPixel(x, y).GetBrightness() < 0.6f) { rows[y]++; cols[x]++; }
+                row = 0; col = 0;
+                foreach (int n in rows) row = Math.Max(row, n);
+                foreach (int n in cols) col = Math.Max(col, n);
+            }
+        }
+
+        // An HP-GL/2 file with a page feed gives two pages: the first draws a horizontal line,
+        // the second a vertical one (user units are mm on the A4 landscape scale, 2 pixels a mm).
+        [Fact]
+        public void HpglFileLoadsAsPagesDrawingItsLines()
+        {
+            // Pages of 128 characters or fewer are dropped, so each draws its line five times.
+            string h = "SP1;PU10,100;PD270,100;PU;", v = "SP1;PU140,20;PD140,170;PU;";
+            string hpgl = "IN;SC0,285,0,197;" + h + h + h + h + h + "PG;IN;SC0,285,0,197;" + v + v + v + v + v + "PG;";
+            string file = Path.Combine(_dir, "plot.hpgl");
+            File.WriteAllText(file, hpgl);
+
+            IPlotService plot = PlotService.Instance;
+            plot.DelAllPages();
+            plot.LoadPage(file);
+            Assert.Equal(2, plot.MaxPageNumber);
+
+            int row, col;
+            string png = Path.Combine(_dir, "p1.png");
+            plot.ExportPage(1, png, 595, 421, "png");
+            LongestLines(png, out row, out col);
+            Assert.InRange(row, 500, 540);
+            Assert.InRange(col, 1, 10);
+
+            png = Path.Combine(_dir, "p2.png");
+            plot.ExportPage(2, png, 595, 421, "png");
+            LongestLines(png, out row, out col);
+            Assert.InRange(col, 290, 310);
+            Assert.InRange(row, 1, 10);
+        }
+
+        // Measurement data sent to a report on the built-in template: three texts of 100 mm fill
+        // two pages (the body is 262 mm high), the element's evaluation goes under the third
+        // text, and every page shows the workpiece name.
+        [Fact]
+        public void ReportLaysMeasurementDataOutIntoPages()
+        {
+            string data =
+                "<Root><WkP QdsName=\"Shaft 4711\">" +
+                "<Text Hash=\"t1\" OrderBy=\"10\"><Height>100</Height><Content>First</Content></Text>" +
+                "<Text Hash=\"t2\" OrderBy=\"20\"><Height>100</Height><Content>Second</Content></Text>" +
+                "<Text Hash=\"t3\" OrderBy=\"30\"><Height>100</Height><Content>Third</Content></Text>" +
+                "<Ele Hash=\"e1\" OrderBy=\"40\"><Field Dsc=\"$_\"><Value>Diameter</Value></Field>" +
+                "<Eva Hash=\"v1\" OrderBy=\"1\"><Field Dsc=\"$D\"><Value>20.012</Value></Field>" +
+                "<Field Dsc=\"$A\"><Value>20</Value></Field><Field Dsc=\"$b\"><Value>0.02</Value></Field>" +
+                "<Field Dsc=\"$C\"><Value>-0.02</Value></Field></Eva></Ele>" +
+                "</WkP></Root>";
+
+            IPrintService print = PrintService.Instance;
+            print.AddReport("Shaft", "Default");
+            try
+            {
+                print.SendData("Shaft", Encoding.ASCII.GetBytes(data), false);
+                print.Sync("Shaft");
+                string archive = Path.Combine(_dir, "report.zip");
+                print.ExportPages("Shaft", archive, "");
+
+                IContainerPage p1 = (IContainerPage)PageUtil.Load(archive + "@1.xml");
+                IContainerPage p2 = (IContainerPage)PageUtil.Load(archive + "@2.xml");
+                Assert.Null(PageUtil.Load(archive + "@3.xml"));
+
+                foreach (IContainerPage p in new IContainerPage[] { p1, p2 })
+                    Assert.Equal("Shaft 4711", ((TextAttrib)AliasUtil.LookupFirst(p[0], "Wkp$_")).Text);
+                Assert.Equal(2, p1[0].FindFrame("Page").FindFrame("Body").Shapes.Count);
+                IFrame body2 = p2[0].FindFrame("Page").FindFrame("Body");
+                Assert.Equal(2, body2.Shapes.Count);
+                Assert.Equal("Third", ((DTextShape)((IFrame)body2.Shapes[0]).Shapes[1]).Text);
+                Assert.Equal("Diameter", ((TextAttrib)AliasUtil.LookupFirst(body2, "$Name")).Text);
+                Assert.Equal(20.012, ((NumberAttrib)AliasUtil.LookupFirst(body2, "Eva$D")).Value, 6);
+            }
+            finally
+            {
+                print.DeleteReport("Shaft");
+            }
+        }
+
+        // Plot service commands build a page with a frame holding a line and a text, and a table
+        // with a text in a cell; saved and loaded back, the page holds them.
+        [Fact]
+        public void PlotServiceCommandsBuildAPage()
+        {
+            IPlotService plot = PlotService.Instance;
+            plot.DelAllPages();
+            plot.AddPage(1, "A4", "P", 0, 0);
+            plot.DfnFrame("1/F");
+            plot.SetBox("1/F", 10, 10, 100, 50, 0);
+            plot.DrawLine("1/F", "Black", 0, 0, 100, 50, MarkerId.None, MarkerId.None, 0, null);
+            plot.DrawString("1/F", "Hello", 10, 10, 50, 10, 0, false);
+            plot.DfnTable("1/T");
+            plot.SetBox("1/T", 10, 70, 100, 20, 0);
+            plot.SetTblDim("1/T", 2, 3);
+            plot.AddTblTextItem("1/T", 2, 3, "Cell", -1);
+
+            string file = Path.Combine(_dir, "page.xml");
+            plot.SavePage(1, file, "");
+            IPage page = (IPage)PageUtil.Load(file);
+
+            IFrame f = page.FindFrame("F");
+            Assert.Equal(new RectangleF(10, 10, 100, 50), new RectangleF(f.X, f.Y, f.Width, f.Height));
+            Assert.IsType<DLine>(f.Shapes[0]);
+            Assert.Equal("Hello", ((DTextShape)f.Shapes[1]).Text);
+            ITableFrame t = (ITableFrame)page.FindFrame("T");
+            Assert.Equal(2, t.Table.RowCount);
+            Assert.Equal(3, t.Table.ColumnCount);
+            Assert.Equal("Cell", ((TextAttrib)t.Table[1][2][0]).Text);
+        }
+    }
+}
