@@ -1,0 +1,39 @@
+using System;
+using RalraNor.Gear.SpiralBevelGear.DrarenoServer;
+using RalraNor.Gear.SpiralBevelGear.Lib;
+using Xunit;
+
+namespace Tests.Gear.Bevel
+{
+    public class BevelMasterFlankTests
+    {
+        // Nine manual points per flank (3 x 3, radius 45..55 across, Z -4..4 along) on radial flanks
+        // at +-3 degrees of a 10-tooth gear are spread over a 9 x 5 master grid and turned onto
+        // tooth 3 (-72 degrees): the grid stays on the flank at the evenly spread radius and Z.
+        [Fact]
+        public void NinePointsSpreadOverTheMasterGridOnEachTooth()
+        {
+            var gear = new BevelGear("test");
+            gear.BasicParams.ToothNum = 10;
+            var nine = new PointsMatrix(1, 3, 3, 3, 3);
+            double a = 3 * Math.PI / 180;
+            for (int line = 0; line < 3; line++)
+                for (int col = 0; col < 3; col++)
+                {
+                    double r = 45 + 5 * col, z = -4 + 4 * line;
+                    nine.ConvexPoints[line, col] = new DrarenoBevelPoint(r * Math.Cos(a), r * Math.Sin(a), z, -Math.Sin(a), Math.Cos(a), 0);
+                    nine.ConcavePoints[line, col] = new DrarenoBevelPoint(r * Math.Cos(a), -r * Math.Sin(a), z, -Math.Sin(a), -Math.Cos(a), 0);
+                }
+            var master = new MasterFlank { ConvexLinesNum = 9, ConvexColumnsNum = 5, ConcaveLinesNum = 9, ConcaveColumnsNum = 5 };
+
+            Assert.True(new GearBevelMasterDRARENO(true).CalcPoints(gear, nine, new[] { 1, 3 }, 5, 2, ref master));
+
+            var tooth3 = (PointsMatrix)master.MeasuredData[1];
+            DrarenoBevelPoint p = tooth3.ConvexPoints[6, 3];
+            Assert.Equal(3 - 72, Math.Atan2(p.Y, p.X) * 180 / Math.PI, 6);
+            Assert.Equal(45 + 10 * 0.75, Math.Sqrt(p.X * p.X + p.Y * p.Y), 6);
+            Assert.Equal(-4 + 8 * 0.75, p.Z, 6);
+            Assert.Equal(-3 - 72, Math.Atan2(tooth3.ConcavePoints[0, 0].Y, tooth3.ConcavePoints[0, 0].X) * 180 / Math.PI, 6);
+        }
+    }
+}
