@@ -66,7 +66,7 @@ namespace RalraNor.Gear
             }
             else
             {
-                cboActiveTip.Tag = true;
+                cboActiveTip.Tag = false;
                 cboActiveTip.BackColor = Color.Yellow;
             }
 
