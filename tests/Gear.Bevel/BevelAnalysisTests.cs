@@ -72,5 +72,23 @@ namespace Tests.Gear.Bevel
             double dx = dev.Spikes_R[1, 4, 2, 2] - dev.Spikes_R[1, 4, 2, 0], dy = dev.Spikes_R[1, 4, 2, 3] - dev.Spikes_R[1, 4, 2, 1];
             Assert.Equal(0.01 * topo.EvalParams.PlotMagnication, Math.Sqrt(dx * dx + dy * dy), 9);
         }
+
+        // The analysis is the third object of a bevel .pdg file: it comes back with its
+        // measurement, gear and evaluation choices.
+        [Fact]
+        public void AnalysisSurvivesTheGearFile()
+        {
+            var analysis = new Analysis(new Measure(MakeGear())) { OutputType = 2, IsPitchNeeded = false };
+            analysis.plotInfo.ProgramNo = "P7";
+            var stream = new System.IO.MemoryStream();
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, analysis);
+            stream.Position = 0;
+            var back = (Analysis)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+
+            Assert.Equal(10, back.bvMeasure.bvGear.BasicParams.ToothNum);
+            Assert.Equal("P7", back.plotInfo.ProgramNo);
+            Assert.Equal(2, back.OutputType);
+            Assert.False(back.IsPitchNeeded);
+        }
     }
 }
