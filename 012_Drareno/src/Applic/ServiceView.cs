@@ -54,6 +54,8 @@ namespace Drareno.Applic
 			// Hidden place holder that ends the views' context menus.
 			_dummyItem = new MenuItem("-");
 			_dummyItem.Visible = false;
+
+			RegistryEvents.Shutdown += new EventHandler(OnShutdown);
 		}
 
 		#region Model
@@ -327,13 +329,15 @@ namespace Drareno.Applic
 		#region Stop
 
 		/// <summary>
-		/// Tears the view down on its own thread: ExecStop, then the window is disposed.
+		/// Tears the view down on its own thread: ExecStop, then the window is disposed. From
+		/// another thread the tear-down is queued, since callers may hold the view's lock, which
+		/// disposing takes as well.
 		/// </summary>
 		public void Stop()
 		{
 			if (InvokeRequired)
 			{
-				Invoke(new MethodInvoker(StopView));
+				BeginInvoke(new MethodInvoker(StopView));
 			}
 			else
 			{
@@ -356,6 +360,26 @@ namespace Drareno.Applic
 				ExecStop();
 				Dispose();
 			}
+		}
+
+		/// <summary>
+		/// Views still running when the registry shuts down stop themselves.
+		/// </summary>
+		private void OnShutdown(object source, EventArgs args)
+		{
+			if (!_exiting && IsHandleCreated)
+			{
+				Stop();
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				RegistryEvents.Shutdown -= new EventHandler(OnShutdown);
+			}
+			base.Dispose(disposing);
 		}
 
 		/// <summary>

@@ -104,10 +104,11 @@ namespace Drareno.RegEditor
 					_instance.Stop();
 					_instance = null;
 				}
-				else
+				else if (_instance.IsHandleCreated)
 				{
 					// Registry events may arrive on another thread, so the refresh is marshalled
 					// to the UI thread; BeginInvoke needs the handle created in the constructor.
+					// Events before that are shown by the constructor's own UpdateContents.
 					_instance.BeginInvoke(new EmptyDelegate(_instance.UpdateContents));
 				}
 			}

@@ -748,13 +748,17 @@ namespace Drareno.Services
     /// </summary>
     public static void Exit()
     {
-      // create a timer that starts the shutdown sequence
-      // so that this method can block
-      System.Threading.Timer timer = new System.Threading.Timer (new TimerCallback (InvokeExit), null, 0, Timeout.Infinite);
-
-      // wait for the shutdown to complete (or the 10 seconds timeout)
+      // The lock is taken before the timer starts, so the shutdown's final pulse cannot come
+      // before this thread waits for it.
       lock (typeof(ServiceRegistry))
+      {
+        // create a timer that starts the shutdown sequence
+        // so that this method can block
+        System.Threading.Timer timer = new System.Threading.Timer (new TimerCallback (InvokeExit), null, 0, Timeout.Infinite);
+
+        // wait for the shutdown to complete (or the 10 seconds timeout)
         Monitor.Wait (typeof(ServiceRegistry), 10000);
+      }
     }
 
 
