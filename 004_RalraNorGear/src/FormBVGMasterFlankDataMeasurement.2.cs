@@ -79,7 +79,7 @@ namespace RalraNor.Gear
             this.PointCount = 0;
             actPartProgram.OnAddObject += new CommandEventHandler(actPartProgramStep1_OnAddObject);
             this.frmManual3By3.Show(main);
-            while (!this.frmManual3By3.isReady)
+            while (!this.frmManual3By3.isReady && !this.frmManual3By3.IsDisposed)
                 Application.DoEvents();
             actPartProgram.OnAddObject -= new CommandEventHandler(actPartProgramStep1_OnAddObject);
             bool manualDone = this.frmManual3By3.isSuccessful;

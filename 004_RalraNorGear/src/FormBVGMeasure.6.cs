@@ -59,7 +59,7 @@ namespace RalraNor.Gear
             frmTwoRefPoints.Show(fm);
             // The points come in through AddTwoPoints_OnAddObject; the window shows each accepted
             // point and tells the operator why a point was refused.
-            while (!frmTwoRefPoints.isReady)
+            while (!frmTwoRefPoints.isReady && !frmTwoRefPoints.IsDisposed)
             {
                 if (updateHitNo)
                 {
