@@ -85,9 +85,6 @@ namespace RalraNor.Gear
             this.tabPageHelix.Controls.Add(this.grpCYGHelixEval);
             this.tabPageHelix.Controls.Add(this.grpCYGHelixMeas);
             this.tabPageHelix.Controls.Add(this.chkCYGHelixMeasureNow);
-            this.errorProvider.SetError(this.tabPageHelix, resources.GetString("tabPageHelix.Error"));
-            this.errorProvider.SetIconAlignment(this.tabPageHelix, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageHelix.IconAlignment"))));
-            this.errorProvider.SetIconPadding(this.tabPageHelix, ((int)(resources.GetObject("tabPageHelix.IconPadding"))));
             this.tabPageHelix.Name = "tabPageHelix";
             this.toolTip.SetToolTip(this.tabPageHelix, resources.GetString("tabPageHelix.ToolTip"));
             this.tabPageHelix.UseVisualStyleBackColor = true;

@@ -414,9 +414,7 @@ namespace RalraNor.Gear
 			this.tabPageParams.Controls.Add(this.grpOrientation);
 			this.tabPageParams.Controls.Add(this.grpUnit);
 			this.tabPageParams.Controls.Add(this.grpHelixDirection);
-			this.errorProvider.SetError(this.tabPageParams, resources.GetString("tabPageParams.Error"));
-			this.errorProvider.SetIconAlignment(this.tabPageParams, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageParams.IconAlignment"))));
-			this.errorProvider.SetIconPadding(this.tabPageParams, ((int)(resources.GetObject("tabPageParams.IconPadding"))));
+			// The tab pages get no error provider: on Mono its icon window would be added to the TabControl, which takes only tab pages.
 			this.tabPageParams.Name = "tabPageParams";
 			this.toolTip.SetToolTip(this.tabPageParams, resources.GetString("tabPageParams.ToolTip"));
 			this.tabPageParams.UseVisualStyleBackColor = true;

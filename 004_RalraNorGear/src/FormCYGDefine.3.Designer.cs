@@ -32,9 +32,6 @@ namespace RalraNor.Gear
             this.tabPageTipRoot.Controls.Add(this.chkCYGTipRootMeasureNow);
             this.tabPageTipRoot.Controls.Add(this.grpCYGRootCircleMeasParams);
             this.tabPageTipRoot.Controls.Add(this.grpCYGTipCircleMeasParams);
-            this.errorProvider.SetError(this.tabPageTipRoot, resources.GetString("tabPageTipRoot.Error"));
-            this.errorProvider.SetIconAlignment(this.tabPageTipRoot, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageTipRoot.IconAlignment"))));
-            this.errorProvider.SetIconPadding(this.tabPageTipRoot, ((int)(resources.GetObject("tabPageTipRoot.IconPadding"))));
             this.tabPageTipRoot.Name = "tabPageTipRoot";
             this.toolTip.SetToolTip(this.tabPageTipRoot, resources.GetString("tabPageTipRoot.ToolTip"));
             this.tabPageTipRoot.UseVisualStyleBackColor = true;
@@ -383,9 +380,6 @@ namespace RalraNor.Gear
             resources.ApplyResources(this.tabPageAnalysisSetup, "tabPageAnalysisSetup");
             this.tabPageAnalysisSetup.Controls.Add(this.picCYGReport);
             this.tabPageAnalysisSetup.Controls.Add(this.grpPlotInformation);
-            this.errorProvider.SetError(this.tabPageAnalysisSetup, resources.GetString("tabPageAnalysisSetup.Error"));
-            this.errorProvider.SetIconAlignment(this.tabPageAnalysisSetup, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageAnalysisSetup.IconAlignment"))));
-            this.errorProvider.SetIconPadding(this.tabPageAnalysisSetup, ((int)(resources.GetObject("tabPageAnalysisSetup.IconPadding"))));
             this.tabPageAnalysisSetup.Name = "tabPageAnalysisSetup";
             this.toolTip.SetToolTip(this.tabPageAnalysisSetup, resources.GetString("tabPageAnalysisSetup.ToolTip"));
             this.tabPageAnalysisSetup.UseVisualStyleBackColor = true;

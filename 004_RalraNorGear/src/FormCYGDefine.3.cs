@@ -162,9 +162,6 @@ namespace RalraNor.Gear
             this.tabPageProfile.Controls.Add(this.grpCYGProfileEval);
             this.tabPageProfile.Controls.Add(this.grpCYGProfileMeas);
             this.tabPageProfile.Controls.Add(this.chkCYGProfileMeasureNow);
-            this.errorProvider.SetError(this.tabPageProfile, resources.GetString("tabPageProfile.Error"));
-            this.errorProvider.SetIconAlignment(this.tabPageProfile, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageProfile.IconAlignment"))));
-            this.errorProvider.SetIconPadding(this.tabPageProfile, ((int)(resources.GetObject("tabPageProfile.IconPadding"))));
             this.tabPageProfile.Name = "tabPageProfile";
             this.toolTip.SetToolTip(this.tabPageProfile, resources.GetString("tabPageProfile.ToolTip"));
             this.tabPageProfile.UseVisualStyleBackColor = true;

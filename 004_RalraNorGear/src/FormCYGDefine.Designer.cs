@@ -136,9 +136,6 @@ namespace RalraNor.Gear
             this.tabPagePitch.Controls.Add(this.chkCYGPitchMeasureNow);
             this.tabPagePitch.Controls.Add(this.grpCYGPitchMeas);
             this.tabPagePitch.Controls.Add(this.picCYGPitchInner);
-            this.errorProvider.SetError(this.tabPagePitch, resources.GetString("tabPagePitch.Error"));
-            this.errorProvider.SetIconAlignment(this.tabPagePitch, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPagePitch.IconAlignment"))));
-            this.errorProvider.SetIconPadding(this.tabPagePitch, ((int)(resources.GetObject("tabPagePitch.IconPadding"))));
             this.tabPagePitch.Name = "tabPagePitch";
             this.toolTip.SetToolTip(this.tabPagePitch, resources.GetString("tabPagePitch.ToolTip"));
             this.tabPagePitch.UseVisualStyleBackColor = true;
