@@ -150,10 +150,10 @@ namespace Drareno.Controls
 
 	/// <summary>
 	/// A vertical toolbox: tab captions, with the items of the selected tab listed below its
-	/// caption. A click selects an item; dragging an item starts a copy drag of its
-	/// ToolBoxEventArgs.
+	/// caption; it scrolls when the list is taller than the box. A click selects an item;
+	/// dragging an item starts a copy drag of its ToolBoxEventArgs.
 	/// </summary>
-	public class ToolBox : Control
+	public class ToolBox : ScrollableControl
 	{
 		private const int ROW_HEIGHT = 20;
 
@@ -172,6 +172,7 @@ namespace Drareno.Controls
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint
 				| ControlStyles.DoubleBuffer | ControlStyles.ResizeRedraw, true);
 			BackColor = SystemColors.Control;
+			AutoScroll = true;
 		}
 
 		public ImageList ImageList
@@ -198,7 +199,7 @@ namespace Drareno.Controls
 				if ( value >= -1 && value < _tabs.Count )
 				{
 					_selectedTab = value;
-					Invalidate();
+					UpdateScrollSize();
 				}
 			}
 		}
@@ -216,7 +217,7 @@ namespace Drareno.Controls
 			ToolBoxTab tab = new ToolBoxTab(this, caption, imageList, id);
 			_tabs.Add(tab);
 			if ( _selectedTab < 0 ) _selectedTab = 0;
-			Invalidate();
+			UpdateScrollSize();
 			return tab;
 		}
 
@@ -242,6 +243,17 @@ namespace Drareno.Controls
 			item.Tab = tab;
 			tab.Items.Add(item);
 			if ( tab.SelectedItem == null && item.Enabled && item.ImageIndex >= 0 ) tab.SelectItem(item);
+			UpdateScrollSize();
+		}
+
+		/// <summary>
+		/// Sets the scrollable height to the rows shown: all tab captions and the selected tab's
+		/// items.
+		/// </summary>
+		private void UpdateScrollSize()
+		{
+			int rows = _tabs.Count + (SelectedTab != null ? SelectedTab.Items.Count : 0);
+			AutoScrollMinSize = new Size(0, rows * ROW_HEIGHT);
 			Invalidate();
 		}
 
@@ -256,7 +268,7 @@ namespace Drareno.Controls
 		private ToolBoxItem HitTest(Point pt, out ToolBoxTab hitTab)
 		{
 			hitTab = null;
-			int y = 0;
+			int y = AutoScrollPosition.Y;
 			for ( int i = 0; i < _tabs.Count; i++ )
 			{
 				ToolBoxTab tab = (ToolBoxTab)_tabs[i];
@@ -321,11 +333,11 @@ namespace Drareno.Controls
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			int y = 0;
+			int y = AutoScrollPosition.Y;
 			for ( int i = 0; i < _tabs.Count; i++ )
 			{
 				ToolBoxTab tab = (ToolBoxTab)_tabs[i];
-				Rectangle header = new Rectangle(0, y, Width - 1, ROW_HEIGHT - 1);
+				Rectangle header = new Rectangle(0, y, ClientSize.Width - 1, ROW_HEIGHT - 1);
 				ControlPaint.DrawButton(g, header.X, header.Y, header.Width + 1, header.Height + 1, ButtonState.Normal);
 				TextRenderer.DrawText(g, tab.Caption, Font, header, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 				y += ROW_HEIGHT;
@@ -333,7 +345,7 @@ namespace Drareno.Controls
 				ImageList images = tab.ImageList != null ? tab.ImageList : _imageList;
 				foreach ( ToolBoxItem item in tab.Items )
 				{
-					Rectangle row = new Rectangle(0, y, Width, ROW_HEIGHT);
+					Rectangle row = new Rectangle(0, y, ClientSize.Width, ROW_HEIGHT);
 					if ( item == tab.SelectedItem )
 					{
 						g.FillRectangle(SystemBrushes.Highlight, row);
@@ -345,7 +357,7 @@ namespace Drareno.Controls
 					}
 					Color color = item == tab.SelectedItem ? SystemColors.HighlightText
 						: (item.Enabled ? ForeColor : SystemColors.GrayText);
-					Rectangle text = new Rectangle(title ? 4 : 24, y, Width - (title ? 4 : 24), ROW_HEIGHT);
+					Rectangle text = new Rectangle(title ? 4 : 24, y, ClientSize.Width - (title ? 4 : 24), ROW_HEIGHT);
 					if ( title && _titleFont == null ) _titleFont = new Font(Font, FontStyle.Bold);
 					TextRenderer.DrawText(g, item.Caption, title ? _titleFont : Font, text, color,
 						TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
