@@ -178,7 +178,7 @@ namespace Drareno.PageViewer.View {
       IPage page = _view.SelectedPage;
       _portrait = page.PaperInfo.Portrait;
       _tabPage = null;
-      _dialog.DefaultDir = _view.PageDir;
+      _dialog.DefaultDir = _view.ExportDir;
       _dialog.MultipleItems = _view.Pages; 
       _dialog.InitImageSize(page, _props.ImageSize);
       _dialog.FilterIndex = _props.ExportFilter;
