@@ -416,13 +416,13 @@ namespace RalraNor.Gear
 		}
 
 		/// <summary>
-		/// Returns the folder in upper case with a trailing backslash, e.g. "c:\gear\a.prb" gives
-		/// "C:\GEAR\". An empty or malformed name makes FileInfo throw, and a root path gives a
-		/// null DirectoryName, which throws on ToUpper.
+		/// Returns the folder as written (its case kept, as case-sensitive file systems need) with a
+		/// trailing backslash, e.g. "c:\gear\a.prb" gives "c:\gear\". An empty or malformed name makes
+		/// FileInfo throw.
 		/// </summary>
 		private string GetPathFromFileName(string FileName)
 		{
-			return new FileInfo(FileName).DirectoryName.ToUpper() + "\\";
+			return new FileInfo(FileName).DirectoryName + "\\";
 		}
 
 		/// <summary>

@@ -1423,7 +1423,7 @@ namespace RalraNor.Gear
             if (this.txtPartProgramName.Text.Trim() != String.Empty)
             {
                 fi = new System.IO.FileInfo(this.txtPartProgramName.Text);
-                if (Directory.Exists(fi.DirectoryName.ToUpper() + "\\") != true)
+                if (Directory.Exists(fi.DirectoryName + "\\") != true)
                 {
                     MessageBox.Show(rm.GetString("LocationPartProgramNotExist"), "PC-DMIS Gear");
                     return false;
@@ -1445,7 +1445,7 @@ namespace RalraNor.Gear
             if (this.txtAlignmentFile.Text.Trim() != String.Empty)
             {
                 fi = new System.IO.FileInfo(this.txtAlignmentFile.Text);
-                if (Directory.Exists(fi.DirectoryName.ToUpper() + "\\") != true)
+                if (Directory.Exists(fi.DirectoryName + "\\") != true)
                 {
                     MessageBox.Show(rm.GetString("LocationAlignFileNotExist"), "PC-DMIS Gear");
                     return false;
