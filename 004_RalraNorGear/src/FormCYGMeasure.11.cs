@@ -475,6 +475,11 @@ namespace RalraNor.Gear
                 this.ReadPitchHits(this.PitchDataFile);
                 this.ReadProfileHits(this.ProfileDataFile);
                 this.ReadHelixLeadHits(this.HelixLeadDataFile);
+                // Imported hits stand for a measurement, so evaluation takes them.
+                CYGMeasure mes = ((FormMain)this.MdiParent).mesCylGear;
+                mes.IsPitchMeasured = mes.measFeatures.featPitch.RightPoints.Count > 0;
+                mes.IsProfileMeasured = mes.measFeatures.featProfile.MeasuredData.Count > 0;
+                mes.IsHelixMeasured = mes.measFeatures.featHelix.MeasuredData.Count > 0;
                 MessageBox.Show(strRes.GetString("ActualHitsDataImportedSuccessfully"), "PC-DMIS Gear");
             }
         }

@@ -5156,6 +5156,11 @@ namespace RalraNor.Gear
 				ReadProfileHits(this.ProfileDataFile);		//profile
 
 				ReadHelixLeadHits(this.HelixLeadDataFile);	//helix
+				// Imported hits stand for a measurement, so evaluation takes them.
+				CYGMeasure mes = ((FormMain)this.MdiParent).mesCylGear;
+				mes.IsPitchMeasured = mes.measFeatures.featPitch.RightPoints.Count > 0;
+				mes.IsProfileMeasured = mes.measFeatures.featProfile.MeasuredData.Count > 0;
+				mes.IsHelixMeasured = mes.measFeatures.featHelix.MeasuredData.Count > 0;
 
 				System.Windows.Forms.MessageBox.Show(resManager.GetString("ActualHitsDataImportedSuccessfully"), "PC-DMIS Gear");
 
