@@ -59,5 +59,35 @@ namespace Tests.Gear.Plot
                 report.DeleteAllPages();
             }
         }
+
+        // The cylinder reports send text command lines: quoted texts keep their commas, a cell
+        // is addressed by row then column, a text lands in a titled frame of a table.
+        [Fact]
+        public void CommandLinesReachTheCellsAndFramesTheyName()
+        {
+            string plotServer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlotServer");
+            BevelReportServer report = new BevelReportServer();
+            report.Initialize(plotServer, "en-US");
+            report.PlotServer.LoadFrame(Path.Combine(plotServer, "XmlFiles", "CylinderProfileLeadLayout_en.xml"));
+
+            string file = Path.Combine(Path.GetTempPath(), "CylinderReportLines.xml");
+            try
+            {
+                report.WriteToPlotterServer("AddString  \"T4\", \"12.5, 3.0\", 2, 8");
+                report.WriteToPlotterServer("DrawString \"T2\\HA\", \"10:1\", 5, 12, 0, 0, 0, \"AR\", 1.8, \"Black\", 131074, 0");
+                report.PlotServer.PlotService.SavePage(0, file, "");
+
+                IPage page = (IPage)XmlFacade.Parse(file);
+                Table t4 = ((ITableFrame)page.FindFrame("T4")).Table;
+                Assert.Equal("12.5, 3.0", ((TextAttrib)t4.GetRow(1)[7][0]).Text);
+                ITextShape text = (ITextShape)page.FindFrame("T2/HA").Shapes[5, 12, typeof(ITextShape)];
+                Assert.Equal("10:1", text.Text);
+            }
+            finally
+            {
+                File.Delete(file);
+                report.DeleteAllPages();
+            }
+        }
     }
 }

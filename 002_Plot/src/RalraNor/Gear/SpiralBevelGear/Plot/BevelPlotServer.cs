@@ -88,11 +88,18 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         }
 
         /// <summary>
-        /// Width and height (mm) count for a user-defined format only.
+        /// Width and height (mm, as the settings wrote them in the current culture) count for a
+        /// user-defined format only; a blank size reads as 0.
         /// </summary>
         public void SetPageFormat(int pageNr, string format, string orientation, string width, string height)
         {
-            _plotService.SetPageFormat(pageNr, format, orientation, ToFloat(width), ToFloat(height));
+            _plotService.SetPageFormat(pageNr, format, orientation, ToPageSize(width), ToPageSize(height));
+        }
+
+        static float ToPageSize(string s)
+        {
+            float size;
+            return float.TryParse(s, NumberStyles.Float, CultureInfo.CurrentCulture, out size) ? size : 0;
         }
 
         public void SetMargins(int pageNr, int left, int right, int top, int bottom)
@@ -288,7 +295,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
                 }
                 else if (c == ',' && !quoted)
                 {
-                    list.Add(wasQuoted ? arg.ToString() : arg.ToString().Trim());
+                    list.Add(arg.ToString());
                     arg.Length = 0;
                     wasQuoted = false;
                 }
