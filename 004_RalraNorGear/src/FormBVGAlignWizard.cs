@@ -397,13 +397,13 @@ namespace RalraNor.Gear
 
         /// <summary>
         /// Only X, Y and Z pass through the matrix; the point's I, J and K stay as they were.
-        /// PointData is a COM type, so it is created through its ProgID rather than with new.
+        /// PointData is the PC-DMIS point type, created from its class (Mono has no COM activation).
         /// </summary>
         private void PartToMachine(ref DrarenoBevelPoint point, PCDLRN.DmisMatrix Matrix)
         {
             Type oType;
             Object obj;
-            oType = Type.GetTypeFromProgID("PCDLRN.PointData");
+            oType = typeof(PCDLRN.PointData);
             obj = Activator.CreateInstance(oType);
             PCDLRN.PointData tmpPoint = obj as PCDLRN.PointData;
             tmpPoint.X = point.X;

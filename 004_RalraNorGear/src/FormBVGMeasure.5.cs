@@ -148,7 +148,7 @@ namespace RalraNor.Gear
 			Type type = null;
 			object obj = null;
 			// Get the PointData type and create a data object
-			type = System.Type.GetTypeFromProgID("PCDLRN.PointData");
+			type = typeof(PointData);
 			obj = Activator.CreateInstance(type);
 			PointData objPoint = obj as PointData;
 

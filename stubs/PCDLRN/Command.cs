@@ -271,7 +271,8 @@ namespace PCDLRN
 
         /// <summary>The data views of a command; the stand-in gives each for any command.</summary>
         public FeatCmd FeatureCommand { get { return new FeatCmd(commands, Data); } }
-        public AlignCmnd AlignmentCommand { get { return Data.Align; } }
+        /// <summary>An alignment command answers with its own ID as the alignment's ID, as PC-DMIS does.</summary>
+        public AlignCmnd AlignmentCommand { get { if (Data.Align.ID.Length == 0) Data.Align.ID = Data.ID; return Data.Align; } }
         IAlignCommand ICommand.AlignmentCommand { get { return AlignmentCommand; } }
         public ActiveTip ActiveTipCommand { get { return Data.Tip; } }
         IActiveTip ICommand.ActiveTipCommand { get { return ActiveTipCommand; } }
@@ -447,7 +448,7 @@ namespace PCDLRN
     public class AlignCmnd : IAlignCommand
     {
         private readonly DmisMatrix matrix = new DmisMatrix();
-        public string ID { get; set; }
+        public string ID { get; set; } = "";
         public ENUM_AXIS_TYPE AXIS { get; set; }
         public ENUM_AXIS_TYPE AboutAxis { get; set; }
         public string ExternalFileID { get; set; }
