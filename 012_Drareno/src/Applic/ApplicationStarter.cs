@@ -19,6 +19,19 @@ public class ApplicationStarter {
   public ApplicationStarter(string name, ApplicationInit init) : this(name, init, true) { }
 
   public ApplicationStarter(string name, ApplicationInit init, bool blocking) {
+    // Under Mono the applications share the first starter's thread, unless a host shows forms of
+    // its own: the X11 driver hands a scrolled window's NoExpose event to whichever UI thread
+    // reads first, and the scrolling thread then waits for it forever. A blocking start from
+    // another thread keeps its own thread, since its caller may hold a lock the shared thread
+    // waits for.
+    if (_shared != null && !_shared.InvokeRequired) {
+      init();
+      return;
+    }
+    if (_shared != null && !blocking) {
+      _shared.BeginInvoke(init);
+      return;
+    }
     if (blocking) {
       this.Debug("<ctor>", init, "create Event");
       _event = new ManualResetEvent(false);
@@ -43,6 +56,11 @@ public class ApplicationStarter {
   private void Run() {
     ApplicationInit init = _init;
     this.Debug("Run", init, "init Application");
+    Control shared = null;
+    if (_shared == null && Type.GetType("Mono.Runtime") != null && Application.OpenForms.Count == 0) {
+      shared = new Control();
+      if (shared.Handle != IntPtr.Zero) _shared = shared;
+    }
     // Init runs on the new thread before its message loop, so forms and controls it creates belong
     // to this thread.
     _init();
@@ -64,12 +82,14 @@ public class ApplicationStarter {
         msg += "\n\n----------Inner Exception:----------\n" + e.InnerException.ToString();
       MessageBox.Show(msg, "[ApplicationStarter.run] <<Panic>>", MessageBoxButtons.OK, MessageBoxIcon.Stop);
     }
+    if (shared != null) _shared = null;
     this.Debug("Run", init, "Thread terminating.");
   }
 
   private void Debug(String m, ApplicationInit i, String s) {
   }
 
+  private static Control _shared;
   private ManualResetEvent _event;
   private ApplicationInit _init;
 }

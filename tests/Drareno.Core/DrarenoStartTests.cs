@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Drareno.Applic;
+using Drareno.Services;
+using Drareno.Services.Design;
+using Drareno.Services.Drawing;
+using Drareno.Services.Log;
+using Drareno.Services.Pages;
+using Drareno.Services.Plotting;
+using Drareno.Services.Printing;
+using Xunit;
+
+namespace Tests.Drareno.Core
+{
+    /// <summary>
+    /// Drareno as the Launcher starts it: the registry's start registers the tools, the service bar
+    /// shows and hides their views, the log view exports its messages and imports them again.
+    /// </summary>
+    [Collection("Drareno registry")]
+    public class DrarenoStartTests
+    {
+        private readonly IServiceRegistry _registry;
+
+        public DrarenoStartTests(RegistryFixture fixture)
+        {
+            _registry = fixture.Registry;
+            // The RegEditor registers the tools on its own thread after the registry has started.
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (_registry.GetService(typeof(IDialogService)) == null && DateTime.Now < end)
+                Thread.Sleep(100);
+        }
+
+        // D1: the RegEditor's scan registers 003, 010, then 009, 011 and 008, and each tool's
+        // service is found in the registry.
+        [Fact]
+        public void StartRegistersTheToolsInDependencyOrder()
+        {
+            foreach (Type t in new[] { typeof(IColorService), typeof(IPlotService), typeof(IPageHandler), typeof(IReportService), typeof(IDialogService) })
+                Assert.NotNull(_registry.GetService(t));
+
+            Dictionary<string, int> ids = new Dictionary<string, int>();
+            for (int id = 0; id < 200; id++)
+                if (_registry.GetService(id) is IServiceRegistrator reg && !ids.ContainsKey(reg.GetType().Assembly.GetName().Name))
+                    ids[reg.GetType().Assembly.GetName().Name] = id;
+            Assert.True(ids["Drareno.Drawing"] < ids["Drareno.Pages"]);
+            foreach (string tool in new[] { "Drareno.PageViewer", "Drareno.ReportViewer", "Drareno.PageDesigner" })
+                Assert.True(ids["Drareno.Pages"] < ids[tool], tool);
+
+            // The service bar has a button for each view: log, tools, and the RegEditor last.
+            ApplicBar bar = ApplicBar.Instance;
+            ToolBar tbar = (ToolBar)Field(bar, "_tbar");
+            string[] views = (string[])bar.Invoke(new Func<string[]>(() => tbar.Buttons.Cast<ToolBarButton>().Select(b => b.Tag.GetType().Name).ToArray()));
+            Assert.Equal(new[] { "LogView", "PvMainView", "RepMainView", "DsgMainView", "RegEditor" }, views);
+        }
+
+        // D2: each button of the service bar shows its view, and a second press hides it again.
+        [Fact]
+        public void BarButtonsToggleTheirViews()
+        {
+            ApplicBar bar = ApplicBar.Instance;
+            ToolBar tbar = (ToolBar)Field(bar, "_tbar");
+            MethodInfo press = typeof(ApplicBar).GetMethod("PerformTBarButtonClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (ToolBarButton button in (ToolBarButton[])bar.Invoke(new Func<ToolBarButton[]>(() => tbar.Buttons.Cast<ToolBarButton>().ToArray())))
+            {
+                ServiceView view = (ServiceView)button.Tag;
+                if (view.Privileged)
+                    continue;
+                bar.Invoke(new MethodInvoker(() => press.Invoke(bar, new object[] { button })));
+                Assert.True(view.ViewVisible, view.Text);
+                bar.Invoke(new MethodInvoker(() => press.Invoke(bar, new object[] { button })));
+                Assert.False(view.ViewVisible, view.Text);
+            }
+        }
+
+        // D3: a message logged through ILogService is written by File > Export to Xml and shown
+        // again by File > Import from Xml in an offline view.
+        [Fact]
+        public void LoggedMessageIsExportedAndImportedBack()
+        {
+            string text = "export probe " + Guid.NewGuid();
+            ILogService log = (ILogService)_registry.GetService(typeof(ILogService));
+            log.LogInfo(this, "Probe", text);
+            Form view = ((IApplication)log).View;
+            string file = Path.Combine(Path.GetTempPath(), "drareno-log-" + Guid.NewGuid() + ".xml");
+            try
+            {
+                view.Invoke(new MethodInvoker(() => MenuWithFileDialog(view, "Export to Xml...", file)));
+                Assert.Contains(text, File.ReadAllText(file));
+
+                view.Invoke(new MethodInvoker(() => MenuWithFileDialog(view, "Import from Xml...", file)));
+                TabControl tab = (TabControl)view.Invoke(new Func<TabControl>(() => Descendants(view).OfType<TabControl>().First()));
+                ListView imported = (ListView)view.Invoke(new Func<ListView>(() => Descendants(tab.SelectedTab).OfType<ListView>().First()));
+                Assert.Equal(Path.GetFileName(file), (string)view.Invoke(new Func<string>(() => tab.SelectedTab.Text)));
+                Assert.Contains(text, (string)view.Invoke(new Func<string>(() =>
+                    string.Join("\n", imported.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(s => s.Text)))));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        static object Field(object o, string name) =>
+            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        // Clicks the File menu item on the view's thread and answers its file dialog with the path.
+        static void MenuWithFileDialog(Form view, string item, string path)
+        {
+            MenuItem menu = view.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "File").MenuItems.Cast<MenuItem>().First(m => m.Text == item);
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != view && f.Visible && f.Modal);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                Control[] all = Descendants(dialog).ToArray();
+                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+            };
+            timer.Start();
+            menu.PerformClick();
+            timer.Dispose();
+        }
+
+        static IEnumerable<Control> Descendants(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+    }
+}
