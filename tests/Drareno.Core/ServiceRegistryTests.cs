@@ -1,21 +1,88 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Drareno.Applic;
 using Drareno.Services;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("Tests.Drareno.Core.RegistryLastOrderer", "Tests")]
 
 namespace Tests.Drareno.Core
 {
     /// <summary>
-    /// Starts Drareno's service registry (log service, RegEditor, service bar) once for the tests
-    /// of the collection and ends it with ServiceRegistry.Exit, so no window thread outlives them.
+    /// Runs the "Drareno registry" collection last: its end calls ServiceRegistry.Exit, which ends
+    /// the application's message loops for the whole process.
+    /// </summary>
+    public class RegistryLastOrderer : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            List<ITestCollection> ordered = new List<ITestCollection>(testCollections);
+            ordered.Sort((a, b) => (a.DisplayName == "Drareno registry").CompareTo(b.DisplayName == "Drareno registry"));
+            return ordered;
+        }
+    }
+
+    /// <summary>
+    /// Starts Drareno's service registry (log service, service bar, RegEditor and the tools its
+    /// scan registers) once for the tests of the collection, and ends it with ServiceRegistry.Exit.
+    /// Both wait until Drareno's window threads are idle, so no other test draws at the same time.
     /// </summary>
     public sealed class RegistryFixture : IDisposable
     {
-        public readonly IServiceRegistry Registry = ServiceRegistry.GetInstance();
+        public readonly IServiceRegistry Registry;
+
+        public RegistryFixture()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Registry = ServiceRegistry.GetInstance();
+            // The RegEditor's thread answers once its constructor has registered what its scan found.
+            FieldInfo editor = typeof(ServiceRegistry).Assembly.GetType("Drareno.RegEditor.RegEditor")
+                .GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+            DateTime end = DateTime.Now.AddSeconds(60);
+            Form form;
+            while (((form = editor.GetValue(null) as Form) == null || !form.IsHandleCreated) && DateTime.Now < end)
+                Thread.Sleep(100);
+            Settle();
+            Settle();
+        }
 
         public void Dispose()
         {
+            List<Form> views = Views();
             ServiceRegistry.Exit();
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (views.Exists(v => !v.IsDisposed) && DateTime.Now < end)
+                Thread.Sleep(100);
+        }
+
+        private List<Form> Views()
+        {
+            List<Form> views = new List<Form>();
+            views.Add(ApplicBar.Instance);
+            Form editor = typeof(ServiceRegistry).Assembly.GetType("Drareno.RegEditor.RegEditor")
+                .GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) as Form;
+            if (editor != null)
+                views.Add(editor);
+            foreach (IApplication app in Registry.GetImplementingServices(typeof(IApplication)))
+                if (app.View != null)
+                    views.Add(app.View);
+            return views;
+        }
+
+        // Each window thread runs what was queued for it before it answers.
+        private void Settle()
+        {
+            foreach (Form view in Views())
+            {
+                try { view.Invoke(new MethodInvoker(delegate { })); }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
+            }
         }
     }
 
