@@ -206,7 +206,8 @@ namespace Drareno.Services
     private void OnThreadException (object source, ThreadExceptionEventArgs args)
     {
       // process uncaught exception in Win32/main thread
-      LogService.LogError(this, "OnThreadException", "Source: " + source.GetType(), args.Exception);
+      // Mono raises the event without a sender.
+      LogService.LogError(this, "OnThreadException", "Source: " + (source != null ? source.GetType() : null), args.Exception);
     }
 
     #endregion
