@@ -43,7 +43,7 @@ namespace Drareno.Applic
 			_inBar = false;
 
 			StartPosition = FormStartPosition.Manual;
-			ClientSize = _viewSize = DefaultWindowSize;
+			ClientSize = DefaultWindowSize;
 			MinimumSize = DefaultMinWindowSize;
 			Location = DefaultLocation;
 
@@ -175,7 +175,7 @@ namespace Drareno.Applic
 
 		/// <summary>
 		/// Remembers the client size of the normal window, so it can be set again after the view
-		/// was hidden or minimized.
+		/// was hidden or minimized; until then the view keeps the size it was built with.
 		/// </summary>
 		protected void StoreClientSize()
 		{
@@ -219,14 +219,17 @@ namespace Drareno.Applic
 			get
 			{
 				ViewProperties props = base.ViewProperties;
-				props.ClientSize = _viewSize;
+				props.ClientSize = _viewSize.IsEmpty ? ClientSize : _viewSize;
 				props.Location = Location;
 				props.State = WindowState == FormWindowState.Maximized ? FormWindowState.Maximized : FormWindowState.Normal;
 				return props;
 			}
 			set
 			{
-				if (value != null)
+				// Size and place still at the container's defaults were never stored, so the
+				// view keeps its own.
+				ViewProperties defaults = value != null ? CreateViewProperties() : null;
+				if (value != null && (value.ClientSize != defaults.ClientSize || value.Location != defaults.Location))
 				{
 					if (!value.ClientSize.IsEmpty)
 					{
