@@ -155,7 +155,8 @@ namespace Drareno.Pages
         page.Changed += OnContainedPageChanged;
         ((IShape) page).Parent = this;
       }
-      _pages[index] = new PageWrapper (page);
+      // An empty slot stays null, so it doesn't count in the add-mode grid.
+      _pages[index] = page != null ? new PageWrapper (page) : null;
       // nr #pages in Add mode.
       if (PageCount < 1)
         InvalidateLayout ();

@@ -306,8 +306,9 @@ public class PagePrintDocument : PrintDocument {
 	    // Falls back to a size built from the info when the printer lists no matching size; the
 	    // first matching printer size wins.
 	    ps = info.ConvertToPaperSize();
-	    PrinterSettings.PaperSizeCollection psizes = PrinterSettings.PaperSizes;
-	    foreach (PaperSize candidate in psizes) {
+	    // Without a valid printer there is no size list to match (PaperSizes throws).
+	    PrinterSettings.PaperSizeCollection psizes = PrinterSettings.IsValid ? PrinterSettings.PaperSizes : null;
+	    if (psizes != null) foreach (PaperSize candidate in psizes) {
 	      if (info.MatchPaperSize(candidate)) {
 					ps = candidate;
 					break;
@@ -332,9 +333,13 @@ public class PagePrintDocument : PrintDocument {
 	public bool UsePrinter(string name) {
 	  bool set = false;
 	  if (name != null && name.Length > 0) {
-      PrinterSettings.PrinterName = name;
 	    // The name is assigned even when invalid; only the return value reports that.
-	    set = PrinterSettings.IsValid;
+	    try {
+        PrinterSettings.PrinterName = name;
+	      set = PrinterSettings.IsValid;
+	    } catch (NullReferenceException) {
+	      // Mono's CUPS printing throws here for a printer it doesn't know.
+	    }
 	  }
 	  return set;
 	}

@@ -99,8 +99,8 @@ namespace Drareno.PrintViewer.View
         public override void InvalidateView()
         {
             base.InvalidateView ();
-            // Assumes a selector exists; after Dispose _selector is null and this would throw.
-            _selector.UpdateCombo();
+            // The layout thread can report a change before the selector exists or after Dispose.
+            if (_selector != null) _selector.UpdateCombo();
         }
 
 		internal void SelectPage(PageNav mode)

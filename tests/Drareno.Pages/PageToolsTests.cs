@@ -1,0 +1,139 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Text;
+using Drareno.Drawing;
+using Drareno.Pages;
+using Drareno.Printer;
+using Drareno.Services;
+using Drareno.Services.Plotting;
+using Drareno.Services.Printing;
+using Drareno.Shapes;
+using Drareno.Xml;
+using Tests.Drareno.Core;
+using Xunit;
+
+namespace Tests.Drareno.Pages
+{
+    // A client of the running Drareno: it takes the plot and print services from the registry, as Gear does.
+    [Collection("Drareno registry")]
+    public class PlotClientTests : IDisposable
+    {
+        private readonly IServiceRegistry _registry;
+        private readonly string _dir;
+
+        public PlotClientTests(RegistryFixture fixture)
+        {
+            _registry = fixture.Registry;
+            _dir = Path.Combine(Path.GetTempPath(), "drareno-client-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        private static int DarkPixels(Bitmap b, int y0, int y1)
+        {
+            int n = 0;
+            for (int y = y0; y < y1; y++)
+                for (int x = 0; x < b.Width; x++)
+                    if (b.GetPixel(x, y).GetBrightness() < 0.6f) n++;
+            return n;
+        }
+
+        // A frame of the plot service goes into a report on the built-in template; the report's page,
+        // exported and loaded back, draws at full size (not as a cell of a 3x3 grid) with the
+        // template's header text (the workpiece name) and the frame's line across the body.
+        [Fact]
+        public void ReportWithAPlotFrameExportsAsAFullSizePageImage()
+        {
+            IPlotService plot = (IPlotService)_registry.GetService(typeof(IPlotService));
+            IPrintService print = (IPrintService)_registry.GetService(typeof(IPrintService));
+            plot.DelAllPages();
+            plot.AddPage(1, "A4", "P", 0, 0);
+            plot.DfnFrame("1/F");
+            plot.SetBox("1/F", 0, 0, 190, 100, 0);
+            plot.DrawLine("1/F", "Black", 0, 50, 190, 50, MarkerId.None, MarkerId.None, 0, null);
+
+            print.AddReport("Client", "Default");
+            try
+            {
+                print.SendData("Client", Encoding.ASCII.GetBytes("<Root><WkP QdsName=\"Shaft 4711\"/></Root>"), false);
+                plot.InsertInReport("1/F", "Client", "f1", 10, "Line");
+                print.Sync("Client");
+                string archive = Path.Combine(_dir, "report.zip");
+                print.ExportPages("Client", archive, "");
+
+                plot.DelAllPages();
+                plot.LoadPage(archive);
+                string png = Path.Combine(_dir, "report.png");
+                plot.ExportPage(plot.MaxPageNumber, png, 420, 594, "png");
+                using (Bitmap b = new Bitmap(png))
+                {
+                    // 2 pixels a mm: the header line is at 10..22 mm, the body starts at 25 mm.
+                    Assert.True(DarkPixels(b, 20, 44) > 20, "header text");
+                    int longest = 0;
+                    for (int y = 50; y < b.Height; y++)
+                        longest = Math.Max(longest, DarkPixels(b, y, y + 1));
+                    Assert.InRange(longest, 360, 400);
+                }
+            }
+            finally
+            {
+                print.DeleteReport("Client");
+                plot.DelAllPages();
+            }
+        }
+    }
+
+    public class PageXmlTests
+    {
+        // XmlFacade formats a page with its frame and shapes to XML and parses it back; a copy is
+        // a page of its own.
+        [Fact]
+        public void PageGoesThroughXmlFacadeAndCopies()
+        {
+            Page page = new Page(3, new PaperInfo("A4,L"));
+            Frame frame = new Frame("F", 10, 20, 100, 50, 0);
+            frame.Shapes.Add(new DLine(new Pt2d(0, 0), new Pt2d(100, 50)));
+            frame.Shapes.Add(new DTextShape(5, 5, 40, 10, "Gear"));
+            page.Shapes.Add(frame);
+
+            string xml;
+            XmlFacade.Format(page, out xml);
+            IPage back = (IPage)XmlFacade.Parse(new StringReader(xml));
+            Assert.True(back.PaperInfo.Landscape);
+            IFrame f = back.FindFrame("F");
+            Assert.Equal(new RectangleF(10, 20, 100, 50), new RectangleF(f.X, f.Y, f.Width, f.Height));
+            Assert.IsType<DLine>(f.Shapes[0]);
+            Assert.Equal("Gear", ((DTextShape)f.Shapes[1]).Text);
+
+            IPage copy = (IPage)XmlFacade.Copy(page);
+            ((DTextShape)copy.FindFrame("F").Shapes[1]).Text = "Copy";
+            Assert.Equal("Gear", ((DTextShape)frame.Shapes[1]).Text);
+        }
+    }
+
+    public class PagePrintTests
+    {
+        // Without a valid printer (a machine with none), handing pages to the print document and
+        // printing them reports the failure through Canceled instead of throwing.
+        [Fact]
+        public void PrintingWithoutAPrinterIsCanceled()
+        {
+            using (PagePrintDocument doc = new PagePrintDocument())
+            {
+                Assert.False(doc.UsePrinter("No such printer"));
+                bool canceled = false;
+                doc.Canceled += delegate { canceled = true; };
+                doc.PageList = new SimplePageList("Test", new IPage[] { new Page(1, new PaperInfo("A4,P")) });
+                doc.SafePrint();
+                Assert.True(canceled);
+            }
+        }
+    }
+}
