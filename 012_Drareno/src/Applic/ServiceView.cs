@@ -372,7 +372,10 @@ namespace Drareno.Applic
 		{
 			if (!_exiting && IsHandleCreated)
 			{
-				Stop();
+				// Waits for the tear-down: the application exits next, and Mono's Application.Exit
+				// raises Closing on this thread while it holds the list of forms, which a view still
+				// disposing its forms on its own thread waits for.
+				if (InvokeRequired) Invoke(new MethodInvoker(StopView)); else StopView();
 			}
 		}
 
