@@ -137,3 +137,80 @@ namespace Tests.Drareno.Pages
         }
     }
 }
+
+namespace Tests.Drareno.Pages
+{
+    using global::Drareno.Drawing.Design;
+    using global::Drareno.Printing;
+
+    public class DesignerModelTests
+    {
+        // The designer's toolbox offers every shape type ShapeBuilder knows; each one built and put
+        // on a page is saved and loaded back as the same kind, in the same order.
+        [Fact]
+        public void EveryToolboxShapeSurvivesSaveAndOpen()
+        {
+            Page page = new Page(1, new PaperInfo("A4,P"));
+            Frame frame = new Frame("F", 0, 0, 100, 100, 0);
+            page.Shapes.Add(frame);
+            ArrayList kinds = new ArrayList();
+            foreach (Type t in ShapeBuilder.ShapeTypes)
+            {
+                if (typeof(IPage).IsAssignableFrom(t)) continue;
+                IShape s = ShapeBuilder.BuildInstance(t);
+                Assert.NotNull(s);
+                frame.Shapes.Add(s);
+                kinds.Add(t);
+            }
+            Assert.Contains(typeof(TableFrame), kinds.ToArray());
+
+            IPage back = (IPage)XmlFacade.Copy(page);
+            IFrame f = back.FindFrame("F");
+            Assert.Equal(kinds.Count, f.Shapes.Count);
+            for (int i = 0; i < kinds.Count; i++)
+                Assert.Equal(kinds[i], f.Shapes[i].GetType());
+        }
+    }
+}
+
+namespace Tests.Drareno.Pages
+{
+    using global::Drareno.Printing;
+    using global::Drareno.Printing.Model;
+    using global::Drareno.Util;
+
+    public class ReportModelTests
+    {
+        // A report saved and opened again (ReportViewer Open) and duplicated through XmlFacade (its
+        // Copy) has the template and the measurement data, so the same laid-out pages to step through.
+        [Fact]
+        public void CopiedReportLaysOutTheSamePages()
+        {
+            IPrintService print = PrintService.Instance;
+            print.AddReport("CopySource", "Default");
+            try
+            {
+                string text = "<Text Hash=\"t{0}\" OrderBy=\"{0}\"><Height>100</Height><Content>T{0}</Content></Text>";
+                print.SendData("CopySource", Encoding.ASCII.GetBytes("<Root><WkP QdsName=\"Copy\">" +
+                    string.Format(text, 1) + string.Format(text, 2) + string.Format(text, 3) + "</WkP></Root>"), false);
+                print.Sync("CopySource");
+                string file = Path.Combine(Path.GetTempPath(), "drareno-copy-" + Guid.NewGuid().ToString("N") + ".xrp");
+                print.SaveReport("CopySource", file, "");
+                IReport source = (IReport)PageUtil.Load(file);
+                File.Delete(file);
+                source.WaitForLayout();
+                Assert.Equal(2, source.PageCount);
+
+                IReport copy = (IReport)XmlFacade.Copy(source);
+                copy.WaitForLayout();
+                Assert.Equal(2, copy.PageCount);
+                copy.SelectedIndex = 1;
+                Assert.Same(copy.Pages[1], copy.SelectedPage);
+            }
+            finally
+            {
+                print.DeleteReport("CopySource");
+            }
+        }
+    }
+}
