@@ -14,7 +14,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
     /// Client of the plot server: the report pages are built by Drareno's plot service, started
     /// in the Gear process by ConnectServer, and shown by its page viewer. Every call is the plot
     /// service command of the same meaning; frames and tables are addressed by their path on the
-    /// current page (the page last loaded).
+    /// current page (the page last loaded). Until the server is connected the commands do nothing.
     /// </summary>
     public class BevelPlotServer
     {
@@ -84,7 +84,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         /// </summary>
         public void LoadFrame(string file)
         {
-            _plotService.LoadFrame("0", file);
+            _plotService?.LoadFrame("0", file);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         /// </summary>
         public void SetPageFormat(int pageNr, string format, string orientation, string width, string height)
         {
-            _plotService.SetPageFormat(pageNr, format, orientation, ToPageSize(width), ToPageSize(height));
+            _plotService?.SetPageFormat(pageNr, format, orientation, ToPageSize(width), ToPageSize(height));
         }
 
         static float ToPageSize(string s)
@@ -104,27 +104,27 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
 
         public void SetMargins(int pageNr, int left, int right, int top, int bottom)
         {
-            _plotService.SetPageMargins(pageNr, left, right, top, bottom);
+            _plotService?.SetPageMargins(pageNr, left, right, top, bottom);
         }
 
         public void SelPage(int pageNr, int mode)
         {
-            _plotService.SelectPage(pageNr, mode);
+            _plotService?.SelectPage(pageNr, mode);
         }
 
         public void DelPage(int pageNr)
         {
-            _plotService.DelPage(pageNr);
+            _plotService?.DelPage(pageNr);
         }
 
         public void DelAllPages()
         {
-            _plotService.DelAllPages();
+            _plotService?.DelAllPages();
         }
 
         public void SetContainerProps(int contNr, int pageCount, int rotateLeft)
         {
-            _plotService.SetContainerProps(contNr, pageCount, rotateLeft != 0);
+            _plotService?.SetContainerProps(contNr, pageCount, rotateLeft != 0);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         /// </summary>
         public void Sync(int tag)
         {
-            _plotService.Sync(0);
+            _plotService?.Sync(0);
         }
         #endregion pages
 
@@ -143,7 +143,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         /// </summary>
         public void AddString(string table, string text, int row, int col)
         {
-            _plotService.AddTblTextItem(table, row, col, text, -1);
+            _plotService?.AddTblTextItem(table, row, col, text, -1);
         }
 
         /// <summary>
@@ -153,14 +153,14 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         public void DrawString(string path, string text, float x, float y, float w, float h, float phi,
             string font, float size, string color, int flags, int style, int merge)
         {
-            _plotService.DrawString(path, text, x, y, w, h, phi, merge != 0);
-            _plotService.SetTextShapeProp(path, x, y, font, size, color,
+            _plotService?.DrawString(path, text, x, y, w, h, phi, merge != 0);
+            _plotService?.SetTextShapeProp(path, x, y, font, size, color,
                 style.ToString(CultureInfo.InvariantCulture), flags);
         }
 
         public void DrawLine(string path, string pen, float x1, float y1, float x2, float y2)
         {
-            _plotService.DrawLine(path, pen, x1, y1, x2, y2, MarkerId.None, MarkerId.None, 0, null);
+            _plotService?.DrawLine(path, pen, x1, y1, x2, y2, MarkerId.None, MarkerId.None, 0, null);
         }
 
         /// <summary>
@@ -177,9 +177,9 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
             if ((flags & (int)CurveStyle.StyleDashDot) != 0)
                 flags = (flags & ~(int)CurveStyle.StyleDashDot) | (int)CurveStyle.DrawCurve;
 
-            _plotService.AddCurve(path, x, y, name, false);
-            _plotService.AddPoints(path, x, y, name, plotPoints);
-            _plotService.SetCurveAtt(path, x, y, name, 1, true, true, false, (int)color, (int)color, 0, 0,
+            _plotService?.AddCurve(path, x, y, name, false);
+            _plotService?.AddPoints(path, x, y, name, plotPoints);
+            _plotService?.SetCurveAtt(path, x, y, name, 1, true, true, false, (int)color, (int)color, 0, 0,
                 (Drareno.Plotting.CurveStyle)flags, false);
         }
 
@@ -188,7 +188,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         /// </summary>
         public void SetFramePScale(string path, int axis, float pscale, float mp, float mr)
         {
-            _plotService.SetFramePaperScale(path, axis != 0, pscale, mp, mr);
+            _plotService?.SetFramePaperScale(path, axis != 0, pscale, mp, mr);
         }
         #endregion drawing
 
@@ -198,6 +198,8 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
         /// </summary>
         public void ShowPageViewer(bool show)
         {
+            if (_registry == null)
+                return;
             foreach (object viewer in _registry.GetServices(typeof(IPageHandler)))
             {
                 IApplication app = viewer as IApplication;
@@ -209,27 +211,27 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
 
         public void SetWindow(int x, int y, int w, int h)
         {
-            _plotService.SetWindowBounds(x, y, w, h);
+            _plotService?.SetWindowBounds(x, y, w, h);
         }
 
         public void SetFocus()
         {
-            _plotService.RequestFocus(true);
+            _plotService?.RequestFocus(true);
         }
 
         public void UsePrinter(string printer)
         {
-            _plotService.UsePrinter(printer);
+            _plotService?.UsePrinter(printer);
         }
 
         public void ConfigPdf(string fileName, string outputDir, string format, string showResult)
         {
-            _plotService.ConfigPdf(fileName, outputDir, format, showResult);
+            _plotService?.ConfigPdf(fileName, outputDir, format, showResult);
         }
 
         public void PrintAllPages()
         {
-            _plotService.PrintAllPages(null);
+            _plotService?.PrintAllPages(null);
         }
         #endregion viewer and printer
 
@@ -263,11 +265,11 @@ namespace RalraNor.Gear.SpiralBevelGear.Plot
                     SetFramePScale(a[0], ToInt(a[1]), ToFloat(a[2]), ToFloat(a[3]), ToFloat(a[4]));
                     break;
                 case "SetPScale":
-                    _plotService.SetPaperScale(a[0], ToFloat(a[1]), ToFloat(a[2]), ToInt(a[3]) != 0,
+                    _plotService?.SetPaperScale(a[0], ToFloat(a[1]), ToFloat(a[2]), ToInt(a[3]) != 0,
                         ToFloat(a[4]), ToFloat(a[5]), ToFloat(a[6]));
                     break;
                 case "SetUnifyScale":
-                    _plotService.SetUnifyScale(a[0], ToInt(a[1]) != 0, ToInt(a[2]) != 0, ToFloat(a[3]));
+                    _plotService?.SetUnifyScale(a[0], ToInt(a[1]) != 0, ToInt(a[2]) != 0, ToFloat(a[3]));
                     break;
                 case "Sync":
                     Sync(ToInt(a[0]));
