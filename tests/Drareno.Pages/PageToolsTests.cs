@@ -214,3 +214,40 @@ namespace Tests.Drareno.Pages
         }
     }
 }
+
+namespace Tests.Drareno.Pages
+{
+    using global::Drareno.Plotting.Model;
+
+    public class HpglLabelTests
+    {
+        // A label's text is no command: "HPGL" in it holds no page break, so the page keeps the
+        // whole label and what follows it.
+        [Fact]
+        public void LabelTextHoldsNoPageBreak()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "drareno-hpgl-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            IPlotService plot = PlotService.Instance;
+            try
+            {
+                string file = Path.Combine(dir, "label.hpgl");
+                File.WriteAllText(file, "IN;SC0,285,0,197;SP1;PU10,180;PD275,180,275,10,10,10,10,180;PU;SP2;PU40,40;PD240,40;PU;" +
+                    "SP1;PU20,185;LBDrareno HPGL test page\u0003;PU10,10;PD20,20;PU;");
+                plot.DelAllPages();
+                plot.LoadPage(file);
+                Assert.Equal(1, plot.MaxPageNumber);
+                string xml = Path.Combine(dir, "label.xml");
+                plot.SavePage(1, xml, "");
+                string saved = File.ReadAllText(xml);
+                Assert.Contains("LBDrareno HPGL test page", saved);
+                Assert.Contains(";PU10,10;PD20,20;PU;", saved);
+            }
+            finally
+            {
+                plot.DelAllPages();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}

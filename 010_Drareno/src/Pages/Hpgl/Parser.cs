@@ -529,6 +529,8 @@ namespace Drareno.Pages.Hpgl
             while ( _scanner.HasMoreTokens )
             {
                 Token t = Token.Lookup( _scanner.NextMnemonic );
+                // A label's text runs to ETX; read as mnemonics, its letters could hold a "PG".
+                if ( t is StringToken ) ReadLabel();
                 _scanner.SkipCommand();
                 int posto = _scanner.CurrentPosition;
 
