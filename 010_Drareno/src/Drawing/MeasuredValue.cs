@@ -35,7 +35,7 @@ namespace Drareno.Drawing
 		}
 
 		/// <summary>
-		/// The actual value as given.
+		/// The actual value as stored.
 		/// </summary>
 		public double RawActValue
 		{
@@ -44,11 +44,11 @@ namespace Drareno.Drawing
 		}
 
 		/// <summary>
-		/// The actual value as evaluated: its magnitude when the value is not signed.
+		/// The actual value the tolerance bar and TOLCAS text evaluate.
 		/// </summary>
 		public double ActValue
 		{
-			get { return _signed ? _act : System.Math.Abs(_act); }
+			get { return _act; }
 		}
 
 		public double NomValue
@@ -69,6 +69,10 @@ namespace Drareno.Drawing
 			set { _lowTol = value; }
 		}
 
+		/// <summary>
+		/// Whether the sign of the values means something (TOLCAS texts swap their signs for a
+		/// signed negative nominal).
+		/// </summary>
 		public bool Signed
 		{
 			get { return _signed; }
