@@ -15,8 +15,11 @@ namespace Tests.Gear.RegEditor
         [Fact]
         public void ExportedOptionsImportBackEqual()
         {
+            // The user's own Gear options are put back afterwards.
+            System.Collections.Generic.Dictionary<string, object> saved;
             using (RegistryKey options = Registry.CurrentUser.CreateSubKey(@"Software\SOLLETIX\Gear\Options"))
             {
+                saved = options.GetValueNames().ToDictionary(n => n, n => options.GetValue(n));
                 foreach (PropertyInfo p in typeof(GearRegistryKeys).GetProperties())
                     options.SetValue(p.Name, p.PropertyType == typeof(bool) ? "True" : p.PropertyType == typeof(string) ? p.Name + " text" : "2");
                 options.SetValue("Language", "German");
@@ -43,6 +46,11 @@ namespace Tests.Gear.RegEditor
             {
                 form.Dispose();
                 File.Delete(file);
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options");
+                if (saved.Count > 0)
+                    using (RegistryKey options = Registry.CurrentUser.CreateSubKey(@"Software\SOLLETIX\Gear\Options"))
+                        foreach (var value in saved)
+                            options.SetValue(value.Key, value.Value);
             }
         }
 
