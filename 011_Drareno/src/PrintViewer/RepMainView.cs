@@ -142,6 +142,8 @@ namespace Drareno.PrintViewer.View
 						 
 			_mainMenu   = new RepMainMenu(this, model);
 			this.InitializeComponent(_mainMenu);
+			// The navigation keys reach the selected report from the tab control that has the focus.
+			_tab.KeyDown += new KeyEventHandler(OnTabKeyDown);
 		}
 
 		protected override void Dispose(bool disposing)
