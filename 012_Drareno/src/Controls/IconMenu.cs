@@ -50,6 +50,12 @@ namespace Drareno.Controls
 		{
 		}
 
+		protected override void OnPopup(EventArgs e)
+		{
+			base.OnPopup(e);
+			IconMenuItem.Follow(this);
+		}
+
 		public ImageList ImageList
 		{
 			get { return _imageList; }

@@ -16,6 +16,7 @@ namespace Drareno.Controls
         private bool _showInToolBar;
         private bool _checkBox;
         private int _index;
+        private MenuItem _source;
         /// <summary>
         /// The icon column is built from the system small-icon width; at 16 pixels, ICON_SIZE is 21
         /// and STRIPE_WIDTH is 26.
@@ -96,7 +97,7 @@ namespace Drareno.Controls
         }
 
 		/// <summary>
-		/// Used by CloneMenu; a plain MenuItem keeps the defaults and gets only the merged menu.
+		/// Used by CloneMenu and for the context-menu copies of main menu items.
 		/// </summary>
 		public IconMenuItem(MenuItem copy)
 		{
@@ -109,7 +110,41 @@ namespace Drareno.Controls
 				_image = item._image;
 				_index = item._index;
 			}
-			MergeMenu(copy);
+			// Mono's MergeMenu takes only the sub items; CloneMenu also takes the text, states,
+			// shortcut and owner drawing. The copy then follows its source (Follow, OnClick).
+			CloneMenu(copy);
+			_source = copy;
+		}
+
+		/// <summary>
+		/// Gives the copies among a menu's items the current text and states of their sources.
+		/// </summary>
+		internal static void Follow(Menu menu)
+		{
+			foreach (MenuItem m in menu.MenuItems)
+			{
+				IconMenuItem item = m as IconMenuItem;
+				if (item == null || item._source == null) continue;
+				item.Text = item._source.Text;
+				item.Enabled = item._source.Enabled;
+				item.Checked = item._source.Checked;
+				item.Visible = item._source.Visible;
+			}
+		}
+
+		protected override void OnPopup(EventArgs e)
+		{
+			base.OnPopup(e);
+			Follow(this);
+		}
+
+		/// <summary>
+		/// A copy runs its source's Click handlers, also those added after the copy was made.
+		/// </summary>
+		protected override void OnClick(EventArgs e)
+		{
+			if (_source != null) _source.PerformClick();
+			else base.OnClick(e);
 		}
 
 		protected override void Dispose(bool disposing)
