@@ -76,6 +76,8 @@ public class ApplicationStarter {
       // Runs a message loop without a main form; it lasts until Application.ExitThread or
       // Application.Exit ends it.
       Application.Run();
+    } catch (ThreadAbortException) {
+      // The host unloads its domain while the loop still runs (a test host after its last test).
     } catch (Exception e) {
       string msg = e.ToString();
       if (e.InnerException != null)
