@@ -18,6 +18,23 @@ namespace Drareno.Forms
 			get;
 		}
 
+		private System.Drawing.Size _rootSize;
+
+		/// <summary>
+		/// Each time the root section gets a new size, the splits share it out by their
+		/// proportions (a docked side pane otherwise keeps its first, default size).
+		/// </summary>
+		protected override void OnLayout(System.Windows.Forms.LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			Section root = RootSection;
+			if (root != null && root.ClientSize != _rootSize)
+			{
+				_rootSize = root.ClientSize;
+				root.UpdateSize(_rootSize);
+			}
+		}
+
 		protected override ViewProperties ViewProperties
 		{
 			get
