@@ -88,6 +88,14 @@ public class ApplicationStarter {
     this.Debug("Run", init, "Thread terminating.");
   }
 
+  /// <summary>
+  /// Ends the shared thread's message loop once its applications have stopped.
+  /// </summary>
+  internal static void ExitShared() {
+    Control shared = _shared;
+    if (shared != null) shared.BeginInvoke(new MethodInvoker(Application.ExitThread));
+  }
+
   private void Debug(String m, ApplicationInit i, String s) {
   }
 

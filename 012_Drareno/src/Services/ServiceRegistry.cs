@@ -727,6 +727,8 @@ namespace Drareno.Services
         RegistryEvents.TriggerShutdown (_instance);
 
         Application.Exit();
+        // Mono's Exit ends only this thread's loop.
+        Drareno.Applic.ApplicationStarter.ExitShared();
       }
       catch (Exception x) 
       {	
