@@ -26,6 +26,12 @@ namespace Drareno.Controls
         private static int ICON_SIZE = BITMAP_SIZE + 5;
         private static int STRIPE_WIDTH = ICON_SIZE + 5;
         private static bool SHOW_ICONS = Drareno.Applic.ServiceViewBase.ShowMenuItemIcons;
+        /// <summary>
+        /// Windows widens an owner-drawn item by the check-mark width; Mono's menus don't, and
+        /// bar items would touch, a shortcut run into its item's text.
+        /// </summary>
+        private static readonly int CHECK_WIDTH = Type.GetType("Mono.Runtime") != null
+                ? SystemInformation.MenuCheckSize.Width : 0;
         private int _height;
         private Image _image;
         private static Image _dotGlyph;
@@ -50,6 +56,14 @@ namespace Drareno.Controls
             COLORS.Update();
         }
 
+        /// <summary>
+        /// Mono's menus measure an owner-drawn item through OnMeasureItem only while a
+        /// MeasureItem handler is attached; otherwise they size it by its text and _height stays 0.
+        /// </summary>
+        private static void OnMeasureEvent(object sender, MeasureItemEventArgs e)
+        {
+        }
+
 		/// <summary>
 		/// An index of -1 means no image-list icon.
 		/// </summary>
@@ -65,6 +79,7 @@ namespace Drareno.Controls
             _index = index;
             _image = null;
             OwnerDraw = SHOW_ICONS;
+            MeasureItem += new MeasureItemEventHandler(OnMeasureEvent);
         }
 
         public IconMenuItem(string text, Image image) : base(text)
@@ -73,6 +88,7 @@ namespace Drareno.Controls
             _index = -1;
             _image = image;
             OwnerDraw = SHOW_ICONS;
+            MeasureItem += new MeasureItemEventHandler(OnMeasureEvent);
         }
         
         public IconMenuItem(string text, string image) : base(text)
@@ -94,6 +110,7 @@ namespace Drareno.Controls
                 }
             }
             OwnerDraw = SHOW_ICONS;
+            MeasureItem += new MeasureItemEventHandler(OnMeasureEvent);
         }
 
 		/// <summary>
@@ -267,7 +284,7 @@ namespace Drareno.Controls
                 e.ItemHeight = SystemInformation.MenuHeight + 4;
                 // Drop-down items are at least 140 pixels wide, with 40 added for the icon stripe
                 // and padding.
-                e.ItemWidth = TopLevel ? textWidth : Math.Max(140, textWidth + 40);
+                e.ItemWidth = CHECK_WIDTH + (TopLevel ? textWidth : Math.Max(140, textWidth + 40));
             }
             // The height is kept so the icon and check drawing can center vertically.
             _height = e.ItemHeight;    
