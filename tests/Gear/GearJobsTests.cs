@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using RalraNor.Gear;
+using RalraNor.Gear.CylinderGear.Lib;
+using RalraNor.Gear.SpiralBevelGear.Lib;
+using Xunit;
+
+namespace Tests.Gear
+{
+    // The main window is created behind the licence check (the test sets the module flags) and is
+    // never shown, so its start-up (Open dialog, plot server) does not run.
+    public class GearJobsTests
+    {
+        // The main window with the options it makes afresh (other tests leave options of their own).
+        static FormMain NewMainWindow()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            return new FormMain { isModGearOK = true, isModBevelGearOK = true };
+        }
+
+        static string Data(string name, [CallerFilePath] string source = "") =>
+            Path.Combine(Path.GetDirectoryName(source), "data", name);
+
+        // G2/G4: a bevel gear with the Gleason master flank grid imported (9 lines x 5 columns) is
+        // saved as a .pdg by the main window and opened again with its grid and tooth count.
+        [Fact]
+        public void BevelGearWithItsGleasonGridSurvivesTheGearFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "h019bv.pdg");
+            using (FormMain main = NewMainWindow())
+            {
+                var gear = new BevelGear("bv");
+                gear.BasicParams.ToothNum = 20;
+                gear.MasterFlk.ImportGleasonData(Data("bv20.dat"));
+                gear.IsMasterGridCreated = true;
+                main.bevelGears.Add(gear);
+                main.mesBevel = new Measure(gear);
+                main.evaBevel = new Analysis(main.mesBevel);
+                main.gearType = GearType.BevelGear;
+                try
+                {
+                    main.SaveFile(file);
+                    main.bevelGears.Clear();
+                    Assert.True(main.OpenFile(file));
+                    BevelGear read = (BevelGear)main.bevelGears[0];
+                    Assert.Equal(20, read.BasicParams.ToothNum);
+                    Assert.True(read.IsMasterGridCreated);
+                    PointsMatrix grid = read.MasterFlk.NominalPointsMatrix;
+                    Assert.Equal(new[] { 9, 5, 9, 5 }, new[] { grid.CV_Rows, grid.CV_Columns, grid.CC_Rows, grid.CC_Columns });
+                    Assert.Equal(52.164599, grid.ConvexPoints[0, 4].X, 6);
+                    Assert.Equal(-0.9969, grid.ConcavePoints[8, 0].J, 4);
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            }
+        }
+
+        // G9: hits measured elsewhere (portable arm) are imported from the three text files through
+        // the measure window's Import button and count as measured, so evaluation takes them.
+        [Fact]
+        public void ImportedHitsAreTheMeasurementOfACylindricalGear()
+        {
+            using (FormMain main = NewMainWindow())
+            using (var answer = new Timer { Interval = 100 })
+            {
+                main.gearType = GearType.CylinderGear;
+                main.cylinderGear = new CylGear("cy");
+                main.mesCylGear = new CYGMeasure(main.cylinderGear);
+                var measure = new FormCYGMeasure(main)
+                {
+                    PitchDataFile = Data("hits_pitch.txt"),
+                    ProfileDataFile = Data("hits_profile.txt"),
+                    HelixLeadDataFile = Data("hits_helix.txt"),
+                };
+                // The user confirms the file names and the message that follows.
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible)
+                    .SelectMany(f => f.Controls.Cast<Control>().Concat(f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>())))
+                    .OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
+                answer.Start();
+                typeof(FormCYGMeasure).GetMethod("btnImportHits_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(measure, new object[] { measure, EventArgs.Empty });
+
+                CYGMeasure mes = main.mesCylGear;
+                Assert.True(mes.IsPitchMeasured && mes.IsProfileMeasured && mes.IsHelixMeasured);
+                Assert.Equal(2, mes.measFeatures.featPitch.RightPoints.Count);
+                Assert.Equal(-2.7, ((DrarenoBevelPoint)mes.measFeatures.featPitch.RightPoints[0]).Y, 6);
+                Assert.Equal(2, ((ToothPoints)mes.measFeatures.featHelix.MeasuredData[0]).RightPoints.Count);
+                measure.Dispose();
+            }
+        }
+
+        // G5: the define dialog's tooth lists: n teeth spread from tooth 1, ranges expanded, sorted
+        // without repeats, and written back as ranges.
+        [Fact]
+        public void TeethListsOfTheCylindricalDefineDialog()
+        {
+            using (var define = new FormCYGDefine())
+            {
+                define.txtCYGTeethNumber.Text = "30";
+                Func<string, string, string> call = (name, text) => (string)typeof(FormCYGDefine)
+                    .GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(define, new object[] { text });
+                Assert.Equal("1,8,16,24", call("CalcTeethListString", "4"));
+                Assert.Equal("2,5,6,7,1", define.LengthenTeethListString("2,7-5,1"));
+                Assert.Equal("2,3,5", call("SortTeethListString", "5,2-3,2"));
+                Assert.Equal("1-3,5,7-8", define.ShortenTeethListString("1,2,3,5,7,8"));
+            }
+        }
+    }
+}
