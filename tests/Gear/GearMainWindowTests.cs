@@ -19,6 +19,22 @@ namespace Tests.Gear
         [Fact]
         public void MainWindowOpensEachJobFormForBevelAndCylindricalFiles()
         {
+            // Under Mono's X11 driver two UI threads can take each other's window events, so the main window runs
+            // on the thread of Drareno's windows, as one UI thread.
+            Form drareno = (Form)typeof(global::Drareno.Services.ServiceRegistry).Assembly.GetType("Drareno.RegEditor.RegEditor")
+                .GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Exception failure = null;
+            drareno.Invoke(new MethodInvoker(() =>
+            {
+                try { OpenJobForms(); }
+                catch (Exception e) { failure = e; }
+            }));
+            if (failure != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        static void OpenJobForms()
+        {
             // Fresh options: the main window creates its defaults again.
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
             var main = new FormMain();
