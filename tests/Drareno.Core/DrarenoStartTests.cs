@@ -112,23 +112,9 @@ namespace Tests.Drareno.Core
         static void MenuWithFileDialog(Form view, string item, string path)
         {
             MenuItem menu = view.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "File").MenuItems.Cast<MenuItem>().First(m => m.Text == item);
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != view && f.Visible && f.Modal);
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                Control[] all = Descendants(dialog).ToArray();
-                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
-            };
-            timer.Start();
-            menu.PerformClick();
-            timer.Dispose();
+            WindowAnswers.WithFileDialog(view, path, menu.PerformClick);
         }
 
-        static IEnumerable<Control> Descendants(Control c) =>
-            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+        static IEnumerable<Control> Descendants(Control c) => WindowAnswers.Descendants(c);
     }
 }

@@ -58,30 +58,8 @@ namespace Tests.Gear.RegEditor
             form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         // Runs a button handler whose file dialog is answered with the given path, as a user would type it.
-        static void Click(Form form, string handler, string path)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible && f.Modal).ToArray())
-                {
-                    Control[] all = Descendants(dialog).ToArray();
-                    ComboBox name = all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    Button ok = all.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open");
-                    if (name == null || ok == null)
-                        continue;
-                    timer.Stop();
-                    name.Text = path;
-                    ok.PerformClick();
-                    return;
-                }
-            };
-            timer.Start();
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-            timer.Dispose();
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c) =>
-            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+        static void Click(Form form, string handler, string path) =>
+            WindowAnswers.WithFileDialog(form, path, () =>
+                form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty }));
     }
 }

@@ -123,7 +123,6 @@ namespace Tests.Gear
             button?.PerformClick();
         }
 
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c) =>
-            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c) => WindowAnswers.Descendants(c);
     }
 }
