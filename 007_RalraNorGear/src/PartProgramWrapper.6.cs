@@ -692,8 +692,8 @@ namespace RalraNor.Gear
         }
 
         /// <summary>
-        /// Defaults to convex when nothing matches. For other names "L" is read from the second
-        /// part but "R" from the third.
+        /// Defaults to convex when nothing matches. For other names "L" or "R" is read from the
+        /// second part.
         /// </summary>
         private FlankMode CheckFeatFlank(string featName)
         {
@@ -719,7 +719,7 @@ namespace RalraNor.Gear
                 {
                     mode = FlankMode.ConvexFlank;
                 }
-                else if (name[2] == "R")
+                else if (name[1] == "R")
                 {
                     mode = FlankMode.ConcaveFlank;
                 }
