@@ -21,6 +21,8 @@ namespace PCDLRN
         public ActiveTip Tip = new ActiveTip();
         public BasicScan Scan = new BasicScan();
         public DimensionCmd Dimension = new DimensionCmd();
+        /// <summary>The feature as measured in each pass of the loops around it (last execution).</summary>
+        public readonly List<CommandData> Passes = new List<CommandData>();
 
         public CommandData() { Comment = new CommentCmd(this); }
 
@@ -58,6 +60,17 @@ namespace PCDLRN
             new[] { ENUM_FIELD_TYPES.PCD_X_LOC, ENUM_FIELD_TYPES.PCD_Y_LOC, ENUM_FIELD_TYPES.PCD_Z_LOC,
                     ENUM_FIELD_TYPES.PCD_I_PVEC, ENUM_FIELD_TYPES.PCD_J_PVEC, ENUM_FIELD_TYPES.PCD_K_PVEC },
         };
+
+        /// <summary>A copy of the command with its fields and hits, apart from the program.</summary>
+        public CommandData Copy()
+        {
+            CommandData copy = new CommandData { Type = Type, ID = ID };
+            foreach (KeyValuePair<string, string> pair in Fields)
+                copy.Fields[pair.Key] = pair.Value;
+            copy.NominalHits.AddRange(NominalHits.ConvertAll(p => (double[])p.Clone()));
+            copy.MeasuredHits.AddRange(MeasuredHits.ConvertAll(p => (double[])p.Clone()));
+            return copy;
+        }
 
         public static string Key(ENUM_FIELD_TYPES field, int index) { return field + "|" + index; }
 
@@ -165,7 +178,7 @@ namespace PCDLRN
         internal List<CommandData> Children(CommandData data)
         {
             List<CommandData> children = new List<CommandData>();
-            if (!CommandData.BlockTypes.Contains(data.Type))
+            if (!CommandData.BlockTypes.Contains(data.Type) || list.IndexOf(data) < 0)
                 return children;
             int depth = 0;
             for (int n = list.IndexOf(data) + 1; n < list.Count; n++)
@@ -223,6 +236,7 @@ namespace PCDLRN
             }
             data.MeasuredHits.Clear();
             data.MeasuredHits.AddRange(Nominals(data).ConvertAll(p => (double[])p.Clone()));
+            data.Fields[CommandData.Key(ENUM_FIELD_TYPES.FIELD_HITCOUNT, 0)] = data.MeasuredHits.Count.ToString(CultureInfo.InvariantCulture);
         }
     }
 
@@ -298,9 +312,14 @@ namespace PCDLRN
 
         public bool SetToggleString(int toggle, ENUM_FIELD_TYPES field, int index) { return PutText(toggle.ToString(), field, index); }
 
-        /// <summary>The i-th feature or hit (1-based) inside this command's block, or null.</summary>
+        /// <summary>
+        /// The feature as measured in loop pass i (1-based) when it was measured inside a loop,
+        /// else the i-th feature or hit inside this command's block; null past the end.
+        /// </summary>
         public Command Item(int index)
         {
+            if (Data.Passes.Count > 0)
+                return index >= 1 && index <= Data.Passes.Count ? new Command(commands, Data.Passes[index - 1]) : null;
             List<CommandData> members = commands.Children(Data).FindAll(c => c.IsFeature || c.IsHit);
             return index >= 1 && index <= members.Count ? new Command(commands, members[index - 1]) : null;
         }

@@ -98,26 +98,68 @@ namespace PCDLRN
         /// <summary>
         /// Runs the program: every feature is measured at its nominal points (measured = nominal),
         /// OnObjectExecuted is raised for each command (the hits inside a feature go with it),
-        /// then OnEndExecution(0).
+        /// then OnEndExecution(0). Scalar assignments are evaluated and WHILE ... END_WHILE blocks
+        /// run while their condition holds; a feature measured inside a loop keeps each pass
+        /// (Command.Item(pass) reads it back).
         /// </summary>
         public bool EXECUTE()
         {
             ExecutionWasCancelled = false;
             OnExecuteDialogStatusMsg?.Invoke("Executing");
+            List<CommandData> all = Commands.All;
+            all.ForEach(c => c.Passes.Clear());
+            Dictionary<string, double> variables = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
+            Stack<int> loops = new Stack<int>();
             HashSet<CommandData> inside = new HashSet<CommandData>();
-            foreach (CommandData data in Commands.All.ToArray())
+            for (int n = 0; n < all.Count; n++)
             {
+                CommandData data = all[n];
                 if (inside.Contains(data))
                     continue;
-                if (data.IsFeature)
+                double value;
+                if (data.Type == OBTYPE.SET_SCALAR_VARIABLE)
+                {
+                    if (Expression.TryEvaluate(data.GetField(ENUM_FIELD_TYPES.VARIABLE_ARRAY_DIMENSION_SIZE_1, 1), variables, out value))
+                        variables[data.GetField(ENUM_FIELD_TYPES.VARIABLE_ARRAY_ID, 1) ?? ""] = value;
+                }
+                else if (data.Type == OBTYPE.PCD_TYP_WHILE)
+                {
+                    if (Expression.TryEvaluate(data.GetField(ENUM_FIELD_TYPES.PCD_EXPR_FIELD, 0), variables, out value) && value != 0)
+                        loops.Push(n);
+                    else
+                        n = LoopEnd(all, n);
+                }
+                else if (data.Type == OBTYPE.PCD_TYP_WHILEEND)
+                {
+                    if (loops.Count > 0)
+                        n = loops.Pop() - 1;
+                    continue;
+                }
+                else if (data.IsFeature)
                 {
                     Commands.Measure(data);
                     inside.UnionWith(Commands.Children(data));
+                    if (loops.Count > 0)
+                        data.Passes.Add(data.Copy());
                 }
                 OnObjectExecuted?.Invoke(new Command(Commands, data));
             }
             OnEndExecution?.Invoke(0);
             return true;
+        }
+
+        /// <summary>The index of the END_WHILE that closes the WHILE at index start (the last command if none).</summary>
+        private static int LoopEnd(List<CommandData> all, int start)
+        {
+            int depth = 0;
+            for (int n = start + 1; n < all.Count; n++)
+            {
+                if (all[n].Type == OBTYPE.PCD_TYP_WHILE)
+                    depth++;
+                else if (all[n].Type == OBTYPE.PCD_TYP_WHILEEND && depth-- == 0)
+                    return n;
+            }
+            return all.Count - 1;
         }
 
         /// <summary>Writes the command list as text (ID, type and fields).</summary>
@@ -142,6 +184,116 @@ namespace PCDLRN
         public ENUM_PCDMSG_RETVALS MessageBox(string text, string caption, ENUM_PCDMSG_TYPES type)
         {
             return 0;
+        }
+    }
+
+    /// <summary>
+    /// The expressions of loop conditions and scalar assignments: numbers, variables, + - * /,
+    /// brackets and the comparisons &lt; &lt;= &gt; &gt;= == &lt;&gt; (true = 1). Anything else fails.
+    /// </summary>
+    internal class Expression
+    {
+        private readonly string text;
+        private readonly Dictionary<string, double> variables;
+        private int pos;
+
+        private Expression(string text, Dictionary<string, double> variables)
+        {
+            this.text = text;
+            this.variables = variables;
+        }
+
+        public static bool TryEvaluate(string text, Dictionary<string, double> variables, out double value)
+        {
+            value = 0;
+            if (string.IsNullOrWhiteSpace(text))
+                return false;
+            Expression expression = new Expression(text, variables);
+            return expression.Comparison(out value) && expression.Skip() == text.Length;
+        }
+
+        private int Skip()
+        {
+            while (pos < text.Length && char.IsWhiteSpace(text[pos]))
+                pos++;
+            return pos;
+        }
+
+        private bool Take(string op)
+        {
+            Skip();
+            if (string.CompareOrdinal(text, pos, op, 0, op.Length) != 0)
+                return false;
+            pos += op.Length;
+            return true;
+        }
+
+        private bool Comparison(out double value)
+        {
+            double right;
+            if (!Sum(out value))
+                return false;
+            foreach (string op in new[] { "<=", ">=", "==", "<>", "<", ">" })
+            {
+                if (!Take(op))
+                    continue;
+                if (!Sum(out right))
+                    return false;
+                bool result = op == "<=" ? value <= right : op == ">=" ? value >= right : op == "==" ? value == right
+                            : op == "<>" ? value != right : op == "<" ? value < right : value > right;
+                value = result ? 1 : 0;
+                return true;
+            }
+            return true;
+        }
+
+        private bool Sum(out double value)
+        {
+            double right;
+            if (!Product(out value))
+                return false;
+            while (true)
+            {
+                if (Take("+")) { if (!Product(out right)) return false; value += right; }
+                else if (Take("-")) { if (!Product(out right)) return false; value -= right; }
+                else return true;
+            }
+        }
+
+        private bool Product(out double value)
+        {
+            double right;
+            if (!Factor(out value))
+                return false;
+            while (true)
+            {
+                if (Take("*")) { if (!Factor(out right)) return false; value *= right; }
+                else if (Take("/")) { if (!Factor(out right)) return false; value /= right; }
+                else return true;
+            }
+        }
+
+        private bool Factor(out double value)
+        {
+            value = 0;
+            if (Take("-"))
+            {
+                if (!Factor(out value))
+                    return false;
+                value = -value;
+                return true;
+            }
+            if (Take("("))
+                return Comparison(out value) && Take(")");
+            int start = Skip();
+            while (pos < text.Length && (char.IsLetterOrDigit(text[pos]) || text[pos] == '.' || text[pos] == '_'))
+                pos++;
+            string token = text.Substring(start, pos - start);
+            if (token.Length == 0)
+                return false;
+            if (char.IsDigit(token[0]) || token[0] == '.')
+                return double.TryParse(token, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
+            return variables.TryGetValue(token, out value);
         }
     }
 
