@@ -68,19 +68,7 @@ namespace RalraNor.Gear
 				ok = MeasureGear();
 				if (ok)
 				{
-					parent.mesCylGear.MeasDataTime = DateTime.Now.ToString();
-					parent.isDirty = true;
-					parent.UpdateCaption();
-					parent.UpdateItemsTree();
-					if (chkAutoEval.Checked)
-					{
-						parent.ShowEvalWindow();
-						if (parent.frmCYGEval != null)
-						{
-							parent.frmCYGEval.ApplyData();
-							parent.frmCYGEval.AutoEvaluateGear();
-						}
-					}
+					parent.CylinderGearMeasured(chkAutoEval.Checked);
 				}
 				else
 				{

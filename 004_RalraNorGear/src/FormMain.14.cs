@@ -651,5 +651,26 @@ namespace RalraNor.Gear
         }
 
         #endregion
+
+        /// <summary>
+        /// After a cylindrical, vision or portable measurement succeeded: stamps the data, marks the file
+        /// changed and, when asked, evaluates it at once.
+        /// </summary>
+        public void CylinderGearMeasured(bool autoEvaluate)
+        {
+            mesCylGear.MeasDataTime = DateTime.Now.ToString();
+            isDirty = true;
+            UpdateCaption();
+            UpdateItemsTree();
+            if (autoEvaluate)
+            {
+                ShowEvalWindow();
+                if (frmCYGEval != null)
+                {
+                    frmCYGEval.ApplyData();
+                    frmCYGEval.AutoEvaluateGear();
+                }
+            }
+        }
     }
 }

@@ -109,19 +109,7 @@ namespace RalraNor.Gear
                 {
                     if (ExecuteMeasureProgram() && ReadPitchPoints())
                     {
-                        main.mesCylGear.MeasDataTime = DateTime.Now.ToString();
-                        main.isDirty = true;
-                        main.UpdateCaption();
-                        main.UpdateItemsTree();
-                        if (chkAutoEval.Checked)
-                        {
-                            main.ShowEvalWindow();
-                            if (main.frmCYGEval != null)
-                            {
-                                main.frmCYGEval.ApplyData();
-                                main.frmCYGEval.AutoEvaluateGear();
-                            }
-                        }
+                        main.CylinderGearMeasured(chkAutoEval.Checked);
                     }
                     else
                     {

@@ -69,19 +69,7 @@ namespace RalraNor.Gear
 				{
 					if (MeasureGear())
 					{
-						formMain.mesCylGear.MeasDataTime = DateTime.Now.ToString();
-						formMain.isDirty = true;
-						formMain.UpdateCaption();
-						formMain.UpdateItemsTree();
-						if (chkAutoEval.Checked)
-						{
-							formMain.ShowEvalWindow();
-							if (formMain.frmCYGEval != null)
-							{
-								formMain.frmCYGEval.ApplyData();
-								formMain.frmCYGEval.AutoEvaluateGear();
-							}
-						}
+						formMain.CylinderGearMeasured(chkAutoEval.Checked);
 					}
 					else
 					{
