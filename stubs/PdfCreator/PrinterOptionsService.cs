@@ -1,6 +1,8 @@
 // Stand-in for PDFCreator, the outside virtual printer whose options service (IPrinterOptionsService) the
 // viewers' PDF export and "PDFCreator Options..." use. There is no PDFCreator here: the service keeps the
-// options it is given and the options-dialog request, prints nothing and never raises Ready.
+// options it is given and the options-dialog request and prints nothing; the machine's printer named
+// "PDFCreator", if any, writes the file. Having taken the options for a job it raises Ready, as PDFCreator
+// does when it is done with a job, so an export waiting for Ready goes on.
 using System;
 using Drareno.Services;
 using Drareno.Services.PrinterOptions;
@@ -24,7 +26,12 @@ namespace PdfCreator
         public Options Options
         {
             get { return _options; }
-            set { _options = value; }
+            set
+            {
+                _options = value;
+                EventHandler ready = Ready;
+                if (ready != null) ready(this, EventArgs.Empty);
+            }
         }
     }
 

@@ -28,6 +28,7 @@ namespace Drareno.Services.Common {
 		protected IFontService			_fonts;
 		protected IImageService			_images;
 		private int						_logDebug;
+		private bool					_pdfReady;
 		private int						_syncCounter = 0;
 
 		protected abstract void NotifyUsePrinter(string name);
@@ -479,10 +480,9 @@ namespace Drareno.Services.Common {
 				bool	found = _printDoc.UsePrinter("PDFCreator");
 				if(found) {
 					if(_printOptService != null) {
-						// The handler is attached before printing so a Ready raised during
-						// SafePrint is not lost outright; but Monitor.Pulse with no waiter does
-						// nothing, so a Ready that fires before the Wait below is reached still
-						// leaves the export waiting for the full timeout.
+						// The handler is attached before printing; a Ready raised before the Wait
+						// below is kept in _pdfReady, so it is not lost.
+						_pdfReady = false;
 						_printOptService.Ready += new EventHandler(OnPrinterReady);
 						ConfigPdf(fileName, outputDir, format, showResult);
 
@@ -501,7 +501,7 @@ namespace Drareno.Services.Common {
 							if(_logDebug > 10) {
 								Logger.LogDebug(this, "OnPrinterReady", "Sleep (timeout=60 sec)");
 							}
-							bool got = Monitor.Wait(this, 60000);
+							bool got = _pdfReady || Monitor.Wait(this, 60000);
 							if(_logDebug > 10) {
 								Logger.LogDebug(this, "OnPrinterReady", "Wakeup (success=" + got + ")");
 							}
@@ -534,6 +534,7 @@ namespace Drareno.Services.Common {
 				if(_logDebug > 10) {
 					Logger.LogDebug(this, "OnPrinterReady", "Trigger wakeup");
 				}
+				_pdfReady = true;
 				Monitor.Pulse(this);
 			}
 		}
