@@ -184,8 +184,8 @@ namespace Drareno.Applic
 
 		private int ToolbarBorder {
 			get { 
-				// A borderless bar needs 4 extra pixels of width, and a framed one needs 10.
-				return (FormBorderStyle == FormBorderStyle.None) ? 4 : 10;
+				// The toolbar's 3D border needs 4 extra pixels of width, besides the form's own frame.
+				return Width - ClientSize.Width + 4;
 			}
 		}
 
