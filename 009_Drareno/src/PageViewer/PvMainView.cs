@@ -514,7 +514,11 @@ namespace Drareno.PageViewer
             // The preview renders the single page that is set here. It is cleared after the dialog
             // closes.
             _printDoc.Page     = page.Page;
+            // Mono's preview leaves its own controller on the document; later prints and previews
+            // would go to it, so the document's controller is put back.
+            System.Drawing.Printing.PrintController pc = _printDoc.PrintController;
             this.ShowDialog (dlg);
+            _printDoc.PrintController = pc;
 
             dlg.Dispose();
             _printDoc.Page     = null;
@@ -534,7 +538,9 @@ namespace Drareno.PageViewer
           dlg.Document = _printDoc;
 
           _printDoc.PageList = new PageEnumerable (_tab);
+          System.Drawing.Printing.PrintController pc = _printDoc.PrintController;
           this.ShowDialog (dlg);
+          _printDoc.PrintController = pc;
 
           dlg.Dispose();
           _printDoc.PageList = null;
