@@ -120,8 +120,8 @@ internal class ClipboardBrowser : IClipboard, IDisposable{
                 float x = 0;
                 float y = 0;
                 shape.ToPageCoord(ref x, ref y);
-                copied.X = x;
-                copied.Y = y;
+                // Move shifts every point of the copy; a line's X and Y set its start point only.
+                copied.Move(x - copied.X, y - copied.Y);
                 copied.Phi = copied.Phi + phi;
                 _buffer.Add(copied);
             }

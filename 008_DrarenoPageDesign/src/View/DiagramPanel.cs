@@ -1020,8 +1020,7 @@ namespace Drareno.PageDesign.View
 					
 					foreach (IShape i in list)
 					{
-						i.X			   -= lx;
-						i.Y			   -= ly;
+						i.Move			(-lx, -ly);
 						frame.Shapes.Add (i);
 						sel.Add			(i);
 					}
@@ -1056,6 +1055,7 @@ namespace Drareno.PageDesign.View
 					Point p				= PointToScreen (Location);
 					rect.X				= System.Math.Max (0, p.X + x);
 					rect.Y				= System.Math.Max (0, p.Y + y);
+					rect.Size			= _diagPropsBox.Size;
 				}
 
 				_diagPropsBox.Bounds	= rect;

@@ -557,8 +557,9 @@ namespace Drareno.PageDesign.View {
 					SplitFileName(text, out dir, out file, out entry);
 					if(entry == null) {
 						// Typing with no ":" yet is taken to be a drive letter, so ":\" is
-						// appended. For example "c" is checked as "c:\".
-						if(text.IndexOf(DRV_SEP) < 0 && !moving) {
+						// appended. For example "c" is checked as "c:\". A rooted path ("/tmp" where
+						// there are no drive letters) is taken as it is.
+						if(text.IndexOf(DRV_SEP) < 0 && !moving && !Path.IsPathRooted(text)) {
 							text += DRV_EXT;
 							if(_menu.CompleteChecked) {
 								_selector.Text += DRV_EXT;

@@ -298,8 +298,7 @@ namespace Drareno.PageDesign.View {
 
         /// phi and move all shapes
         foreach(IShape shape in _view.Clipboard.OuterSelection) {
-          shape.X -= minx;
-          shape.Y -= miny;
+          shape.Move(-minx, -miny);
           // Subtracting the parent's accumulated rotation keeps the pasted shapes oriented as on
           // screen, matching how CreateShape aligns new shapes.
           shape.Phi -= phi;
@@ -495,7 +494,7 @@ namespace Drareno.PageDesign.View {
         r.X = x;
         node.Shape.Bounds = r;
       }
-      diagram.PageControl.RequestRepaint();
+      diagram.NotifyObservers(diagram.RootNode, true);
     }
 
     /// <summary>
@@ -518,7 +517,7 @@ namespace Drareno.PageDesign.View {
         r.X = x - r.Width;
         node.Shape.Bounds = r;
       }
-      diagram.PageControl.RequestRepaint();
+      diagram.NotifyObservers(diagram.RootNode, true);
     }
 
     /// <summary>
@@ -540,7 +539,7 @@ namespace Drareno.PageDesign.View {
         r.Y = y;
         node.Shape.Bounds = r;
       }
-      diagram.PageControl.RequestRepaint();
+      diagram.NotifyObservers(diagram.RootNode, true);
     }
 
     /// <summary>
@@ -562,7 +561,7 @@ namespace Drareno.PageDesign.View {
         r.Y = y - r.Height;
         node.Shape.Bounds = r;
       }
-      diagram.PageControl.RequestRepaint();
+      diagram.NotifyObservers(diagram.RootNode, true);
     }
 
     /// <summary>
@@ -587,7 +586,7 @@ namespace Drareno.PageDesign.View {
         r.X = center - r.Width / 2;
         node.Shape.Bounds = r;
       }
-      diagram.PageControl.RequestRepaint();
+      diagram.NotifyObservers(diagram.RootNode, true);
     }
 
     /// <summary>
@@ -613,7 +612,7 @@ namespace Drareno.PageDesign.View {
         r.Y = center - r.Height / 2;
         node.Shape.Bounds = r;
       }
-      diagram.PageControl.RequestRepaint();
+      diagram.NotifyObservers(diagram.RootNode, true);
     }
 
     /// <summary>
@@ -634,7 +633,7 @@ namespace Drareno.PageDesign.View {
     /// Aligns all shapes to grid.
     /// </summary>
     private static void Align(Drareno.PageDesign.Services.IDiagram diagram, bool positions) {
-      // With no grid info on the page, nothing is snapped and only a repaint is requested.
+      // With no grid info on the page, nothing is snapped.
       IPage page = diagram.Page;
       GridInfo grid = page.GridInfo;
       if ( grid != null ) {
@@ -657,7 +656,7 @@ namespace Drareno.PageDesign.View {
         grid.Set(save);
         grid.IgnoreChanges = false;
       }
-      diagram.PageControl.RequestRepaint();
+      diagram.NotifyObservers(diagram.RootNode, true);
     }
 
     /// <summary>
@@ -668,6 +667,7 @@ namespace Drareno.PageDesign.View {
       foreach( SelectionNode node in nodes ) {
         ActualSizeInt(node);
       }
+      diagram.NotifyObservers(diagram.RootNode, true);
     }
 
     /// <summary>
