@@ -72,6 +72,8 @@ namespace RalraNor.Gear
 
             if (main.LoadPcdmis())
             {
+                // PC-DMIS saves the alignment into its alignment search folder, as the other align windows set it.
+                main.pcdApplication.WriteRegistryString("Option", "RecallAlignUserSearchDirectory", new FileInfo(txtAlignmentFile.Text.Trim()).DirectoryName + "\\", true);
                 bool ok = true;
                 if (chkGenerate.Checked)
                 {

@@ -87,27 +87,31 @@ namespace PCDLRN
             return null;
         }
 
-        /// <summary>The nominal point written into this command's own fields, or null.</summary>
-        public double[] OwnPoint()
+        /// <summary>The nominal point written into this command's own fields (numbers or expressions of the variables), or null.</summary>
+        public double[] OwnPoint(Dictionary<string, double> variables)
         {
             foreach (ENUM_FIELD_TYPES[] group in PointFields)
             {
                 double x;
-                if (!TryNumber(GetField(group[0], 0), out x))
+                if (!TryNumber(GetField(group[0], 0), variables, out x))
                     continue;
                 double[] point = new double[6];
                 point[0] = x;
                 for (int n = 1; n < 6; n++)
-                    TryNumber(GetField(group[n], 0), out point[n]);
+                    TryNumber(GetField(group[n], 0), variables, out point[n]);
                 return point;
             }
             return null;
         }
 
-        private static bool TryNumber(string text, out double value)
+        private static bool TryNumber(string text, Dictionary<string, double> variables, out double value)
         {
             value = 0;
-            return text != null && double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+            if (text == null)
+                return false;
+            if (double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                return !double.IsNaN(value);
+            return variables != null && Expression.TryEvaluate(text, variables, out value);
         }
 
         public override string ToString()
@@ -135,6 +139,11 @@ namespace PCDLRN
         internal Commands(PartProgram program) { this.program = program; }
 
         internal List<CommandData> All { get { return list; } }
+        internal PartProgram Program { get { return program; } }
+        /// <summary>The variables of the running program (field expressions are evaluated with them).</summary>
+        internal readonly Dictionary<string, double> Variables = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The turn about Z of the active alignment from part coordinates, in degrees.</summary>
+        internal double Turn;
         public int Count { get { return list.Count; } }
 
         /// <summary>Adds a command of the given type at the insertion point and moves the insertion point after it.</summary>
@@ -207,7 +216,7 @@ namespace PCDLRN
             {
                 if (child.IsHit)
                 {
-                    double[] point = child.OwnPoint();
+                    double[] point = child.OwnPoint(Variables);
                     if (point != null)
                         hits.Add(point);
                 }
@@ -216,14 +225,17 @@ namespace PCDLRN
             }
             if (hits.Count == 0)
             {
-                double[] point = data.OwnPoint();
+                double[] point = data.OwnPoint(Variables);
                 if (point != null)
                     hits.Add(point);
             }
             return hits;
         }
 
-        /// <summary>Measures a feature at its nominal points, and every feature and hit inside it.</summary>
+        /// <summary>
+        /// Measures a feature at its nominal points, and every feature and hit inside it; the hits
+        /// are kept in part coordinates (the nominals turned by the active alignment's turn).
+        /// </summary>
         internal void Measure(CommandData data)
         {
             foreach (CommandData child in Children(data))
@@ -231,12 +243,19 @@ namespace PCDLRN
                 if (child.IsFeature || child.IsHit)
                 {
                     child.MeasuredHits.Clear();
-                    child.MeasuredHits.AddRange(Nominals(child).ConvertAll(p => (double[])p.Clone()));
+                    child.MeasuredHits.AddRange(Nominals(child).ConvertAll(ToPart));
                 }
             }
             data.MeasuredHits.Clear();
-            data.MeasuredHits.AddRange(Nominals(data).ConvertAll(p => (double[])p.Clone()));
+            data.MeasuredHits.AddRange(Nominals(data).ConvertAll(ToPart));
             data.Fields[CommandData.Key(ENUM_FIELD_TYPES.FIELD_HITCOUNT, 0)] = data.MeasuredHits.Count.ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>A point and vector of the active alignment in part coordinates.</summary>
+        private double[] ToPart(double[] p)
+        {
+            double a = Turn * Math.PI / 180, c = Math.Cos(a), s = Math.Sin(a);
+            return new[] { c * p[0] - s * p[1], s * p[0] + c * p[1], p[2], c * p[3] - s * p[4], s * p[3] + c * p[4], p[5] };
         }
     }
 
@@ -295,8 +314,11 @@ namespace PCDLRN
         public DimensionCmd DimensionCommand { get { return Data.Dimension; } }
         public ModalCmd ModalCommand { get { return Data.Modal; } }
 
+        /// <summary>A FEATURE_ID field names the command (scans), as its ID.</summary>
         public bool PutText(string text, ENUM_FIELD_TYPES field, int index)
         {
+            if (field == ENUM_FIELD_TYPES.FEATURE_ID)
+                ID = text;
             Data.Fields[CommandData.Key(field, index)] = text;
             return true;
         }
@@ -346,6 +368,8 @@ namespace PCDLRN
         {
             if (IsFeature || IsHit)
                 commands.Measure(Data);
+            else if (Data.Type == OBTYPE.SAVE_ALIGNMENT)
+                commands.Program.SaveAlignment(Data);
             return true;
         }
     }
@@ -414,13 +438,13 @@ namespace PCDLRN
             return GetHit(hit, type, dataset, coordSys, alignment, ENUM_PLANE_TYPE.PLANE_NONE);
         }
 
-        /// <summary>FDT_I_J_K_DIA: I, J, K of the first hit's vector and X = its radius about the Z axis.</summary>
+        /// <summary>FDT_I_J_K_DIA: I, J, K of the first hit's vector and X = the radius of the probe's tip.</summary>
         public bool GetData(ref PointData pointData, FDATA_TYPES type, FDATA_DATASET dataset, FDATA_COORDSYS coordSys, string alignment, ENUM_PLANE_TYPE plane)
         {
             double[] p = Hit(1, dataset);
             if (pointData == null)
                 pointData = new PointData();
-            pointData.X = Math.Sqrt(p[0] * p[0] + p[1] * p[1]);
+            pointData.X = commands.Program.Probes.Item("").Tips.Item(1).diam / 2;
             pointData.I = p[3];
             pointData.J = p[4];
             pointData.K = p[5];

@@ -17,6 +17,8 @@ namespace PCDLRN
         private readonly List<PartProgram> list = new List<PartProgram>();
         /// <summary>Programs saved in this session, by file name (what Open finds again).</summary>
         internal readonly Dictionary<string, PartProgram> Saved = new Dictionary<string, PartProgram>(System.StringComparer.OrdinalIgnoreCase);
+        /// <summary>Alignments saved in this session, by ID: their turn about Z from part coordinates (degrees).</summary>
+        internal readonly Dictionary<string, double> Alignments = new Dictionary<string, double>(System.StringComparer.OrdinalIgnoreCase);
 
         public PartPrograms(Application parent) { Parent = parent; }
 
@@ -98,9 +100,12 @@ namespace PCDLRN
         /// <summary>
         /// Runs the program: every feature is measured at its nominal points (measured = nominal),
         /// OnObjectExecuted is raised for each command (the hits inside a feature go with it),
-        /// then OnEndExecution(0). Scalar assignments are evaluated and WHILE ... END_WHILE blocks
-        /// run while their condition holds; a feature measured inside a loop keeps each pass
-        /// (Command.Item(pass) reads it back).
+        /// then OnEndExecution(0). Scalar assignments are evaluated, IF ... END_IF (ELSE ... END_ELSE)
+        /// blocks run by their condition and WHILE ... END_WHILE blocks while theirs holds; a feature
+        /// measured inside a loop keeps each pass (Command.Item(pass) reads it back). Alignments
+        /// turn about Z only (ROTATE_OFFSET about ZPLUS; the stand-in's features lie where their
+        /// nominals say, so datum steps change nothing): a feature's nominals are given in the active
+        /// alignment, its hits are kept in part coordinates.
         /// </summary>
         public bool EXECUTE()
         {
@@ -108,9 +113,13 @@ namespace PCDLRN
             OnExecuteDialogStatusMsg?.Invoke("Executing");
             List<CommandData> all = Commands.All;
             all.ForEach(c => c.Passes.Clear());
-            Dictionary<string, double> variables = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
+            Dictionary<string, double> variables = Commands.Variables;
+            variables.Clear();
+            variables["PROBEDATA(DIAM)"] = Probes.Item("").Tips.Item(1).diam;
             Stack<int> loops = new Stack<int>();
             HashSet<CommandData> inside = new HashSet<CommandData>();
+            double building = 0;
+            Commands.Turn = 0;
             for (int n = 0; n < all.Count; n++)
             {
                 CommandData data = all[n];
@@ -118,22 +127,46 @@ namespace PCDLRN
                     continue;
                 double value;
                 if (data.Type == OBTYPE.SET_SCALAR_VARIABLE)
-                {
-                    if (Expression.TryEvaluate(data.GetField(ENUM_FIELD_TYPES.VARIABLE_ARRAY_DIMENSION_SIZE_1, 1), variables, out value))
-                        variables[data.GetField(ENUM_FIELD_TYPES.VARIABLE_ARRAY_ID, 1) ?? ""] = value;
-                }
+                    Expression.Assign(data.GetField(ENUM_FIELD_TYPES.VARIABLE_ARRAY_ID, 1) ?? "", data.GetField(ENUM_FIELD_TYPES.VARIABLE_ARRAY_DIMENSION_SIZE_1, 1), variables);
                 else if (data.Type == OBTYPE.PCD_TYP_WHILE)
                 {
                     if (Expression.TryEvaluate(data.GetField(ENUM_FIELD_TYPES.PCD_EXPR_FIELD, 0), variables, out value) && value != 0)
                         loops.Push(n);
                     else
-                        n = LoopEnd(all, n);
+                        n = BlockEnd(all, n, OBTYPE.PCD_TYP_WHILEEND);
                 }
                 else if (data.Type == OBTYPE.PCD_TYP_WHILEEND)
                 {
                     if (loops.Count > 0)
                         n = loops.Pop() - 1;
                     continue;
+                }
+                else if (data.Type == OBTYPE.PCD_TYP_IF)
+                {
+                    if (!Expression.TryEvaluate(data.GetField(ENUM_FIELD_TYPES.PCD_EXPR_FIELD, 0), variables, out value) || value == 0)
+                    {
+                        n = BlockEnd(all, n, OBTYPE.PCD_TYP_IFEND);
+                        if (n + 1 < all.Count && all[n + 1].Type == OBTYPE.PCD_TYP_ELSE)
+                            n++;
+                    }
+                }
+                else if (data.Type == OBTYPE.PCD_TYP_ELSE)
+                    n = BlockEnd(all, n, OBTYPE.PCD_TYP_ELSEND);
+                else if (data.Type == OBTYPE.RECALL_ALIGNMENT)
+                    Commands.Turn = Parent.Alignments.TryGetValue(data.Align.ExternalID ?? "", out value) ? value : 0;
+                else if (data.Type == OBTYPE.START_ALIGNMENT)
+                    building = Commands.Turn;
+                else if (data.Type == OBTYPE.ROTATE_OFFSET_ALIGNMENT)
+                {
+                    if (Expression.TryEvaluate(data.GetField(ENUM_FIELD_TYPES.DOUBLE, 0), variables, out value))
+                        building += value;
+                }
+                else if (data.Type == OBTYPE.END_ALIGNMENT)
+                    Commands.Turn = building;
+                else if (data.Type == OBTYPE.SAVE_ALIGNMENT)
+                {
+                    Parent.Alignments[data.Align.ExternalID ?? ""] = Commands.Turn;
+                    SaveAlignment(data);
                 }
                 else if (data.IsFeature)
                 {
@@ -144,22 +177,39 @@ namespace PCDLRN
                 }
                 OnObjectExecuted?.Invoke(new Command(Commands, data));
             }
+            Commands.Turn = 0;
             OnEndExecution?.Invoke(0);
             return true;
         }
 
-        /// <summary>The index of the END_WHILE that closes the WHILE at index start (the last command if none).</summary>
-        private static int LoopEnd(List<CommandData> all, int start)
+        /// <summary>The index of the command of type end that closes the block opened at index start (the last command if none).</summary>
+        private static int BlockEnd(List<CommandData> all, int start, OBTYPE end)
         {
             int depth = 0;
             for (int n = start + 1; n < all.Count; n++)
             {
-                if (all[n].Type == OBTYPE.PCD_TYP_WHILE)
+                if (all[n].Type == all[start].Type)
                     depth++;
-                else if (all[n].Type == OBTYPE.PCD_TYP_WHILEEND && depth-- == 0)
+                else if (all[n].Type == end && depth-- == 0)
                     return n;
             }
             return all.Count - 1;
+        }
+
+        /// <summary>
+        /// Writes the alignment file a SAVE_ALIGNMENT command names (a bare name goes into the alignment
+        /// search folder of the options, else beside the program). It holds only the alignment's ID:
+        /// the stand-in measures in part coordinates.
+        /// </summary>
+        internal void SaveAlignment(CommandData data)
+        {
+            string file = data.Align.ExternalFileID;
+            if (string.IsNullOrEmpty(file))
+                return;
+            string folder = Parent.Parent.GetRegistryString("Option", "RecallAlignUserSearchDirectory", "").TrimEnd('\\', '/');
+            if (folder.Length == 0)
+                folder = Path.GetDirectoryName(Path.GetFullPath(fileName));
+            File.WriteAllText(Path.Combine(folder, file), "ALIGNMENT " + data.Align.ExternalID + Environment.NewLine);
         }
 
         /// <summary>Writes the command list as text (ID, type and fields).</summary>
@@ -188,8 +238,9 @@ namespace PCDLRN
     }
 
     /// <summary>
-    /// The expressions of loop conditions and scalar assignments: numbers, variables, + - * /,
-    /// brackets and the comparisons &lt; &lt;= &gt; &gt;= == &lt;&gt; (true = 1). Anything else fails.
+    /// The expressions of conditions, scalar assignments and fields: numbers, variables, array
+    /// elements A[n], + - * / ^, brackets, SQRT SIN COS TAN ASIN ACOS ATAN ABS (radians), PROBEDATA("DIAM"), the
+    /// comparisons &lt; &lt;= &gt; &gt;= == &lt;&gt; and AND OR (true = 1). Anything else fails.
     /// </summary>
     internal class Expression
     {
@@ -209,7 +260,23 @@ namespace PCDLRN
             if (string.IsNullOrWhiteSpace(text))
                 return false;
             Expression expression = new Expression(text, variables);
-            return expression.Comparison(out value) && expression.Skip() == text.Length;
+            return expression.Logic(out value) && expression.Skip() == text.Length;
+        }
+
+        /// <summary>Sets a variable, or A[1], A[2], ... for ARRAY(a, b, ...); a value that can't be evaluated leaves it unset.</summary>
+        public static void Assign(string name, string text, Dictionary<string, double> variables)
+        {
+            double value;
+            text = (text ?? "").Trim();
+            if (text.StartsWith("ARRAY(", StringComparison.OrdinalIgnoreCase) && text.EndsWith(")"))
+            {
+                string[] items = text.Substring(6, text.Length - 7).Split(',');
+                for (int n = 0; n < items.Length; n++)
+                    if (TryEvaluate(items[n], variables, out value))
+                        variables[name + "[" + (n + 1) + "]"] = value;
+            }
+            else if (TryEvaluate(text, variables, out value))
+                variables[name] = value;
         }
 
         private int Skip()
@@ -226,6 +293,19 @@ namespace PCDLRN
                 return false;
             pos += op.Length;
             return true;
+        }
+
+        private bool Logic(out double value)
+        {
+            double right;
+            if (!Comparison(out value))
+                return false;
+            while (true)
+            {
+                if (Take("AND")) { if (!Comparison(out right)) return false; value = value != 0 && right != 0 ? 1 : 0; }
+                else if (Take("OR")) { if (!Comparison(out right)) return false; value = value != 0 || right != 0 ? 1 : 0; }
+                else return true;
+            }
         }
 
         private bool Comparison(out double value)
@@ -263,14 +343,23 @@ namespace PCDLRN
         private bool Product(out double value)
         {
             double right;
-            if (!Factor(out value))
+            if (!Power(out value))
                 return false;
             while (true)
             {
-                if (Take("*")) { if (!Factor(out right)) return false; value *= right; }
-                else if (Take("/")) { if (!Factor(out right)) return false; value /= right; }
+                if (Take("*")) { if (!Power(out right)) return false; value *= right; }
+                else if (Take("/")) { if (!Power(out right)) return false; value /= right; }
                 else return true;
             }
+        }
+
+        private bool Power(out double value)
+        {
+            double right;
+            if (!Factor(out value))
+                return false;
+            if (Take("^")) { if (!Power(out right)) return false; value = Math.Pow(value, right); }
+            return true;
         }
 
         private bool Factor(out double value)
@@ -284,17 +373,38 @@ namespace PCDLRN
                 return true;
             }
             if (Take("("))
-                return Comparison(out value) && Take(")");
+                return Logic(out value) && Take(")");
             int start = Skip();
             while (pos < text.Length && (char.IsLetterOrDigit(text[pos]) || text[pos] == '.' || text[pos] == '_'))
                 pos++;
+            if (pos + 1 < text.Length && (text[pos] == '-' || text[pos] == '+') && char.IsDigit(text[start]) && char.ToUpperInvariant(text[pos - 1]) == 'E')
+                for (pos++; pos < text.Length && char.IsDigit(text[pos]); pos++) { }
             string token = text.Substring(start, pos - start);
             if (token.Length == 0)
                 return false;
             if (char.IsDigit(token[0]) || token[0] == '.')
                 return double.TryParse(token, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
+            double index;
+            if (token.Equals("PROBEDATA", StringComparison.OrdinalIgnoreCase))
+                return Take("(\"DIAM\")") && variables.TryGetValue("PROBEDATA(DIAM)", out value);
+            if (Take("["))
+                return Sum(out index) && Take("]") && variables.TryGetValue(token + "[" + index + "]", out value);
+            Func<double, double> function;
+            if (Functions.TryGetValue(token, out function))
+            {
+                if (!Take("(") || !Logic(out value) || !Take(")"))
+                    return false;
+                value = function(value);
+                return !double.IsNaN(value);
+            }
             return variables.TryGetValue(token, out value);
         }
+
+        private static readonly Dictionary<string, Func<double, double>> Functions = new Dictionary<string, Func<double, double>>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "SQRT", Math.Sqrt }, { "SIN", Math.Sin }, { "COS", Math.Cos }, { "TAN", Math.Tan },
+            { "ASIN", Math.Asin }, { "ACOS", Math.Acos }, { "ATAN", Math.Atan }, { "ABS", Math.Abs },
+        };
     }
 
     public class PartProgramSettings
