@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -75,6 +76,33 @@ namespace Tests.Drareno.Core
                 bar.Invoke(new MethodInvoker(() => press.Invoke(bar, new object[] { button })));
                 Assert.False(view.ViewVisible, view.Text);
             }
+        }
+
+        // D2: Configure > Horizontal off stacks the bar's buttons in one column from the top row, and on
+        // puts them in one row; the bar is tall enough for every button.
+        [Fact]
+        public void ConfiguredOrientationShowsEveryButton()
+        {
+            ApplicBar bar = ApplicBar.Instance;
+            ToolBar tbar = (ToolBar)Field(bar, "_tbar");
+            Form config = (Form)Field(bar, "_configDialog");
+            bar.Invoke(new MethodInvoker(() => bar.ViewVisible = true));
+            Thread.Sleep(500);
+            foreach (bool horizontal in new[] { false, true })
+            {
+                bar.Invoke(new MethodInvoker(() =>
+                {
+                    bar.ContextMenu.MenuItems.Cast<MenuItem>().First(m => m.Text == "Configure...").PerformClick();
+                    Descendants(config).OfType<CheckBox>().First(c => c.Text == "Horizontal").Checked = horizontal;
+                    Descendants(config).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                }));
+                Rectangle[] buttons = (Rectangle[])bar.Invoke(new Func<Rectangle[]>(() => tbar.Buttons.Cast<ToolBarButton>().Select(b => b.Rectangle).ToArray()));
+                Assert.True(buttons[0].Y < buttons[0].Height, "first button in the top row");
+                for (int i = 1; i < buttons.Length; i++)
+                    Assert.True(horizontal ? buttons[i].Y == buttons[0].Y : buttons[i].X == buttons[0].X && buttons[i].Y > buttons[i - 1].Y, "button " + i);
+                Assert.True(buttons.Last().Bottom <= (int)bar.Invoke(new Func<int>(() => bar.ClientSize.Height)));
+            }
+            bar.Invoke(new MethodInvoker(() => bar.ViewVisible = false));
         }
 
         // D3: a message logged through ILogService is written by File > Export to Xml and shown
