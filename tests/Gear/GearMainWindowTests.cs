@@ -5,6 +5,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using RalraNor.Gear;
+using RalraNor.Gear.CylinderGear.Lib;
+using RalraNor.Gear.SpiralBevelGear.Lib;
 using Xunit;
 
 namespace Tests.Gear
@@ -17,21 +19,71 @@ namespace Tests.Gear
         // cylindrical gear file are made through File > New, and Define, Align, Measure and Evaluate each open
         // their window with its controls laid out.
         [Fact]
-        public void MainWindowOpensEachJobFormForBevelAndCylindricalFiles()
+        public void MainWindowOpensEachJobFormForBevelAndCylindricalFiles() => OnDrarenoThread(OpenJobForms);
+
+        // Under Mono's X11 driver two UI threads can take each other's window events, so Gear's windows run on the
+        // thread of Drareno's windows, as one UI thread.
+        static void OnDrarenoThread(Action body)
         {
-            // Under Mono's X11 driver two UI threads can take each other's window events, so the main window runs
-            // on the thread of Drareno's windows, as one UI thread.
             Form drareno = (Form)typeof(global::Drareno.Services.ServiceRegistry).Assembly.GetType("Drareno.RegEditor.RegEditor")
                 .GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Exception failure = null;
             drareno.Invoke(new MethodInvoker(() =>
             {
-                try { OpenJobForms(); }
+                try { body(); }
                 catch (Exception e) { failure = e; }
             }));
             if (failure != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
         }
+
+        // G9: OK in the measure window generates the measuring program, runs it (PC-DMIS's stand-in measures at the
+        // nominal points) and reads the pitch hits back per tooth: the program's loop turns its alignment one pitch a
+        // pass, so each tooth's hit is the first one turned by (tooth - 1) pitches.
+        [Fact]
+        public void MeasuringACylindricalGearReadsThePitchHitsOfEachTooth() => OnDrarenoThread(() =>
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h019cy")).FullName;
+            File.WriteAllText(Path.Combine(dir, "cy.prb"), "");
+            File.WriteAllText(Path.Combine(dir, "cy.aln"), "");
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            using (var main = new FormMain { isModGearOK = true })
+            using (var answer = new Timer { Interval = 100 })
+            {
+                main.bCreateLogFile = false;    // the log is opened when the window loads
+                main.gearType = GearType.CylinderGear;
+                main.cylinderGear = new CylGear("cy");
+                CYGBasicParam gear = main.cylinderGear.BasicParams;
+                gear.ToothNum = 12; gear.NormModule = 3; gear.PressAngle = 20; gear.FaceWidth = 30;
+                main.mesCylGear = new CYGMeasure(main.cylinderGear);
+                CYGMeasFeature features = main.mesCylGear.measFeatures;
+                features.featPitch.MeasureNow = true; features.featPitch.MeasDiameter = 36; features.featPitch.MeasZCoord = -15;
+                features.featProfile.MeasureNow = features.featHelix.MeasureNow = features.featTipRoot.MeasureNow = false;
+                main.mesCylGear.measParams.AlignFileName = main.mesCylGear.measParams.AlignmentFile = Path.Combine(dir, "cy.aln");
+                main.ShowMeasureForm();
+                FormCYGMeasure measure = main.frmCYGMeasure;
+                measure.txtCYGPrbFile.Text = Path.Combine(dir, "cy.prb");
+                measure.txtCYGProgramFile.Text = Path.Combine(dir, "cy.prg");
+                measure.chkAutoEval.Checked = false;
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible)
+                    .SelectMany(f => WindowAnswers.Descendants(f)).OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
+                answer.Start();
+                typeof(FormCYGMeasure).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(measure, new object[] { measure, EventArgs.Empty });
+
+                Assert.True(main.mesCylGear.IsPitchMeasured);
+                Assert.Equal(12, features.featPitch.RightPoints.Count);
+                var first = (DrarenoBevelPoint)features.featPitch.RightPoints[0];
+                Assert.Equal(18, Math.Sqrt(first.X * first.X + first.Y * first.Y), 3);
+                for (int tooth = 2; tooth <= 12; tooth++)
+                {
+                    var hit = (DrarenoBevelPoint)features.featPitch.RightPoints[tooth - 1];
+                    double turn = -(tooth - 1) * Math.PI / 6;
+                    Assert.Equal(first.X * Math.Cos(turn) - first.Y * Math.Sin(turn), hit.X, 6);
+                    Assert.Equal(first.X * Math.Sin(turn) + first.Y * Math.Cos(turn), hit.Y, 6);
+                }
+            }
+        });
 
         static void OpenJobForms()
         {
