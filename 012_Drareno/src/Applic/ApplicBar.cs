@@ -284,7 +284,7 @@ namespace Drareno.Applic
 
 		/// <summary>
 		/// Horizontally the width fits all buttons. For example, 3 buttons of 84 with a border of
-		/// 13 inside a frame of 10 give 10 + 3*97 = 301. Vertically the width fits one button.
+		/// 13 on a form with a 4-pixel frame give 8 + 4 + 3*97 = 303. Vertically the width fits one button.
 		/// </summary>
 		private void UpdateWidth(int width) { // dialog coordinates (DLU)
 			int bWidth = _tbar.ButtonSize.Width + _buttonBorder;
