@@ -712,11 +712,15 @@ namespace Drareno.Controls.Tab
 		/// Up is enabled for any index above 0, and down for any index except the last.
 		/// </summary>
 		private void OnSelectedFolderChanged(object sender, EventArgs e) {
+			// Mono raises SelectedIndexChanged on every click, also just after the double click
+			// that shows the button panel; only another row (or a call from code) hides it.
+			bool changed = sender != folderBox || _actFolder != folderBox.SelectedIndex;
+
 			// Get the active index...
 			_actFolder = folderBox.SelectedIndex;
 
 			// Hide the button panel...
-			buttonPanel.Visible = false;
+			if (changed) buttonPanel.Visible = false;
 
 			// Check index range...
 			downButton.Enabled = _actFolder >= 0 && _actFolder < folderBox.Items.Count - 1;
