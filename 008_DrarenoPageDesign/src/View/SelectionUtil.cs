@@ -494,7 +494,7 @@ namespace Drareno.PageDesign.View {
         r.X = x;
         node.Shape.Bounds = r;
       }
-      diagram.NotifyObservers(diagram.RootNode, true);
+      diagram.NotifyObservers(diagram.RootNode, sel.Count > 0);
     }
 
     /// <summary>
@@ -517,7 +517,7 @@ namespace Drareno.PageDesign.View {
         r.X = x - r.Width;
         node.Shape.Bounds = r;
       }
-      diagram.NotifyObservers(diagram.RootNode, true);
+      diagram.NotifyObservers(diagram.RootNode, sel.Count > 0);
     }
 
     /// <summary>
@@ -539,7 +539,7 @@ namespace Drareno.PageDesign.View {
         r.Y = y;
         node.Shape.Bounds = r;
       }
-      diagram.NotifyObservers(diagram.RootNode, true);
+      diagram.NotifyObservers(diagram.RootNode, sel.Count > 0);
     }
 
     /// <summary>
@@ -561,7 +561,7 @@ namespace Drareno.PageDesign.View {
         r.Y = y - r.Height;
         node.Shape.Bounds = r;
       }
-      diagram.NotifyObservers(diagram.RootNode, true);
+      diagram.NotifyObservers(diagram.RootNode, sel.Count > 0);
     }
 
     /// <summary>
@@ -586,7 +586,7 @@ namespace Drareno.PageDesign.View {
         r.X = center - r.Width / 2;
         node.Shape.Bounds = r;
       }
-      diagram.NotifyObservers(diagram.RootNode, true);
+      diagram.NotifyObservers(diagram.RootNode, sel.Count > 0);
     }
 
     /// <summary>
@@ -612,7 +612,7 @@ namespace Drareno.PageDesign.View {
         r.Y = center - r.Height / 2;
         node.Shape.Bounds = r;
       }
-      diagram.NotifyObservers(diagram.RootNode, true);
+      diagram.NotifyObservers(diagram.RootNode, sel.Count > 0);
     }
 
     /// <summary>
@@ -656,7 +656,7 @@ namespace Drareno.PageDesign.View {
         grid.Set(save);
         grid.IgnoreChanges = false;
       }
-      diagram.NotifyObservers(diagram.RootNode, true);
+      diagram.NotifyObservers(diagram.RootNode, grid != null && diagram.RootNode.SelectedShapes.Count > 0);
     }
 
     /// <summary>
@@ -667,7 +667,7 @@ namespace Drareno.PageDesign.View {
       foreach( SelectionNode node in nodes ) {
         ActualSizeInt(node);
       }
-      diagram.NotifyObservers(diagram.RootNode, true);
+      diagram.NotifyObservers(diagram.RootNode, nodes.Count > 0);
     }
 
     /// <summary>
