@@ -183,6 +183,9 @@ namespace Drareno.PageDesign.View
 				this.itemCloseAll.Click += new System.EventHandler( this.OnClickCloseAll );
 				this.itemCloseAll.Shortcut	= Shortcut.CtrlShiftQ;
 				this.itemSendTo.Enabled		= false;
+				// Send To lists its targets when selected; Mono opens a submenu only for an item that
+				// already has items, so the list is made when the File menu opens.
+				itemFile.Popup += delegate { this.itemSendTo.PerformSelect(); };
 				itemExit.Click += new System.EventHandler( this.OnClickExit );
 				itemExit.ShowInToolBar = false;
 			this.itemEdit.Enabled = false;
