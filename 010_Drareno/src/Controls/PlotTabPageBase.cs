@@ -218,6 +218,9 @@ namespace Drareno.Controls
 		{
 			if (!_sourceBox.Visible) {
 				_pagePanel.Invalidate(true);
+				// Mono's Invalidate(true) reaches only the direct children; the image panel lies
+				// one level deeper.
+				foreach (Control c in _pagePanel.Controls) c.Invalidate(true);
 			}
 			else {
 				UpdateSourceLayout();

@@ -186,7 +186,9 @@ namespace Drareno.Plotting.Model
 				pageNr = (page.PageNumber > 0 && !_pages.ContainsKey(page.PageNumber))
 					? page.PageNumber : GeneratePageNumber();
 			}
-			if (Logging) LogDebug("AddPage", "#" + pageNr + " (" + page.GetType().Name + ")");
+			// base.Logging: XmlHandler calls AddPage and DelPage holding GdiSyncRoot, and this
+			// Logging's viewer lock would wait for a viewer thread that is painting under that lock.
+			if (base.Logging) LogDebug("AddPage", "#" + pageNr + " (" + page.GetType().Name + ")");
 
 			IPage old = _pages[pageNr] as IPage;
 			if (old != null && old != page)
@@ -312,7 +314,7 @@ namespace Drareno.Plotting.Model
 
 		public override void DelPage(int pageNr)
 		{
-			if (Logging) LogDebug("DelPage", "#" + pageNr);
+			if (base.Logging) LogDebug("DelPage", "#" + pageNr);
 			IPage page = GetPage(pageNr);
 			if (page != null) RemovePage(page);
 		}
