@@ -19,11 +19,19 @@ public class ApplicationStarter {
   public ApplicationStarter(string name, ApplicationInit init) : this(name, init, true) { }
 
   public ApplicationStarter(string name, ApplicationInit init, bool blocking) {
-    // Under Mono the applications share the first starter's thread, unless a host shows forms of
-    // its own: the X11 driver hands a scrolled window's NoExpose event to whichever UI thread
-    // reads first, and the scrolling thread then waits for it forever. A blocking start from
-    // another thread keeps its own thread, since its caller may hold a lock the shared thread
-    // waits for.
+    // Under Mono the applications share one UI thread: the X11 driver hands a scrolled window's
+    // NoExpose event to whichever UI thread reads first, and the scrolling thread then waits for
+    // it forever. A host that shows a form when the first application starts lends its thread,
+    // and a blocking start waits there for its init. Without host forms they share the first
+    // starter's thread, where a blocking start from another thread keeps its own thread, since
+    // its caller may hold a lock the shared thread waits for.
+    for (int i = 0; !_begun && Type.GetType("Mono.Runtime") != null && i < Application.OpenForms.Count; i++)
+      if (_shared == null && Application.OpenForms[i].Visible) _shared = _host = Application.OpenForms[i];
+    _begun = true;
+    if (_shared != null && _shared == _host && blocking && _shared.InvokeRequired) {
+      _shared.Invoke(init);
+      return;
+    }
     if (_shared != null && !_shared.InvokeRequired) {
       init();
       return;
@@ -89,17 +97,21 @@ public class ApplicationStarter {
   }
 
   /// <summary>
-  /// Ends the shared thread's message loop once its applications have stopped.
+  /// Ends the shared thread's message loop once its applications have stopped; a host's loop is
+  /// the host's own.
   /// </summary>
   internal static void ExitShared() {
     Control shared = _shared;
-    if (shared != null) shared.BeginInvoke(new MethodInvoker(Application.ExitThread));
+    if (shared != null && shared == _host) _shared = _host = null;
+    else if (shared != null) shared.BeginInvoke(new MethodInvoker(Application.ExitThread));
   }
 
   private void Debug(String m, ApplicationInit i, String s) {
   }
 
   private static Control _shared;
+  private static Form _host;
+  private static bool _begun;
   private ManualResetEvent _event;
   private ApplicationInit _init;
 }
