@@ -148,6 +148,9 @@ namespace Drareno.PageViewer.View
 			itemFile.MenuItems.Add(itemSnapshot);
 			itemFile.MenuItems.Add(SEP);
 			itemFile.MenuItems.Add(itemSendTo);
+			// Send To lists its targets when selected; Mono opens a submenu only for an item that
+			// already has items, so the list is made when the File menu opens.
+			itemFile.Popup += delegate { itemSendTo.PerformSelect(); };
 			itemFile.MenuItems.Add(SEP);
 			itemFile.MenuItems.Add(this.RecentFilesItem);
 			itemFile.MenuItems.Add(SEP);

@@ -221,6 +221,9 @@ namespace Drareno.PrintViewer.View
 			itemFile.MenuItems.Add(this.itemExport);
 			itemFile.MenuItems.Add(SEP);
 			itemFile.MenuItems.Add(this.itemSendTo);
+			// Send To lists its targets when selected; Mono opens a submenu only for an item that
+			// already has items, so the list is made when the File menu opens.
+			itemFile.Popup += delegate { itemSendTo.PerformSelect(); };
 			itemFile.MenuItems.Add(SEP);
 			itemFile.MenuItems.Add(base.RecentFilesItem);
 			itemFile.MenuItems.Add(SEP);
