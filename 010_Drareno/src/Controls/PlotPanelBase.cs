@@ -457,8 +457,9 @@ namespace Drareno.Controls
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
 			// Everything, page included, is painted here. With AllPaintingInWmPaint and no OnPaint
-			// override, this is the only drawing pass.
-			if (!_moving) {
+			// override, this is the only drawing pass. A report has no selected page until its
+			// first layout is done, so nothing is drawn before then.
+			if (!_moving && Page != null) {
 				DrawRulers();
 				Graphics g = e.Graphics;
 				g.PageScale = 1;
