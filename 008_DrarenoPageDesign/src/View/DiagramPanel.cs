@@ -420,6 +420,9 @@ namespace Drareno.PageDesign.View
 
 			if (page != null)
 			{
+				// A page sent in while the designer was never shown comes before the tab control's
+				// handle; Mono then leaves the page (whose handle DiagramPage makes) blank for good.
+				IntPtr handle = _tab.Handle;
 				_tab.TabPages.Add (page);
 				// Must follow TabPages.Add, since selecting a page that is not yet in the
 				// collection throws.
