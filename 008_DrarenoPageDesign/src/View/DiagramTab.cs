@@ -189,6 +189,14 @@ internal class DiagramTab : TabPage {
     }
 
     //
+    // Refresh: reload the grid's values too
+    //
+    public override void Refresh() {
+        _grid.Refresh();
+        base.Refresh();
+    }
+
+    //
     // OnEnabledChanged: handle OnEnabledChanged event
     //
     protected override void OnEnabledChanged(EventArgs e) {

@@ -133,6 +133,8 @@ namespace Drareno.PageDesign.View
          TabPage tp = dlg.EmbeddedControl.Parent as TabPage;
          TabPages.Remove(tp);
          tp.Dispose();
+         // The editor writes its value after this handler; the grid shows it once reloaded.
+         BeginInvoke(new MethodInvoker(_props.Refresh));
 
          if (_view.DiagramHandler.Selected != null)
          {
