@@ -41,7 +41,37 @@ namespace Tests.Gear
         // nominal points) and reads the pitch hits back per tooth: the program's loop turns its alignment one pitch a
         // pass, so each tooth's hit is the first one turned by (tooth - 1) pitches.
         [Fact]
-        public void MeasuringACylindricalGearReadsThePitchHitsOfEachTooth() => OnDrarenoThread(() =>
+        public void MeasuringACylindricalGearReadsThePitchHitsOfEachTooth() => OnDrarenoThread(() => MeasureTwelveTeeth(false, main =>
+        {
+            CYGMeasFeature features = main.mesCylGear.measFeatures;
+            Assert.True(main.mesCylGear.IsPitchMeasured);
+            Assert.Equal(12, features.featPitch.RightPoints.Count);
+            var first = (DrarenoBevelPoint)features.featPitch.RightPoints[0];
+            Assert.Equal(18, Math.Sqrt(first.X * first.X + first.Y * first.Y), 3);
+            for (int tooth = 2; tooth <= 12; tooth++)
+            {
+                var hit = (DrarenoBevelPoint)features.featPitch.RightPoints[tooth - 1];
+                double turn = -(tooth - 1) * Math.PI / 6;
+                Assert.Equal(first.X * Math.Cos(turn) - first.Y * Math.Sin(turn), hit.X, 6);
+                Assert.Equal(first.X * Math.Sin(turn) + first.Y * Math.Cos(turn), hit.Y, 6);
+            }
+        }));
+
+        // G12: with auto-evaluation on, the measured gear is evaluated at once and its report drawn through Drareno's
+        // plot service.
+        [Fact]
+        public void MeasuredCylindricalGearIsEvaluatedIntoItsReport() => OnDrarenoThread(() => MeasureTwelveTeeth(true, main =>
+        {
+            string page = Path.Combine(Path.GetTempPath(), "h019pitch.xml");
+            File.Delete(page);
+            main.svrBevelReport.PlotServer.PlotService.SavePage(0, page, "");
+            Assert.True(File.Exists(page));
+            File.Delete(page);
+            main.svrBevelReport.DeleteAllPages();
+        }));
+
+        // A 12-tooth spur gear measured for pitch through its measure window's OK, the message boxes answered.
+        static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check)
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h019cy")).FullName;
             File.WriteAllText(Path.Combine(dir, "cy.prb"), "");
@@ -56,6 +86,7 @@ namespace Tests.Gear
                 CYGBasicParam gear = main.cylinderGear.BasicParams;
                 gear.ToothNum = 12; gear.NormModule = 3; gear.PressAngle = 20; gear.FaceWidth = 30;
                 main.mesCylGear = new CYGMeasure(main.cylinderGear);
+                main.evaCylGear = new CYGAnalysis(main.mesCylGear);
                 CYGMeasFeature features = main.mesCylGear.measFeatures;
                 features.featPitch.MeasureNow = true; features.featPitch.MeasDiameter = 36; features.featPitch.MeasZCoord = -15;
                 features.featProfile.MeasureNow = features.featHelix.MeasureNow = features.featTipRoot.MeasureNow = false;
@@ -64,26 +95,22 @@ namespace Tests.Gear
                 FormCYGMeasure measure = main.frmCYGMeasure;
                 measure.txtCYGPrbFile.Text = Path.Combine(dir, "cy.prb");
                 measure.txtCYGProgramFile.Text = Path.Combine(dir, "cy.prg");
-                measure.chkAutoEval.Checked = false;
+                measure.chkAutoEval.Checked = autoEvaluate;
+                if (autoEvaluate)
+                {
+                    main.pathPlotServer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlotServer");
+                    main.pathPlotSrvXmlFile = Path.Combine(main.pathPlotServer, "XmlFiles");
+                    main.StartPlotServer();
+                    main.svrBevelReport.DeleteAllPages();
+                }
                 answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible)
                     .SelectMany(f => WindowAnswers.Descendants(f)).OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
                 answer.Start();
                 typeof(FormCYGMeasure).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(measure, new object[] { measure, EventArgs.Empty });
-
-                Assert.True(main.mesCylGear.IsPitchMeasured);
-                Assert.Equal(12, features.featPitch.RightPoints.Count);
-                var first = (DrarenoBevelPoint)features.featPitch.RightPoints[0];
-                Assert.Equal(18, Math.Sqrt(first.X * first.X + first.Y * first.Y), 3);
-                for (int tooth = 2; tooth <= 12; tooth++)
-                {
-                    var hit = (DrarenoBevelPoint)features.featPitch.RightPoints[tooth - 1];
-                    double turn = -(tooth - 1) * Math.PI / 6;
-                    Assert.Equal(first.X * Math.Cos(turn) - first.Y * Math.Sin(turn), hit.X, 6);
-                    Assert.Equal(first.X * Math.Sin(turn) + first.Y * Math.Cos(turn), hit.Y, 6);
-                }
+                check(main);
             }
-        });
+        }
 
         static void OpenJobForms()
         {
