@@ -850,7 +850,8 @@ namespace Drareno.Applic
 				bool abort = false;
 				bool valid = false;
 
-				// current directory
+				// current directory; made here, since the dialog can only open and accept a folder that exists
+				Directory.CreateDirectory(_fileService.RootDirectory);
 				string dir = Path.GetDirectoryName(_fileService.RootDirectory).ToLower();;
 
 				SaveFileDialog dlg = new SaveFileDialog();
