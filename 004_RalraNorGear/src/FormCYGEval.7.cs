@@ -19,7 +19,7 @@ namespace RalraNor.Gear
         /// Evaluates the teeth PageNo * 4 .. PageNo * 4 + HelixsNumberInOnePage - 1 of the helix
         /// data. Each point is compensated by the probe radius along the flank normal and turned
         /// into the angular start of the involute through it, with the nominal base helix twist
-        /// taken out (as in EvalProfile). Over the axial position that angle is the lead
+        /// taken out. Over the axial position that angle is the lead
         /// deviation: slope deviation fHB (fit rise over the evaluation range), form deviation
         /// ffB (spread about the fit), total deviation FB (spread about the nominal crown) and,
         /// with crown evaluation, the crowning.
@@ -73,7 +73,10 @@ namespace RalraNor.Gear
             double helixAngle = basicParams.HelixAngle;
             double revDirection = 1;
             if (basicParams.HelixDirection == CYGearHelixDirection.None) helixAngle = 0;
-            else if (basicParams.HelixDirection == CYGearHelixDirection.Left) revDirection = -1;
+            // The hand as the measuring program's lead points have it (FormCYGMeasure
+            // CalculateLeadPoints: a right hand turns the flank back as Z rises), opposite to
+            // EvalProfile's revDirection, whose Z term is constant over a profile.
+            else if (basicParams.HelixDirection == CYGearHelixDirection.Right) revDirection = -1;
             double yScale = (basicParams.Orientation == CYGearOrientation.External) ? 1 : -1;
             double absHelixAngle = Math.Abs(helixAngle);
             double absHelixAngleInRad = absHelixAngle * DEG2RAD;
