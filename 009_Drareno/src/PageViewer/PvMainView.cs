@@ -514,11 +514,7 @@ namespace Drareno.PageViewer
             // The preview renders the single page that is set here. It is cleared after the dialog
             // closes.
             _printDoc.Page     = page.Page;
-            // Mono's preview leaves its own controller on the document; later prints and previews
-            // would go to it, so the document's controller is put back.
-            System.Drawing.Printing.PrintController pc = _printDoc.PrintController;
-            this.ShowDialog (dlg);
-            _printDoc.PrintController = pc;
+            this.ShowPreview (dlg);
 
             dlg.Dispose();
             _printDoc.Page     = null;
@@ -538,9 +534,7 @@ namespace Drareno.PageViewer
           dlg.Document = _printDoc;
 
           _printDoc.PageList = new PageEnumerable (_tab);
-          System.Drawing.Printing.PrintController pc = _printDoc.PrintController;
-          this.ShowDialog (dlg);
-          _printDoc.PrintController = pc;
+          this.ShowPreview (dlg);
 
           dlg.Dispose();
           _printDoc.PageList = null;

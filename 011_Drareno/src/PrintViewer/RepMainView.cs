@@ -574,10 +574,7 @@ namespace Drareno.PrintViewer.View
 								new SimplePageList(page.Report.PageInfo.PrintName, 
 								                   page.Report.Pages);
 
-							// Mono's preview leaves its own controller on the document; it is put back.
-							System.Drawing.Printing.PrintController pc = _printDoc.PrintController;
-							this.ShowDialog(box);
-							_printDoc.PrintController = pc;
+							this.ShowPreview(box);
 							box.Dispose();
 							_printDoc.PageList = null;
 						}

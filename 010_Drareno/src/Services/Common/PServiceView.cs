@@ -221,6 +221,18 @@ namespace Drareno.Services.Common
 		}
 
 		/// <summary>
+		/// Shows a print preview of the print document. Mono's preview leaves its own controller on
+		/// the document; later prints and previews would go to it, so the document's controller is
+		/// put back.
+		/// </summary>
+		protected void ShowPreview(PrintPreviewDialog dlg)
+		{
+			System.Drawing.Printing.PrintController pc = _printDoc.PrintController;
+			ShowDialog(dlg);
+			_printDoc.PrintController = pc;
+		}
+
+		/// <summary>
 		/// Gets/sets the name of the current printer.
 		/// </summary>
 		public string PrinterName
