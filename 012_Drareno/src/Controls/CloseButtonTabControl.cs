@@ -44,6 +44,36 @@ namespace Drareno.Controls
 		private bool _setIndex=false;
 
 
+		protected override Control.ControlCollection CreateControlsInstance()
+		{
+			return new TabControls(this);
+		}
+
+		/// <summary>
+		/// Mono moves the selection off a removed tab only after the tab is gone, and meanwhile
+		/// reads the old index past the last tab (focus moving to the tab control, ControlRemoved
+		/// handlers, paint). The selection leaves the tab first and comes back as on Windows:
+		/// index 0, then the page stack.
+		/// </summary>
+		private class TabControls : TabControl.ControlCollection
+		{
+			public TabControls(CloseButtonTabControl owner) : base(owner) {}
+
+			public override void Remove(Control value)
+			{
+				CloseButtonTabControl tab = (CloseButtonTabControl)Owner;
+				bool move = Contains(value) && (value==tab.SelectedTab || tab.SelectedIndex==tab.TabCount-1);
+				if (move)
+				{
+					tab._setIndex = true;
+					tab.SelectedIndex = -1;
+					tab._setIndex = false;
+				}
+				base.Remove(value);
+				if (move && tab.TabCount>0) tab.SelectedIndex = 0;
+			}
+		}
+
 		// Remember that a tab was removed
 		protected override void OnControlRemoved(ControlEventArgs e)
 		{
