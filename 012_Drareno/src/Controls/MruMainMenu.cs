@@ -200,9 +200,9 @@ namespace Drareno.Controls
 			if (Pages!=null)
 			{
 				MenuItem clickedMenuItem = (sender as MenuItem);
-				// The two page items take turns: the other one is filled and put in place of the
-				// clicked one, so the menu is rebuilt without changing the open item.
-				MenuItem submenu = clickedMenuItem==_itemPages1 ? _itemPages2 : _itemPages1;
+				// The clicked item itself is filled: Mono opens the drop-down of that item once this
+				// handler returns, so a list swapped into another item came up empty.
+				MenuItem submenu = clickedMenuItem;
 
 				// Items
 				int i = 0;
@@ -224,12 +224,6 @@ namespace Drareno.Controls
 					submenu.MenuItems.Add(item);
 					i++;
 				}
-
-				// swap menu
-				int pos = this.MenuItems.IndexOf(clickedMenuItem);
-				this.MenuItems.Remove(clickedMenuItem);
-				this.MenuItems.Add(pos, submenu);
-				clickedMenuItem.MenuItems.Clear();
 			}
 		}
 
