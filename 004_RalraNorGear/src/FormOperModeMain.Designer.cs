@@ -1323,11 +1323,13 @@ namespace RalraNor.Gear
 			// 
 			resources.ApplyResources(this.newToolStripMenuItem, "newToolStripMenuItem");
 			this.newToolStripMenuItem.Name = "newToolStripMenuItem";
+			this.newToolStripMenuItem.Click += new System.EventHandler(this.tsbNew_Click);
 			// 
 			// openToolStripMenuItem
 			// 
 			resources.ApplyResources(this.openToolStripMenuItem, "openToolStripMenuItem");
 			this.openToolStripMenuItem.Name = "openToolStripMenuItem";
+			this.openToolStripMenuItem.Click += new System.EventHandler(this.tsbOpen_Click);
 			// 
 			// saveToolStripMenuItem
 			// 
@@ -1365,11 +1367,13 @@ namespace RalraNor.Gear
 			// 
 			this.measureToolStripMenuItem1.Name = "measureToolStripMenuItem1";
 			resources.ApplyResources(this.measureToolStripMenuItem1, "measureToolStripMenuItem1");
+			this.measureToolStripMenuItem1.Click += new System.EventHandler(this.tsbMeasure_Click);
 			// 
 			// analyzeToolStripMenuItem
 			// 
 			this.analyzeToolStripMenuItem.Name = "analyzeToolStripMenuItem";
 			resources.ApplyResources(this.analyzeToolStripMenuItem, "analyzeToolStripMenuItem");
+			this.analyzeToolStripMenuItem.Click += new System.EventHandler(this.tsbEvaluate_Click);
 			// 
 			// toolStripMenuItem9
 			// 
@@ -1381,11 +1385,13 @@ namespace RalraNor.Gear
 			this.probeCalibrationToolStripMenuItem.Name = "probeCalibrationToolStripMenuItem";
 			resources.ApplyResources(this.probeCalibrationToolStripMenuItem, "probeCalibrationToolStripMenuItem");
 			this.probeCalibrationToolStripMenuItem.Tag = "";
+			this.probeCalibrationToolStripMenuItem.Click += new System.EventHandler(this.tsbProbe_Click);
 			// 
 			// alignmentCreationToolStripMenuItem
 			// 
 			this.alignmentCreationToolStripMenuItem.Name = "alignmentCreationToolStripMenuItem";
 			resources.ApplyResources(this.alignmentCreationToolStripMenuItem, "alignmentCreationToolStripMenuItem");
+			this.alignmentCreationToolStripMenuItem.Click += new System.EventHandler(this.tsbAlign_Click);
 			// 
 			// toolStripMenuItem3
 			// 
