@@ -82,7 +82,7 @@ namespace RalraNor.Gear
         public System.Windows.Forms.ComboBox cboPostfix1;
         public System.Windows.Forms.ComboBox cboPostfix2;
         public System.Windows.Forms.ComboBox cboPrinters;
-        private System.Windows.Forms.GroupBox grpPrinter;
+        public System.Windows.Forms.GroupBox grpPrinter;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TextBox textBox1;

@@ -514,6 +514,7 @@ namespace RalraNor.Gear
             settings.chkAllowOutputToFile.Checked = IsOptionTrue("AllowOutputToFile");
             settings.grpOutputFileOption.Enabled = settings.chkAllowOutputToFile.Checked;
             settings.chkAllowOutputToPrinter.Checked = IsOptionTrue("AllowOutputToPrinter");
+            settings.grpPrinter.Enabled = settings.chkAllowOutputToPrinter.Checked;
             settings.txtOutputPath.Text = regKeys["OutputPath"].ToString();
             settings.txtFixedFileName.Text = regKeys["FixedFileName"].ToString();
             int postfix = Convert.ToInt32(regKeys["FileNamePostfix1"]);
