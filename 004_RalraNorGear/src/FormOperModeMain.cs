@@ -758,7 +758,8 @@ namespace RalraNor.Gear
 
 		/// <summary>
 		/// Runs a step form that the main window built without showing it (operator mode) through
-		/// its OK button, the same path as in programmer mode.
+		/// its OK button, the same path as in programmer mode, then closes it once the step has
+		/// ended, as tsbEvaluate_Click leaves the main window, so the next step can run.
 		/// </summary>
 		private void RunStepForm(Form stepForm)
 		{
@@ -771,6 +772,13 @@ namespace RalraNor.Gear
 			{
 				InvokeOnClick(found[0], EventArgs.Empty);
 			}
+			// OK returns when its part program has run and the hits are read back; a bevel
+			// alignment learned by hand ends when its wizard is closed or left.
+			while (parent.frmAlignWizard != null && parent.frmAlignWizard.Visible)
+			{
+				Application.DoEvents();
+			}
+			parent.CloseAllOpenedForms();
 		}
 
 		private void tsbAlign_Click(object sender, System.EventArgs e)

@@ -23,7 +23,7 @@ namespace Tests.Gear
 
         // Under Mono's X11 driver two UI threads can take each other's window events, so Gear's windows run on the
         // thread of Drareno's windows, as one UI thread.
-        static void OnDrarenoThread(Action body)
+        internal static void OnDrarenoThread(Action body)
         {
             Form drareno = (Form)typeof(global::Drareno.Services.ServiceRegistry).Assembly.GetType("Drareno.RegEditor.RegEditor")
                 .GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -74,27 +74,13 @@ namespace Tests.Gear
         static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check)
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h019cy")).FullName;
-            File.WriteAllText(Path.Combine(dir, "cy.prb"), "");
-            File.WriteAllText(Path.Combine(dir, "cy.aln"), "");
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
             using (var main = new FormMain { isModGearOK = true })
             using (var answer = new Timer { Interval = 100 })
             {
-                main.bCreateLogFile = false;    // the log is opened when the window loads
-                main.gearType = GearType.CylinderGear;
-                main.cylinderGear = new CylGear("cy");
-                CYGBasicParam gear = main.cylinderGear.BasicParams;
-                gear.ToothNum = 12; gear.NormModule = 3; gear.PressAngle = 20; gear.FaceWidth = 30;
-                main.mesCylGear = new CYGMeasure(main.cylinderGear);
-                main.evaCylGear = new CYGAnalysis(main.mesCylGear);
-                CYGMeasFeature features = main.mesCylGear.measFeatures;
-                features.featPitch.MeasureNow = true; features.featPitch.MeasDiameter = 36; features.featPitch.MeasZCoord = -15;
-                features.featProfile.MeasureNow = features.featHelix.MeasureNow = features.featTipRoot.MeasureNow = false;
-                main.mesCylGear.measParams.AlignFileName = main.mesCylGear.measParams.AlignmentFile = Path.Combine(dir, "cy.aln");
+                TwelveTeeth(main, dir);
                 main.ShowMeasureForm();
                 FormCYGMeasure measure = main.frmCYGMeasure;
-                measure.txtCYGPrbFile.Text = Path.Combine(dir, "cy.prb");
-                measure.txtCYGProgramFile.Text = Path.Combine(dir, "cy.prg");
                 measure.chkAutoEval.Checked = autoEvaluate;
                 if (autoEvaluate)
                 {
@@ -110,6 +96,27 @@ namespace Tests.Gear
                     .Invoke(measure, new object[] { measure, EventArgs.Empty });
                 check(main);
             }
+        }
+
+        // The 12-tooth spur gear measured for pitch, with its probe, alignment and program files in dir.
+        internal static void TwelveTeeth(FormMain main, string dir)
+        {
+            File.WriteAllText(Path.Combine(dir, "cy.prb"), "");
+            File.WriteAllText(Path.Combine(dir, "cy.aln"), "");
+            main.bCreateLogFile = false;    // the log is opened when the window loads
+            main.gearType = GearType.CylinderGear;
+            main.cylinderGear = new CylGear("cy");
+            CYGBasicParam gear = main.cylinderGear.BasicParams;
+            gear.ToothNum = 12; gear.NormModule = 3; gear.PressAngle = 20; gear.FaceWidth = 30;
+            main.mesCylGear = new CYGMeasure(main.cylinderGear);
+            main.evaCylGear = new CYGAnalysis(main.mesCylGear);
+            CYGMeasFeature features = main.mesCylGear.measFeatures;
+            features.featPitch.MeasureNow = true; features.featPitch.MeasDiameter = 36; features.featPitch.MeasZCoord = -15;
+            features.featProfile.MeasureNow = features.featHelix.MeasureNow = features.featTipRoot.MeasureNow = false;
+            CYGMeasParams files = main.mesCylGear.measParams;
+            files.AlignFileName = files.AlignmentFile = Path.Combine(dir, "cy.aln");
+            files.ProbeFile = Path.Combine(dir, "cy.prb");
+            files.PartProgramFile = Path.Combine(dir, "cy.prg");
         }
 
         static void OpenJobForms()
@@ -191,7 +198,7 @@ namespace Tests.Gear
 
         // Answers the modal dialogs of the run as a user would: the start-up Open dialog is cancelled, a question
         // gets its first button (Yes/OK).
-        static void AnswerDialog(FormMain main)
+        internal static void AnswerDialog(FormMain main)
         {
             Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
             if (dialog == null)
