@@ -106,7 +106,8 @@ namespace Tests.Drareno.Core
         }
 
         // D3: a message logged through ILogService is written by File > Export to Xml and shown
-        // again by File > Import from Xml in an offline view.
+        // again by File > Import from Xml in an offline view, which Save and Load Profile keep
+        // holding the file's messages only.
         [Fact]
         public void LoggedMessageIsExportedAndImportedBack()
         {
@@ -122,10 +123,15 @@ namespace Tests.Drareno.Core
 
                 view.Invoke(new MethodInvoker(() => MenuWithFileDialog(view, "Import from Xml...", file)));
                 TabControl tab = (TabControl)view.Invoke(new Func<TabControl>(() => Descendants(view).OfType<TabControl>().First()));
-                ListView imported = (ListView)view.Invoke(new Func<ListView>(() => Descendants(tab.SelectedTab).OfType<ListView>().First()));
                 Assert.Equal(Path.GetFileName(file), (string)view.Invoke(new Func<string>(() => tab.SelectedTab.Text)));
-                Assert.Contains(text, (string)view.Invoke(new Func<string>(() =>
-                    string.Join("\n", imported.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(s => s.Text)))));
+                Func<string> shown = () => (string)view.Invoke(new Func<string>(() => string.Join("\n", Descendants(tab.SelectedTab).OfType<ListView>().First().Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(s => s.Text))));
+                Assert.Contains(text, shown());
+
+                log.LogInfo(this, "Probe", "after export " + text);
+                ((ServiceViewBase)view).StoreProperties();
+                ((ServiceViewBase)view).RestoreProperties();
+                Assert.Contains(text, shown());
+                Assert.DoesNotContain("after export", shown());
             }
             finally
             {

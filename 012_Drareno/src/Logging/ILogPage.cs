@@ -4,14 +4,14 @@ namespace Drareno.Logging
 {
 	/// <summary>
 	/// Whether a log list page follows new messages (Online), holds them back (Paused), shows an
-	/// imported file (Offline) or a fixed list (Static).
+	/// imported file (Offline, also named Static).
 	/// </summary>
 	internal enum LStatus
 	{
 		Online,
 		Paused,
 		Offline,
-		Static
+		Static = Offline
 	}
 
 	/// <summary>
