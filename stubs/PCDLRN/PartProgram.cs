@@ -50,6 +50,26 @@ namespace PCDLRN
 
         public void CloseAll() { list.Clear(); }
 
+        /// <summary>
+        /// The path as PC-DMIS finds it on Windows, where names ignore case: each part of it is matched
+        /// against the existing folders and files ignoring case; a part that does not exist keeps its name.
+        /// </summary>
+        internal static string OnDisk(string path)
+        {
+            if (string.IsNullOrEmpty(path))
+                return path;
+            string[] parts = path.Split('/', '\\');
+            string found = parts[0].Length == 0 ? "/" : parts[0];
+            for (int n = 1; n < parts.Length; n++)
+            {
+                string next = Path.Combine(found, parts[n]), name = parts[n];
+                if (name.Length > 0 && !File.Exists(next) && !Directory.Exists(next) && Directory.Exists(found))
+                    next = Array.Find(Directory.GetFileSystemEntries(found), e => string.Equals(Path.GetFileName(e), name, StringComparison.OrdinalIgnoreCase)) ?? next;
+                found = next;
+            }
+            return found;
+        }
+
         internal void Remove(PartProgram program) { list.Remove(program); }
     }
 
@@ -71,7 +91,7 @@ namespace PCDLRN
         internal PartProgram(PartPrograms parent, string fileName, UNITTYPE units, string probeFileName)
         {
             Parent = parent;
-            this.fileName = fileName;
+            this.fileName = PartPrograms.OnDisk(fileName);
             Units = units;
             Commands = new Commands(this);
             Probes = new Probes(probeFileName);
@@ -209,7 +229,7 @@ namespace PCDLRN
             string folder = Parent.Parent.GetRegistryString("Option", "RecallAlignUserSearchDirectory", "").TrimEnd('\\', '/');
             if (folder.Length == 0)
                 folder = Path.GetDirectoryName(Path.GetFullPath(fileName));
-            File.WriteAllText(Path.Combine(folder, file), "ALIGNMENT " + data.Align.ExternalID + Environment.NewLine);
+            File.WriteAllText(PartPrograms.OnDisk(Path.Combine(folder, file)), "ALIGNMENT " + data.Align.ExternalID + Environment.NewLine);
         }
 
         /// <summary>Writes the command list as text (ID, type and fields).</summary>

@@ -73,7 +73,7 @@ namespace Tests.Gear
         // A 12-tooth spur gear measured for pitch through its measure window's OK, the message boxes answered.
         static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check)
         {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h019cy")).FullName;
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "H019 Gear Data")).FullName;
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
             using (var main = new FormMain { isModGearOK = true })
             using (var answer = new Timer { Interval = 100 })
