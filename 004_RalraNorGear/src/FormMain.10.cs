@@ -495,7 +495,8 @@ namespace RalraNor.Gear
             }
             // set two parameters value for FormDataViewer form.
             FormDataViewer frmDataViewer = new FormDataViewer(this);
-            if (gearType == GearType.CylinderGear)
+            // Vision and portable gears keep their hits in the cylindrical measurement too.
+            if (gearType == GearType.CylinderGear || gearType == GearType.VisionGear || gearType == GearType.PortableGear)
             {
                 // TypeOfGear 0 is cylinder and 1 is bevel. The first argument of DisplayData uses
                 // the same codes.

@@ -70,6 +70,28 @@ namespace Tests.Gear
             main.svrBevelReport.DeleteAllPages();
         }));
 
+        // Measure > Data viewer lists a vision gear's pitch hits, which it keeps in its cylindrical measurement.
+        [Fact]
+        public void DataViewerListsThePitchHitsOfAVisionGear() => OnDrarenoThread(() =>
+        {
+            using (var main = new FormMain { isModVisionGearOK = true })
+            {
+                main.bCreateLogFile = false;
+                main.gearType = GearType.VisionGear;
+                main.isFileOpened = true;
+                main.cylinderGear = new CylGear("vs");
+                main.mesCylGear = new CYGMeasure(main.cylinderGear);
+                CYGPitch pitch = main.mesCylGear.measFeatures.featPitch;
+                pitch.RightPoints.Add(new DrarenoBevelPoint(17.8083, 2.6198, -15, 0, -1, 0, 0));
+                pitch.LeftPoints.Add(new DrarenoBevelPoint(17.8083, -2.6198, -15, 0, 1, 0, 0));
+                typeof(FormMain).GetMethod("dataViewerToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(main, new object[] { main, EventArgs.Empty });
+                FormDataViewer viewer = main.OwnedForms.OfType<FormDataViewer>().Single();
+                Assert.Equal(new[] { "2.6198", "-2.6198" }, viewer.listViewFeatData.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                viewer.Close();
+            }
+        });
+
         // A 12-tooth spur gear measured for pitch through its measure window's OK, the message boxes answered.
         static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check)
         {
