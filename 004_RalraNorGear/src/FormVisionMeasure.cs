@@ -167,15 +167,16 @@ namespace RalraNor.Gear
 
         /// <summary>
         /// Nominal flank points of tooth index n (0-based): the clocking points of the alignment
-        /// (FormCYGAlign.ClockingPoint) turned by n pitches. side 0 is the left, 1 the right
-        /// flank; the result holds x, y, z, i, j, k.
+        /// (FormCYGAlign.ClockingPoint) turned by n pitches clockwise, as the cylindrical measuring
+        /// program takes the teeth. side 0 is the left flank (on +Y, as the cylindrical program's
+        /// TFL0PNT; ClockingPoint's side 1), 1 the right; the result holds x, y, z, i, j, k.
         /// </summary>
         private double[] NominalFlankPoint(int n, int side)
         {
             FormMain main = (FormMain)MdiParent;
             CYGBasicParam param = main.cylinderGear.BasicParams;
-            double[] p = FormCYGAlign.ClockingPoint(param, main.mesCylGear.measFeatures.featPitch, side);
-            double turn = 2.0 * Math.PI * n / param.ToothNum;
+            double[] p = FormCYGAlign.ClockingPoint(param, main.mesCylGear.measFeatures.featPitch, 1 - side);
+            double turn = -2.0 * Math.PI * n / param.ToothNum;
             double c = Math.Cos(turn), s = Math.Sin(turn);
             return new double[] { p[0] * c - p[1] * s, p[0] * s + p[1] * c, p[2], p[3] * c - p[4] * s, p[3] * s + p[4] * c, 0.0 };
         }

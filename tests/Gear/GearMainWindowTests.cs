@@ -70,6 +70,18 @@ namespace Tests.Gear
             main.svrBevelReport.DeleteAllPages();
         }));
 
+        // A vision gear's measure window takes the teeth as the cylindrical program does: tooth 2 is tooth 1 turned one
+        // pitch clockwise (they went the other way, and a nominal gear's pitch report showed errors of whole pitches).
+        [Fact]
+        public void MeasuringAVisionGearTakesTheTeethInTheCylindricalOrder() => OnDrarenoThread(() => MeasureTwelveTeeth(false, main =>
+        {
+            CYGPitch pitch = main.mesCylGear.measFeatures.featPitch;
+            var first = (DrarenoBevelPoint)pitch.LeftPoints[0];
+            var second = (DrarenoBevelPoint)pitch.LeftPoints[1];
+            Assert.Equal(first.X * Math.Cos(-Math.PI / 6) - first.Y * Math.Sin(-Math.PI / 6), second.X, 6);
+            Assert.Equal(first.X * Math.Sin(-Math.PI / 6) + first.Y * Math.Cos(-Math.PI / 6), second.Y, 6);
+        }, GearType.VisionGear));
+
         // Measure > Data viewer lists a vision gear's pitch hits, which it keeps in its cylindrical measurement.
         [Fact]
         public void DataViewerListsThePitchHitsOfAVisionGear() => OnDrarenoThread(() =>
@@ -93,17 +105,19 @@ namespace Tests.Gear
         });
 
         // A 12-tooth spur gear measured for pitch through its measure window's OK, the message boxes answered.
-        static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check)
+        static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check, GearType type = GearType.CylinderGear)
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "H019 Gear Data")).FullName;
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
-            using (var main = new FormMain { isModGearOK = true })
+            using (var main = new FormMain { isModGearOK = true, isModVisionGearOK = true })
             using (var answer = new Timer { Interval = 100 })
             {
                 TwelveTeeth(main, dir);
+                main.gearType = type;
                 main.ShowMeasureForm();
-                FormCYGMeasure measure = main.frmCYGMeasure;
-                measure.chkAutoEval.Checked = autoEvaluate;
+                bool vision = type == GearType.VisionGear;
+                Form measure = vision ? main.frmVisionMeasure : (Form)main.frmCYGMeasure;
+                (vision ? main.frmVisionMeasure.chkAutoEval : main.frmCYGMeasure.chkAutoEval).Checked = autoEvaluate;
                 if (autoEvaluate)
                 {
                     main.pathPlotServer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlotServer");
@@ -114,7 +128,7 @@ namespace Tests.Gear
                 answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible)
                     .SelectMany(f => WindowAnswers.Descendants(f)).OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
                 answer.Start();
-                typeof(FormCYGMeasure).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                measure.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(measure, new object[] { measure, EventArgs.Empty });
                 check(main);
             }
