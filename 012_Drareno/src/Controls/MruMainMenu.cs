@@ -20,7 +20,6 @@ namespace Drareno.Controls
 		private int _mruLength;
 
 		private MenuItem _itemPages1;
-		private MenuItem _itemPages2;
 		private int _menuLength;
 
 		public MruMainMenu()
@@ -43,10 +42,6 @@ namespace Drareno.Controls
 			_itemPages1.Popup += new EventHandler(OnPopupPages);
 			// The placeholder child keeps the item showing as a submenu so that Popup is raised.
 			_itemPages1.MenuItems.Add(new MenuItem());
-			_itemPages2 = new IconMenuItem();
-			_itemPages2.Select += new EventHandler(OnSelectPages);
-			_itemPages2.Popup += new EventHandler(OnPopupPages);
-			_itemPages2.MenuItems.Add(new MenuItem());
 		}
 
 		public MenuItem PagesItem
@@ -207,7 +202,6 @@ namespace Drareno.Controls
 				// Items
 				int i = 0;
 				submenu.MenuItems.Clear();
-				submenu.Text = clickedMenuItem.Text;
 				object selectedPage = SelectedPage;
 				foreach (object p in Pages)
 				{
