@@ -120,10 +120,7 @@ namespace Tests.Gear
                 (vision ? main.frmVisionMeasure.chkAutoEval : main.frmCYGMeasure.chkAutoEval).Checked = autoEvaluate;
                 if (autoEvaluate)
                 {
-                    main.pathPlotServer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlotServer");
-                    main.pathPlotSrvXmlFile = Path.Combine(main.pathPlotServer, "XmlFiles");
-                    main.StartPlotServer();
-                    main.svrBevelReport.DeleteAllPages();
+                    StartReports(main);
                 }
                 answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible)
                     .SelectMany(f => WindowAnswers.Descendants(f)).OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
@@ -132,6 +129,15 @@ namespace Tests.Gear
                     .Invoke(measure, new object[] { measure, EventArgs.Empty });
                 check(main);
             }
+        }
+
+        // Gear's report server (Drareno's plot service) started with no pages.
+        internal static void StartReports(FormMain main)
+        {
+            main.pathPlotServer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlotServer");
+            main.pathPlotSrvXmlFile = Path.Combine(main.pathPlotServer, "XmlFiles");
+            main.StartPlotServer();
+            main.svrBevelReport.DeleteAllPages();
         }
 
         // The 12-tooth spur gear measured for pitch, with its probe, alignment and program files in dir.

@@ -30,10 +30,7 @@ namespace Tests.Gear
                 container.Add(new GearShortcut("cy", file));
                 main.regKeys["LastContainerFile"] = Path.Combine(dir, "gears.ctn");
                 GearContainer.Serialize(container, Path.Combine(dir, "gears.ctn"));
-                main.pathPlotServer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlotServer");
-                main.pathPlotSrvXmlFile = Path.Combine(main.pathPlotServer, "XmlFiles");
-                main.StartPlotServer();
-                main.svrBevelReport.DeleteAllPages();
+                GearMainWindowTests.StartReports(main);
                 answer.Tick += (s, e) => GearMainWindowTests.AnswerDialog(main);    // Yes saves the measured gear
                 answer.Start();
                 FormOperModeMain oper = main.frmOperMain = new FormOperModeMain(main);    // as the main window's Load does
