@@ -411,7 +411,7 @@ namespace Drareno.Logging
       {
          set
          {
-            itemStatus.Enabled = value;
+            itemStatus.Enabled = _pageMenu.MenuItems[itemStatus.Index].Enabled = value;
          }
       }
 
