@@ -107,7 +107,7 @@ namespace Tests.Drareno.Core
 
         // D3: a message logged through ILogService is written by File > Export to Xml and shown
         // again by File > Import from Xml in an offline view, which Save and Load Profile keep
-        // holding the file's messages only.
+        // holding the file's messages only. A file that is not XML gives an empty offline view.
         [Fact]
         public void LoggedMessageIsExportedAndImportedBack()
         {
@@ -132,6 +132,11 @@ namespace Tests.Drareno.Core
                 ((ServiceViewBase)view).RestoreProperties();
                 Assert.Contains(text, shown());
                 Assert.DoesNotContain("after export", shown());
+
+                File.WriteAllText(file, "not xml");
+                view.Invoke(new MethodInvoker(() => MenuWithFileDialog(view, "Import from Xml...", file)));
+                Assert.Equal("", shown());
+                Assert.Contains("Status: Offline", (string)view.Invoke(new Func<string>(() => string.Join("|", Descendants(view).OfType<StatusBar>().SelectMany(b => b.Panels.Cast<StatusBarPanel>()).Select(p => p.Text)))));
             }
             finally
             {

@@ -205,7 +205,7 @@ namespace Drareno.Logging {
 				list = new ArrayList();
 			}
  
-			return list;
+			return list != null ? list : new ArrayList();
 		}
 
 
