@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -31,23 +32,10 @@ namespace Tests.Drareno.PageDesigner
         [Fact]
         public void ClosingTheOnlyDiagramThenOpeningOneShowsIt()
         {
-            string file = Data("page.xml");
-            CloseButtonTabControl tab = (CloseButtonTabControl)_view.Invoke(new Func<Control>(() =>
-            {
-                _view.ViewVisible = true;
-                return WindowAnswers.Descendants(_view).OfType<CloseButtonTabControl>().First();
-            }));
+            CloseButtonTabControl tab = ShowTabs();
             try
             {
-                Func<int> open = () =>
-                {
-                    _view.Invoke(new MethodInvoker(() => WindowAnswers.WithFileDialog(_view, file, File("Open...").PerformClick)));
-                    DateTime end = DateTime.Now.AddSeconds(30);
-                    while ((int)_view.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
-                        Thread.Sleep(100);
-                    return (int)_view.Invoke(new Func<int>(() => tab.TabCount));
-                };
-                Assert.Equal(1, open());
+                Assert.Equal(1, Open(tab));
                 _view.Invoke(new MethodInvoker(() =>
                 {
                     WindowAnswers.Descendants(tab.SelectedTab).First(c => c.CanFocus).Focus();
@@ -55,19 +43,60 @@ namespace Tests.Drareno.PageDesigner
                 }));
                 Assert.Equal(0, (int)_view.Invoke(new Func<int>(() => tab.TabCount)));
 
-                Assert.Equal(1, open());
+                Assert.Equal(1, Open(tab));
                 Assert.Equal("page.xml", (string)_view.Invoke(new Func<string>(() => tab.SelectedTab.Text)));
             }
             finally
             {
-                _view.Invoke(new MethodInvoker(() =>
-                {
-                    while (tab.TabCount > 0)
-                        File("Close...").PerformClick();
-                    _view.ViewVisible = false;
-                }));
+                CloseAll(tab);
             }
         }
+
+        // A click on the close button at the right of the tab strip closes the diagram as File > Close
+        // does; Mono gives the click to the tab control itself, not to its parent.
+        [Fact]
+        public void TheTabStripCloseButtonClosesTheDiagram()
+        {
+            CloseButtonTabControl tab = ShowTabs();
+            try
+            {
+                Assert.Equal(1, Open(tab));
+                _view.Invoke(new MethodInvoker(() =>
+                {
+                    MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                    IntPtr at = (IntPtr)(10 << 16 | tab.Width - 16);
+                    foreach (int msg in new[] { 0x200, 0x201, 0x202 })    // WM_MOUSEMOVE, WM_LBUTTONDOWN, WM_LBUTTONUP
+                        wndProc.Invoke(tab, new object[] { Message.Create(tab.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
+                }));
+                Assert.Equal(0, (int)_view.Invoke(new Func<int>(() => tab.TabCount)));
+            }
+            finally
+            {
+                CloseAll(tab);
+            }
+        }
+
+        private CloseButtonTabControl ShowTabs() => (CloseButtonTabControl)_view.Invoke(new Func<Control>(() =>
+        {
+            _view.ViewVisible = true;
+            return WindowAnswers.Descendants(_view).OfType<CloseButtonTabControl>().First();
+        }));
+
+        private int Open(CloseButtonTabControl tab)
+        {
+            _view.Invoke(new MethodInvoker(() => WindowAnswers.WithFileDialog(_view, Data("page.xml"), File("Open...").PerformClick)));
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while ((int)_view.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
+                Thread.Sleep(100);
+            return (int)_view.Invoke(new Func<int>(() => tab.TabCount));
+        }
+
+        private void CloseAll(CloseButtonTabControl tab) => _view.Invoke(new MethodInvoker(() =>
+        {
+            while (tab.TabCount > 0)
+                File("Close...").PerformClick();
+            _view.ViewVisible = false;
+        }));
 
         static string Data(string name, [CallerFilePath] string source = "") =>
             Path.Combine(Path.GetDirectoryName(source), "..", "Drareno.Pages", "data", name);

@@ -14,6 +14,10 @@ namespace Drareno.Controls
 		public CloseButtonTabControl()
 		{
 			SelectedIndex = -1;
+			// Mono gives every click on the strip to the tab control itself, not to its parent.
+			MouseMove += new MouseEventHandler(OnMouseMove);
+			MouseDown += new MouseEventHandler(OnMouseDown);
+			MouseUp += new MouseEventHandler(OnMouseUp);
 		}
 		protected override void Dispose( bool disposing )
 		{
@@ -184,7 +188,7 @@ namespace Drareno.Controls
 
 		private void OnMouseMove(object sender, MouseEventArgs e)
 		{
-			Point p = _parent.PointToScreen(new Point(e.X, e.Y));
+			Point p = ((Control)sender).PointToScreen(new Point(e.X, e.Y));
 			p = this.PointToClient(p);
 
 			// Close button area, 24 pixels from the right edge and 3 from the top; the same area
@@ -243,7 +247,7 @@ namespace Drareno.Controls
 
 					// border
 					Border3DStyle bstyle = _mouseDown ? Border3DStyle.Sunken : Border3DStyle.Flat;
-					ControlPaint.DrawBorder3D(g, x-2, y-2, 17, 17, bstyle);
+					ControlPaint.DrawBorder3D(g, -2, -2, 17, 17, bstyle);
 
 					// draw X
 					using (Pen p = new Pen(this.ForeColor))
