@@ -386,6 +386,8 @@ namespace Drareno.PrintViewer.View
 
 				if (exists)
 				{
+					// The fit reads the page, which the report's background layout makes.
+					rep.WaitForLayout();
 					this.ScaleToFit(this.ScaleMode);
 				}
 
