@@ -693,7 +693,7 @@ namespace RalraNor.Gear
 			double[,] TolM5D8 = new double[5, 12] {
 				{ 3.0, 4.0, 6.0, 8.0, 12.0, 16.0, 22.0, 32.0, 45.0, 71.0, 110.0, 180.0},
 				{ 4.0, 5.0, 7.0, 10.0, 16.0, 20.0, 28.0, 40.0, 56.0, 90.0, 140.0, 220.0},
-				{ 12.0, 16.0, 22.0, 32.0, 45.0, 63.0, 90.0, 125.0, 80.0, 280.0, 450.0, 710.0},
+				{ 12.0, 16.0, 22.0, 32.0, 45.0, 63.0, 90.0, 125.0, 180.0, 280.0, 450.0, 710.0},
 				{ 8.0, 12.0, 16.0, 25.0, 32.0, 45.0, 71.0, 90.0, 140.0, 180.0, 280.0, 360.0},
 				{ 7.0, 10.0, 14.0, 20.0, 28.0, 40.0, 56.0, 80.0, 110.0, 180.0, 280.0, 450.0}};
 			double[,] TolM5D9 = new double[5, 12] {
@@ -1149,7 +1149,7 @@ namespace RalraNor.Gear
 								{
 									if (QorT == "T")
 									{
-										if ((QNum < 8) || (QNum > 15) || (VirtZ < 6.0) || (VirtZ > MaxZ) || (Module < 1.25) || (Module > 50.0))
+										if ((QNum < 6) || (QNum > 15) || (VirtZ < 6.0) || (VirtZ > MaxZ) || (Module < 1.25) || (Module > 50.0))
 										{
 											TolVal = 0.0;
 											return;
@@ -1167,8 +1167,8 @@ namespace RalraNor.Gear
 										Poly = Deviat / (7.289 * Math.Pow(VirtZ, 0.177) * Math.Pow(Module, 0.401));
 										QCalc = 8.0 - Math.Log(Poly)/Math.Log(1.42);
 										QNum = Math.Min(15, (int) QCalc);
-										// The "Q" result is clamped to 6..15 here, while "T"
-										// accepts only 8..15.
+										// The "Q" result is clamped to 6..15 here, the same
+										// range that "T" accepts.
 										QNum = Math.Max(6, QNum);
 									}
 								}
@@ -1272,7 +1272,7 @@ namespace RalraNor.Gear
 									if (QorT == "T")
 									{
 										if ((VirtZ < 6.0) || (VirtZ > MaxZ) || (Pitch < 0.5) ||
-											((Pitch > 8.0) && (QNum <= 5)) || ((Pitch > 20.0) && (QNum >= 6)))
+											((Pitch > 8.0) && (QNum <= 5)) || ((Pitch > 20.0) && (QNum <= 6)))
 										{
 											TolVal = 0.0;
 											return;

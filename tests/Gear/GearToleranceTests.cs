@@ -22,5 +22,28 @@ namespace Tests.Gear
             Assert.Equal(new double[] { 17, 53, 43, 22, 17, 14, 24, 17, 17 },
                 new[] { "fp", "Fp", "Fr", "FA", "ffA", "fHA", "FB", "ffB", "fHB" }.Select(tol));
         }
+
+        // The ISO 1328 table for module 10-16 mm and diameter 1600-2500 mm: Fp of grade 9 lies
+        // between grade 8 (125 µm) and grade 10 (280 µm).
+        [Fact]
+        public void IsoTableFpOfGrade9()
+        {
+            int grade = 9;
+            double value = 0;
+            GearMath.GearTols(1, "T", "Fp", ref grade, ref value, 0, 12, 0, 2000, 30, 500, 1, 0, 0, 0, 2);
+            Assert.Equal(180, value);
+        }
+
+        // AGMA tolerance mode gives a value for the grades that grade mode reports: metric fp of
+        // grade 7 (z 30, m 3) and English Fr of grade 7 at diametral pitch 24.
+        [Fact]
+        public void AgmaToleranceOfGrade7()
+        {
+            int grade = 7;
+            double fp = 0, fr = 0;
+            GearMath.GearTols(0, "T", "fp", ref grade, ref fp, 0, 3, 0, 90, 30, 30, 1, 0, 0, 0, 2);
+            GearMath.GearTols(0, "T", "Fr", ref grade, ref fr, 0, 24, 0, 90, 30, 30, 0, 0, 0, 0, 2);
+            Assert.Equal(new double[] { 30, 19 }, new[] { fp, fr });
+        }
     }
 }
