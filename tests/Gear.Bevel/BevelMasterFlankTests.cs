@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Threading;
 using RalraNor.Gear.SpiralBevelGear.DrarenoServer;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using Xunit;
@@ -34,6 +38,44 @@ namespace Tests.Gear.Bevel
             Assert.Equal(45 + 10 * 0.75, Math.Sqrt(p.X * p.X + p.Y * p.Y), 6);
             Assert.Equal(-4 + 8 * 0.75, p.Z, 6);
             Assert.Equal(-3 - 72, Math.Atan2(tooth3.ConcavePoints[0, 0].Y, tooth3.ConcavePoints[0, 0].X) * 180 / Math.PI, 6);
+        }
+
+        // A Gleason file with a 3 x 2 grid per flank (not the default 9 x 5) is imported, exported
+        // and imported again under a culture with a decimal comma: the same grid comes back.
+        [Fact]
+        public void ImportedGridExportsAndImportsBackUnderACommaCulture()
+        {
+            string source = Path.GetTempFileName(), export = Path.GetTempFileName();
+            var lines = new List<string>();
+            foreach (string flank in new[] { "CONVEX", "CONCAVE" })
+            {
+                lines.Add("*** GEAR " + flank + " ***");
+                lines.Add("* NUMBER COLUMNS: ! 3             NUMBER LINES: ! 2                *");
+                lines.Add("*==================================================================*");
+                for (int j = 1; j <= 3; j++)
+                    for (int i = 1; i <= 2; i++)
+                        lines.Add(" " + j + "  " + i + "    " + j + ".250000    " + i + ".500000  -1.125000  0.6000  0.8000  0.0000");
+            }
+            File.WriteAllLines(source, lines);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var master = new MasterFlank();
+                master.ImportGleasonData(source);
+                Assert.True(master.ExportGleasonData(export, new BevelGear("test").BasicParams));
+                master.ImportGleasonData(export);
+
+                Assert.Equal(new[] { 3, 2 }, new[] { master.NominalPointsMatrix.CC_Rows, master.NominalPointsMatrix.CC_Columns });
+                DrarenoBevelPoint p = master.NominalPointsMatrix.ConcavePoints[2, 1];
+                Assert.Equal(new[] { 3.25, 2.5, -1.125, 0.6, 0.8, 0 }, new[] { p.X, p.Y, p.Z, p.I, p.J, p.K });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(source);
+                File.Delete(export);
+            }
         }
     }
 }

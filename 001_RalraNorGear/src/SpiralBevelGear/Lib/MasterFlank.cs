@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Globalization;
 namespace RalraNor.Gear.SpiralBevelGear.Lib
 {
 	[Serializable]
@@ -314,7 +315,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 				// The first placeholder after NUMBER COLUMNS holds the line count and the second
 				// the column count; ReadGearRowNCol reads tokens 4 and 8 back into Row and Col in
 				// the same order, so writing and reading stay consistent.
-				string strNumberColumnsRows = String.Format("* NUMBER COLUMNS: ! {0}             NUMBER LINES: ! {1}                *", this.ConvexLinesNum, this.ConvexColumnsNum);
+				string strNumberColumnsRows = String.Format("* NUMBER COLUMNS: ! {0}             NUMBER LINES: ! {1}                *", this.NominalPointsMatrix.CV_Rows, this.NominalPointsMatrix.CV_Columns);
 				string strInfoDateTime = String.Format("* DATE: {0}            TIME: {1}          UNITS: {2}    *", strDate, strTime, strUnit);
 
 				writer.WriteLine("********************************************************************");
@@ -341,7 +342,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 
 						// Row and column indices are written 1-based; ReadFlankData stores them as
 						// read, and fills the grid by line order rather than by these indices.
-						writer.WriteLine(" {0}  {1}    {2:F6}    {3:F6}  {4:F6}  {5:F4}  {6:F4}  {7:F4}", 
+						writer.WriteLine(String.Format(CultureInfo.InvariantCulture, " {0}  {1}    {2:F6}    {3:F6}  {4:F6}  {5:F4}  {6:F4}  {7:F4}", 
 						                 j + 1, 
 						                 i + 1, 
 						                 point.X, 
@@ -349,7 +350,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 						                 point.Z, 
 						                 point.I, 
 						                 point.J, 
-						                 point.K);
+						                 point.K));
 					}
 				}
 			}
@@ -366,7 +367,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 				string strTeeth = String.Format("* PART # :                        NUMBER OF TEETH % Z ! {0}         *", param.ToothNum);
 				string strGear = String.Format("* GEAR                           GEAR THEORETICAL {0}       *", strDate);
 				string strDifAngle = String.Format("* DIFF. ANG: % DEDI ! {0:F4}     REF. PT.: ! {1}               *", param.DifferenceAngle, strRefPoint);
-				string strNumberColumnsRows = String.Format("* NUMBER COLUMNS: ! {0}             NUMBER LINES: ! {1}                *", this.ConcaveLinesNum, this.ConcaveColumnsNum);
+				string strNumberColumnsRows = String.Format("* NUMBER COLUMNS: ! {0}             NUMBER LINES: ! {1}                *", this.NominalPointsMatrix.CC_Rows, this.NominalPointsMatrix.CC_Columns);
 				string strInfoDateTime = String.Format("* DATE: {0}            TIME: {1}          UNITS: {2}    *", strDate, strTime, strUnit);
 
 				writer.WriteLine("********************************************************************");
@@ -391,7 +392,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 						DrarenoBevelPoint point = new DrarenoBevelPoint();
 						point = this.NominalPointsMatrix.ConcavePoints[j, i];
 
-						writer.WriteLine(" {0}  {1}    {2:F6}    {3:F6}  {4:F6}  {5:F4}  {6:F4}  {7:F4}", 
+						writer.WriteLine(String.Format(CultureInfo.InvariantCulture, " {0}  {1}    {2:F6}    {3:F6}  {4:F6}  {5:F4}  {6:F4}  {7:F4}", 
 						                 j + 1, 
 						                 i + 1, 
 						                 point.X, 
@@ -399,7 +400,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 						                 point.Z, 
 						                 point.I, 
 						                 point.J, 
-						                 point.K);
+						                 point.K));
 					}
 				}
 			}
@@ -711,18 +712,18 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 								{
 									str = str.Trim();
 									// Commas also separate fields, so values must use '.'
-									// decimals; Convert uses the current culture when parsing.
+									// decimals; Convert parses with the invariant culture.
 									string[] sSpltLine = str.Split(new char[] {' ', ','});
 									string[] sSpltLine2 = this.DeleteSpace(sSpltLine);
 
 									item = Convert.ToInt32(sSpltLine2[0]);
 									index = Convert.ToInt32(sSpltLine2[1]);
-									x = Convert.ToDouble(sSpltLine2[2]);
-									y = Convert.ToDouble(sSpltLine2[3]);
-									z = Convert.ToDouble(sSpltLine2[4]);
-									i = Convert.ToDouble(sSpltLine2[5]);
-									j = Convert.ToDouble(sSpltLine2[6]);
-									k = Convert.ToDouble(sSpltLine2[7]);
+									x = Convert.ToDouble(sSpltLine2[2], CultureInfo.InvariantCulture);
+									y = Convert.ToDouble(sSpltLine2[3], CultureInfo.InvariantCulture);
+									z = Convert.ToDouble(sSpltLine2[4], CultureInfo.InvariantCulture);
+									i = Convert.ToDouble(sSpltLine2[5], CultureInfo.InvariantCulture);
+									j = Convert.ToDouble(sSpltLine2[6], CultureInfo.InvariantCulture);
+									k = Convert.ToDouble(sSpltLine2[7], CultureInfo.InvariantCulture);
 
 									flankPoints.Add(
 											new DrarenoBevelPoint(x, y, z, i, j, k, item, index, PointType.TouchPoint, mode, 0));
