@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using RalraNor.Gear.SpiralBevelGear.DrarenoServer;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using Xunit;
@@ -61,6 +62,21 @@ namespace Tests.Gear.Bevel
             new DrarenoBevel2PT2Align(cv, cc).DrarenoBevel2Angle(0, ref cvAngle, ref ccAngle, cv, cc, 3, 9, grid.ConvexPoints, grid.ConcavePoints);
             Assert.Equal(3, Angle(RalraNor.Gear.GearMath.RotatePoint(cv, -cvAngle)), 6);
             Assert.Equal(-3, Angle(RalraNor.Gear.GearMath.RotatePoint(cc, -ccAngle)), 6);
+        }
+
+        // Of two tips, the one that points exactly along the point's direction turned by half a
+        // pitch (20 teeth: 9 degrees) is taken, not one along X.
+        [Fact]
+        public void TipAlongThePointIsTaken()
+        {
+            var point = new DrarenoBevelPoint(2.8, 10, 0, 0, 0, 1);
+            DrarenoBevelPoint turned = RalraNor.Gear.GearMath.RotatePoint(point, 9);
+            var along = new ProbeTip("T1A0B0", turned.X, turned.Y, 0, 2);
+            var tips = new ArrayList { new ProbeTip(), along, new ProbeTip("T1A90B90", 1, 0, 0, 2) };
+
+            point.CalcBestTip(tips, 20, true);
+
+            Assert.Same(along, point.Tip);
         }
     }
 }

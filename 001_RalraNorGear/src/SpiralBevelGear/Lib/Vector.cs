@@ -89,7 +89,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 			double jjj = tempThis.J;
 			// Both vectors are unit length here, so the dot product is the cosine of the angle
 			// between them.
-			double temp = ii*iii+jj*jjj;
+			double temp = Math.Max(-1.0, Math.Min(1.0, ii*iii+jj*jjj));
 			double temp2 = Math.Acos(temp);
 			// The sign of the Z component of vec x this sets the turning direction. The result
 			// lies between -180 and 180 degrees.
