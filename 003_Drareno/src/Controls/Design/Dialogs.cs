@@ -131,10 +131,6 @@ namespace Drareno.Controls.Design {
 				items[i] = ((Wrapper) list.SelectedItems[i]).Item;
 			}
 			grid.SelectedObjects = items;
-			// With several items selected, assigning SelectedObject afterwards leaves the grid
-			// showing only the primary selected item.
-			object item = list.SelectedItem;
-			grid.SelectedObject = item != null ? ((Wrapper) item).Item : null;
 		}
 
 		/// <summary>
