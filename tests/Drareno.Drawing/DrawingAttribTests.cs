@@ -72,5 +72,20 @@ namespace Tests.Drareno.Drawing
             Assert.Equal("Frame$_", r.AliasKey);
             Assert.Equal("Gear 12", ((StringRef)r.AliasValue).Text);
         }
+
+        // A colour added through the table's entry list under a new key leaves the colour at key 0.
+        [Fact]
+        public void ColorTableEntryAddedUnderNewKeyKeepsKeyZero()
+        {
+            ColorTable table = new ColorTable();
+            table.Add(0, System.Drawing.Color.Blue);
+            ColorTable.Entry entry = new ColorTable.Entry();
+            entry.Key = 5;
+            entry.Value = System.Drawing.Color.Red;
+            table.Entries.Add(entry);
+
+            Assert.True(table.Contains(0));
+            Assert.True(table.Contains(5));
+        }
     }
 }

@@ -303,7 +303,8 @@ namespace Drareno.Drawing {
             public Entry()
             {
                 // A new entry starts at key 0, transparent.
-                _origKey = _key = 0;
+                _key = 0;
+                _origKey = double.NaN;
                 _val = Color.Transparent;
             }
 
@@ -371,7 +372,7 @@ namespace Drareno.Drawing {
                 // The entry is removed under the key it was created with, then added under its
                 // current key, so a changed key moves it rather than duplicating it. A non-Entry
                 // argument gives a null and throws.
-                _table.Remove(ent.OriginalKey);
+                if (!double.IsNaN(ent.OriginalKey)) _table.Remove(ent.OriginalKey);
                 _table.Add(ent.Key, ent.Value);
                 return base.Add(obj);
             }
