@@ -64,10 +64,10 @@ namespace Drareno.Drawing.Design {
 			Services.Design.IDialogService service = Util.DialogServiceLocator.ActiveDialogService;
 			if (service != null) {
 			    
-                // Kept so the result can be written back when the dialog closes, because EditValue
-                // returns before that. A second edit before closing replaces it.
-                _context = context;
+                // Kept per dialog so the result can be written back when the dialog closes, because EditValue
+                // returns before that.
                 Services.Design.IDialog d = ((Services.Design.IDialogViewer)service).ShowDialog(DialogPanelType, DialogPanelTitle, value);
+                _contexts[d] = context;
 				d.Closed += new Services.Design.DialogEventHandler(OnDialogClosed);
                 
 			}
@@ -83,14 +83,15 @@ namespace Drareno.Drawing.Design {
             return value;
         }
         private void OnDialogClosed(object source, DialogResult result) {
+            ITypeDescriptorContext context = (ITypeDescriptorContext)_contexts[source];
+            _contexts.Remove(source);
             if (result == DialogResult.OK) {
                 // Written through the property descriptor, because EditValue has already returned
                 // the old value.
-                _context.PropertyDescriptor.SetValue(_context.Instance, ((Services.Design.IDialog)source).Subject);
+                context.PropertyDescriptor.SetValue(context.Instance, ((Services.Design.IDialog)source).Subject);
             }
-            _context = null;
         }
-        private ITypeDescriptorContext _context;
+        private readonly Hashtable _contexts = new Hashtable();
         protected abstract Drareno.Controls.Design.DialogBase  GetDialog(object value);
         protected abstract object Result { get; }
 
