@@ -161,7 +161,7 @@ namespace Drareno.Drawing {
 				// Clear.
 				_parent = dc.Parent;
 				foreach (DictionaryEntry item in dc._table) {
-					if (!(item.Value is Evaluator)) _table.Add(item.Key, item.Value);
+					if (!(item.Value is Evaluator) && !_table.Contains(item.Key)) _table.Add(item.Key, item.Value);
 				}
 			}
 		}
