@@ -53,9 +53,9 @@ namespace Tests.Drareno.Drawing
                 new AliasEntry("B", new StringRef("1,5")) });
             AliasUtil.EvaluateAliases(page, typeof(ExprAttrib), null);
 
-            Assert.Equal("-3.0", expr.FormatText(null));
+            Assert.Equal("-3", expr.FormatText(null));
             expr.Text = "%e = %v";
-            Assert.Equal("(Ele$A + %(B)) / 4 - B * 2^2 = -3.0", expr.FormatText(null));
+            Assert.Equal("(Ele$A + %(B)) / 4 - B * 2^2 = -3", expr.FormatText(null));
         }
 
         // A report value kept in XML comes back under its id and key (the id was read into the
@@ -86,6 +86,16 @@ namespace Tests.Drareno.Drawing
 
             Assert.True(table.Contains(0));
             Assert.True(table.Contains(5));
+        }
+
+        // Fortran style writes an exact power of ten as the power alone.
+        [Fact]
+        public void FortranStyleWritesPowerOfTen()
+        {
+            NumberAttrib num = new NumberAttrib { AliasKey = "N" };
+            AliasUtil.InsertAliases(new AliasPage(num), new[] { new AliasEntry("N", new NumberRef("", 100, "ft")) });
+
+            Assert.Equal("10**2", num.FormatText(null));
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Drareno.Drawing {
 			else {
 				if (digits == int.MinValue || digits == NumberFormat.UnusedFractDigits)
 					digits = -3;
-				bool trimZero = digits < 0;
+				bool trimZero = digits >= 0;
 				digits = Math.Abs(digits);
 
 				string result = "";
@@ -144,7 +144,8 @@ namespace Drareno.Drawing {
 						str.Append('*');
 					}
 				} else {
-					str.Append("1");
+					if (expo == 0)
+						str.Append("1");
 				}
 				if (expo > 0) {
 					str.Append("10");
