@@ -264,7 +264,7 @@ namespace Drareno.Drawing {
 						p1.EndCap         == p2.EndCap           &&
 						p1.StartCap       == p2.StartCap         &&
 						p1.PenType        == p2.PenType          &&
-						p1.Transform      == p2.Transform;
+						p1.Transform.Equals(p2.Transform);
 				} catch(Exception) {
 					// If reading any property throws, the pens are compared by brush; if that
 					// throws too, they count as unequal.
