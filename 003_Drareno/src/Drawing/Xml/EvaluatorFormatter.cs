@@ -18,9 +18,9 @@ namespace Drareno.Drawing.Xml
 			node.AppendChild(elt);
 			DrawContext.Evaluator delegator = (DrawContext.Evaluator) obj;
 			// Only the method name and target type are written; a static delegate has a null
-			// Target and throws here.
+			// Target, so its declaring type is written instead.
 			elt.SetAttribute("Method", delegator.Method.Name);
-			elt.SetAttribute("Target", delegator.Target.GetType().FullName);
+			elt.SetAttribute("Target", (delegator.Target != null ? delegator.Target.GetType() : delegator.Method.DeclaringType).FullName);
 		}
 		/// <summary>parse hooking</summary>
 		public override Object Parse(XmlElement elt) {
