@@ -34,7 +34,7 @@ namespace Drareno.Drawing
 					str	= str.ToLower();
 					// Letter-code form applies only when every character is one of these letters,
 					// so "ab" sets IncludePlotAttribs and IncludeBrushes.
-					if(Regex.Match(str, @"^[abcdip]+$").Success)
+					if(Regex.Match(str, @"^[abcdipt]+$").Success)
 					{
 						foreach(char ch in str)
 						{
