@@ -49,6 +49,9 @@ namespace Drareno.Util {
 				// Services are checked in the order they were registered, and the first one
 				// holding focus wins. If no service has focus, or Registry was never set, no
 				// service is found.
+				if (_services == null) {
+					return null;
+				}
 				foreach (IDialogService service in _services) {
 					if (service.ContainsFocus) {
 						return service;
