@@ -492,9 +492,9 @@ namespace RalraNor.Gear
         }
 
         /// <summary>
-        /// Removes every command after the last one whose ID field equals FeatureID. It walks from
-        /// the end so the remaining 1-based indexes do not shift. If nothing matches, num stays 0
-        /// and every command is removed.
+        /// Removes the last command whose ID field equals FeatureID and every command after it. It
+        /// walks from the end so the remaining 1-based indexes do not shift. If nothing matches,
+        /// num stays 0 and nothing is removed.
         /// </summary>
         private void DeleteFeature(string FeatureID)
         {
@@ -507,7 +507,11 @@ namespace RalraNor.Gear
                     num = i;
                 }
             }
-            for (int j = this.cmdsPcdmis.Count; j > num; j--)
+            if (num == 0)
+            {
+                return;
+            }
+            for (int j = this.cmdsPcdmis.Count; j >= num; j--)
             {
                 this.cmdsPcdmis.Item(j).Remove();
             }
@@ -552,7 +556,7 @@ namespace RalraNor.Gear
 
             if (Type == 0)
             {
-                P0 = new DrarenoBevelPoint(Radius, 0, Z0, 0, 0, 1);
+                P0 = new DrarenoBevelPoint(Radius, 0, 0, 0, 0, 1);
                 P0 = GearMath.RotatePoint(P0, StartAng);
                 P1 = new DrarenoBevelPoint(pln.X + P0.X, pln.Y + P0.Y, pln.Z + P0.Z, 0, 0, 1);
                 NewHits.Add(P1);
@@ -697,17 +701,20 @@ namespace RalraNor.Gear
             this.CreateInitialProgram(partProgramName);
 
             // 2. Insert Basic Cone into the program
-            this.prtWrapper.frmMsg.lblMessage.Text = manager.GetString("CreateFaceRootConeProg");
-            this.prtWrapper.frmMsg.progressBarMsg.Maximum = 100;
-            this.prtWrapper.frmMsg.progressBarMsg.Minimum = 0;
-            this.prtWrapper.frmMsg.progressBarMsg.Value = 0;
-            this.prtWrapper.frmMsg.StopNow = false;
-            this.prtWrapper.frmMsg.Show(main);
+            this.Invoke((MethodInvoker)delegate
+            {
+                this.prtWrapper.frmMsg.lblMessage.Text = manager.GetString("CreateFaceRootConeProg");
+                this.prtWrapper.frmMsg.progressBarMsg.Maximum = 100;
+                this.prtWrapper.frmMsg.progressBarMsg.Minimum = 0;
+                this.prtWrapper.frmMsg.progressBarMsg.Value = 0;
+                this.prtWrapper.frmMsg.StopNow = false;
+                this.prtWrapper.frmMsg.Show(main);
+            });
 
             // The clearance passed to the cone command is the face/root clearance plus the probe
             // radius.
             this.InsertConeCommandIntoPartProgram();
-            this.prtWrapper.frmMsg.Hide();
+            this.Invoke((MethodInvoker)delegate { this.prtWrapper.frmMsg.Hide(); });
             // 3. Turn on Mark Character for all the Cone Hitting Commands
             this.prtWrapper.MarkAll();
 
@@ -845,9 +852,13 @@ namespace RalraNor.Gear
                         {
                             this.DeleteFeature(this.featZAxis.featureID);
                         }
-                        if ((this.stepWizard >= 1) && (this.stepWizard < (this.wizardArray.Count + 3)))
+                        if ((this.stepWizard >= 1) && (this.stepWizard < this.wizardArray.Count))
                         {
                             this.DeleteFeature(((FeatAlign)this.wizardArray[this.stepWizard]).featureID);
+                        }
+                        if ((this.stepWizard >= 1) && (this.stepWizard == this.wizardArray.Count))
+                        {
+                            this.DeleteFeature(((FeatAlign)this.wizardArray[this.stepWizard - 1]).featureID);
                         }
                         if (this.stepWizard == (this.wizardArray.Count + 3))
                         {
@@ -981,7 +992,7 @@ namespace RalraNor.Gear
                 double StartAng = Convert.ToDouble(this.txtStartAng.Text);
                 double EndAng = Convert.ToDouble(this.txtEndAng.Text);
                 this.NewHits = this.CalcHitPoints(0, TmpPlane, CirRad, HitNum, StartAng, EndAng, true);
-                this.prtWrapper.InsertPlaneCommand(HitNumber, FeatID, false);
+                PCmd = this.prtWrapper.InsertPlaneCommand(HitNumber, FeatID, false);
                 for (int i = 1; i <= HitNumber; i++)
                 {
                     P = (DrarenoBevelPoint)this.NewHits[i - 1];
@@ -1211,7 +1222,7 @@ namespace RalraNor.Gear
                         {
                             if (Command.Type != OBTYPE.FEAT_POINT)
                             {
-                                if (this.prtWrapper.partProgram.MessageBox("You should measure a " + ((FeatAlign)this.wizardArray[this.stepWizard]).Type.ToString() + ", " + manager.GetString("RemeasureFeat") + "MAN_PNT_1.", manager.GetString("Error"), ENUM_PCDMSG_TYPES.ENUM_ICON_RETRYCANCEL) == ENUM_PCDMSG_RETVALS.ENUM_RETRY)
+                                if (this.prtWrapper.partProgram.MessageBox("You should measure a " + "Point" + ", " + manager.GetString("RemeasureFeat") + "MAN_PNT_1.", manager.GetString("Error"), ENUM_PCDMSG_TYPES.ENUM_ICON_RETRYCANCEL) == ENUM_PCDMSG_RETVALS.ENUM_RETRY)
                                 {
                                     cmd.ID = "DELETE";
                                     this.isDeleted = true;
@@ -1237,7 +1248,7 @@ namespace RalraNor.Gear
                         {
                             if (Command.Type != OBTYPE.FEAT_POINT)
                             {
-                                if (this.prtWrapper.partProgram.MessageBox("You should measure a " + ((FeatAlign)this.wizardArray[this.stepWizard]).Type.ToString() + ", " + manager.GetString("RemeasureFeat") + "MAN_PNT_2.", manager.GetString("Error"), ENUM_PCDMSG_TYPES.ENUM_ICON_RETRYCANCEL) == ENUM_PCDMSG_RETVALS.ENUM_RETRY)
+                                if (this.prtWrapper.partProgram.MessageBox("You should measure a " + "Point" + ", " + manager.GetString("RemeasureFeat") + "MAN_PNT_2.", manager.GetString("Error"), ENUM_PCDMSG_TYPES.ENUM_ICON_RETRYCANCEL) == ENUM_PCDMSG_RETVALS.ENUM_RETRY)
                                 {
                                     cmd.ID = "DELETE";
                                     this.isDeleted = true;

@@ -96,6 +96,39 @@ namespace Tests.Gear
             }
         }
 
+        // The bevel alignment wizard's DCC re-measure of a plane puts its hits on the plane (Z came out twice the
+        // plane's Z, and the plane command was never found, so the button threw).
+        [Fact]
+        public void BevelAlignWizardRemeasuresAPlaneOnThePlane()
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                main.bCreateLogFile = false;
+                var gear = new BevelGear("bv");
+                main.bevelGears.Add(gear);
+                main.mesBevel = new Measure(gear);
+                main.mesBevel.measParams.AlignPartProgram = Path.Combine(Path.GetTempPath(), "bvalign.prg");
+                main.gearType = GearType.BevelGear;
+                Assert.True(main.LoadPcdmis());
+                var wizard = new FormBVGAlignWizard(main, FeatType.Plane);
+                wizard.arrayListWizard = new System.Collections.ArrayList { new FeatAlign("PLN1", FeatType.Plane) };
+                wizard.Show(main);
+                wizard.txtXVal.Text = wizard.txtYVal.Text = wizard.txtIVal.Text = wizard.txtJVal.Text = "0";
+                wizard.txtKVal.Text = "1";
+                wizard.txtZVal.Text = "-20";
+                wizard.txtHitNum.Text = "3";
+                wizard.txtStartAng.Text = "0";
+                wizard.txtEndAng.Text = "360";
+                typeof(FormBVGAlignWizard).GetMethod("btnReMeasureDCC_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+                PCDLRN.Commands commands = wizard.ActivePartProgram.Commands;
+                string[] z = Enumerable.Range(1, commands.Count).Select(i => commands.Item(i))
+                    .Where(c => c.Type == PCDLRN.OBTYPE.HIT).Select(c => c.GetText(PCDLRN.ENUM_FIELD_TYPES.ENUM_FIELD_Z, 0)).ToArray();
+                Assert.Equal(new[] { "-20", "-20", "-20" }, z);
+                wizard.Dispose();
+            }
+        }
+
         // G5: the define dialog's tooth lists: n teeth spread from tooth 1, ranges expanded, sorted
         // without repeats, and written back as ranges.
         [Fact]
