@@ -478,11 +478,11 @@ namespace RalraNor.Gear
 			SetCurrentWindowState();
 			DisableWindowItems();
 			// If the measuring software cannot be loaded, the controls are re-enabled and the
-			// window is left hidden when it was not maximized, because the Show call below is
-			// skipped.
+			// window is shown again before returning.
 			if (!LoadPcdmis())
 			{
 				EnableWindowItems();
+				Show();
 				return;
 			}
 			// The search folders are written after the software is loaded because the registry
@@ -528,7 +528,7 @@ namespace RalraNor.Gear
 		private void txtMeasParams_TextChanged(object sender, EventArgs e)
 		{
 			TextBox textBox = (TextBox)sender;
-			textBox.Text = textBox.Text.Trim();
+			textBox.Text = textBox.Text.TrimStart();
 			if (textBox.Text.Length != 0 && textBox.Text != "")
 			{
 				textBox.BackColor = Color.White;
