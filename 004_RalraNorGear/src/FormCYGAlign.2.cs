@@ -348,9 +348,9 @@ namespace RalraNor.Gear
 					cmd.SetExpression("DCCPNT2.TK", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UV3, 0);
 					cmd.SetExpression("DCCPNT2.TK", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UA3, 0);
 
-					// This midpoint is built from the raw DCCPNT hits, not from the corrected TF_R
-					// and TF_L features.
-					prtWrapper.InsertConstMidPnt("DCCMIDP2", "DCCPNT1", "DCCPNT2");
+					// This midpoint is built from the corrected TF_R and TF_L features, not from
+					// the raw DCCPNT hits.
+					prtWrapper.InsertConstMidPnt("DCCMIDP2", "TF_R", "TF_L");
 
 					prtWrapper.InsertStartAlign("DCCALIGN", string.Empty);
 					// Create Align to Features
