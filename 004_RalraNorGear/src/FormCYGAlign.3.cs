@@ -374,9 +374,9 @@ namespace RalraNor.Gear
 						cmd.SetExpression("DCCPNT2.TK", ENUM_FIELD_TYPES.FieldICompZ, 0);
 						cmd.SetExpression("DCCPNT2.TK", ENUM_FIELD_TYPES.FieldCompZ, 0);
 
-						// This midpoint is taken from the raw measured points DCCPNT1 and DCCPNT2,
-						// not from the TF_R and TF_L points built just above.
-						prtWrapper.InsertConstMidPnt("DCCMIDP2", "DCCPNT1", "DCCPNT2");
+						// This midpoint is taken from the TF_R and TF_L points built just above,
+						// not from the raw measured points DCCPNT1 and DCCPNT2.
+						prtWrapper.InsertConstMidPnt("DCCMIDP2", "TF_R", "TF_L");
 						prtWrapper.InsertStartAlign("DCCALIGN", string.Empty);
 						prtWrapper.InsertLevelAlign("DCCCYL", ENUM_AXIS_TYPE.X_AXIS);
 						prtWrapper.InsertRotateCircleAlign("DCCCYL", "DCCMIDP2", ENUM_AXIS_TYPE.Y_AXIS, ENUM_AXIS_TYPE.X_AXIS);
