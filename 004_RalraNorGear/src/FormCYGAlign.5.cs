@@ -233,8 +233,7 @@ namespace RalraNor.Gear
             }
             else
             {
-                // Index 3 matches no case here, so the DCC and shaft groups keep their current
-                // visibility. cboGearType_SelectedIndexChanged treats 3 like 2.
+                // Index 3 is handled like 2, as cboGearType_SelectedIndexChanged does.
                 switch (cboGearType.SelectedIndex)
                 {
                     case 0:
@@ -248,6 +247,7 @@ namespace RalraNor.Gear
                         grpShaft.Visible = false;
                         break;
                     case 2:
+                    case 3:
                         //cylinder
                         grpFeatDefDCC.Visible = false;
                         grpShaft.Visible = true;
