@@ -80,8 +80,8 @@ namespace RalraNor.Gear
             double value = 0;
             string strVal;
             strVal = this.txtCYGTipDiam.Text;
-            strVal.Trim();
-            if (strVal != null)
+            strVal = strVal.Trim();
+            if (strVal != "")
             {
                 value = Convert.ToDouble(strVal);
             }
@@ -99,8 +99,8 @@ namespace RalraNor.Gear
             double value = 0;
             string strVal;
             strVal = this.txtCYGRootDiam.Text;
-            strVal.Trim();
-            if (strVal != null)
+            strVal = strVal.Trim();
+            if (strVal != "")
             {
                 value = Convert.ToDouble(strVal);
             }
