@@ -61,9 +61,15 @@ namespace RalraNor.Gear
                 "Gear.strings", System.Reflection.Assembly.GetExecutingAssembly());
 
             // An empty tooth count counts as 0, so every tooth then falls out of range. Text that
-            // is not a number makes Convert.ToInt32 throw, and nothing here catches it.
-            int teethNumber = (this.txtCYGTeethNumber.Text != "")
-                ? Convert.ToInt32(this.txtCYGTeethNumber.Text) : 0;
+            // is not a number marks the tooth count field as a format error.
+            int teethNumber = 0;
+            errorProvider.SetError(this.txtCYGTeethNumber, String.Empty);
+            if (this.txtCYGTeethNumber.Text != ""
+                && !Int32.TryParse(this.txtCYGTeethNumber.Text, out teethNumber))
+            {
+                errorProvider.SetError(this.txtCYGTeethNumber, rm.GetString("ErrorWrongFormat"));
+                return false;
+            }
             string partialTeethRangeRawStr = String.Empty;
             // For a complete gear the range is written as "1-N". For example, 24 teeth gives
             // "1-24", so every tooth from 1 to 24 counts as in range.
@@ -355,8 +361,15 @@ namespace RalraNor.Gear
                 return bFlag;
             }
             int[] anPartialTeethRange = GetTeethList(partialTeethRangeRawStr);
-            int nTeethNumber = (this.txtCYGTeethNumber.Text != "")
-                ? Convert.ToInt32(this.txtCYGTeethNumber.Text) : 0;
+            int nTeethNumber = 0;
+            this.errorProvider.SetError(this.txtCYGTeethNumber, String.Empty);
+            if (this.txtCYGTeethNumber.Text != ""
+                && !Int32.TryParse(this.txtCYGTeethNumber.Text, out nTeethNumber))
+            {
+                this.errorProvider.SetError(this.txtCYGTeethNumber,
+                    rm.GetString("ErrorWrongFormat"));
+                return false;
+            }
             // After sorting, the first element is the lowest tooth, and a partial range must begin
             // at tooth 1. For example, "2-5" fails here, but "1-5" passes on to the bound check.
             if (anPartialTeethRange[0] != 1)
