@@ -346,6 +346,7 @@ namespace RalraNor.Gear
 				UpdateMainStatusBar ();
 			} catch (Exception exception) {
                 MessageBox.Show(exception.Message, stringResource.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return false;
             }
 
 			return true;

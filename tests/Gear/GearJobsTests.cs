@@ -129,6 +129,32 @@ namespace Tests.Gear
             }
         }
 
+        // Apply in the cylindrical define dialog with the module box emptied shows the error and fails (it
+        // reported success with the settings only partly copied).
+        [Fact]
+        public void CylindricalDefineApplyFailsOnAnEmptyModule()
+        {
+            using (FormMain main = NewMainWindow())
+            using (var answer = new Timer { Interval = 100 })
+            {
+                main.gearType = GearType.CylinderGear;
+                main.cylinderGear = new CylGear("cy");
+                main.cylinderGear.BasicParams.ToothNum = 12;
+                main.cylinderGear.BasicParams.NormModule = 3;
+                main.mesCylGear = new CYGMeasure(main.cylinderGear);
+                main.evaCylGear = new CYGAnalysis(main.mesCylGear);
+                main.isFileOpened = true;
+                main.defineGearToolStripMenuItem_Click(main, EventArgs.Empty);
+                FormCYGDefine define = main.frmCYGDefine;
+                define.txtCYGNormModule.Text = "";
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible)
+                    .SelectMany(f => WindowAnswers.Descendants(f)).OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
+                answer.Start();
+                Assert.False(define.OnApply());
+                define.Dispose();
+            }
+        }
+
         // G5: the define dialog's tooth lists: n teeth spread from tooth 1, ranges expanded, sorted
         // without repeats, and written back as ranges.
         [Fact]
