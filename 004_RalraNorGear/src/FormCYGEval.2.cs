@@ -713,14 +713,14 @@ namespace RalraNor.Gear
                     if (measPointsR[j, 4] > spanMeasMax)
                     {
                         spanMeasMax = measPointsR[j, 4];
-                        spanMaxTooth = j;
-                        spanMaxEnd = Imod(j + spanTeeth - 1, iPitchCnt);
+                        spanMaxTooth = j + 1;
+                        spanMaxEnd = Imod(j + spanTeeth - 1, iPitchCnt) + 1;
                     }
                     if (measPointsR[j, 4] < spanMeasMin)
                     {
                         spanMeasMin = measPointsR[j, 4];
-                        spanMinTooth = j;
-                        spanMinEnd = Imod(j + spanTeeth - 1, iPitchCnt);
+                        spanMinTooth = j + 1;
+                        spanMinEnd = Imod(j + spanTeeth - 1, iPitchCnt) + 1;
                     }
                     spanMeasAve += measPointsR[j, 4];
                     count++;
@@ -747,7 +747,7 @@ namespace RalraNor.Gear
                 j = 0;
                 if (dZDir > 0.0)
                 {
-                    leftIdx = Imod(j, iPitchCnt);
+                    leftIdx = Imod(j - 1, iPitchCnt);
                 }
                 else
                 {
@@ -868,7 +868,7 @@ namespace RalraNor.Gear
                 {
                     if (basicParam.IsSegmentGear)
                     {
-                        if (!IsToothInSegmentRange(j, SectorRange))
+                        if (!IsToothInSegmentRange(j + 1, SectorRange))
                         {
                             runoutPoints[j, 2] = 0.0;
                             continue;
