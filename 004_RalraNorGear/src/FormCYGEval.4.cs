@@ -376,7 +376,7 @@ namespace RalraNor.Gear
             {
                 {3.0,   4.0,  6.0,  8.0, 12.0,  16.0,  22.0,  32.0,  45.0,  71.0, 110.0,  180.0},
                 {4.0,   5.0,  7.0, 10.0, 16.0,  20.0,  28.0,  40.0,  56.0,  90.0, 140.0,  220.0},
-                {12.0, 16.0, 22.0, 32.0, 45.0,  63.0,  90.0, 125.0,  80.0, 280.0, 450.0,  710.0},
+                {12.0, 16.0, 22.0, 32.0, 45.0,  63.0,  90.0, 125.0, 180.0, 280.0, 450.0,  710.0},
                 {8.0,  12.0, 16.0, 25.0, 32.0,  45.0,  71.0,  90.0, 140.0, 180.0, 280.0,  360.0},
                 {7.0,  10.0, 14.0, 20.0, 28.0,  40.0,  56.0,  80.0, 110.0, 180.0, 280.0,  450.0}};
             double[,] Spgt59 = new double[,]
@@ -1209,9 +1209,9 @@ namespace RalraNor.Gear
                         {
                             if (QorT == "T")        /* MM fp Tol Req'd */
                             {
-                                // Tolerance mode for fp needs grade 8 to 15, t7 of at least 60 and
+                                // Tolerance mode for fp needs grade 6 to 15, t7 of at least 6 and
                                 // module 1.25 to 50. Each grade step here is 1.42.
-                                if (QNum < 8 || QNum > 15 || t7 < 60 || t7 > System.Math.Min(1200, 10000 / Module) || Module < 1.25 || Module > 50)
+                                if (QNum < 6 || QNum > 15 || t7 < 6 || t7 > System.Math.Min(1200, 10000 / Module) || Module < 1.25 || Module > 50)
                                 {
                                     TolVal = 0;
                                     return;
