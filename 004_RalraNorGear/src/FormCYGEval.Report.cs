@@ -839,7 +839,7 @@ namespace RalraNor.Gear
 
                 if (y > 0.0)
                 {
-                    j1 = Imod(i, n_Teeth);
+                    j1 = Imod(i - 1, n_Teeth);
                     diff_val2 = left[j1, 6];
                 }
                 else
