@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Resources;
 using System.Reflection;
@@ -45,7 +46,7 @@ namespace RalraNor.Gear
             // Header is "total,eps"; a missing line or field throws here and leaves the file open,
             // since the reader is only closed at the end.
             int total = Convert.ToInt32(strArray[0]);
-            double eps = Convert.ToDouble(strArray[1]);
+            double eps = Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture);
 
             // Cleared before reading, so a file that fails partway leaves the pitch feature
             // holding only the points read so far.
@@ -57,8 +58,8 @@ namespace RalraNor.Gear
             {
                 s = sr.ReadLine();
                 strArray = s.Split(cDelimiters);
-                p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0]), Convert.ToDouble(strArray[1]), Convert.ToDouble(strArray[2]),
-                    Convert.ToDouble(strArray[3]), Convert.ToDouble(strArray[4]), Convert.ToDouble(strArray[5]), eps);
+                p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture),
+                    Convert.ToDouble(strArray[3], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[5], CultureInfo.InvariantCulture), eps);
                 // Shifts each measured point by half of eps, the second header field, before it is
                 // stored; eps is also passed to the point itself, so a change in header format
                 // changes both.
@@ -66,8 +67,8 @@ namespace RalraNor.Gear
                 pitch.LeftPoints.Add(p);
                 s = sr.ReadLine();
                 strArray = s.Split(cDelimiters);
-                p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0]), Convert.ToDouble(strArray[1]), Convert.ToDouble(strArray[2]),
-                    Convert.ToDouble(strArray[3]), Convert.ToDouble(strArray[4]), Convert.ToDouble(strArray[5]), eps);
+                p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture),
+                    Convert.ToDouble(strArray[3], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[5], CultureInfo.InvariantCulture), eps);
                 GearMath.CompensatePoint(ref p, eps / 2);
                 pitch.RightPoints.Add(p);
             }
@@ -111,8 +112,8 @@ namespace RalraNor.Gear
                 {
                     s = sr.ReadLine();
                     strArray = s.Split(cDelimiters);
-                    p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0]), Convert.ToDouble(strArray[1]), Convert.ToDouble(strArray[2]),
-                        Convert.ToDouble(strArray[3]), Convert.ToDouble(strArray[4]), Convert.ToDouble(strArray[5]), eps);
+                    p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture),
+                        Convert.ToDouble(strArray[3], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[5], CultureInfo.InvariantCulture), eps);
                     tooth.LeftPoints.Add(p);
                 }
 
@@ -122,8 +123,8 @@ namespace RalraNor.Gear
                 {
                     s = sr.ReadLine();
                     strArray = s.Split(cDelimiters);
-                    p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0]), Convert.ToDouble(strArray[1]), Convert.ToDouble(strArray[2]),
-                        Convert.ToDouble(strArray[3]), Convert.ToDouble(strArray[4]), Convert.ToDouble(strArray[5]), eps);
+                    p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture),
+                        Convert.ToDouble(strArray[3], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[5], CultureInfo.InvariantCulture), eps);
                     tooth.RightPoints.Add(p);
                 }
 
@@ -166,8 +167,8 @@ namespace RalraNor.Gear
                 {
                     s = sr.ReadLine();
                     strArray = s.Split(cDelimiters);
-                    p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0]), Convert.ToDouble(strArray[1]), Convert.ToDouble(strArray[2]),
-                        Convert.ToDouble(strArray[3]), Convert.ToDouble(strArray[4]), Convert.ToDouble(strArray[5]), eps);
+                    p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture),
+                        Convert.ToDouble(strArray[3], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[5], CultureInfo.InvariantCulture), eps);
                     tooth.LeftPoints.Add(p);
                 }
 
@@ -177,8 +178,8 @@ namespace RalraNor.Gear
                 {
                     s = sr.ReadLine();
                     strArray = s.Split(cDelimiters);
-                    p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0]), Convert.ToDouble(strArray[1]), Convert.ToDouble(strArray[2]),
-                        Convert.ToDouble(strArray[3]), Convert.ToDouble(strArray[4]), Convert.ToDouble(strArray[5]), eps);
+                    p = new SpiralBevelGear.Lib.DrarenoBevelPoint(Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture),
+                        Convert.ToDouble(strArray[3], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[5], CultureInfo.InvariantCulture), eps);
                     tooth.RightPoints.Add(p);
                 }
 
@@ -272,7 +273,7 @@ namespace RalraNor.Gear
             }
             else
             {
-                p2.K = Math.Sin(helixAngle);
+                p2.K = -Math.Sin(helixAngle);
                 p2.I = -Math.Sin(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(Math.Sin(helixAngle), 2.0));
                 p2.J = Math.Cos(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(Math.Sin(helixAngle), 2.0));
                 p2.X = profAngle * Math.Cos(-theta0);
@@ -282,7 +283,7 @@ namespace RalraNor.Gear
 
             // Header is "hit count, radius, Z"; the count is twice the tooth count because each
             // tooth gets one hit per flank, matching the pairing that ReadPitchHits expects.
-            sw.WriteLine("{0},{1},{2}", (cylinderGear.BasicParams.ToothNum * 2), profAngle, featPitch.MeasZCoord);
+            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", (cylinderGear.BasicParams.ToothNum * 2), profAngle, featPitch.MeasZCoord));
             SpiralBevelGear.Lib.DrarenoBevelPoint p;
             // Angle between teeth in degrees; 36 teeth give 10°.
             double pit_rot = 360.0 / (double)basicParam.ToothNum;
@@ -292,9 +293,9 @@ namespace RalraNor.Gear
                 // Each tooth's pair is written with p1 first, then p2, rotated by the negative
                 // pitch angle; ReadPitchHits stores the first line of each pair as a left point.
                 p = GearMath.RotatePoint(p1, -j * pit_rot);
-                sw.WriteLine("{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K);
+                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K));
                 p = GearMath.RotatePoint(p2, -j * pit_rot);
-                sw.WriteLine("{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K);
+                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K));
             }
             sw.Close();
         }
@@ -339,7 +340,7 @@ namespace RalraNor.Gear
             }
             // Header is "teeth, points, radius, start Z, end Z", and its first two fields are what
             // ReadHelixLeadHits takes as tooth and point counts.
-            sw.WriteLine("{0},{1},{2},{3},{4}", featHelix.TeethNumber, featHelix.PointsNumber, featHelix.MeasDiameter / 2, featHelix.StartZCoord, featHelix.EndZCoord);
+            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4}", featHelix.TeethNumber, featHelix.PointsNumber, featHelix.MeasDiameter / 2, featHelix.StartZCoord, featHelix.EndZCoord));
             SpiralBevelGear.Lib.DrarenoBevelPoint p = null;
             for (int j = 0; j < featHelix.TeethNumber; j++)
             {
@@ -353,13 +354,13 @@ namespace RalraNor.Gear
                     // Teeth are rotated here by a positive pitch angle, opposite to the pitch hit
                     // file.
                     p = GearMath.RotatePoint(rp[i], rot);
-                    sw.WriteLine("{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K);
+                    sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K));
                 }
                 sw.WriteLine("{0},R", TeethList[j]);
                 for (int i = 0; i < featHelix.PointsNumber; i++)
                 {
                     p = GearMath.RotatePoint(lp[i], rot);
-                    sw.WriteLine("{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K);
+                    sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K));
                 }
             }
             sw.Close();
@@ -418,7 +419,7 @@ namespace RalraNor.Gear
             }
             // Header is "teeth, points, start radius, end radius, Z", with the same count layout
             // that ReadProfileHits parses.
-            sw.WriteLine("{0},{1},{2},{3},{4}", featProfile.TeethNumber, featProfile.PointsNumber, diaStart / 2, diaEnd / 2, featProfile.ZCoordMeas);
+            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4}", featProfile.TeethNumber, featProfile.PointsNumber, diaStart / 2, diaEnd / 2, featProfile.ZCoordMeas));
             SpiralBevelGear.Lib.DrarenoBevelPoint p = null;
             for (int j = 0; j < featProfile.TeethNumber; j++)
             {
@@ -429,13 +430,13 @@ namespace RalraNor.Gear
                 for (int i = 0; i < featProfile.PointsNumber; i++)
                 {
                     p = GearMath.RotatePoint(rp[i], rot);
-                    sw.WriteLine("{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K);
+                    sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K));
                 }
                 sw.WriteLine("{0},R", TeethList[j]);
                 for (int i = 0; i < featProfile.PointsNumber; i++)
                 {
                     p = GearMath.RotatePoint(lp[i], rot);
-                    sw.WriteLine("{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K);
+                    sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", p.X, p.Y, p.Z, p.I, p.J, p.K));
                 }
             }
             sw.Close();
