@@ -304,9 +304,9 @@ namespace RalraNor.Gear
                         }
                         else
                         {
-                            prtWrapper.InsertMovePoint("PIT_MOVEPOINT_RIGHT[1]", "PIT_MOVEPOINT_RIGHT[2]", "CLEARHEIGHT");
+                            prtWrapper.InsertMovePoint("HELIX_STARTZ_RIGHT[1]", "HELIX_STARTZ_RIGHT[2]", "CLEARHEIGHT");
                             prtWrapper.InsertTipCommand(vectorR, measParams.ProbeHasWrist);
-                            prtWrapper.InsertMovePoint("PIT_MOVEPOINT_RIGHT[1]", "PIT_MOVEPOINT_RIGHT[2]", "CLEARHEIGHT");
+                            prtWrapper.InsertMovePoint("HELIX_STARTZ_RIGHT[1]", "HELIX_STARTZ_RIGHT[2]", "CLEARHEIGHT");
                         }
 
                         prtWrapper.InsertMovePoint("HELIX_STARTZ_RIGHT[1]", "HELIX_STARTZ_RIGHT[2]", "HELIX_STARTZ_RIGHT[3]");
