@@ -46,15 +46,15 @@ namespace RalraNor.Gear
             down_point = new point6[leadParams.PointsNumber];
             up_point = new point6[leadParams.PointsNumber];
 
-            // Number of intervals from bottomP up to endZ, scaled to PointsNumber. It is forced to
+            // Number of intervals from bottomP up to endZ, scaled to PointsNumber - 1. It is forced to
             // at least 1 so that the division by above0 below never divides by zero.
-            above0 = (int)((-bottomP + endZ) / topP * tmpNum);/*from 0 to top*/
+            above0 = (int)System.Math.Round((-bottomP + endZ) / topP * (tmpNum - 1));/*from 0 to top*/
             if (above0 == 0)
             {
                 above0 = 1;
             }
             // Intervals left below zero. With above0 = PointsNumber - 1 this is 0, and the
-            // division into residual_p gives infinity, which the smaller-step test below then
+            // division into residual_p gives infinity or NaN, which the smaller-step test below then
             // replaces.
             equal0 = leadParams.PointsNumber - 1 - above0;/*from 0 to bottom*/
 
@@ -63,7 +63,7 @@ namespace RalraNor.Gear
             // The step is the smaller of the two per-interval spacings, so that every point stays
             // inside the measured band.
             residual_p = (topP - endZ + bottomP) / equal0;
-            if ((-bottomP + endZ) / (double)above0 < residual_p)
+            if (equal0 == 0 || (-bottomP + endZ) / (double)above0 < residual_p)
             {
                 residual_p = (-bottomP + endZ) / above0;
             }
@@ -170,8 +170,8 @@ namespace RalraNor.Gear
                     up_point[above0].xyzijk[2] = new_z + bottomP;
 
                     down_point[above0].xyzijk[5] = System.Math.Sin(hel_lead);
-                    down_point[above0].xyzijk[3] = -System.Math.Sin(index - residual_p1 + xs) * System.Math.Sqrt(1 - System.Math.Pow(up_point[above0].xyzijk[5], 2));
-                    down_point[above0].xyzijk[4] = -System.Math.Cos(index - residual_p1 + xs) * System.Math.Sqrt(1 - System.Math.Pow(up_point[above0].xyzijk[5], 2));
+                    down_point[above0].xyzijk[3] = -System.Math.Sin(index - residual_p1 - xs) * System.Math.Sqrt(1 - System.Math.Pow(up_point[above0].xyzijk[5], 2));
+                    down_point[above0].xyzijk[4] = -System.Math.Cos(index - residual_p1 - xs) * System.Math.Sqrt(1 - System.Math.Pow(up_point[above0].xyzijk[5], 2));
                     down_point[above0].xyzijk[0] = residual_p2 * System.Math.Cos(residual_p1 + xs);
                     down_point[above0].xyzijk[1] = residual_p2 * System.Math.Sin(residual_p1 + xs);
                     down_point[above0].xyzijk[2] = new_z + bottomP;

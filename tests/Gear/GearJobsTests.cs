@@ -155,6 +155,25 @@ namespace Tests.Gear
             }
         }
 
+        // M1: a lead scan of three points from Z -25 to -5 takes them at -25, -15 and -5 (they all lay at one Z).
+        [Fact]
+        public void ThreeLeadPointsSpreadOverTheLeadRange()
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                main.cylinderGear = new CylGear("cy");
+                main.cylinderGear.BasicParams.ToothNum = 12;
+                main.mesCylGear = new CYGMeasure(main.cylinderGear);
+                CYGHelix helix = main.mesCylGear.measFeatures.featHelix;
+                helix.PointsNumber = 3; helix.StartZCoord = -25; helix.EndZCoord = -5;
+                var right = new RalraNor.Gear.point6[3];
+                var left = new RalraNor.Gear.point6[3];
+                using (var measure = new FormCYGMeasure(main))
+                    measure.CalculateLeadPoints(ref right, ref left);
+                Assert.Equal(new[] { -25.0, -15, -5 }, right.Select(p => Math.Round(p.xyzijk[2], 6)));
+            }
+        }
+
         // G5: the define dialog's tooth lists: n teeth spread from tooth 1, ranges expanded, sorted
         // without repeats, and written back as ranges.
         [Fact]
