@@ -335,9 +335,9 @@ namespace RalraNor.Gear
 
                 if (featTR.MeasureNow == true && featTR.RootTeethNumber != 0)
                 {
-                    // The root test is built from TipTeethList while its count comes from
+                    // The root test is built from RootTeethList and its count comes from
                     // RootTeethNumber.
-                    endString = CreateIfString(true, featTR.RootTeethNumber, featTR.TipTeethList, basicParams.ToothNum);
+                    endString = CreateIfString(true, featTR.RootTeethNumber, featTR.RootTeethList, basicParams.ToothNum);
                     prtWrapper.InsertIfCommand(endString);
 
                     //disply tooth number currently being measured in readout window
