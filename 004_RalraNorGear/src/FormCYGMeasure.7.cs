@@ -527,7 +527,7 @@ namespace RalraNor.Gear
 			{
 				// A comma is added only when both lists are joined, so neither one gets a leading
 				// separator.
-				if(profileParams.MeasureNow == true)
+				if(strRightTeeth.Trim() != string.Empty)
 					strRightTeeth = strRightTeeth + ",";
 				strRightTeeth = strRightTeeth + leadParams.TeethList;
 			}
