@@ -252,6 +252,7 @@ namespace RalraNor.Gear
                             ((DrarenoBevelPoint)pitch.LeftPoints[i - 1]).TipDiam = pdp.X * 2;
                         }
                     }
+                    mesCylGear.IsPitchMeasured = true;
                 }
                 else
                 {
@@ -285,8 +286,7 @@ namespace RalraNor.Gear
                                                     hitData2.I, hitData2.J, hitData2.K, pdp.X * 2);
                         pitch.LeftPoints.Add(pPoint);
                     }
-                    // Pitch is marked measured only on the full-gear path; the segmented path
-                    // fills the lists but leaves the flag false.
+                    // Pitch is marked measured on both the full-gear and the segmented path.
                     mesCylGear.IsPitchMeasured = true;
                 }
 
