@@ -491,10 +491,10 @@ namespace RalraNor.Gear
 				parent.lblMessage.Text = rm.GetString("FailToGeneratePP");
 				result = false;
 			}
-			// The program is saved whether generation succeeded or not; when measuring follows it
-			// is closed, and the run opens the saved file again.
+			// The program is saved whether generation succeeded or not; it is closed only when
+			// measuring was not requested, so the run measures it as it is.
 			prtWrapper.partProgram.Save();
-			if (theParam.MeasureNow)
+			if (!theParam.MeasureNow)
 			{
 				prtWrapper.partProgram.Quit();
 			}
