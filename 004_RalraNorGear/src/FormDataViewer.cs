@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using RalraNor.Gear.CylinderGear.Lib;
@@ -333,7 +334,7 @@ namespace RalraNor.Gear
 						// Pitch shows only the first point of each flank matrix. The tooth column
 						// is the list position plus one, not a number taken from a teeth list.
 						DrarenoBevelPoint p = cvPoints[0, 0];
-						string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},CV", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, i + 1 );
+						string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},CV", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, i + 1 );
 						// Splitting on commas turns the formatted line into sub-items, one per
 						// designer column in the order X, Y, Z, I, J, K, TipDiam, Tooth, Flank.
 						// The field order here must match that column order.
@@ -344,7 +345,7 @@ namespace RalraNor.Gear
 					if( flankMode == 0 || flankMode == 2 )
 					{
 						DrarenoBevelPoint p = ccPoints[0, 0];
-						string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},CC", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, i + 1 );
+						string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},CC", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, i + 1 );
 						string[] tokens = line.Split( ',' );
 						ListViewItem item = new ListViewItem( tokens );
 						listViewFeatData.Items.Add( item );
@@ -382,6 +383,8 @@ namespace RalraNor.Gear
 
 				for( int i = 0; i < bevTopo.MeasuredData.Count; i++ )
 				{
+					if( toothNo != 0 && toothNo != i + 1 )
+						continue;
 					PointsMatrix points = (PointsMatrix)arList[i];
 					DrarenoBevelPoint[,] cvPoints = points.ConvexPoints;
 					DrarenoBevelPoint[,] ccPoints = points.ConcavePoints;
@@ -790,6 +793,8 @@ namespace RalraNor.Gear
 
 				for( int i = 0; i < bevTopo.MeasuredData.Count; i++ )
 				{
+					if( toothNo != 0 && toothNo != i + 1 )
+						continue;
 					PointsMatrix points = (PointsMatrix)arList[i];
 					DrarenoBevelPoint[,] cvPoints = points.ConvexPoints;
 					DrarenoBevelPoint[,] ccPoints = points.ConcavePoints;
