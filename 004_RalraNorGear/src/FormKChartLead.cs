@@ -275,7 +275,8 @@ namespace RalraNor.Gear
             }
             // The result is handed over before Close so it is in place when the definition window
             // is shown again.
-            fMain.frmCYGDefine.KChartSettingLead = KChartSetting;
+            if (fMain.frmCYGDefine != null)
+                fMain.frmCYGDefine.KChartSettingLead = KChartSetting;
 
             // The window state is read before Close so the definition window can be opened the
             // same way.
