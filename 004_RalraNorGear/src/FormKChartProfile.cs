@@ -706,8 +706,8 @@ namespace RalraNor.Gear
 
         /// <summary>
         /// Checks a value field (diameter, roll length or roll angle) when focus leaves it. The
-        /// check used depends on KChartSetting.InputType and KChartSetting.IsAngleWithDEG. Those
-        /// must be up to date before the user leaves a field.
+        /// check used depends on KChartSetting.InputType and the angle unit of the visible panel.
+        /// Those must be up to date before the user leaves a field.
         /// </summary>
         private void txtRollAngle_Leave(object sender, EventArgs e)
         {
@@ -758,7 +758,7 @@ namespace RalraNor.Gear
                 {
                     // Degrees accept either a decimal value or the deg'min'sec form. Radians,
                     // further below, accept only a decimal value.
-                    if (KChartSetting.IsAngleWithDEG)
+                    if (IsVisiblePanelAngleWithDEG())
                     {
                         if (!sendertxt.Text.Contains('\''))
                         {
@@ -867,6 +867,21 @@ namespace RalraNor.Gear
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Reads the angle unit from the DEG/RAD combo of the visible panel. Index 0 means degrees.
+        /// </summary>
+        private bool IsVisiblePanelAngleWithDEG()
+        {
+            switch (cboKChartType.SelectedIndex)
+            {
+                case 1: return cboModifiedTypeReducedPitchDEGRAD.SelectedIndex == 0;
+                case 2: return cboModifiedTipRootReliefDEGRAD.SelectedIndex == 0;
+                case 3: return cboCustomType1DEGRAD.SelectedIndex == 0;
+                case 4: return cboCustomType2DEGRAD.SelectedIndex == 0;
+                default: return KChartSetting.IsAngleWithDEG;
             }
         }
 
