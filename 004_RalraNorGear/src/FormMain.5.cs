@@ -25,6 +25,7 @@ namespace RalraNor.Gear
             else
             {
                 IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new GearFileBinder();
                 Stream strm = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                 try
                 {
@@ -78,6 +79,45 @@ namespace RalraNor.Gear
                 }
             }
             return true;
+        }
+
+        internal sealed class GearFileBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowedType(type))
+                {
+                    throw new SerializationException("Type not permitted in gear file: " + typeName);
+                }
+                return type;
+            }
+
+            private static bool IsAllowedType(Type type)
+            {
+                if (type.IsArray)
+                {
+                    return IsAllowedType(type.GetElementType());
+                }
+                if (type.IsGenericType && !type.IsGenericTypeDefinition)
+                {
+                    foreach (Type arg in type.GetGenericArguments())
+                    {
+                        if (!IsAllowedType(arg)) return false;
+                    }
+                    type = type.GetGenericTypeDefinition();
+                }
+                Assembly asm = type.Assembly;
+                if (asm == typeof(FormMain).Assembly || asm == typeof(CYGAnalysis).Assembly || asm == typeof(CylGear).Assembly)
+                {
+                    return true;
+                }
+                if (asm != typeof(object).Assembly || typeof(Delegate).IsAssignableFrom(type) || type.FullName == "System.DelegateSerializationHolder")
+                {
+                    return false;
+                }
+                return type.Namespace == "System" || type.Namespace == "System.Collections" || type.Namespace == "System.Collections.Generic";
+            }
         }
 
         public bool UsePointNumber()
