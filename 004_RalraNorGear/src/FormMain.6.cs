@@ -508,7 +508,7 @@ namespace RalraNor.Gear
                     frmBVGMeasure.cboScanMode.Items.Add(rm.GetString("TouchTrigger"));
                 }
 
-                if (mesBevel.measParams.UseAnalogScan)
+                if (mesBevel.measParams.UseAnalogScan && frmBVGMeasure.chkAnalogProbe.Checked)
                 {
                     frmBVGMeasure.cboScanMode.SelectedIndex         = 1;
                 }
@@ -687,11 +687,11 @@ namespace RalraNor.Gear
             frmBVGEval.txtInspector.Text                    = evaBevel.plotInfo.Inspector;
             frmBVGEval.txtDrawingNo.Text                    = evaBevel.plotInfo.DrawingNo;
             frmBVGEval.txtPartMachineNo.Text                = evaBevel.plotInfo.PartNumber;
+            evaBevel.plotInfo.DateTime                      = mesBevel.MeasDataTime;
             frmBVGEval.txtDateTime.Text = evaBevel.plotInfo.DateTime;
 
             frmBVGEval.cboDisplayPrint.SelectedIndex        = evaBevel.OutputType;
 
-            evaBevel.plotInfo.DateTime                      = mesBevel.MeasDataTime;
             // Topography and pitch are checked and enabled only when they were measured and hold
             // data.
             frmBVGEval.chkTopograph.Checked = mesBevel.IsTopographyMeasured && mesBevel.measFeatures.featTopograph.HasMeasurementData;
