@@ -28,6 +28,7 @@ namespace RalraNor.TalroTor
 
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
+			base.OnKeyDown(e);
 			InvalidInput = false;
 			// The snapshot is taken before the key acts, so OnTextChanged can revert to it.
 			SaveTextString();
@@ -139,6 +140,7 @@ namespace RalraNor.TalroTor
 			{
 				e.Handled = true;   // Prevent the key from being processed any further
 			}
+			base.OnKeyPress(e);
 		}
 
 		protected override void OnTextChanged(System.EventArgs e)
