@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Collections;
 
@@ -92,9 +93,9 @@ namespace RalraNor.Gear.Drareno
 					int limit = parts.Length;
 					if(limit == 6)
 					{
-						 profilePoints.Add(new DrarenoPoint(Convert.ToDouble(parts[0]), Convert.ToDouble(parts[1]), 
-							           Convert.ToDouble(parts[2]), Convert.ToDouble(parts[3]),
-							           Convert.ToDouble(parts[4]), Convert.ToDouble(parts[5]),
+						 profilePoints.Add(new DrarenoPoint(Convert.ToDouble(parts[0], CultureInfo.InvariantCulture), Convert.ToDouble(parts[1], CultureInfo.InvariantCulture), 
+							           Convert.ToDouble(parts[2], CultureInfo.InvariantCulture), Convert.ToDouble(parts[3], CultureInfo.InvariantCulture),
+							           Convert.ToDouble(parts[4], CultureInfo.InvariantCulture), Convert.ToDouble(parts[5], CultureInfo.InvariantCulture),
 							           PointTag.TouchPoint, OrientationTag.Left, toothNo));
 		
 					}
@@ -655,8 +656,7 @@ namespace RalraNor.Gear.Drareno
 					
 					string[] parts = readStr.Split(new Char[]{','});
 					// count is reused here to hold the field count of each line. It is set back to
-					// rows times cols only by the header branch, so after reading it holds the
-					// field count of the last line parsed.
+					// rows times cols after each line, so after reading it holds the grid size.
 					count = parts.Length;
 					if(count == 6)
 					{
@@ -688,6 +688,7 @@ namespace RalraNor.Gear.Drareno
 					else
 						isCount = false;
 
+					count = rowCount * colCount;
 					// Row-major fill: once a row holds colCount touch points, the next one goes to
 					// column 0 of the following row. Move lines do not advance j, so they never
 					// take a grid cell. Example: with a "3,4" header, the fifth touch line lands
@@ -788,6 +789,7 @@ namespace RalraNor.Gear.Drareno
 					else
 						isCount = false;
 
+					count = rowCount * colCount;
 					// Same row wrap as the left flank, counting only touch points toward a full
 					// row.
 					if (j >= colCount)
@@ -827,8 +829,8 @@ namespace RalraNor.Gear.Drareno
 					// large enough for every index.
 					if(limit == 8)
 					{
-						// Row and Col are overwritten on every line, so they end up holding the
-						// last indices read.
+						// Row and Col are overwritten on every line with the indices read, and are
+						// set back to the grid size after the loop.
 						col = Convert.ToInt16(parts[1]);
 						row = Convert.ToInt16(parts[0]);
 						
@@ -849,8 +851,12 @@ namespace RalraNor.Gear.Drareno
 					isCnt = false;
 			}
 			Sr.Close();
-			// Count is the product of the final row and column indices read, e.g. a last line at
-			// 2,3 gives 6.
+			// Count is the grid size, rows times columns.
+			if (masterPoints != null)
+			{
+				row = masterPoints.GetLength(0);
+				col = masterPoints.GetLength(1);
+			}
 			count = col * row;
 		}
 
@@ -892,6 +898,11 @@ namespace RalraNor.Gear.Drareno
 					isCnt = false;
 			}
 			Sr.Close();
+			if (masterPoints != null)
+			{
+				row = masterPoints.GetLength(0);
+				col = masterPoints.GetLength(1);
+			}
 			count = col * row;
 		}
 
@@ -1021,8 +1032,8 @@ namespace RalraNor.Gear.Drareno
 					readStr = readStr.Trim();
 					
 					string[] parts = readStr.Split(new Char[]{','});
-					// As in the master reader, count holds the field count of the last parsed line
-					// once the loop ends, not the grid size.
+					// As in the master reader, count holds the field count of each parsed line and
+					// is set back to the grid size after it.
 					count = parts.Length;
 					if(count == 6)
 					{
@@ -1054,6 +1065,7 @@ namespace RalraNor.Gear.Drareno
 					else
 						isCount = false;
 
+					count = rowCount * colCount;
 					// Row-major fill, as in the master grid: only touch lines advance j, so move
 					// lines may sit anywhere in the file without shifting the grid.
 					if (j >= colCount)
@@ -1154,6 +1166,7 @@ namespace RalraNor.Gear.Drareno
 					else
 						isCount = false;
 
+					count = rowCount * colCount;
 					// Same row wrap as the left flank: after colCount touch points, i moves to the
 					// next row and j returns to 0.
 					if (j >= colCount)
