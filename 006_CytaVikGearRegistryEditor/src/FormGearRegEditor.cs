@@ -184,24 +184,27 @@ namespace CytaVik.Gear.RegistryEditor
         /// <summary>
         /// Writes every option as a string value, numbers and booleans included, because
         /// ReadRegistryKeys parses each value from its ToString text. When no Options key is open,
-        /// it is created under the existing SOLLETIX\Gear branch. CreateSubKey returns a writable key
-        /// and opens it if it already exists.
+        /// it is created under SOLLETIX\Gear, and any missing level of that branch is created too.
+        /// CreateSubKey returns a writable key and opens it if it already exists.
         /// </summary>
         private void btnRegister_Click(object sender, EventArgs e)
         {
+            // Nothing is written after a failed load or after Clear All.
+            if (m_keysGear == null)
+                return;
+
             if (m_regKeyGearOption == null)
             {
                 RegistryKey regKeyCurrentUser = Registry.CurrentUser;
                 RegistryKey regKeySoftware = regKeyCurrentUser.OpenSubKey("Software", true);
-                RegistryKey regKeySOLLETIX = regKeySoftware.OpenSubKey("SOLLETIX", true);
-                RegistryKey regKeyGear = regKeySOLLETIX.OpenSubKey("Gear", true);
+                RegistryKey regKeySOLLETIX = regKeySoftware.CreateSubKey("SOLLETIX");
+                RegistryKey regKeyGear = regKeySOLLETIX.CreateSubKey("Gear");
                 m_regKeyGearOption = regKeyGear.CreateSubKey("Options");
             }
 
             // Values are written one at a time. A failure part way leaves the earlier values
             // already stored, keeps isDirty set, and shows only the exception message. With no
-            // options loaded, the first access to m_keysGear throws inside this try and is
-            // reported the same way.
+            // options loaded, the handler returns above, so no key is created.
             try
             {
                 m_regKeyGearOption.SetValue("AllowOutputToFile", m_keysGear.AllowOutputToFile.ToString());
@@ -365,10 +368,13 @@ namespace CytaVik.Gear.RegistryEditor
                 string filename = dlg.FileName;
 
                 IniFile ini = new IniFile(filename);
+                GearRegistryKeys prevKeysGear = m_keysGear;
 
                 // The field is replaced before any value is parsed. A value that fails to convert
-                // throws out of this handler and leaves m_keysGear holding the partly filled
-                // object, while the grid still shows the previous one.
+                // is reported, and m_keysGear gets back the previous object, which the grid
+                // still shows.
+                try
+                {
                 m_keysGear = new GearRegistryKeys();
 
                 m_keysGear.AllowOutputToFile = Convert.ToBoolean(ini.IniReadValue("Output Parameters", "AllowOutputToFile"));
@@ -452,6 +458,13 @@ namespace CytaVik.Gear.RegistryEditor
                 m_keysGear.WarnMovPh9 = Convert.ToBoolean(ini.IniReadValue("Others", "WarnMovPh9"));
                 m_keysGear.WarnRotPh9 = Convert.ToBoolean(ini.IniReadValue("Others", "WarnRotPh9"));
                 m_keysGear.WarnUsePh9 = Convert.ToBoolean(ini.IniReadValue("Others", "WarnUsePh9"));
+                }
+                catch (Exception e1)
+                {
+                    m_keysGear = prevKeysGear;
+                    MessageBox.Show(e1.Message, "Import");
+                    return;
+                }
 
                 // Set to property grid
                 this.propertyGrid1.SelectedObject = m_keysGear;
