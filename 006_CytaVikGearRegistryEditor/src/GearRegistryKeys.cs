@@ -814,6 +814,8 @@ namespace CytaVik.Gear.RegistryEditor
             keys.WarnMovPh9 = this.WarnMovPh9;
             keys.WarnRotPh9 = this.WarnRotPh9;
             keys.WarnUsePh9 = this.WarnUsePh9;
+            keys.LastOperatorMode = this.LastOperatorMode;
+            keys.DisplayCurrentToothNumberInPcdmisReadoutWindow = this.DisplayCurrentToothNumberInPcdmisReadoutWindow;
             // Typed as object by ICloneable, so callers cast back to GearRegistryKeys.
             return keys;
         }

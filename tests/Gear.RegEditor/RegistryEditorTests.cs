@@ -41,6 +41,12 @@ namespace Tests.Gear.RegEditor
                 Assert.NotSame(loaded, imported);
                 foreach (PropertyInfo p in typeof(GearRegistryKeys).GetProperties())
                     Assert.Equal(p.GetValue(loaded), p.GetValue(imported));
+
+                // Restore brings back every option read at load.
+                form.GetType().GetMethod("btnRestore_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                var restored = (GearRegistryKeys)Field(form, "m_keysGear");
+                foreach (PropertyInfo p in typeof(GearRegistryKeys).GetProperties())
+                    Assert.Equal(p.GetValue(loaded), p.GetValue(restored));
             }
             finally
             {
