@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Globalization;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 
 namespace RalraNor.Gear
@@ -112,10 +113,10 @@ namespace RalraNor.Gear
             // this expression. For example, {1.5, 2, 0.25, ...} gives
             // "ARRAY(1.5000000,2.0000000,0.2500000)". A shorter array throws
             // IndexOutOfRangeException.
-            string strExpr = string.Format("ARRAY({0:F7}", data[0]);
+            string strExpr = string.Format(CultureInfo.InvariantCulture, "ARRAY({0:F7}", data[0]);
             for (int i = 1; i < 3; i++)
             {
-                string curStr = string.Format(",{0:F7}", data[i]);
+                string curStr = string.Format(CultureInfo.InvariantCulture, ",{0:F7}", data[i]);
                 strExpr += curStr;
             }
             strExpr += ")";
@@ -139,10 +140,10 @@ namespace RalraNor.Gear
 
             // Only the vector components data[3..5] are read, so the array must hold at least six
             // values. For example, I=0, J=0, K=1 gives "ARRAY(0.0000000,0.0000000,1.0000000)".
-            string strExpr = string.Format("ARRAY({0:F7}", data[3]);
+            string strExpr = string.Format(CultureInfo.InvariantCulture, "ARRAY({0:F7}", data[3]);
             for (int i = 4; i < 6; i++)
             {
-                string curStr = string.Format(",{0:F7}", data[i]);
+                string curStr = string.Format(CultureInfo.InvariantCulture, ",{0:F7}", data[i]);
                 strExpr += curStr;
             }
             strExpr += ")";
