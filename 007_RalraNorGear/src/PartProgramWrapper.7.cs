@@ -309,6 +309,8 @@ namespace RalraNor.Gear
                             this.hitNo = 0;
                             break;
                         default:
+                            currentFeatType = FeatType.None;
+                            this.currentFeatName = cmdFeat.ID;
                             break;
                     }
                 }
