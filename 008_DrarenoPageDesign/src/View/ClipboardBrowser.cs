@@ -85,10 +85,11 @@ internal class ClipboardBrowser : IClipboard, IDisposable{
     // Clear: clear the clipboard data
     //
     public void Clear() {
-        // Clear leaves any inner selection in place and raises Changed only if shapes were
+        // Clear removes shapes and any inner selection and raises Changed only if something was
         // removed.
-        if(_buffer.Count > 0) {
+        if(_buffer.Count > 0 || _innerSelection != null) {
             _buffer.Clear();
+            _innerSelection = null;
             OnClipboardChanged();
         }
     }
