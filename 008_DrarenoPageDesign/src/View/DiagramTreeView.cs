@@ -330,7 +330,7 @@ namespace Drareno.PageDesign.View
                         // select indices 2, 3, 4 and 5.
                         for (int i = begIdx; i <= endIdx; i++)
                         {
-                           TreeNode ctn = pn.Nodes[i];
+                           TreeNode ctn = (pn == null) ? Nodes[i] : pn.Nodes[i];
                            SelectionNode csn = ctn.Tag as SelectionNode;
 
                            csn.Select(true);
