@@ -265,7 +265,13 @@ namespace Drareno.PageDesign.View {
 			}
 			if(root != null) {
 				if(!FileUtil.HasArchiveExt(root)) {
-					string[] dirs = Directory.GetDirectories(root);
+					string[] dirs;
+					try {
+						dirs = Directory.GetDirectories(root);
+					} catch(Exception exception) {
+						Logger.LogError(this, "GetChildNodes", "Can't read Directory '" + root + "'", exception);
+						return new TreeNode[0];
+					}
 					for(int i = 0; i < dirs.Length; i++) {
 						string dir = dirs[i];
 						try {
@@ -671,7 +677,7 @@ namespace Drareno.PageDesign.View {
 			_currentNode = _treeView.GetNodeAt(loc);
 			// Nodes inside archives cannot be renamed, created or deleted. Root drive nodes cannot
 			// be renamed.
-			bool archived = _currentNode != null && ((string) _currentNode.Tag).IndexOf('@') >= 0;
+			bool archived = _currentNode != null && _currentNode.Tag != null && ((string) _currentNode.Tag).IndexOf('@') >= 0;
 			_menu.OpenEnabled   = _currentNode != null && _currentNode.ImageIndex > 3;
 			_menu.RenameEnabled = !archived && _currentNode != null && _currentNode.Parent != null;
 			_menu.NewDelEnabled = !archived;
