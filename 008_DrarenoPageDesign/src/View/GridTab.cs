@@ -238,6 +238,7 @@ namespace Drareno.PageDesign.View
          set
          {
             useDefaults.Enabled = value;
+            OnDefaultsCheckedChanged(this, EventArgs.Empty);
          }
       }
       #endregion
