@@ -34,5 +34,21 @@ namespace Tests
             open();
             timer.Dispose();
         }
+
+        // Runs the action, whose modal dialog or message box gets the named button pressed.
+        public static void Pressing(Form owner, string button, Action act)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != owner && f.Visible && f.Modal);
+                Button b = dialog == null ? null : Descendants(dialog).OfType<Button>().FirstOrDefault(x => x.Text == button);
+                if (b != null)
+                    b.PerformClick();
+            };
+            timer.Start();
+            act();
+            timer.Dispose();
+        }
     }
 }

@@ -7,8 +7,11 @@ using System.Threading;
 using System.Windows.Forms;
 using Drareno.Applic;
 using Drareno.Controls;
+using Drareno.Drawing;
+using Drareno.Pages.Design;
 using Drareno.Services;
 using Drareno.Services.Design;
+using Drareno.Shapes;
 using Tests.Drareno.Core;
 using Xunit;
 
@@ -73,6 +76,51 @@ namespace Tests.Drareno.PageDesigner
             finally
             {
                 CloseAll(tab);
+            }
+        }
+
+        // Frame A holds frame B; rect C, on top, overlaps B outside A. With A and C selected, C is
+        // dragged by its border and let go over B: C moves into B, and A, which holds B, stays
+        // where it is instead of going into its own child.
+        [Fact]
+        public void DraggingAFrameOntoItsOwnChildLeavesItInPlace()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "nested-" + Guid.NewGuid().ToString("N") + ".xml");
+            System.IO.File.WriteAllText(file, "<Root><Page><Geometry X=\"0\" Y=\"0\" W=\"210\" H=\"297\" /><Shapes><FrameShapeCollection>"
+                + "<DRect><Geometry X=\"45\" Y=\"50\" W=\"30\" H=\"20\" /></DRect>"
+                + "<Frame><Geometry X=\"0\" Y=\"0\" W=\"40\" H=\"40\" /><Name Value=\"A\" /><Shapes><FrameShapeCollection>"
+                + "<Frame><Geometry X=\"20\" Y=\"20\" W=\"40\" H=\"40\" /></Frame>"
+                + "</FrameShapeCollection></Shapes></Frame></FrameShapeCollection></Shapes></Page></Root>");
+            CloseButtonTabControl tab = ShowTabs();
+            try
+            {
+                _view.Invoke(new MethodInvoker(() => WindowAnswers.WithFileDialog(_view, file, File("Open...").PerformClick)));
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while ((int)_view.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
+                    Thread.Sleep(100);
+                IShape[] shown = (IShape[])_view.Invoke(new Func<IShape[]>(() =>
+                {
+                    DPageControl ctrl = WindowAnswers.Descendants(tab.SelectedTab).OfType<DPageControl>().First();
+                    _view.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "View").MenuItems.Cast<MenuItem>()
+                        .First(m => m.Text == "Selection").MenuItems.Cast<MenuItem>().First(m => m.Text == "Select All").PerformClick();
+                    // Just above the top edge of C, where B lies.
+                    float x = 5, y = -ShapeDrawUtil.GrabSize / 2;
+                    IShape c = (IShape)ctrl.Page.Shapes[0];
+                    IFrame b = (IFrame)ctrl.Page.FindFrame("A").Shapes[0];
+                    c.ToPageCoord(ref x, ref y);
+                    IntPtr at = (IntPtr)((int)(y * ctrl.ScreenScale) << 16 | (int)(x * ctrl.ScreenScale));
+                    MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                    foreach (int msg in new[] { 0x201, 0x200, 0x202 })    // WM_LBUTTONDOWN, WM_MOUSEMOVE, WM_LBUTTONUP
+                        wndProc.Invoke(ctrl, new object[] { Message.Create(ctrl.Handle, msg, (IntPtr)(msg == 0x202 ? 0 : 1), at) });
+                    return new IShape[] { ctrl.Page, ctrl.Page.FindFrame("A").Parent, b, c.Parent };
+                }));
+                Assert.Same(shown[0], shown[1]);
+                Assert.Same(shown[2], shown[3]);
+            }
+            finally
+            {
+                _view.Invoke(new MethodInvoker(() => WindowAnswers.Pressing(_view, "OK", () => CloseAll(tab))));
+                System.IO.File.Delete(file);
             }
         }
 

@@ -614,8 +614,8 @@ namespace Drareno.PageDesign.View
 					}
 				}
 				
-				// Shifting a node into itself is ignored.
-				if (p == this)	// Ups, should not happen ;-)
+				// Shifting a node into itself or one of its descendants is ignored.
+				if (IsSelfOrAncestorOf(p))	// Ups, should not happen ;-)
 				{
 					Console.WriteLine("SelectionNode.Shift: OOPS! shift a node inside itself!!!!");
 				}
@@ -681,6 +681,18 @@ namespace Drareno.PageDesign.View
 		internal int GetChildIndex(SelectionNode n)
 		{
 			return _elements.IndexOf(n);
+		}
+
+		private bool IsSelfOrAncestorOf(SelectionNode n)
+		{
+			for (; n != null; n = n._parent)
+			{
+				if (n == this)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		// Move node to the front
