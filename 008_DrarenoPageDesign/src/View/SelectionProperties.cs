@@ -28,6 +28,7 @@ namespace Drareno.PageDesign.View
 
 		public void Dispose()
 		{
+			SetDiagram(null);
 			_diagram  = null;
 			_pageCtrl = null;
 			_selArg   = null;
@@ -144,6 +145,10 @@ namespace Drareno.PageDesign.View
 					_selNodes.Add(sel);
 					_lastPos  = new Point(e.X, e.Y);
 				}
+				else
+				{
+					InitRect(e.X, e.Y, _diagram.RootNode);
+				}
 			} 
 			else if ( arg.Detail == SelectionDetail.Border || arg.Detail == SelectionDetail.Segment )
 			{
@@ -243,6 +248,11 @@ namespace Drareno.PageDesign.View
 			_mouseDown = false;
 
 			if ( e.Button != MouseButtons.Left ) 
+			{
+				return;
+			}
+
+			if ( _selArg == null && _blocking == false )
 			{
 				return;
 			}
