@@ -99,7 +99,8 @@ namespace Drareno.PageDesign.View {
             node.Diagram.NotifyObservers(node, true);
 
             // Clears the chosen shape type once a shape has been placed.
-            ToolBar.ResetSelectedType();
+            if ( ToolBar != null )
+              ToolBar.ResetSelectedType();
             ret = true;
           }
         }
