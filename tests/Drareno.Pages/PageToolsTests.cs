@@ -3,11 +3,17 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Drareno.Applic;
+using Drareno.Controls;
 using Drareno.Drawing;
 using Drareno.Pages;
 using Drareno.Printer;
 using Drareno.Services;
+using Drareno.Services.Pages;
 using Drareno.Services.Plotting;
 using Drareno.Services.Printing;
 using Drareno.Shapes;
@@ -86,6 +92,39 @@ namespace Tests.Drareno.Pages
             {
                 print.DeleteReport("Client");
                 plot.DelAllPages();
+            }
+        }
+
+        // A page of the plot service is unsaved; cancelling the PageViewer's properties dialog
+        // leaves it marked unsaved, the mark that Close asks by.
+        [Fact]
+        public void UnsavedPageStaysDirtyAfterPropertiesCancel()
+        {
+            IPlotService plot = (IPlotService)_registry.GetService(typeof(IPlotService));
+            ServiceView view = null;
+            foreach (IApplication app in _registry.GetImplementingServices(typeof(IPageHandler)))
+                if (app.GetType().Name == "PageViewer")
+                    view = (ServiceView)app.View;
+            CloseButtonTabControl tab = (CloseButtonTabControl)view.Invoke(new Func<Control>(() =>
+            {
+                view.ViewVisible = true;
+                return WindowAnswers.Descendants(view).OfType<CloseButtonTabControl>().First();
+            }));
+            plot.DelAllPages();
+            plot.AddPage(1, "A4", "P", 0, 0);
+            try
+            {
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while ((int)view.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
+                    Thread.Sleep(100);
+                view.Invoke(new MethodInvoker(() => WindowAnswers.Pressing(view, "cancel", view.Menu.MenuItems.Cast<MenuItem>()
+                    .First(m => m.Text == "Edit").MenuItems.Cast<MenuItem>().First(m => m.Text == "Properties...").PerformClick)));
+                Assert.EndsWith(" *", (string)view.Invoke(new Func<string>(() => tab.SelectedTab.Text)));
+            }
+            finally
+            {
+                plot.DelAllPages();
+                view.Invoke(new MethodInvoker(() => view.ViewVisible = false));
             }
         }
     }

@@ -1075,7 +1075,7 @@ namespace Drareno.PageViewer
           if (res == DialogResult.OK) 
           {
             // On OK the page is dirty if anything was changed in the dialog.
-            page.Dirty = _pgPropsDialog.ValueChanged != PagePropsChangeState.Unchanged;
+            page.Dirty |= _pgPropsDialog.ValueChanged != PagePropsChangeState.Unchanged;
             page.SelectedIndex = _pgPropsDialog.SelectedIndex;
             page.FormatOptions = _pgPropsDialog.FormatOptions;
             page.Page.PageInfo = _pgPropsDialog.PageInfo;
@@ -1084,8 +1084,8 @@ namespace Drareno.PageViewer
           else
           {
             // On cancel the page is still marked dirty when the state is Changed. A page that was
-            // dirty before is cleared here too, unless the dialog reports Changed.
-            page.Dirty = _pgPropsDialog.ValueChanged == PagePropsChangeState.Changed;
+            // dirty before stays dirty.
+            page.Dirty |= _pgPropsDialog.ValueChanged == PagePropsChangeState.Changed;
           }
           // Bounds are stored whatever the result, so a moved or resized dialog reopens in the
           // same place.
