@@ -113,11 +113,6 @@ namespace Drareno.Collections.Design
                 if(_context.Instance != null)
                     descriptor.SetValue(_context.Instance, _tracker.Value);
 
-                // Also set the new value on every component of the container.
-                if(_context.Container != null && _context.Container.Components != null)
-                    foreach(object obj in _context.Container.Components)
-                        descriptor.SetValue(obj, _tracker.Value);
-
             }
         }
         #region
