@@ -122,6 +122,8 @@ namespace Drareno.Controls
 						if (k < 0) k = _prefix.LastIndexOf (System.IO.Path.AltDirectorySeparatorChar);
 						if (k >= 0)
 							_prefix = _prefix.Substring (0, k + 1);
+						else
+							_prefix = "";
 					}
 					else
 					{
