@@ -221,12 +221,12 @@ namespace Drareno.Controls.Design
 			}
 
 			this.grid.SelectedObjects = res;
-			// With several entries selected, SelectedItem is the first of them, so this assignment
-			// leaves the grid on that single item.
+			// With several entries selected, SelectedItem is only the first of them, so the
+			// single-item assignment applies only when exactly one entry is selected.
 			object obj = list.SelectedItem;
 			if (obj == null)
 				this.grid.SelectedObject = null;
-			else
+			else if (res.Length == 1)
 				this.grid.SelectedObject = ((Wrapper)obj).Item;
 		}
 
