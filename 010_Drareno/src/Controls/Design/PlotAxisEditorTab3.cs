@@ -86,13 +86,14 @@ namespace Drareno.Controls.Design
                     {
                         this.yOfXGroup.M = polarX.MYOfXAxis;
                     }
+                    this.OnContentValidChanged(this, EventArgs.Empty);
 				}
 			}
 		}
 
 		/// <summary>
-		/// The y-of-x group counts even while hidden, so its content still gates Apply for
-		/// non-polar axes.
+		/// The y-of-x group counts only for a PolarPlotXAxis, so its content does not gate
+		/// Apply for non-polar axes.
 		/// </summary>
 		public override bool ContentValid
 		{
@@ -102,7 +103,7 @@ namespace Drareno.Controls.Design
 					this.axisPenGroup.ContentValid &&
 					this.shrinkGroup.ContentValid &&
 					this.gridGroup.ContentValid &&
-					this.yOfXGroup.ContentValid &&
+					(!(this._axis is PolarPlotXAxis) || this.yOfXGroup.ContentValid) &&
 					this.markerGroup.ContentValid;
 			}
 		}
