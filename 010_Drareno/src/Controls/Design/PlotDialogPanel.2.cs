@@ -205,6 +205,10 @@ namespace Drareno.Controls.Design
 				// checked.
 				Apply(true);
 			}
+			else if (_editor != null)
+			{
+				_editor.Plot = _plot;
+			}
 			bool enabled = (_editor != null);
 			genCheck.Enabled = enabled;
 			if (enabled)
