@@ -339,6 +339,10 @@ namespace Drareno.Controls.Design {
                 _editor.Visible   = !genCheck.Checked;
                 genEditor.Visible = genCheck.Checked;
             }
+            else
+            {
+                genEditor.Visible = true;
+            }
 
             // Reloads the selected plot into both editors so the one now visible shows current
             // values.
