@@ -127,6 +127,59 @@ namespace Tests.Drareno.Pages
                 view.Invoke(new MethodInvoker(() => view.ViewVisible = false));
             }
         }
+
+        // Saving a page of the plot service over a file and answering Cancel to the overwrite
+        // question leaves the file as it was.
+        [Fact]
+        public void SaveCancelledAtTheOverwriteQuestionKeepsTheFile()
+        {
+            IPlotService plot = (IPlotService)_registry.GetService(typeof(IPlotService));
+            ServiceView view = null;
+            foreach (IApplication app in _registry.GetImplementingServices(typeof(IPageHandler)))
+                if (app.GetType().Name == "PageViewer")
+                    view = (ServiceView)app.View;
+            CloseButtonTabControl tab = (CloseButtonTabControl)view.Invoke(new Func<Control>(() =>
+            {
+                view.ViewVisible = true;
+                return WindowAnswers.Descendants(view).OfType<CloseButtonTabControl>().First();
+            }));
+            string file = Path.Combine(_dir, "page.xml");
+            File.WriteAllText(file, "kept");
+            plot.DelAllPages();
+            plot.AddPage(1, "A4", "P", 0, 0);
+            // The save dialog gets the file and OK, the overwrite question Cancel.
+            int answers = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (o, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != view && f.Visible && f.Modal);
+                Control[] all = dialog == null ? new Control[0] : WindowAnswers.Descendants(dialog).ToArray();
+                Button b = all.OfType<Button>().FirstOrDefault(x => x.Text == (answers == 0 ? "OK" : "Cancel"));
+                if (b == null)
+                    return;
+                if (answers++ == 0)
+                    all.OfType<TextBox>().First().Text = file;
+                b.PerformClick();
+            };
+            try
+            {
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while ((int)view.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
+                    Thread.Sleep(100);
+                view.Invoke(new MethodInvoker(() => { timer.Start(); view.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "File")
+                    .MenuItems.Cast<MenuItem>().First(m => m.Text == "Save...").PerformClick(); }));
+                while (answers < 2 && DateTime.Now < end)
+                    Thread.Sleep(100);
+                Thread.Sleep(1000);
+                Assert.Equal(2, answers);
+                Assert.Equal("kept", File.ReadAllText(file));
+            }
+            finally
+            {
+                view.Invoke(new MethodInvoker(() => { timer.Dispose(); view.ViewVisible = false; }));
+                plot.DelAllPages();
+            }
+        }
     }
 
     public class PageXmlTests

@@ -212,6 +212,7 @@ namespace Drareno.Controls
 						break;
 					}
 				}
+				bool archive = _archiveName != null && _archiveName.Length > 0;
 				if( _archiveName == null || _archiveName.Length < 1 ) {
 					_archiveName = _defaultDir;
 					_fileName = _archiveName;
@@ -220,7 +221,7 @@ namespace Drareno.Controls
                     // directory.
                     _fileName = FileUtil.GetDirectoryName( _archiveName );
 				}
-				_inArchive.Checked = _archiveName != null && _archiveName.Length > 0;
+				_inArchive.Checked = archive;
 				this.OnClickArchive( null, null );
 			}
 		}
@@ -318,6 +319,9 @@ namespace Drareno.Controls
 				}
 			} while( ret == DialogResult.OK
 				&& confirm == DialogResult.No );
+			if( ret == DialogResult.OK && confirm == DialogResult.Cancel ) {
+				return DialogResult.Cancel;
+			}
 			return ret;
 		}
 
