@@ -481,9 +481,8 @@ namespace Drareno.Controls.Tab
       // This guards against re-entry: setting scaleTrack.Value or scaleBox.Text below raises the
       // change handlers, and the flag keeps them from recomputing _scale.
       _changeScale=true;
-      // A scale write through here always reenables OK, even if a margin field is still red;
-      // margin validity is only checked again on the next margin edit.
-      _parent.EnableOk=true;
+      // A scale write through here reenables OK only if the size and margin fields are valid too.
+      UpdateMargins();
       scaleBox.ForeColor=Color.Black;
       if (mode!=1)
       {
