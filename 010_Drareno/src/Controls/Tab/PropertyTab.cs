@@ -141,8 +141,8 @@ namespace Drareno.Controls.Tab {
       public int SelectedIndex {
          get { return _combo.SelectedIndex; }
          // The value is clamped to the item range. Example: with 3 items, 7 becomes 2 and -5
-         // becomes 0; with no items the result is -1 clamped to 0.
-         set { _combo.SelectedIndex = Math.Max(Math.Min(value, _combo.Items.Count-1), 0); }
+         // becomes 0; with no items the value is ignored.
+         set { if (_combo.Items.Count>0) _combo.SelectedIndex = Math.Max(Math.Min(value, _combo.Items.Count-1), 0); }
       }
 
       /// <summary>Liefert und setzt die Apply-Schaltfläche sichtbar.</summary>
