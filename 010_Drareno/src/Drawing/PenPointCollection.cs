@@ -235,8 +235,9 @@ namespace Drareno.Drawing
 	  if(pr != null)
 	  {
 	   _closed = pr.Closed;
+	   ArrayList items = new ArrayList(pr.List);
 	   _list.Clear();
-	   _list.AddRange(pr.List);
+	   _list.AddRange(items);
 	  }
 	}
   }
