@@ -23,8 +23,9 @@ namespace Drareno.Drawing
 
   public PlotAttrib GetPointAttrib(int id)
   {
-	// Point and bad-point lookups share one buffer keyed by id. Whichever is fetched first for an
-	// id is returned by both methods afterwards.
+	// Point and bad-point lookups share one buffer keyed by id. As in the container, point ids
+	// are positive and bad-point ids negative, so an id of the other kind gives null.
+	if(id <= 0) return null;
 	PlotAttrib attr = _buffer[id] as PlotAttrib;
 	
 	if(attr == null)
@@ -40,6 +41,7 @@ namespace Drareno.Drawing
 
   public PlotAttrib GetBadPointAttrib(int id)
   {
+	if(id >= 0) return null;
 	PlotAttrib attr = _buffer[id] as PlotAttrib;
 	
 	if(attr == null)
