@@ -88,6 +88,18 @@ namespace Tests.Drareno.Drawing
             Assert.True(table.Contains(5));
         }
 
+        // A point deviating at angle 0 keeps its deviation through XML, where the angle is left out.
+        [Fact]
+        public void PointDeviationAtAngleZeroSurvivesXml()
+        {
+            XmlFormatterRegistry.Init();
+            string xml;
+            XmlFacade.Format(new Pt2d(1, 2, 0, 3), out xml);
+            Pt2d p = (Pt2d)XmlFacade.Parse(new StringReader(xml));
+
+            Assert.Equal(4, p.DevX, 3);
+        }
+
         // Fortran style writes an exact power of ten as the power alone.
         [Fact]
         public void FortranStyleWritesPowerOfTen()

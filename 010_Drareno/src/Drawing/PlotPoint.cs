@@ -26,10 +26,9 @@ namespace Drareno.Drawing
 		protected int _devAtt;
 
 		/// <summary>
-		/// Leaves Phi at zero without setting its cosine, so DevX and DevY stay at X and Y whatever
-		/// the deviation.
+		/// Sets Phi to zero through its property so its sine and cosine are cached.
 		/// </summary>
-		public PlotPoint() {}
+		public PlotPoint() { Phi = 0; }
 
 		public PlotPoint(float x, float y) : 
 			this(x, y, 0, 0, 0, 0, 0) {}
