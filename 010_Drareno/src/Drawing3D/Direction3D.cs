@@ -147,7 +147,7 @@ namespace Drareno.Drawing3D
       float pl = this._coords.Length;
       if ( pl > 0 )
       {
-        double lt = Drareno.Util.Math.RAD2DEG * System.Math.Asin( this._coords.Z );
+        double lt = Drareno.Util.Math.RAD2DEG * System.Math.Asin( this._coords.Z / pl );
         double ln = Drareno.Util.Math.RAD2DEG * System.Math.Atan2( this._coords.Y, this._coords.X );
         this.Lat = lt;
         this.Lon = ln;
