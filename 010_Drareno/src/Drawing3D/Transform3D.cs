@@ -202,6 +202,7 @@ namespace Drareno.Drawing3D
 			get {return _transp;}
 			set
 			{
+				if (value == _transp) return;
 				// n is the transpose of the rotation part. The new offset is -(Mᵀ·t). For example,
 				// an identity matrix with offset (1,2,3) becomes offset (-1,-2,-3).
 				double n11=m11, n12=m21, n13=m31,
@@ -213,9 +214,8 @@ namespace Drareno.Drawing3D
 				m11=n11; m12=n12; m13=n13; mx=-n14;
 				m21=n21; m22=n22; m23=n23; my=-n24;
 				m31=n31; m32=n32; m33=n33; mz=-n34;
-				// The inversion runs on every assignment, even if the value has not changed.
-				// Setting true twice restores the original matrix, while the getter still reports
-				// true.
+				// The inversion runs only when the value changes, so the matrix and the flag stay
+				// in step.
 				_transp = value;
 			}
 		}
@@ -350,14 +350,14 @@ namespace Drareno.Drawing3D
 			{
 				_rotY = Math.NormAngle(value);
 				double cos = Math.CosD(_rotY), sin = Math.SinD(_rotY);
-				// This mixes columns 1 and 3. Because sin is added into column 1, the sign
-				// convention is the mirror of the one RotateX uses for its columns.
-				double tm11 = cos*m11+sin*m13;
-				double tm13 =-sin*m11+cos*m13;
-				double tm21 = cos*m21+sin*m23;
-				double tm23 =-sin*m21+cos*m23;
-				double tm31 = cos*m31+sin*m33;
-				double tm33 =-sin*m31+cos*m33;
+				// This mixes columns 1 and 3. Because sin is subtracted from column 1, the
+				// rotation sense matches the one RotateX and RotateZ use.
+				double tm11 = cos*m11-sin*m13;
+				double tm13 = sin*m11+cos*m13;
+				double tm21 = cos*m21-sin*m23;
+				double tm23 = sin*m21+cos*m23;
+				double tm31 = cos*m31-sin*m33;
+				double tm33 = sin*m31+cos*m33;
 				m11 = tm11; m13 = tm13;
 				m21 = tm21; m23 = tm23;
 				m31 = tm31; m33 = tm33;
