@@ -42,10 +42,10 @@ namespace Drareno.Pages.Design
       
       DialogResult res = ofd.ShowDialog();
       
-      // Cancelling returns null, not the old value, so the property ends up cleared.
+      // Cancelling returns the old value, so the property is kept.
       string pageName = (res == DialogResult.OK) ? ofd.FileName : null;
       
-      return(pageName != null) ? new PageWrapper(pageName) : null;
+      return(pageName != null) ? new PageWrapper(pageName) : value;
     }
   } 
 }
