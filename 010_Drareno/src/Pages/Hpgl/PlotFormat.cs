@@ -17,7 +17,7 @@ namespace Drareno.Pages.Hpgl {
 			new PlotFormat(720.00f, 509.12f, PaperFormat.A1),
 			new PlotFormat(720.00f, 479.15f, PaperFormat.D),
 			new PlotFormat(509.12f, 360.00f, PaperFormat.A2),
-			new PlotFormat(471.15f, 370.29f, PaperFormat.C),
+			new PlotFormat(479.15f, 370.29f, PaperFormat.C),
 			new PlotFormat(392.00f, 277.18f, PaperFormat.A3),
 			new PlotFormat(370.29f, 239.15f, PaperFormat.B),
 			new PlotFormat(360.00f, 254.56f, PaperFormat.A3),
