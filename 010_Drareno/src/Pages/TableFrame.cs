@@ -41,6 +41,8 @@ namespace Drareno.Pages {
             SetTable(new Table());
         }
         private void Init(int rows, int cols) {
+            _dialogUtil = new DialogViewerUtil();
+            _selectUtil = new TableFrameUtil();
             SetTable(new Table(rows, cols));
         }
 
