@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 using Drareno.Alias;
 using Drareno.Drawing;
 using Drareno.Pages;
@@ -152,6 +153,19 @@ namespace Tests.Drareno.Pages
             Assert.Equal(2, t.Table.RowCount);
             Assert.Equal(3, t.Table.ColumnCount);
             Assert.Equal("Cell", ((TextAttrib)t.Table[1][2][0]).Text);
+        }
+
+        // A table made with its size takes arrow keys; with the free corner left of and above the
+        // start, plain arrows stop at the table's edges.
+        [Fact]
+        public void ArrowKeysKeepTheCellSelectionInsideTheTable()
+        {
+            TableFrame t = new TableFrame("T", 2, 3);
+            foreach (Keys k in new[] { Keys.Right, Keys.Right, Keys.Shift | Keys.Left, Keys.Shift | Keys.Left,
+                Keys.Left, Keys.Right, Keys.Down, Keys.Shift | Keys.Up, Keys.Up, Keys.Down })
+                Assert.True(t.HandleKey(k));
+
+            Assert.Equal("Cells[1..2, 1..3]", t.EditModeDescriptor);
         }
     }
 }

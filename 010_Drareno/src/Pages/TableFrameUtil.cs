@@ -327,7 +327,7 @@ namespace Drareno.Pages
                     // Plain arrows move start and free corner together, keeping the rectangle
                     // size. The bound is checked on the leading edge, so the whole rectangle stays
                     // inside the table.
-                    if (_selCol > 0)
+                    if (SelCol > 0)
                     {
                         _selCol--;
                         _freeCol--;
@@ -337,7 +337,7 @@ namespace Drareno.Pages
 
                 case Keys.Right:
                     SetFreeSelection(editMode, rows, cols);
-                    if (_freeCol < (cols - 1))
+                    if (FreeCol < (cols - 1))
                     {
                         _selCol++;
                         _freeCol++;
@@ -347,7 +347,7 @@ namespace Drareno.Pages
 
                 case Keys.Up:
                     SetFreeSelection(editMode, rows, cols);
-                    if (_selRow > 0)
+                    if (SelRow > 0)
                     {
                         _selRow--;
                         _freeRow--;
@@ -357,7 +357,7 @@ namespace Drareno.Pages
 
                 case Keys.Down:
                     SetFreeSelection(editMode, rows, cols);
-                    if (_freeRow < (rows - 1))
+                    if (FreeRow < (rows - 1))
                     {
                         _selRow++;
                         _freeRow++;
