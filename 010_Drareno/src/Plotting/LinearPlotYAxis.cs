@@ -31,7 +31,7 @@ namespace Drareno.Plotting
 		/// </summary>
 		public override float M( float p )
 		{
-			return _m2+(p-_p1)/DpDivByDm;
+			return _m2-(p-_p1)/DpDivByDm;
 		}
 
 		/// <summary>
