@@ -167,5 +167,23 @@ namespace Tests.Drareno.Pages
 
             Assert.Equal("Cells[1..2, 1..3]", t.EditModeDescriptor);
         }
+
+        // A legend without points (one at a curve position, not a 2-D one) is added by command.
+        [Fact]
+        public void LegendCommandWithoutPointsAddsTheLegend()
+        {
+            IPlotService plot = PlotService.Instance;
+            plot.DelAllPages();
+            plot.AddPage(1, "A4", "P", 0, 0);
+            plot.DfnLinearPlotFld("1/P");
+            plot.AddLinearPlot("1/P", 0, 0, 100, 50, 0, false, false);
+            plot.AddCurve("1/P", 0, 0, "C", false);
+            plot.AddLegend("1/P", 0, 0, "C", 0.5f, false, 0, "Black", "P", 0, 0, null);
+
+            string file = Path.Combine(_dir, "legend.xml");
+            plot.SavePage(1, file, "");
+            IPlotFrame f = (IPlotFrame)((IPage)PageUtil.Load(file)).FindFrame("P");
+            Assert.NotNull(((Plot2D)f.Plots[0]).Curves["C"].Legends[0.5f]);
+        }
     }
 }

@@ -226,8 +226,9 @@ namespace Drareno.Plotting.Model
 			legend.Points.Clear();
       // Each item is unboxed to PointF, so the sequence must hold PointF values or the cast
       // throws.
-      foreach (PointF pt in points)
-        legend.Points.Add(pt);
+      if (points != null)
+        foreach (PointF pt in points)
+          legend.Points.Add(pt);
       UpdateAlias(path, legend);
 		}
 
