@@ -25,7 +25,7 @@ public abstract class ExportHandler : ContainerHandler
   		  archname = dir;
   		  dir = Path.GetDirectoryName(dir);
   		}
-			if (!Directory.Exists(dir)) {
+			if (dir.Length > 0 && !Directory.Exists(dir)) {
 				Directory.CreateDirectory(dir);
 			}
   		if (archname != null) {
@@ -44,7 +44,7 @@ public abstract class ExportHandler : ContainerHandler
   	try {
   		if (FileUtil.HasArchiveExt(file)) {
   			string dir = Path.GetDirectoryName(file);
-  			if (!Directory.Exists(dir)) {
+  			if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir)) {
   				Directory.CreateDirectory(dir);
   			}
   			pa = new PageArchive(file);
