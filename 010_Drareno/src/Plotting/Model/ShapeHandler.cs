@@ -98,8 +98,9 @@ namespace Drareno.Plotting.Model
 				return;
 			}
 			
-			// The brush is set without UpdateAlias, unlike the other setters in this class.
+			// The alias is updated after the brush is set, like the other setters in this class.
 			s.Brush = GetBrush(brush);
+			UpdateAlias(path, s);
 		}
 
 		/// <summary>
