@@ -426,7 +426,10 @@ namespace Drareno.Plotting.Model
 					reader = new StringReader(content);
 					IFrame frame = (IFrame) XmlFacade.Parse(reader);
 					// insert at location
-					InsertFrame(path, frame);
+					lock (ContainerBase.GdiSyncRoot)
+					{
+						InsertFrame(path, frame);
+					}
 				}
 				catch (Exception e)
 				{
@@ -453,6 +456,8 @@ namespace Drareno.Plotting.Model
 			if (Logging)
 				LogDebug("MoveFrame", FormatPath(oldPath) + " -> " + FormatPath(newPath));
 
+			lock (ContainerBase.GdiSyncRoot)
+			{
 			IFrame frame = GetFrame(oldPath);
 			if (frame != null)
 			{
@@ -545,6 +550,7 @@ namespace Drareno.Plotting.Model
 				}
 			}
 			else Logger.LogError(this, "MoveFrame", "Frame not found: '" + FormatPath(oldPath) + "'", null);
+			}
 		}
 
 		//// --------------------------------------------------------------------
