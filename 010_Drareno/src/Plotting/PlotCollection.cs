@@ -40,10 +40,13 @@ namespace Drareno.Plotting
 		{
 			get { return _list[index] as Plot; }
 			// Null plots and plots of the wrong type are dropped silently with no event; the
-			// replaced plot keeps its Changed handler.
+			// Changed handler moves from the replaced plot to the new one.
 			set {
 				if (value != null && CheckType(value)) {
+					Plot old = _list[index] as Plot;
+					if (old != null) old.Changed -= new System.EventHandler(OnPlotChanged);
 					_list[index] = value;
+					value.Changed += new System.EventHandler(OnPlotChanged);
 					FireChangedEvent(Drareno.Collections.CollectionOpCode.ItemChanged, value);
 				}
 			}
@@ -154,12 +157,13 @@ namespace Drareno.Plotting
 		/// <param name="child">Plot to be added.</param>
 		public virtual void Insert(int index, Plot child)
 		{
-			// Out-of-range indexes are ignored rather than thrown. Unlike Add, no Changed handler
-			// is attached here, so later changes of a plot inserted this way raise no collection
+			// Out-of-range indexes are ignored rather than thrown. Like Add, a Changed handler
+			// is attached here, so later changes of a plot inserted this way raise a collection
 			// event.
 			if (child != null && !_list.Contains(child) && CheckType(child)) {
 				if (index >= 0 && index <= _list.Count) {
 					_list.Insert(index, child);
+					child.Changed += new System.EventHandler(OnPlotChanged);
 					FireChangedEvent(Drareno.Collections.CollectionOpCode.ItemAdded, child);
 				}
 			}
