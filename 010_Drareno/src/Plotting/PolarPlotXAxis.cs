@@ -102,7 +102,7 @@ namespace Drareno.Plotting {
 			for (int i=1; i<=tics; i++) {
                 // Skips ticks at angles where OnRaster holds for this level, and ticks where m -
                 // yr fails the AbsGreaterDelta test.
-                if (!OnRaster (ord, m) && !Util.Math.AbsGreaterDelta (m - yr)) {
+                if (!OnRaster (ord, m) && Util.Math.AbsGreaterDelta (m - yr)) {
                     float cos = Util.Math.CosF (m);
                     float sin = Util.Math.SinF (m);
                     float xlow = x + low * cos;
@@ -130,8 +130,8 @@ namespace Drareno.Plotting {
 				float r0 = yax.P (s0);
 				float r1 = yax.P (s1);
 				// The centre uses the angle axis origin P1 together with half the extent of the
-				// radial axis.
-				float mid = P1 + yax.PDelta/2;
+				// angle axis, matching the axis circle.
+				float mid = P1 + PDelta/2;
 				float yp = PYOfXAxis;
 				float p = 0;
 				while (p < 360f) {
