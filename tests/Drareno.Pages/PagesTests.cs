@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Text;
-using System.Windows.Forms;
 using Drareno.Alias;
 using Drareno.Drawing;
 using Drareno.Pages;
@@ -184,6 +183,25 @@ namespace Tests.Drareno.Pages
             plot.SavePage(1, file, "");
             IPlotFrame f = (IPlotFrame)((IPage)PageUtil.Load(file)).FindFrame("P");
             Assert.NotNull(((Plot2D)f.Plots[0]).Curves["C"].Legends[0.5f]);
+        }
+
+        // A tick label of a tenth raster, as the axis makes it (value times unit factor), shows
+        // one fraction digit.
+        [Fact]
+        public void TickLabelOfATenthRasterShowsOneDigit()
+        {
+            IPlotService plot = PlotService.Instance;
+            plot.DelAllPages();
+            plot.AddPage(1, "A4", "P", 0, 0);
+            plot.DfnLinearPlotFld("1/P");
+            plot.AddLinearPlot("1/P", 0, 0, 100, 50, 0, false, false);
+            plot.SetTicAtt("1/P", 0, 0, false, 1, 0.1f, "Black", 2, 0);
+
+            string file = Path.Combine(_dir, "ticks.xml");
+            plot.SavePage(1, file, "");
+            PlotAxis x = ((Plot2D)((IPlotFrame)((IPage)PageUtil.Load(file)).FindFrame("P")).Plots[0]).XAxis;
+            float f = x.Unit.NormalizedFactor;
+            Assert.Equal("0.3", x.Ticks[0].FormatLabel(0.1f * 3 * f, f));
         }
     }
 }

@@ -163,7 +163,7 @@ namespace Drareno.Plotting
           {
             unit = true;
 
-            string lab = tic.FormatLabel(m*Unit.NormalizedFactor);
+            string lab = tic.FormatLabel(m*Unit.NormalizedFactor, Unit.NormalizedFactor);
             sf = gc.MeasureString(lab, fu);
 
             float w = sf.Width;

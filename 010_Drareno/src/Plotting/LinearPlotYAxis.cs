@@ -190,7 +190,7 @@ namespace Drareno.Plotting
 								// on the tick.
 								y -= labh/2;
 								double vl = m*Unit.NormalizedFactor;
-								string s = tic.FormatLabel( vl );
+								string s = tic.FormatLabel( vl, Unit.NormalizedFactor );
 								RectangleF r = new RectangleF( x, y, labw, labh );
 								gc.DrawString( s, font, textBrush, r, format, -tic.LabelDirection );
 							}

@@ -331,7 +331,7 @@ namespace Drareno.Plotting
               // draw the number, we use the scaled m (and not the real X)
               double lm = m * Unit.NormalizedFactor;
               // format
-              string ms = tic.FormatLabel(lm);
+              string ms = tic.FormatLabel(lm, Unit.NormalizedFactor);
 
               size = gc.MeasureString(ms, pf);
 

@@ -211,15 +211,15 @@ namespace Drareno.Plotting {
 
       // Counts the decimals in the invariant text of raster*fac. For example, 0.25 gives "0.25"
       // and 2 digits.
-      string sa  = (_raster*fac).ToString(INVARIANT);
+      string sa  = ((float)(_raster*fac)).ToString(INVARIANT);
       int    sd  =   sa.IndexOf('.');
       int    dig =   sd<0 ? 0 : sa.Length-sd-1;
 
       return dig;
     }
 
-    public string FormatLabel(double val) {
-      int    dig = GetFractDigits(val);
+    public string FormatLabel(double val, double fac) {
+      int    dig = GetFractDigits(fac);
       // '0' keeps zeroes to the full digit count, while '#' drops them. With 2 digits, 1.5 gives
       // "1.50" or "1.5".
       char   ch  = TrailingZeroes ? '0' : '#';
