@@ -731,16 +731,16 @@ public class ProjectView : HorCylPlotView {
             Point3D pt = new Point3D();
             for( int i = 0; i < Plots.Count; ++i ) {
                 CylPlot curPlot = Plots[i] as CylPlot;
-                // Origins use the unscaled plot transform, but X/Y are scaled by PosDeviation
-                // below to match the drawn sections.
-                Transform3D PMT = Centered ? EMT : curPlot.Transform;
+                // Origins use the plot transform with X/Y offsets scaled by PosDeviation and
+                // the curve X/Y offsets removed, to match the drawn sections.
+                Transform3D PMT = new Transform3D(Centered ? EMT : curPlot.Transform);
+                PMT.XOffset *= _posDev;
+                PMT.YOffset *= _posDev;
                 for( int j = 0; j < curPlot.Curves.Count; ++j ) {
                     PlotCurve3D curve = curPlot.Curves.GetByIndex(j);
                     pt.Set(curve.Transform.Offset);
-                    if( !Centered ) {
-                        pt.X = (float)(curve.Transform.XOffset * _posDev);
-                        pt.Y = (float)(curve.Transform.YOffset * _posDev);
-                    }
+                    pt.X = 0;
+                    pt.Y = 0;
                     PMT.Mult(pt);
                     _cross.Set(
                         pt.X - origArm,
