@@ -87,7 +87,7 @@ namespace Drareno.Printing.Data
 				// FilterIndex is one-based; a value of 0 or less gives a negative n, and ctype
 				// stays '?'.
 				int n = attr.FilterIndex - 1;
-				if (val.Length > n)
+				if (n >= 0 && val.Length > n)
 				{
 					ctype = val[n];
 				}
