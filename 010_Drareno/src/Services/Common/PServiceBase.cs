@@ -52,14 +52,13 @@ namespace Drareno.Services.Common {
 
 		/// <summary>
 		/// Counting semaphore on this object's monitor: each SyncPulse adds one credit and each
-		/// SyncWait takes one, so a pulse sent before the wait is not lost. The wait is not in a
-		/// loop, so a pulse meant for ExportPdf can also release it and the count may go below
-		/// zero.
+		/// SyncWait takes one, so a pulse sent before the wait is not lost. The wait is in a
+		/// loop, so a pulse meant for ExportPdf does not release it without a credit.
 		/// </summary>
 		public void SyncWait() {
 			lock(this) {
 				LogDebug("SyncWait", "Waiting for SyncEvent...");
-				if(_syncCounter <= 0) {
+				while(_syncCounter <= 0) {
 					Monitor.Wait(this);
 				}
 				_syncCounter--;
@@ -535,7 +534,7 @@ namespace Drareno.Services.Common {
 					Logger.LogDebug(this, "OnPrinterReady", "Trigger wakeup");
 				}
 				_pdfReady = true;
-				Monitor.Pulse(this);
+				Monitor.PulseAll(this);
 			}
 		}
 
