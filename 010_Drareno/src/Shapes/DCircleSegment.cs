@@ -264,19 +264,21 @@ namespace Drareno.Shapes
             double d = Math.Sqrt(x*x + y*y);
             // ist der punkt ueberhaupt innerhalb des segments
             bool inside = true;
-            // An arc has no filled area, so anything within the handle distance outside the radius
+            // An arc has no filled area, so anything within the handle distance of the radius
             // counts; a segment takes the whole disc plus that distance.
             if(_arc)
-                inside = d-r <= adot;
+                inside = Math.Abs(d-r) <= adot;
             else
                 inside = d <= r+adot;
             if(inside)
             {
                 // winkel durch punkt in grad
                 double phi = -Math.Atan2(y, x) * 180 / Math.PI;
-                if(phi < 0) phi += 360;
-                // Allows 5 degrees slack at both ends; angles are taken clockwise in [0, 360).
-                inside = -5 <= phi && phi <= SweepAngle + 5;
+                // Allows 5 degrees slack at both ends; angles are taken clockwise within one turn
+                // starting 5 degrees before the lower end of the segment.
+                double lo = Math.Min(0, SweepAngle) - 5;
+                phi = lo + ((phi - lo) % 360 + 360) % 360;
+                inside = lo <= phi && phi <= Math.Max(0, SweepAngle) + 5;
                 if(arg != null && Math.Abs(d-r) <= adot)
                 {
                     // ein anfasser ist sicher im spiel
