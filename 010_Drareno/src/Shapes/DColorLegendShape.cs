@@ -47,6 +47,9 @@ namespace Drareno.Shapes
 			// Init gives this copy its own list, and the items are then copied one by one, so the
 			// two legends share no items.
 			Init();
+			Font = t.Font;
+			TextColor = t.TextColor;
+			Pen = t.Pen;
 			_drawSep = t._drawSep;
 			_drawVert = t._drawVert;
 			_rotateText = t._rotateText;
