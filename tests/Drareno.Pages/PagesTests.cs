@@ -2,9 +2,11 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 using Drareno.Alias;
 using Drareno.Drawing;
 using Drareno.Pages;
+using Drareno.Plotting;
 using Drareno.Plotting.Model;
 using Drareno.Printing.Model;
 using Drareno.Services.Plotting;
@@ -154,17 +156,19 @@ namespace Tests.Drareno.Pages
             Assert.Equal("Cell", ((TextAttrib)t.Table[1][2][0]).Text);
         }
 
-        // A table made with its size takes arrow keys; with the free corner left of and above the
-        // start, plain arrows stop at the table's edges.
+        // A polygon drawn by command keeps the orientation it was given.
         [Fact]
-        public void ArrowKeysKeepTheCellSelectionInsideTheTable()
+        public void PolygonCommandTurnsThePolygon()
         {
-            TableFrame t = new TableFrame("T", 2, 3);
-            foreach (Keys k in new[] { Keys.Right, Keys.Right, Keys.Shift | Keys.Left, Keys.Shift | Keys.Left,
-                Keys.Left, Keys.Right, Keys.Down, Keys.Shift | Keys.Up, Keys.Up, Keys.Down })
-                Assert.True(t.HandleKey(k));
+            IPlotService plot = PlotService.Instance;
+            plot.DelAllPages();
+            plot.AddPage(1, "A4", "P", 0, 0);
+            plot.DfnFrame("1/F");
+            plot.DrawPolygon("1/F", "Black", 10, 10, 30, true, false, new DPoint[] { new DPoint(0, 0), new DPoint(20, 0), new DPoint(0, 20) });
 
-            Assert.Equal("Cells[1..2, 1..3]", t.EditModeDescriptor);
+            string file = Path.Combine(_dir, "polygon.xml");
+            plot.SavePage(1, file, "");
+            Assert.Equal(30, ((DPolygon)((IPage)PageUtil.Load(file)).FindFrame("F").Shapes[0]).Phi, 3);
         }
 
         // A legend without points (one at a curve position, not a 2-D one) is added by command.
@@ -202,6 +206,19 @@ namespace Tests.Drareno.Pages
             PlotAxis x = ((Plot2D)((IPlotFrame)((IPage)PageUtil.Load(file)).FindFrame("P")).Plots[0]).XAxis;
             float f = x.Unit.NormalizedFactor;
             Assert.Equal("0.3", x.Ticks[0].FormatLabel(0.1f * 3 * f, f));
+        }
+
+        // A table made with its size takes arrow keys; with the free corner left of and above the
+        // start, plain arrows stop at the table's edges.
+        [Fact]
+        public void ArrowKeysKeepTheCellSelectionInsideTheTable()
+        {
+            TableFrame t = new TableFrame("T", 2, 3);
+            foreach (Keys k in new[] { Keys.Right, Keys.Right, Keys.Shift | Keys.Left, Keys.Shift | Keys.Left,
+                Keys.Left, Keys.Right, Keys.Down, Keys.Shift | Keys.Up, Keys.Up, Keys.Down })
+                Assert.True(t.HandleKey(k));
+
+            Assert.Equal("Cells[1..2, 1..3]", t.EditModeDescriptor);
         }
     }
 }

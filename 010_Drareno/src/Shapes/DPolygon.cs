@@ -106,11 +106,11 @@ namespace Drareno.Shapes
 		/// <param name="y">The y-coordinate of the underlying grip point.</param>
 		/// <param name="phi">The orientation of the object.</param>
 		/// <param name="points">A collection of IPoint objects to be added to this onbject.</param>
-		public DPolygon(float x, float y, float phi, IEnumerable points) : base (x,y)
+		public DPolygon(float x, float y, float phi, IEnumerable points) : base (x,y,phi)
 		{
 			Init();
 			// Add skips null points and points already in the list, so the result can hold fewer
-			// points than given. The phi argument is not passed to the base.
+			// points than given.
 			foreach (IPoint p in points)
 			{
 				Add(p);
@@ -122,7 +122,8 @@ namespace Drareno.Shapes
 		public DPolygon(DPolygon p) : base(p)
 		{
 			Init();
-			// _spline is not copied; the copy starts as a non-spline shape.
+			// The spline and closed flags are copied from the source.
+			_spline = p._spline;
 			_closed = p._closed;
 			foreach (IPoint q in p)
 			{
