@@ -307,8 +307,11 @@ namespace Drareno.Shapes
 				case 6: tmpx = -tmpx;								break;
 				case 7: tmpx = -tmpx; tmpy = 0;							break;
 			}
+			float oldw = Width, oldh = Height;
 			Width += tmpx;
 			Height += tmpy;
+			tmpx = Width - oldw;
+			tmpy = Height - oldh;
 			// The growth on the left or top edges is then rotated by Phi (degrees) and subtracted
 			// from the position, so the opposite edge stays fixed.
 			double rad = (Phi * Math.PI / 180);
