@@ -1054,16 +1054,16 @@ namespace Drareno.PrintViewer.View
 
 				if (rc == DialogResult.OK)
 				{
-					// After OK, the tab is dirty only when something changed. After Cancel, it is
-					// dirty only if the state is exactly Changed, since some edits may already
-					// have been applied.
-					tab.Dirty = _propsDialog.ValueChanged != PropsChangeState.Unchanged;
+					// After OK, the tab becomes dirty when something changed. After Cancel, it
+					// becomes dirty only if the state is exactly Changed, since some edits may
+					// already have been applied. A tab that was already dirty stays dirty.
+					tab.Dirty = tab.Dirty || _propsDialog.ValueChanged != PropsChangeState.Unchanged;
 					tab.FormatOptions = _propsDialog.FormatOptions;
 					tab.Report.DrawContext.Set(_propsDialog.DrawContext);
 				}
 				else 
 				{
-					tab.Dirty = _propsDialog.ValueChanged == PropsChangeState.Changed;
+					tab.Dirty = tab.Dirty || _propsDialog.ValueChanged == PropsChangeState.Changed;
 				}
 
 				_props.DialogBounds = _propsDialog.Bounds;
