@@ -204,15 +204,17 @@ namespace Drareno.Controls
 
 		private void OnMouseDown(object sender, MouseEventArgs e)
 		{
+			Point p = this.PointToClient(((Control)sender).PointToScreen(new Point(e.X, e.Y)));
 			Rectangle r = new Rectangle(Width-24,  3, 17, 17);
-			_mouseDown = (r.X <= e.X && e.X <= r.X+r.Width) && (r.Y <= e.Y && e.Y <= r.Y+r.Height);
+			_mouseDown = (r.X <= p.X && p.X <= r.X+r.Width) && (r.Y <= p.Y && p.Y <= r.Y+r.Height);
 			Invalidate();
 		}
 
 		private void OnMouseUp(object sender, MouseEventArgs e)
 		{
+			Point p = this.PointToClient(((Control)sender).PointToScreen(new Point(e.X, e.Y)));
 			Rectangle r = new Rectangle(Width-24,  3, 17, 17);
-			if ((r.X <= e.X && e.X <= r.X + r.Width) && (r.Y <= e.Y && e.Y <= r.Y+r.Height)) 
+			if ((r.X <= p.X && p.X <= r.X + r.Width) && (r.Y <= p.Y && p.Y <= r.Y+r.Height)) 
 			{
 				OnCloseButtonClicked(EventArgs.Empty);
 				_mouseEntered = false;
