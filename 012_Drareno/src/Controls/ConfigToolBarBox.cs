@@ -202,6 +202,9 @@ namespace Drareno.Controls
 		#endregion
 		#region ==========================OnMethods==========================
 		void OnDrawListBoxItem(object sender, DrawItemEventArgs e) {
+			if (e.Index < 0) {
+				return;
+			}
 			ToolBarButton button = listBox.Items[e.Index] as ToolBarButton;
 			IconMenuItem item = button.Tag as IconMenuItem;
 			Graphics g = e.Graphics;
