@@ -84,7 +84,9 @@ namespace Drareno.Controls {
 					} else {
 						_timer.Change(Timeout.Infinite, DELAY);
 					}
-					_bar.Invalidate();
+					if (_bar.IsHandleCreated && !_bar.IsDisposed) {
+						_bar.BeginInvoke(new MethodInvoker(_bar.Invalidate));
+					}
 				}
 			}
 		}
@@ -130,7 +132,7 @@ namespace Drareno.Controls {
 			if (_bar.IsHandleCreated && !_bar.IsDisposed) {
 				// The index cycles 0 to 7 and never selects the idle frame.
 				_index = (_index + 1) % 8;
-				_bar.Invalidate(_bounds);
+				_bar.BeginInvoke(new MethodInvoker(delegate { _bar.Invalidate(_bounds); }));
 			}
 		}
 
@@ -227,7 +229,9 @@ namespace Drareno.Controls {
 					// Busy is cleared only after the queue is empty.
 					_panel.Busy = false;
 					lock (_thread) {
-						Monitor.Wait(_thread);
+						if (_alive && _queue.Count == 0) {
+							Monitor.Wait(_thread);
+						}
 					}
 				}
 			}
