@@ -95,9 +95,9 @@ namespace Drareno.Controls
         {
             _showInToolBar = true;
             _index = -1;
-            // The result of new Bitmap is never null, so the file fallback below never runs; a
-            // failed load surfaces from this line instead.
-            _image = new Bitmap(Drareno.Icons.IconLoader.LoadImage(image));
+            // When the icon loader does not know the name, the image is loaded from the file.
+            Image loaded = Drareno.Icons.IconLoader.LoadImage(image);
+            _image = loaded != null ? new Bitmap(loaded) : null;
             if (_image == null && File.Exists(image))
             {
                 try
@@ -122,9 +122,8 @@ namespace Drareno.Controls
 			if (item != null)
 			{
 				_showInToolBar = item._showInToolBar;
-				// The clone shares the same Image object, and Dispose on either item disposes it
-				// for both.
-				_image = item._image;
+				// The clone gets its own copy of the Image, so each item disposes only its own.
+				_image = item._image != null ? (Image)item._image.Clone() : null;
 				_index = item._index;
 			}
 			// Mono's MergeMenu takes only the sub items; CloneMenu also takes the text, states,
