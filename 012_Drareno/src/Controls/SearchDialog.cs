@@ -181,11 +181,11 @@ namespace Drareno.Controls
 			if (searchUp.Checked)
 			{
 				options |= System.Text.RegularExpressions.RegexOptions.RightToLeft;
-				// Zero means "no previous hit", so an upward search starts near the end; with text
-				// "abcdef" and pattern "ef" it starts at 4.
+				// Zero means "no previous hit", so an upward search starts at the end; with text
+				// "abcdef" it starts at 6.
 				if (searchIndex==0)
 				{
-					searchIndex = searchText.Length - pattern.Length;
+					searchIndex = searchText.Length;
 				}
 			}
 
