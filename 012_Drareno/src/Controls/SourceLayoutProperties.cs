@@ -318,7 +318,7 @@ namespace Drareno.Controls
                                 state = 0;
                             }
                             else 
-                                buf.Append( c );
+                                AppendNewline( buf, c );
                             break;
                     }
 				}
