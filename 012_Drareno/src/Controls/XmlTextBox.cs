@@ -131,10 +131,13 @@ namespace Drareno.Controls
 			{
 				// Setting these properties here is needed even when the layout is unchanged, since
 				// only colours or font may differ.
-				Font      = props.Font;
-				ForeColor = props.ForeColor;
-				BackColor = props.BackColor;
-				WordWrap  = props.WordWrap;
+				if(props != null)
+				{
+					Font      = props.Font;
+					ForeColor = props.ForeColor;
+					BackColor = props.BackColor;
+					WordWrap  = props.WordWrap;
+				}
 
 				// Update layout if the properties have changed
 				if(layoutChanged)
