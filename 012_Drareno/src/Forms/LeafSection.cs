@@ -323,7 +323,7 @@ namespace Drareno.Forms
 			Point loc = _form.ViewLocation;
 			// (0,0) counts as never placed; the form then opens over the docked position, 3 pixels
 			// up and left.
-			if (loc.X == 0 && loc.Y == 0)
+			if (loc.X == 0 && loc.Y == 0 && _parent != null)
 			{
 				loc = _parent.PointToScreen(Location);
 				
