@@ -261,16 +261,16 @@ namespace Drareno.Logging
           threadCombo.SelectedItem = value.Thread;
           assemblyCombo.SelectedItem = value.Assembly;
           nspaceCombo.SelectedItem = value.Namespace;
-          // A source or message is added and selected only when it is missing from the list; when
-          // it is already present the current selection stays as it is.
+          // A source or message is added to the list when it is missing from it, and is then
+          // selected.
           if(value.Source != null && !srcCombo.Items.Contains(value.Source))
            { srcCombo.Items.Add(value.Source);
-             srcCombo.SelectedItem = value.Source;
            }
+          if(value.Source != null) srcCombo.SelectedItem = value.Source;
           if(value.Message != null && !msgCombo.Items.Contains(value.Message))
            { msgCombo.Items.Add(value.Message);
-             msgCombo.SelectedItem = value.Message;
            }
+          if(value.Message != null) msgCombo.SelectedItem = value.Message;
           // The highlight colour is kept as the back colour of the label, and the getter reads it
           // back from there.
           colorLabel.BackColor = value.Color;
