@@ -915,8 +915,9 @@ namespace Drareno.Logging
             {
                // All messages currently held by the view are written as XML to the chosen file.
                XmlFacade.Format(_view.LogMessages,dlg.FileName);
-            } catch ( Exception )
+            } catch ( Exception ex )
             {
+               MessageBox.Show(ex.Message, dlg.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
          }
          dlg.Dispose();
