@@ -144,6 +144,35 @@ namespace Tests.Drareno.Core
             }
         }
 
+        // D3: View > Search... with Search Up, started afresh, finds the message logged last at the
+        // very end of the File View.
+        [Fact]
+        public void SearchUpFindsTheLastLoggedMessage()
+        {
+            string text = "search probe " + Guid.NewGuid();
+            ILogService log = (ILogService)_registry.GetService(typeof(ILogService));
+            Form view = ((IApplication)log).View;
+            view.Invoke(new MethodInvoker(() =>
+            {
+                ((ServiceView)view).ViewVisible = true;
+                TabControl tab = Descendants(view).OfType<TabControl>().First();
+                tab.SelectedTab = tab.TabPages.Cast<TabPage>().First(p => p.Text == "File View");
+            }));
+            log.LogInfo(this, "Probe", text);
+            string status = (string)view.Invoke(new Func<string>(() =>
+            {
+                view.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "View").MenuItems.Cast<MenuItem>().First(m => m.Text == "Search...").PerformClick();
+                Form search = Application.OpenForms.Cast<Form>().First(f => f.Text == "Search...");
+                Descendants(search).OfType<ComboBox>().First().Text = text;
+                Descendants(search).OfType<CheckBox>().First(c => c.Text == "Search Up").Checked = true;
+                Descendants(search).OfType<Button>().First(b => b.Text == "Find Next...").PerformClick();
+                search.Hide();
+                ((ServiceView)view).ViewVisible = false;
+                return string.Join("|", Descendants(view).OfType<StatusBar>().SelectMany(b => b.Panels.Cast<StatusBarPanel>()).Select(p => p.Text));
+            }));
+            Assert.Contains("\"" + text + "\" found", status);
+        }
+
         static object Field(object o, string name) =>
             o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 

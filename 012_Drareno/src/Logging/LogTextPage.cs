@@ -100,7 +100,7 @@ namespace Drareno.Logging
 				options |= System.Text.RegularExpressions.RegexOptions.RightToLeft;
 				// A right-to-left regex scans leftwards from the offset, so offset 0 is taken to
 				// mean the end of the text.
-				if (offset == 0) offset = text.Length - pattern.Length;
+				if (offset == 0) offset = text.Length;
 			}
 
 			// Execute search
