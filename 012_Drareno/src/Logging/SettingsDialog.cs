@@ -174,7 +174,8 @@ namespace Drareno.Logging
           catch (Exception) {}
         }
         maxBox.ForeColor = valid ? Color.Black : Color.Red;
-        ok.Enabled = valid;
+        OnMinLinesChanged(minBox, e);
+        ok.Enabled = valid && ok.Enabled;
         _changeMaxLines = false;
       }
     }
