@@ -307,8 +307,8 @@ class PropertyView : TabPage {
         Array array = m.Invoke(item, Type.EmptyTypes) as Array;
         if (array != null)
           foreach (object print in array) {
-            // A null element throws here, since GetType is called on it.
-            TreeNode grandChild = new TreeNode(print.GetType().FullName + " " + print.ToString());
+            // A null element is shown as <null> and gets no Tag.
+            TreeNode grandChild = new TreeNode(print == null ? "<null>" : print.GetType().FullName + " " + print.ToString());
             grandChild.Tag = print;
             child.Nodes.Add(grandChild);
           }
