@@ -348,6 +348,10 @@ namespace Drareno.RegEditor
 		{
 			// The shutdown dialog runs modally on its own STA thread, so this form's message loop
 			// keeps running; WinForms dialogs require STA.
+			if (_thread != null)
+			{
+				return;
+			}
 			_thread = new Thread(new ThreadStart (ShowBox));
 			_thread.SetApartmentState(ApartmentState.STA);
 			_thread.Start();
