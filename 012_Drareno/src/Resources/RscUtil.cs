@@ -54,10 +54,10 @@ namespace Drareno.Resources
                 if (root != null)
                 {
                     XmlElement history = root["History"];
-                    if (history != null)
+                    if (history != null && history.LastChild != null)
                     {
-                        // This assumes History has at least one child; an empty History makes
-                        // LastChild null.
+                        // An empty History has a null LastChild and falls through to the
+                        // default "v1.0".
                         return history.LastChild.Name;
                     }
                 }
