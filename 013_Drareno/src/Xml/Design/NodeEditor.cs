@@ -46,9 +46,14 @@ namespace Drareno.Xml.Design
 				if(dialog.AddElement){
 					switch(dialog.ElementType){
 						case ElementType.Attribute:
-							node.Attributes.Append(doc.CreateAttribute(dialog.ElementName));
+							if(node.Attributes!=null){
+								node.Attributes.Append(doc.CreateAttribute(dialog.ElementName));
+							}
 							break;
 						case ElementType.Element:
+							if(node is XmlDocument && ((XmlDocument)node).DocumentElement!=null){
+								break;
+							}
 							XmlElement elt = doc.CreateElement(dialog.ElementName);
 							XmlText txt = doc.CreateTextNode("");
 							elt.AppendChild(txt);
