@@ -62,6 +62,8 @@ namespace Drareno.Xml.Formatter.Controls
 		public override object Parse(XmlElement elt)
 		{
 			DataGrid dg = (DataGrid)base.Parse( elt );
+			// The current row needs a bound data source, so it is applied after the loop.
+			object currentRowIndex = null;
 			// Every child must be an element. A comment or text child makes this foreach cast
 			// throw.
 			foreach( XmlElement child in elt.ChildNodes ) {
@@ -105,7 +107,7 @@ namespace Drareno.Xml.Formatter.Controls
 						dg.CurrentCell = (DataGridCell)XmlFormatter.Extract( child, typeof(DataGridCell) );
 						break;
 					case "CurrentRowIndex": 
-						dg.CurrentRowIndex = (int)XmlFormatter.Extract( child, typeof(int) );
+						currentRowIndex = XmlFormatter.Extract( child, typeof(int) );
 						break;
 					case "DataMember": 
 						dg.DataMember = (String)XmlFormatter.Extract( child, typeof(String) );
@@ -173,6 +175,9 @@ namespace Drareno.Xml.Formatter.Controls
 						dg.SelectionForeColor = (System.Drawing.Color)XmlFormatter.Extract( child, typeof(System.Drawing.Color) );
 						break;
 				}
+			}
+			if( currentRowIndex != null ) {
+				dg.CurrentRowIndex = (int)currentRowIndex;
 			}
 			return dg;
 		}
