@@ -51,13 +51,14 @@ namespace Drareno.Xml.Formatter.Controls
         public override object Parse(XmlElement elt)
         {
             DomainUpDown result = (DomainUpDown)base.Parse(elt);
+            int? selectedIndex = null;
 
             foreach (XmlElement item in elt.ChildNodes)
             {
                 switch (item.Name)
                 {
                     case "SelectedIndex":
-                        result.SelectedIndex = (int)XmlFormatter.Extract(item, typeof(int));
+                        selectedIndex = (int)XmlFormatter.Extract(item, typeof(int));
                         break;
                     case "Sorted":
                         result.Sorted = (bool)XmlFormatter.Extract(item, typeof(bool));
@@ -78,6 +79,10 @@ namespace Drareno.Xml.Formatter.Controls
                 }
             }
 
+            if (selectedIndex.HasValue)
+            {
+                result.SelectedIndex = selectedIndex.Value;
+            }
 
             return result;
         }
