@@ -50,7 +50,7 @@ namespace Drareno.Xml.Formatter.Controls
                         result.Hexadecimal = (bool)XmlFormatter.Extract(item, typeof(bool));
                         break;
                     case "Increment":
-                        result.Increment = (int)XmlFormatter.Extract(item, typeof(int));
+                        result.Increment = (decimal)XmlFormatter.Extract(item, typeof(decimal));
                         break;
                     case "Maximum":
                         result.Maximum = (int)XmlFormatter.Extract(item, typeof(int));
