@@ -61,6 +61,17 @@ namespace Drareno.Xml.Formatter.Drawing
 			return XmlBinaryFormatter.ParseToStream(data);
 		}	
 		
+		private static MemoryStream CopyToMemory(Stream src){
+			MemoryStream ms = new MemoryStream();
+			byte[] buf = new byte[8192];
+			int n;
+			while((n = src.Read(buf, 0, buf.Length)) > 0){
+				ms.Write(buf, 0, n);
+			}
+			ms.Position = 0;
+			return ms;
+		}
+		
 		private Image CreateImage(XmlElement elt, Stream stream){
 			string t = elt.GetAttribute("Type");
 			string a = elt.GetAttribute("Assembly");
@@ -127,7 +138,7 @@ namespace Drareno.Xml.Formatter.Drawing
 			using(Stream stream = ParseData(elt)){
 				if(stream!=null){
 					try{
-						img = CreateImage(elt, stream);
+						img = CreateImage(elt, CopyToMemory(stream));
 					}catch(Exception e){
 						LogService.LogError(this, "Parse", "Unable to deserialize an Image", e);
 					}	
