@@ -81,6 +81,7 @@ namespace Drareno.Xml {
 					stream.Write(g,0,g.Length);
 					start = end + 1;
 				}
+				stream.Position = 0;
 				return stream;
 			}
 			return null;
