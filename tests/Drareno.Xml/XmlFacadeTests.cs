@@ -115,6 +115,13 @@ namespace Tests.Drareno.Xml
             Assert.IsType<Button>(r.Controls[1]);
         }
 
+        // A stream that cannot be written makes Format fail for its caller.
+        [Fact]
+        public void FormatToAStreamThatCannotBeWrittenFails()
+        {
+            Assert.ThrowsAny<Exception>(() => XmlFacade.Format(new Probe { Id = 1 }, new MemoryStream(new byte[0], false)));
+        }
+
         // Malformed XML parses to null, and the failure goes to the registered logger.
         [Fact]
         public void MalformedXmlIsReportedToTheLogger()

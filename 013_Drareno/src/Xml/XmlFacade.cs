@@ -132,6 +132,7 @@ namespace Drareno.Xml
 				doc.Save(str);
 			}catch(Exception e){
 				LogService.LogError(this, "Format", "Failed to store object to output stream", e);
+				throw;
 			}
 		}	
 		void IXmlService.Format(object obj, string fileName){
@@ -157,10 +158,9 @@ namespace Drareno.Xml
 				File.Move(fileName, file);
 			}
 			
-			FileStream str = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-			((IXmlService)this).Format(obj, attribs, str);
-			str.Flush();
-			str.Close();
+			using(FileStream str = new FileStream(fileName, FileMode.Create, FileAccess.Write)){
+				((IXmlService)this).Format(obj, attribs, str);
+			}
 		}
 	
 		object IXmlService.Parse(Stream str){
