@@ -1341,9 +1341,9 @@ namespace RalraNor.Gear
                                     TolVal = 0;
                                     return;
                                 }
-                                // t2 above 8 excludes grades 5 and lower. Above 20, both
-                                // conditions hold, so every grade from 3 to 15 returns 0.
-                                if ((t2 > 8 && QNum <= 5) || (t2 > 20 && QNum >= 6))
+                                // t2 above 8 excludes grades 5 and lower, and t2 above 20 also
+                                // excludes grade 6.
+                                if ((t2 > 8 && QNum <= 5) || (t2 > 20 && QNum <= 6))
                                 {
                                     TolVal = 0;
                                     return;
