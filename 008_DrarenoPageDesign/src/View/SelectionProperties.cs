@@ -273,7 +273,7 @@ namespace Drareno.PageDesign.View
 					float dx = e.X/scale;
 					float dy = e.Y/scale;
 
-					Type  tp = SelectionUtil.ToolBar.SelectedType;
+					Type  tp = SelectionUtil.ToolBar != null ? SelectionUtil.ToolBar.SelectedType : null;
 					if ( tp != null )
 					{
 						SelectionNode sel = _diagram.RootNode.GetNodeAtPos(dx, dy, null);
