@@ -319,7 +319,7 @@ class PropertyView : TabPage {
           IEnumerable enu = m.Invoke(item, Type.EmptyTypes) as IEnumerable;
           if (enu != null)
             foreach (object print in enu) {
-              TreeNode grandChild = new TreeNode(print.GetType().FullName + " " + print.ToString());
+              TreeNode grandChild = new TreeNode(print == null ? "<null>" : print.GetType().FullName + " " + print.ToString());
               grandChild.Tag = print;
               child.Nodes.Add(grandChild);
             }
@@ -329,7 +329,7 @@ class PropertyView : TabPage {
           if (enu != null)
             while (enu.MoveNext()) {
               Object print = enu.Current;
-              TreeNode grandChild = new TreeNode(print.GetType().FullName + " " + print.ToString());
+              TreeNode grandChild = new TreeNode(print == null ? "<null>" : print.GetType().FullName + " " + print.ToString());
               grandChild.Tag = print;
               child.Nodes.Add(grandChild);
             }
