@@ -26,9 +26,9 @@ namespace Drareno.Resources
                         // The last child of History is taken as the newest version. Names are
                         // expected to look like "v2.3": for example "v2.3" gives the next name
                         // "v2.4".
-                        string str = history.LastChild.Name;
                         try
                         {
+                            string str = history.LastChild.Name;
                             int n = str.IndexOf('.');
                             int major = Int32.Parse(str.Substring(1, n - 1));
                             int minor = Int32.Parse(str.Substring(n + 1)) + 1;
