@@ -484,7 +484,7 @@ namespace Drareno.Printing.Model
                 }
 
                 // ensure that target directory exists:
-                if (!System.IO.Directory.Exists(file)) System.IO.Directory.CreateDirectory(file);
+                if (file.Length > 0 && !System.IO.Directory.Exists(file)) System.IO.Directory.CreateDirectory(file);
 
                 // wrap to Archive file?
                 if (archiveName != null) archive = new PageArchive(archiveName);
