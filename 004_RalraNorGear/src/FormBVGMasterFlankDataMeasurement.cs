@@ -534,7 +534,7 @@ namespace RalraNor.Gear
 			TextBox txt = (TextBox)sender;
 			// Writing back the trimmed text raises TextChanged again only when trimming changed
 			// it. The second pass sees the trimmed text and ends the same way.
-			txt.Text = txt.Text.Trim();
+			txt.Text = txt.Text.TrimStart();
 			// Only blankness is checked here. Numbers are parsed later, in OnApply.
 			if (txt.Text.Length > 0 && txt.Text != "")
 			{

@@ -86,8 +86,8 @@ namespace RalraNor.Gear
             tb = (TextBox)eventSender;
             // Assigning Text raises TextChanged again when trimming changed it. The nested call
             // sees already-trimmed text, so it stops after one level. The box never keeps leading
-            // or trailing whitespace.
-            tb.Text = tb.Text.Trim();
+            // whitespace.
+            tb.Text = tb.Text.TrimStart();
 
             // Tag carries the valid flag: false with yellow when empty, true with white otherwise.
             // It is set before ValidateAll is called.

@@ -1575,9 +1575,9 @@ namespace RalraNor.Gear
             FormMain Main = (FormMain)MdiParent;
             TextBox txt = (TextBox)sender;
 
-            // The text is stored trimmed, so whitespace-only input becomes empty and is marked
+            // Leading whitespace is dropped, so whitespace-only input becomes empty and is marked
             // invalid.
-            txt.Text = txt.Text.Trim();
+            txt.Text = txt.Text.TrimStart();
 
             if (txt.Text.Length != 0 && txt.Text != "")
             {
