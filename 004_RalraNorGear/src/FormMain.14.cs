@@ -291,6 +291,7 @@ namespace RalraNor.Gear
                 return;
 
             IFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new GearFileBinder();
             try
             {
                 using (Stream stream = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))

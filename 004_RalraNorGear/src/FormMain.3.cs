@@ -562,6 +562,7 @@ namespace RalraNor.Gear
                     fileType = 0;
                     /* Open existing .pdg file */
                     IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    formatter.Binder = new GearFileBinder();
                     Stream stream = new FileStream(ActiveFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                     SchemaNumber = (int)formatter.Deserialize(stream);
                     gearType = (GearType)formatter.Deserialize(stream);

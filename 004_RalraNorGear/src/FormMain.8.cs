@@ -65,6 +65,7 @@ namespace RalraNor.Gear
 					logWriter.WriteLine("FilterIndex = 1, Open an new gear file.");
 				// Create filestream which used to read and write file
 				IFormatter	formatter	= new BinaryFormatter();
+				formatter.Binder	= new GearFileBinder();
 				Stream		stream		= new FileStream(openBevelFileDlg.FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 
 				// Get file type, 0-Bevel Gear, 1-Cylinder Gear

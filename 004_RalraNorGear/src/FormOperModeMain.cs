@@ -434,6 +434,7 @@ namespace RalraNor.Gear
 			}
 
 			IFormatter formatter = new BinaryFormatter();
+			formatter.Binder = new FormMain.GearFileBinder();
 			Stream stream = new FileStream(main.ActiveFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 
 
@@ -1382,6 +1383,7 @@ namespace RalraNor.Gear
 				}
 
 				IFormatter formatter = new BinaryFormatter();
+				formatter.Binder = new FormMain.GearFileBinder();
 				Stream stream = new FileStream(activeShortcut.Location, FileMode.Open, FileAccess.Read, FileShare.Read);
 
 				int schemaNumber = (int) formatter.Deserialize(stream);
@@ -1610,6 +1612,7 @@ namespace RalraNor.Gear
 			}
 
 			IFormatter formatter = new BinaryFormatter();
+			formatter.Binder = new FormMain.GearFileBinder();
 			Stream stream = new FileStream(gearFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 
 			int schemaNumber = (int) formatter.Deserialize(stream);
