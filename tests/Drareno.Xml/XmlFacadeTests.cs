@@ -115,6 +115,17 @@ namespace Tests.Drareno.Xml
             Assert.IsType<Button>(r.Controls[1]);
         }
 
+        // An up-down control with a fractional step and range comes back whole.
+        [Fact]
+        public void NumericUpDownKeepsFractionalStepAndRange()
+        {
+            NumericUpDown r = (NumericUpDown)XmlFacade.Copy(new NumericUpDown { DecimalPlaces = 1, Increment = 0.5m, Maximum = 20.5m, Value = 2.5m });
+
+            Assert.Equal(0.5m, r.Increment);
+            Assert.Equal(20.5m, r.Maximum);
+            Assert.Equal(2.5m, r.Value);
+        }
+
         // A stream that cannot be written makes Format fail for its caller.
         [Fact]
         public void FormatToAStreamThatCannotBeWrittenFails()

@@ -53,16 +53,16 @@ namespace Drareno.Xml.Formatter.Controls
                         result.Increment = (decimal)XmlFormatter.Extract(item, typeof(decimal));
                         break;
                     case "Maximum":
-                        result.Maximum = (int)XmlFormatter.Extract(item, typeof(int));
+                        result.Maximum = (decimal)XmlFormatter.Extract(item, typeof(decimal));
                         break;
                     case "Minimum":
-                        result.Minimum = (int)XmlFormatter.Extract(item, typeof(int));
+                        result.Minimum = (decimal)XmlFormatter.Extract(item, typeof(decimal));
                         break;
                     case "ThousandsSeparator":
                         result.ThousandsSeparator = (bool)XmlFormatter.Extract(item, typeof(bool));
                         break;
                     case "Value":
-                        result.Value = (int)XmlFormatter.Extract(item, typeof(int));
+                        result.Value = (decimal)XmlFormatter.Extract(item, typeof(decimal));
                         break;
                 }
             }
