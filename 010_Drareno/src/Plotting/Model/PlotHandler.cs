@@ -365,14 +365,14 @@ namespace Drareno.Plotting.Model
 			PlotAxis plot = GetPlotAxis(path, x, y, axis);
 			if (plot != null) 
 			{
-				// This changes the label that belongs to CombiBar. Unlike the other setters, it
-				// does not call UpdateAlias.
+				// This changes the label that belongs to CombiBar.
 				BarLabel label = plot.CombiBar.Label;
 				label.X = atx;
 				label.Y = aty;
 				label.Phi = phi;
 				label.Align = al;
 				label.Brush    = GetBrush(brush);
+				UpdateAlias(path, plot);
 			}			
 		}		
 
@@ -397,7 +397,7 @@ namespace Drareno.Plotting.Model
 				label.TextStyle   = txStyle;
 				label.NumberStyle = (NumberStyle)nStyle;
 				label.FractDigits = digits;
-
+				UpdateAlias(path, plot);
 			}			
 		}				
 	}
