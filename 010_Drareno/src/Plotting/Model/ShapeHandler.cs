@@ -716,7 +716,10 @@ namespace Drareno.Plotting.Model
 			// add a new item (if the shape is still available):
 			DColorLegendShape ch = f.Shapes[x, y] as DColorLegendShape;
 			if (ch != null)
+			{
 				ch.AddItem(new ColorLegendItem(value, label, lower, upper));
+				UpdateAlias(path, ch);
+			}
 			else
                 Logger.LogError(this, "AddColorLegendItem", "Shape not found: " + FormatPath(path, x, y), null);
 		}
