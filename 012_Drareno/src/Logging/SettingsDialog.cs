@@ -157,6 +157,7 @@ namespace Drareno.Logging
         }
         minBox.ForeColor = valid ? Color.Black : Color.Red;
         ok.Enabled = valid;
+        OnMaxLinesChanged(maxBox, e);
         _changeMinLines = false;
       }
     }
