@@ -405,7 +405,7 @@ namespace RalraNor.Gear
 								// the position in MeasuredData. That list must have at least as
 								// many entries as there are matrices, or the index error is
 								// reported as bad topography data.
-								string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, _topoTeethList[i], "CV" );
+								string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, _topoTeethList[i], "CV" );
 								string[] tokens = line.Split( ',' );
 								ListViewItem item = new ListViewItem( tokens );
 								listViewFeatData.Items.Add( item );
@@ -422,7 +422,7 @@ namespace RalraNor.Gear
 							for( int k = 0; k < cols; k++ )
 							{
 								DrarenoBevelPoint p = ccPoints[j, k];
-								string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, _topoTeethList[i], "CC" );
+								string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, _topoTeethList[i], "CC" );
 								string[] tokens = line.Split( ',' );
 								ListViewItem item = new ListViewItem( tokens );
 								listViewFeatData.Items.Add( item );
@@ -497,7 +497,7 @@ namespace RalraNor.Gear
 					if( flankMode == 0 || flankMode == 2 )
 					{
 						DrarenoBevelPoint p = (DrarenoBevelPoint)(arListR[i]);
-						string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},R", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, i + 1 );
+						string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},R", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, i + 1 );
 						string[] tokens = line.Split( ',' );
 						ListViewItem item = new ListViewItem( tokens );
 						listViewFeatData.Items.Add( item );
@@ -508,7 +508,7 @@ namespace RalraNor.Gear
 						// from the right list. LeftPoints must therefore hold at least as many
 						// entries; a short list surfaces as the pitch error message.
 						DrarenoBevelPoint p = (DrarenoBevelPoint)(arListL[i]);
-						string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},L", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, i + 1 );
+						string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},L", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, i + 1 );
 						string[] tokens = line.Split( ',' );
 						ListViewItem item = new ListViewItem( tokens );
 						listViewFeatData.Items.Add( item );
@@ -573,7 +573,7 @@ namespace RalraNor.Gear
 							for( int j = 0; j < cvCount; j++ )
 							{
 								DrarenoBevelPoint p = (DrarenoBevelPoint)(list1[j]);
-								string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, actTeeth[i], "R" );
+								string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, actTeeth[i], "R" );
 								string[] tokens = line.Split( ',' );
 								ListViewItem item = new ListViewItem( tokens );
 								listViewFeatData.Items.Add( item );
@@ -586,7 +586,7 @@ namespace RalraNor.Gear
 							for( int j = 0; j < ccCount; j++ )
 							{
 								DrarenoBevelPoint p = (DrarenoBevelPoint)(list2[j]);
-								string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, actTeeth[i], "L" );
+								string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, actTeeth[i], "L" );
 								string[] tokens = line.Split( ',' );
 								ListViewItem item = new ListViewItem( tokens );
 								listViewFeatData.Items.Add( item );
@@ -646,7 +646,7 @@ namespace RalraNor.Gear
 							for( int j = 0; j < cvCount; j++ )
 							{
 								DrarenoBevelPoint p = (DrarenoBevelPoint)(list1[j]);
-								string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, actTeeth[i], "R" );
+								string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, actTeeth[i], "R" );
 								string[] tokens = line.Split( ',' );
 								ListViewItem item = new ListViewItem( tokens );
 								listViewFeatData.Items.Add( item );
@@ -659,7 +659,7 @@ namespace RalraNor.Gear
 							for( int j = 0; j < ccCount; j++ )
 							{
 								DrarenoBevelPoint p = (DrarenoBevelPoint)(list2[j]);
-								string line = string.Format( "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, actTeeth[i], "L" );
+								string line = string.Format( CultureInfo.InvariantCulture, "{0:F4},{1:F4},{2:F4},{3:F4},{4:F4},{5:F4},{6:F4},{7},{8}", p.X, p.Y, p.Z, p.I, p.J, p.K, p.TipDiam, actTeeth[i], "L" );
 								string[] tokens = line.Split( ',' );
 								ListViewItem item = new ListViewItem( tokens );
 								listViewFeatData.Items.Add( item );
