@@ -3209,11 +3209,11 @@ namespace RalraNor.Gear
 				rslt = false;
 			}
 
-			// The program is saved whether or not generation succeeded; with MeasureNow set it is
-			// then closed.
+			// The program is saved whether or not generation succeeded; it is closed only when
+			// measuring was not requested, so the run measures it as it is.
 			prtWrapper.partProgram.Save();
 
-			if (measParams.MeasureNow)
+			if (!measParams.MeasureNow)
 			{
 				prtWrapper.partProgram.Quit();
 			}
