@@ -794,15 +794,15 @@ namespace RalraNor.Gear
                     if (left[i, 4] > SpanFpPos)
                     {
                         SpanFpPos = left[i, 4];
-                        spanMaxFirst = i;
-                        spanMaxLast = Imod(i + EvalSpan - 1, n_Teeth);
+                        spanMaxFirst = i + 1;
+                        spanMaxLast = Imod(i + EvalSpan - 1, n_Teeth) + 1;
                     }
 
                     if (left[i, 4] < SpanFpNeg)
                     {
                         SpanFpNeg = left[i, 4];
-                        spanMinFirst = i;
-                        spanMinLast = Imod(i + EvalSpan - 1, n_Teeth);
+                        spanMinFirst = i + 1;
+                        spanMinLast = Imod(i + EvalSpan - 1, n_Teeth) + 1;
                     }
 
                     SpanFpa += left[i, 4];
@@ -992,7 +992,7 @@ namespace RalraNor.Gear
                     {
                         // Gaps outside the segments are excluded from the runout spread. Their
                         // deviation row is set to 0.
-                        if (!IsToothInSegmentRange(i, segmentRng))
+                        if (!IsToothInSegmentRange(i + 1, segmentRng))
                         {
                             runout_RCir_Data[i, 2] = 0.0;
                             continue;
