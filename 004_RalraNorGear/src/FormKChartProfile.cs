@@ -217,7 +217,8 @@ namespace RalraNor.Gear
             }
             // The new setting is handed over only here. Cancel and closing from the title bar skip
             // this step, so the definition window keeps its previous setting.
-            main.frmCYGDefine.KChartSettingProfile = KChartSetting;
+            if (main.frmCYGDefine != null)
+                main.frmCYGDefine.KChartSettingProfile = KChartSetting;
 
             // This is read before Close, so the state is the one the user left the dialog in. A
             // minimized dialog matches neither branch and leaves the flag unchanged.
