@@ -752,9 +752,9 @@ namespace RalraNor.Gear
             FormMain frmMain;
             frmMain = (FormMain)this.MdiParent;
             TextBox tb = (TextBox)sender;
-            // Setting Text here raises this handler again with the trimmed value; the second call
+            // Setting Text here raises this handler again without the leading blanks; the second call
             // finds no change to make.
-            tb.Text = tb.Text.Trim();
+            tb.Text = tb.Text.TrimStart();
             // An empty box is marked yellow and its Tag set to false, which ValidateAll is given
             // to check; only a non-empty box enables Apply.
             if (tb.Text.Length != 0 && tb.Text != "")
