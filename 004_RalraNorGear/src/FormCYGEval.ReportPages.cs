@@ -62,7 +62,7 @@ namespace RalraNor.Gear
             GearMainWindow.svrBevelReport.PlotServer.LoadFrame(GetLayoutFileName(xmlPath, "CylinderPitchRunoutLayout"));
         }
 
-        /// <summary>Pitch/runout page with the adjacent pitch error curves (FormCYGEval.2.cs).</summary>
+        /// <summary>Pitch/runout page with the adjacent pitch error curves (FormCYGEval.Pitch.cs).</summary>
         private void LoadPitchRunoutPageWithAdjacentPitchError(string xmlPath)
         {
             GearMainWindow.svrBevelReport.PlotServer.LoadFrame(GetLayoutFileName(xmlPath, "CylinderAdjacentPitchLayout"));
