@@ -115,11 +115,11 @@ namespace RalraNor.Gear
 
 		private Label lblRetractDist;
 
-		public BriroRa txtRetractDist;
+		public InputTextBox txtRetractDist;
 
 		private Label lblPrehitDist;
 
-		public BriroRa txtPrehitDist;
+		public InputTextBox txtPrehitDist;
 
 		private OpenFileDialog openFileDlgProbe;
 
@@ -131,11 +131,11 @@ namespace RalraNor.Gear
 
 		private Label lblMovementSpeed;
 
-		public BriroRa txtMoveSpeed;
+		public InputTextBox txtMoveSpeed;
 
 		private Label lblMeasurementSpeed;
 
-		public BriroRa txtTouchSpeed;
+		public InputTextBox txtTouchSpeed;
 
 		public Label lblPrehitUnit;
 
@@ -175,13 +175,13 @@ namespace RalraNor.Gear
 
 		public CheckBox chkAutoEval;
 
-		public BriroRa txtChangeProbeHeight;
+		public InputTextBox txtChangeProbeHeight;
 
-		public BriroRa txtClearanceDist;
+		public InputTextBox txtClearanceDist;
 
 		private Label lblAngleA;
 
-		public BriroRa txtAngleA;
+		public InputTextBox txtAngleA;
 
 		public CheckBox chkUseMultipleTips;
 
@@ -195,7 +195,7 @@ namespace RalraNor.Gear
 
 		public Label lblFlyRad;
 
-		public BriroRa txtFlyRad;
+		public InputTextBox txtFlyRad;
 
 		public CheckBox chkMeasure;
 
@@ -227,7 +227,7 @@ namespace RalraNor.Gear
 
 		private Label label8;
 
-		public BriroRa txtCheckDist;
+		public InputTextBox txtCheckDist;
 
 		private Label lblCheckDist;
 

@@ -13,7 +13,7 @@ namespace RalraNor.Gear
 	public class FormBVGScanParams : System.Windows.Forms.Form
 	{
 		private Label lblScanSpeed;
-		public RalraNor.TalroTor.BriroRa txtScanSpeed;
+		public RalraNor.TalroTor.InputTextBox txtScanSpeed;
 		private Label lblExecMode;
 		public ComboBox cboExecMode;
 		private Button btnOK;
@@ -28,7 +28,7 @@ namespace RalraNor.Gear
 		{
 			ResourceManager rm = new ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());
 			this.lblScanSpeed = new Label();
-			this.txtScanSpeed = new RalraNor.TalroTor.BriroRa(RalraNor.TalroTor.InputTypeEnum.UnsignedReal);
+			this.txtScanSpeed = new RalraNor.TalroTor.InputTextBox(RalraNor.TalroTor.InputTypeEnum.UnsignedReal);
 			this.lblExecMode = new Label();
 			this.cboExecMode = new ComboBox();
 			this.btnOK = new Button();

@@ -47,13 +47,13 @@ namespace RalraNor.Gear
 
     public ComboBox cboFaceRootTeethNumber;
 
-    public TalroTor.BriroRa TextFRClearDist;
+    public TalroTor.InputTextBox TextFRClearDist;
 
-    public TalroTor.BriroRa TextFRDist;
+    public TalroTor.InputTextBox TextFRDist;
 
-    public TalroTor.BriroRa TextFRZDist;
+    public TalroTor.InputTextBox TextFRZDist;
 
-    public TalroTor.BriroRa textToothHeight;
+    public TalroTor.InputTextBox textToothHeight;
 
     /// <summary>
     /// 平面齿根锥对象
@@ -91,10 +91,10 @@ namespace RalraNor.Gear
       this.checkIfMoveOrigin = new CheckBox();
       this.label3 = new Label();
       this.cboFaceRootTeethNumber = new ComboBox();
-      this.TextFRZDist = new TalroTor.BriroRa();
-      this.TextFRDist = new TalroTor.BriroRa();
-      this.TextFRClearDist = new TalroTor.BriroRa();
-      this.textToothHeight = new TalroTor.BriroRa();
+      this.TextFRZDist = new TalroTor.InputTextBox();
+      this.TextFRDist = new TalroTor.InputTextBox();
+      this.TextFRClearDist = new TalroTor.InputTextBox();
+      this.textToothHeight = new TalroTor.InputTextBox();
       this.SuspendLayout();
 
       //// labelFRDist
@@ -275,7 +275,7 @@ namespace RalraNor.Gear
     /// <param name="e">触发函数的事件</param>
     private void textAlignText_TextChanged(object sender, EventArgs e)
     {
-      // Shared by all four BriroRa fields, so the cast assumes BriroRa derives from TextBox.
+      // Shared by all four InputTextBox fields, so the cast assumes InputTextBox derives from TextBox.
       TextBox textbox = (TextBox)sender;
       if (textbox.Text.Length == 0)
       {

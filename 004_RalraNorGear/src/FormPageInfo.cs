@@ -23,12 +23,12 @@ namespace RalraNor.Gear
         private System.Windows.Forms.Label lblRight;
         private System.Windows.Forms.Label lblTop;
         private System.Windows.Forms.Label lblLeft;
-        public RalraNor.TalroTor.BriroRa txtWidth;
-        public RalraNor.TalroTor.BriroRa txtHeight;
-        public RalraNor.TalroTor.BriroRa txtMarginBottom;
-        public RalraNor.TalroTor.BriroRa txtMarginRight;
-        public RalraNor.TalroTor.BriroRa txtMarginTop;
-        public RalraNor.TalroTor.BriroRa txtMarginLeft;
+        public RalraNor.TalroTor.InputTextBox txtWidth;
+        public RalraNor.TalroTor.InputTextBox txtHeight;
+        public RalraNor.TalroTor.InputTextBox txtMarginBottom;
+        public RalraNor.TalroTor.InputTextBox txtMarginRight;
+        public RalraNor.TalroTor.InputTextBox txtMarginTop;
+        public RalraNor.TalroTor.InputTextBox txtMarginLeft;
 
         #region Windows Form Designer generated code
         /// <summary>
@@ -58,19 +58,19 @@ namespace RalraNor.Gear
             this.cboPageOrientation = new System.Windows.Forms.ComboBox();
             this.lblHeight = new System.Windows.Forms.Label();
             this.grpUserDefinedSize = new System.Windows.Forms.GroupBox();
-            this.txtWidth = new RalraNor.TalroTor.BriroRa();
+            this.txtWidth = new RalraNor.TalroTor.InputTextBox();
             this.lblWidth = new System.Windows.Forms.Label();
-            this.txtHeight = new RalraNor.TalroTor.BriroRa();
+            this.txtHeight = new RalraNor.TalroTor.InputTextBox();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.grpMargin = new System.Windows.Forms.GroupBox();
-            this.txtMarginBottom = new RalraNor.TalroTor.BriroRa();
+            this.txtMarginBottom = new RalraNor.TalroTor.InputTextBox();
             this.lblBottom = new System.Windows.Forms.Label();
-            this.txtMarginRight = new RalraNor.TalroTor.BriroRa();
+            this.txtMarginRight = new RalraNor.TalroTor.InputTextBox();
             this.lblRight = new System.Windows.Forms.Label();
-            this.txtMarginTop = new RalraNor.TalroTor.BriroRa();
+            this.txtMarginTop = new RalraNor.TalroTor.InputTextBox();
             this.lblTop = new System.Windows.Forms.Label();
-            this.txtMarginLeft = new RalraNor.TalroTor.BriroRa();
+            this.txtMarginLeft = new RalraNor.TalroTor.InputTextBox();
             this.lblLeft = new System.Windows.Forms.Label();
             this.grpUserDefinedSize.SuspendLayout();
             this.grpMargin.SuspendLayout();

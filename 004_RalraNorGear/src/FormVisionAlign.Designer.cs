@@ -28,22 +28,22 @@ namespace RalraNor.Gear
             this.lblDCCFeatON = new System.Windows.Forms.Label();
             this.chkDCCFeatON = new System.Windows.Forms.CheckBox();
             this.numCirclePointsNum = new System.Windows.Forms.NumericUpDown();
-            this.txtCircleEndAngle = new RalraNor.TalroTor.BriroRa();
-            this.txtCircleStartAngle = new RalraNor.TalroTor.BriroRa();
+            this.txtCircleEndAngle = new RalraNor.TalroTor.InputTextBox();
+            this.txtCircleStartAngle = new RalraNor.TalroTor.InputTextBox();
             this.lblPointsNum = new System.Windows.Forms.Label();
             this.lblStartAngle = new System.Windows.Forms.Label();
             this.lblEndAngle = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.grpMagnification = new System.Windows.Forms.GroupBox();
-            this.txtOpticalMagnification = new RalraNor.TalroTor.BriroRa();
+            this.txtOpticalMagnification = new RalraNor.TalroTor.InputTextBox();
             this.lblMagnification = new System.Windows.Forms.Label();
             this.grpIllumination = new System.Windows.Forms.GroupBox();
             this.trackBarTopLightIntensity = new System.Windows.Forms.TrackBar();
             this.trackBarBottomLightIntensity = new System.Windows.Forms.TrackBar();
             this.trackBarRingLightIntensity = new System.Windows.Forms.TrackBar();
-            this.txtRingLightIntensity = new RalraNor.TalroTor.BriroRa();
-            this.txtBottomLightIntensity = new RalraNor.TalroTor.BriroRa();
-            this.txtTopLightIntensity = new RalraNor.TalroTor.BriroRa();
+            this.txtRingLightIntensity = new RalraNor.TalroTor.InputTextBox();
+            this.txtBottomLightIntensity = new RalraNor.TalroTor.InputTextBox();
+            this.txtTopLightIntensity = new RalraNor.TalroTor.InputTextBox();
             this.lblRingLightIntensity = new System.Windows.Forms.Label();
             this.lblBottomLightIntensity = new System.Windows.Forms.Label();
             this.lblTopLightIntensity = new System.Windows.Forms.Label();
@@ -602,11 +602,11 @@ namespace RalraNor.Gear
         private System.Windows.Forms.Label lblHitTargetColor;
         public System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        public RalraNor.TalroTor.BriroRa txtRingLightIntensity;
-        public RalraNor.TalroTor.BriroRa txtBottomLightIntensity;
-        public RalraNor.TalroTor.BriroRa txtTopLightIntensity;
-        public RalraNor.TalroTor.BriroRa txtOpticalMagnification;
-        public RalraNor.TalroTor.BriroRa txtCircleEndAngle;
-        public RalraNor.TalroTor.BriroRa txtCircleStartAngle;
+        public RalraNor.TalroTor.InputTextBox txtRingLightIntensity;
+        public RalraNor.TalroTor.InputTextBox txtBottomLightIntensity;
+        public RalraNor.TalroTor.InputTextBox txtTopLightIntensity;
+        public RalraNor.TalroTor.InputTextBox txtOpticalMagnification;
+        public RalraNor.TalroTor.InputTextBox txtCircleEndAngle;
+        public RalraNor.TalroTor.InputTextBox txtCircleStartAngle;
     }
 }

@@ -1,7 +1,7 @@
 namespace RalraNor.TalroTor
 {
 	/// <summary>
-	/// What a BriroRa text box accepts. All (the default) and FileName put no restriction on the keys.
+	/// What a InputTextBox text box accepts. All (the default) and FileName put no restriction on the keys.
 	/// </summary>
 	public enum InputTypeEnum
 	{

@@ -7,7 +7,7 @@ namespace RalraNor.TalroTor
 	/// Text box that restricts input by InputType: keys are screened in OnKeyDown, and text that
 	/// still fails to parse is reverted in OnTextChanged.
 	/// </summary>
-	public class BriroRa : TextBox
+	public class InputTextBox : TextBox
 	{
 		public InputTypeEnum InputType
 		{
@@ -17,11 +17,11 @@ namespace RalraNor.TalroTor
 		InputTypeEnum m_InputType;
 		bool InvalidInput;
 		string SavedText = "";
-		public BriroRa()
+		public InputTextBox()
 		{
 		}
 
-		public BriroRa(InputTypeEnum input_type)
+		public InputTextBox(InputTypeEnum input_type)
 		{
 			m_InputType = input_type;
 		}
