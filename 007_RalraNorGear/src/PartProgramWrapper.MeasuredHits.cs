@@ -66,23 +66,23 @@ namespace RalraNor.Gear
             for (int i = 1; i <= cyToothNum; i++)
             {
                 Command tmc0r = tfr0pntmy.Item(i);
-                FeatCmd fc0motor = tmc0r.FeatureCommand;
+                FeatCmd featCmd = tmc0r.FeatureCommand;
                 // Only hit 1 is read, since pitch takes a single point per tooth and flank.
                 // Position and vector come from separate calls, both in the GEARALN alignment and
                 // part dataset.
-                pData = fc0motor.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                vData = fc0motor.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-
-                DrarenoBevelPoint leftPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
-                cyPitch.RightPoints.Add(leftPoint);
-
-                Command tmc0l = tfl0pntmy.Item(i);
-                fc0motor = tmc0l.FeatureCommand;
-                pData = fc0motor.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                vData = fc0motor.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                pData = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                vData = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                 DrarenoBevelPoint rightPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
-                cyPitch.LeftPoints.Add(rightPoint);
+                cyPitch.RightPoints.Add(rightPoint);
+
+                Command tmc0l = tfl0pntmy.Item(i);
+                featCmd = tmc0l.FeatureCommand;
+                pData = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                vData = featCmd.GetHit(1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+
+                DrarenoBevelPoint leftPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
+                cyPitch.LeftPoints.Add(leftPoint);
             }
 
             // With zero teeth the whole profile block is skipped, and the old MeasuredData stays
@@ -114,14 +114,14 @@ namespace RalraNor.Gear
                             // not an integer throws FormatException.
                             int hitNums = Convert.ToInt32(profmycmdr.GetText(ENUM_FIELD_TYPES.FIELD_HIT_COUNT, 0));
 
-                            FeatCmd fc0motor = profmycmdr.FeatureCommand;
+                            FeatCmd featCmd = profmycmdr.FeatureCommand;
 
-                            if (fc0motor != null)
+                            if (featCmd != null)
                             {
                                 for (int hi = 1; hi <= hitNums; hi++)
                                 {
-                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    pData = featCmd.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    vData = featCmd.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                                     DrarenoBevelPoint profPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                                     profTP.RightPoints.Add(profPoint);
@@ -133,14 +133,14 @@ namespace RalraNor.Gear
                         {
                             int hitNums = Convert.ToInt32(profmycmdl.GetText(ENUM_FIELD_TYPES.FIELD_HIT_COUNT, 0));
 
-                            FeatCmd fc0motor = profmycmdl.FeatureCommand;
+                            FeatCmd featCmd = profmycmdl.FeatureCommand;
 
-                            if (fc0motor != null)
+                            if (featCmd != null)
                             {
                                 for (int hi = 1; hi <= hitNums; hi++)
                                 {
-                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    pData = featCmd.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    vData = featCmd.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                                     DrarenoBevelPoint profPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                                     profTP.LeftPoints.Add(profPoint);
@@ -175,14 +175,14 @@ namespace RalraNor.Gear
                         {
                             int hitNums = Convert.ToInt32(leadmycmdr.GetText(ENUM_FIELD_TYPES.FIELD_HIT_COUNT, 0));
 
-                            FeatCmd fc0motor = leadmycmdr.FeatureCommand;
+                            FeatCmd featCmd = leadmycmdr.FeatureCommand;
 
-                            if (fc0motor != null)
+                            if (featCmd != null)
                             {
                                 for (int hi = 1; hi <= hitNums; hi++)
                                 {
-                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    pData = featCmd.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    vData = featCmd.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                                     DrarenoBevelPoint leadPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                                     leadTP.RightPoints.Add(leadPoint);
@@ -194,14 +194,14 @@ namespace RalraNor.Gear
                         {
                             int hitNums = Convert.ToInt32(leadmycmdl.GetText(ENUM_FIELD_TYPES.FIELD_HIT_COUNT, 0));
 
-                            FeatCmd fc0motor = leadmycmdl.FeatureCommand;
+                            FeatCmd featCmd = leadmycmdl.FeatureCommand;
 
-                            if (fc0motor != null)
+                            if (featCmd != null)
                             {
                                 for (int hi = 1; hi <= hitNums; hi++)
                                 {
-                                    pData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
-                                    vData = fc0motor.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    pData = featCmd.GetHit(hi, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
+                                    vData = featCmd.GetHit(hi, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "GEARALN:GEARALN", ENUM_PLANE_TYPE.PLANE_NONE);
 
                                     DrarenoBevelPoint leadPoint = new DrarenoBevelPoint(pData.X, pData.Y, pData.Z, vData.I, vData.J, vData.K);
                                     leadTP.LeftPoints.Add(leadPoint);
