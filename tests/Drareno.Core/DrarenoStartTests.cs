@@ -36,7 +36,7 @@ namespace Tests.Drareno.Core
                 Thread.Sleep(100);
         }
 
-        // D1: the RegEditor's scan registers 003, 010, then 009, 011 and 008, and each tool's
+        // The RegEditor's scan registers 003, 010, then 009, 011 and 008, and each tool's
         // service is found in the registry.
         [Fact]
         public void StartRegistersTheToolsInDependencyOrder()
@@ -59,7 +59,7 @@ namespace Tests.Drareno.Core
             Assert.Equal(new[] { "LogView", "PvMainView", "RepMainView", "DsgMainView", "RegEditor" }, views);
         }
 
-        // D2: each button of the service bar shows its view, and a second press hides it again.
+        // Each button of the service bar shows its view, and a second press hides it again.
         [Fact]
         public void BarButtonsToggleTheirViews()
         {
@@ -78,7 +78,7 @@ namespace Tests.Drareno.Core
             }
         }
 
-        // D2: Configure > Horizontal off stacks the bar's buttons in one column from the top row, and on
+        // Configure > Horizontal off stacks the bar's buttons in one column from the top row, and on
         // puts them in one row; the bar is tall enough for every button.
         [Fact]
         public void ConfiguredOrientationShowsEveryButton()
@@ -105,7 +105,7 @@ namespace Tests.Drareno.Core
             bar.Invoke(new MethodInvoker(() => bar.ViewVisible = false));
         }
 
-        // D3: a message logged through ILogService is written by File > Export to Xml and shown
+        // A message logged through ILogService is written by File > Export to Xml and shown
         // again by File > Import from Xml in an offline view, which Save and Load Profile keep
         // holding the file's messages only. A file that is not XML gives an empty offline view.
         [Fact]
@@ -144,7 +144,7 @@ namespace Tests.Drareno.Core
             }
         }
 
-        // D3: View > Search... with Search Up, started afresh, finds the message logged last at the
+        // View > Search... with Search Up, started afresh, finds the message logged last at the
         // very end of the File View.
         [Fact]
         public void SearchUpFindsTheLastLoggedMessage()

@@ -12,7 +12,7 @@ namespace Tests.Drareno.Pages
         [Fact]
         public void SecondPageAddedToAnArchiveKeepsTheFirst()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "h010a-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "archive-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string zip = Path.Combine(dir, "pages.zip");
             try

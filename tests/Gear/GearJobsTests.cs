@@ -26,12 +26,12 @@ namespace Tests.Gear
         static string Data(string name, [CallerFilePath] string source = "") =>
             Path.Combine(Path.GetDirectoryName(source), "data", name);
 
-        // G2/G4: a bevel gear with the Gleason master flank grid imported (9 lines x 5 columns) is
+        // A bevel gear with the Gleason master flank grid imported (9 lines x 5 columns) is
         // saved as a .pdg by the main window and opened again with its grid and tooth count.
         [Fact]
         public void BevelGearWithItsGleasonGridSurvivesTheGearFile()
         {
-            string file = Path.Combine(Path.GetTempPath(), "h019bv.pdg");
+            string file = Path.Combine(Path.GetTempPath(), "bv.pdg");
             using (FormMain main = NewMainWindow())
             {
                 var gear = new BevelGear("bv");
@@ -62,7 +62,7 @@ namespace Tests.Gear
             }
         }
 
-        // G9: hits measured elsewhere (portable arm) are imported from the three text files through
+        // Hits measured elsewhere (portable arm) are imported from the three text files through
         // the measure window's Import button and count as measured, so evaluation takes them.
         [Fact]
         public void ImportedHitsAreTheMeasurementOfACylindricalGear()
@@ -174,7 +174,7 @@ namespace Tests.Gear
             }
         }
 
-        // G5: the define dialog's tooth lists: n teeth spread from tooth 1, ranges expanded, sorted
+        // The define dialog's tooth lists: n teeth spread from tooth 1, ranges expanded, sorted
         // without repeats, and written back as ranges.
         [Fact]
         public void TeethListsOfTheCylindricalDefineDialog()

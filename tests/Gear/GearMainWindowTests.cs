@@ -37,7 +37,7 @@ namespace Tests.Gear
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
-        // G9: OK in the measure window generates the measuring program, runs it (PC-DMIS's stand-in measures at the
+        // OK in the measure window generates the measuring program, runs it (PC-DMIS's stand-in measures at the
         // nominal points) and reads the pitch hits back per tooth: the program's loop turns its alignment one pitch a
         // pass, so each tooth's hit is the first one turned by (tooth - 1) pitches.
         [Fact]
@@ -57,12 +57,12 @@ namespace Tests.Gear
             }
         }));
 
-        // G12: with auto-evaluation on, the measured gear is evaluated at once and its report drawn through Drareno's
+        // With auto-evaluation on, the measured gear is evaluated at once and its report drawn through Drareno's
         // plot service.
         [Fact]
         public void MeasuredCylindricalGearIsEvaluatedIntoItsReport() => OnDrarenoThread(() => MeasureTwelveTeeth(true, main =>
         {
-            string page = Path.Combine(Path.GetTempPath(), "h019pitch.xml");
+            string page = Path.Combine(Path.GetTempPath(), "pitch.xml");
             File.Delete(page);
             main.svrBevelReport.PlotServer.PlotService.SavePage(0, page, "");
             Assert.True(File.Exists(page));
@@ -107,7 +107,7 @@ namespace Tests.Gear
         // A 12-tooth spur gear measured for pitch through its measure window's OK, the message boxes answered.
         static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check, GearType type = GearType.CylinderGear)
         {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "H019 Gear Data")).FullName;
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Measured Gear Data")).FullName;
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
             using (var main = new FormMain { isModGearOK = true, isModVisionGearOK = true })
             using (var answer = new Timer { Interval = 100 })

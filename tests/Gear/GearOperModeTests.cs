@@ -17,7 +17,7 @@ namespace Tests.Gear
         [Fact]
         public void MeasureThenEvaluateOnAShortcutDrawsTheReport() => GearMainWindowTests.OnDrarenoThread(() =>
         {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h024oper")).FullName;
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
             string file = Path.Combine(dir, "cy.pdg"), page = Path.Combine(dir, "page.xml");
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
             using (var main = new FormMain { isModGearOK = true, OperModeOn = true })

@@ -18,7 +18,7 @@ namespace Tests.Gear
             string plotServer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlotServer");
             BevelReportServer report = new BevelReportServer();
             report.Initialize(plotServer, "en-US");
-            string saved = Path.Combine(Path.GetTempPath(), "h019layout.xml");
+            string saved = Path.Combine(Path.GetTempPath(), "layout.xml");
             string[] files = Directory.GetFiles(Path.Combine(plotServer, "XmlFiles"), "*_en.xml");
             Assert.Equal(5, files.Length);
             try
