@@ -278,7 +278,7 @@ namespace Drareno.Xml {
 			}
 
 			if(type.IsPrimitive || type == typeof(decimal)) {
-				string value = (string) elt.GetAttribute("Value");
+				string value = elt.GetAttribute("Value");
 				if(type == typeof(bool))	 val = Boolean.Parse(value);
 				if(type == typeof(short))  val = Int16.Parse(value);
 				if(type == typeof(int))    val = Int32.Parse(value);
@@ -293,7 +293,7 @@ namespace Drareno.Xml {
 				if(type == typeof(uint))   val = UInt32.Parse(value);
 				if(type == typeof(ulong))  val = UInt64.Parse(value);
 			} else if(type.IsEnum) {
-				string value = (string) elt.GetAttribute("Value");
+				string value = elt.GetAttribute("Value");
 				try {
 					val = Enum.Parse(type, value, true);
 				} catch(Exception e) {

@@ -204,7 +204,7 @@ namespace Drareno.Xml.Design
 			}
 			set {
 				if (_type == XmlType.Comment) {
-					_node.Value = (string)value;
+					_node.Value = value;
 				} else if (this.IsLeaf) {
 					// An empty leaf gets a new text node; the owner document is used unless the
 					// node is itself the document.

@@ -115,7 +115,7 @@ namespace Drareno.Xml.Formatter.Controls
 					case "DataSource": 
 						// Restores whatever object Extract builds for the stored DataSource.
 						// Binding then depends on DataMember being valid for it.
-						dg.DataSource = (Object)XmlFormatter.Extract( child, typeof(Object) );
+						dg.DataSource = XmlFormatter.Extract( child, typeof(Object) );
 						break;
 					case "FlatMode": 
 						dg.FlatMode = (bool)XmlFormatter.Extract( child, typeof(bool) );

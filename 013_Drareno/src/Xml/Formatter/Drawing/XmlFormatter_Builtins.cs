@@ -183,7 +183,7 @@ namespace Drareno.Xml.Formatter.Drawing {
 		public override object Parse(XmlElement elt) {
 
 			if(elt.HasAttribute("Name")) {			
-				string colorName = (string)elt.GetAttribute("Name");
+				string colorName = elt.GetAttribute("Name");
 				return Color.FromName(colorName);
 			} else {
 				int A = XmlUtil.ToInt(elt.GetAttribute("A"));
@@ -218,10 +218,10 @@ namespace Drareno.Xml.Formatter.Drawing {
 		}
 
 		public override object Parse(XmlElement elt) {
-			string name = (string)elt.GetAttribute("Name");
+			string name = elt.GetAttribute("Name");
 			float size = XmlUtil.ToFloat(elt.GetAttribute("Size"));
-			string style = (string)elt.GetAttribute("Style");
-			string unit = (string)elt.GetAttribute("Unit");
+			string style = elt.GetAttribute("Style");
+			string unit = elt.GetAttribute("Unit");
 
 			FontStyle fs = FontStyle.Regular;
 			GraphicsUnit gu = GraphicsUnit.Point;
@@ -335,7 +335,7 @@ namespace Drareno.Xml.Formatter.Drawing {
 		}
 
 		public override object Parse(XmlElement elt) {
-			XmlElement e_color = (XmlElement)elt["Color"];
+			XmlElement e_color = elt["Color"];
 			if(e_color == null)
 				return null;
 
@@ -407,7 +407,7 @@ namespace Drareno.Xml.Formatter.Drawing {
 		}
 
 		public override object Parse(XmlElement elt) {			
-			XmlElement e_color = (XmlElement)elt["Color"];
+			XmlElement e_color = elt["Color"];
 			if(e_color == null)
 				return null;
 
