@@ -37,8 +37,7 @@ namespace Drareno.Logging
         internal EditFilterDialog(LogView view, FilterDialog fd)
         {
             _view = view;
-            // The view must be a Form, or this cast throws when the dialog is built.
-            this.Owner = (Form)view;
+            this.Owner = view;
             _filters = new ArrayList();
             _clipBoard = new ArrayList();
             _filterDialog = fd;
@@ -365,8 +364,7 @@ namespace Drareno.Logging
             }
             foreach (Filter f in _clipBoard)
             {
-                // This cast is redundant, because the foreach already types the element as Filter.
-                filter = (Filter)f;
+                filter = f;
                 _filters.Remove(filter);
             }
             UpdateFilters();

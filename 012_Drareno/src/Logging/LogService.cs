@@ -51,7 +51,7 @@ namespace Drareno.Logging {
 		/// Stop execution and delete instance
 		/// </summary>
 		internal static void Destroy() {
-			LogService service = _instance as LogService;
+			LogService service = _instance;
 			// _instance is cleared only when a view exists. An instance without a view is kept.
 			if (service != null && service._view != null) {
 				service._view.StopLogging();
@@ -68,7 +68,7 @@ namespace Drareno.Logging {
 		/// </summary>
 		public static void Log(LogLevel level, object sender, string method, string message, Exception exception) {
 			// Unlike the level-specific helpers, this has no console fallback.
-			ILogService	logger = _instance as ILogService;
+			ILogService	logger = _instance;
 
 			if (logger != null) {
 				logger.Log(level, sender, method, message, exception);
@@ -79,7 +79,7 @@ namespace Drareno.Logging {
 		/// Static interface to log messages
 		/// </summary>
 		public static void LogError(object sender, string method, string message, Exception exception) {
-			ILogService logger = _instance as ILogService;
+			ILogService logger = _instance;
 
 			if (logger != null) {
 				logger.Log(LogLevel.Error, sender, method, message, exception);
@@ -97,7 +97,7 @@ namespace Drareno.Logging {
 		/// Static interface to log messages
 		/// </summary>
 		public static void LogWarning(object sender, string method, string message) {
-			ILogService logger = _instance as ILogService;
+			ILogService logger = _instance;
 
 			if (logger != null) {
 				logger.Log(LogLevel.Warning, sender, method, message, null);
@@ -110,7 +110,7 @@ namespace Drareno.Logging {
 		/// Static interface to log messages
 		/// </summary>
 		public static void LogInfo(object sender, string method, string message) {
-			ILogService logger = _instance as ILogService;
+			ILogService logger = _instance;
 
 			if (logger != null) {
 				logger.Log(LogLevel.Info, sender, method, message, null);
@@ -123,7 +123,7 @@ namespace Drareno.Logging {
 		/// Static interface to log messages
 		/// </summary>
 		public static void LogDebug(object sender, string method, string message) {
-			ILogService logger = _instance as ILogService;
+			ILogService logger = _instance;
 
 			if (logger != null) {
 				logger.Log(LogLevel.Debug, sender, method, message, null);

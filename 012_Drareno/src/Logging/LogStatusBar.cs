@@ -178,7 +178,7 @@ class LogStatusBar : BorderStatusBar {
       linesPanel.Text = txt + ": " + _lineCount + "/"+max;
 
       // calculate buffer icon:
-      int i = (int)(((100 * _lineCount / max) + 5) / 20);
+      int i = ((100 * _lineCount / max) + 5) / 20;
       // Caps at the last icon when the count exceeds MaxLines.
       i = Math.Min(i, bufferIcons.Length - 1);
       linesPanel.Icon = bufferIcons[i];
