@@ -75,7 +75,7 @@ namespace Drareno.Collections.Xml {
     /// </summary>
     public override object Parse(XmlElement elt) {
       // dimension
-      XmlElement eDim = (XmlElement)elt["Dimension"];
+      XmlElement eDim = elt["Dimension"];
       if (eDim == null)
         return null;
 

@@ -26,7 +26,7 @@ namespace Drareno.Drawing.Xml {
 				base.Parse(elt));
 
 			// Without a Field element the PageInfoAttrib default stays.
-			XmlElement scaleElt = (XmlElement) elt["Field"];
+			XmlElement scaleElt = elt["Field"];
 			if (scaleElt != null) {
 				pit.Field = (PageInfoField)
 					XmlFormatter.Extract(scaleElt, typeof(PageInfoField));

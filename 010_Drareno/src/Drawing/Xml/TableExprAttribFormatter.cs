@@ -27,13 +27,13 @@ namespace Drareno.Drawing.Xml {
 				base.Parse(elt);
 
 			// Either element may be missing. The value left by base.Parse then stays.
-			XmlElement scopeElt = (XmlElement) elt["Scope"];
+			XmlElement scopeElt = elt["Scope"];
 			if (scopeElt != null) {
 				tea.Scope = (TableExprScope)
 					XmlFormatter.Extract(scopeElt, typeof(TableExprScope));
 			}
 			
-			XmlElement opElt = (XmlElement) elt["Operation"];
+			XmlElement opElt = elt["Operation"];
             if (opElt != null) {
 				tea.Operation = (TableExprOperation)
 					XmlFormatter.Extract(opElt, typeof(TableExprOperation));

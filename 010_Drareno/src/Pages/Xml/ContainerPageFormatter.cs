@@ -54,7 +54,7 @@ namespace Drareno.Pages.Xml
 		public override object Parse( XmlElement elt )
 		{
 			ContainerPage page = (ContainerPage)base.Parse(elt);
-			XmlElement pgs = (XmlElement)elt["Pages"];
+			XmlElement pgs = elt["Pages"];
 			if ( pgs!=null )
 			{
 				IPage[] pg = (IPage[])XmlFormatter.Extract( pgs, typeof(IPage[]) );
@@ -66,7 +66,7 @@ namespace Drareno.Pages.Xml
 			}
 			else
 			{
-				XmlElement pgsn = (XmlElement)elt["PageNames"];
+				XmlElement pgsn = elt["PageNames"];
 				if ( pgsn!=null )
 				{
 					string[] pgn = (string[])XmlFormatter.Extract( pgsn, typeof(string[]) );
@@ -83,12 +83,12 @@ namespace Drareno.Pages.Xml
 			}
 			// PageCount and RotateLeft are applied after the pages, and UpdateLayout runs last so
 			// the layout reflects all of them.
-			XmlElement cnt = (XmlElement)elt["PageCount"];
+			XmlElement cnt = elt["PageCount"];
 			if ( cnt!=null )
 			{
 				page.PageCount = (int)XmlFormatter.Extract( cnt, typeof(int) );
 			}
-			XmlElement rol = (XmlElement)elt["RotateLeft"];
+			XmlElement rol = elt["RotateLeft"];
 			if ( rol!=null )
 			{
 				page.RotateLeft = (bool)XmlFormatter.Extract( rol, typeof(bool) );

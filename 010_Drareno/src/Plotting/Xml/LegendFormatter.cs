@@ -83,7 +83,7 @@ namespace Drareno.Plotting.Xml
 	  if (mode.Length > 0)  leg.EndMarker.Mode = XmlUtil.ToInt(mode);
           // Proxy is always written inside EndMarker by Format, so it is read here without a
           // presence check.
-          XmlElement e = (XmlElement)child["Proxy"];
+          XmlElement e = child["Proxy"];
 	  leg.EndMarker.Proxy = (MarkerProxy)XmlFormatter.Extract(e, typeof(MarkerProxy));
 	break;
         case "Pen":

@@ -154,7 +154,7 @@ namespace Drareno.Plotting.Xml
             base.Format(doc, node, obj);
             XmlElement n = (XmlElement)node.LastChild;
             LinearPlot plot = (LinearPlot)obj;
-            XmlElement bounds = (XmlElement)n["Bounds"];
+            XmlElement bounds = n["Bounds"];
             bounds.SetAttribute("W", XmlUtil.FromFloat(plot.Width));
             bounds.SetAttribute("H", XmlUtil.FromFloat(plot.Height));
             // ScaleEven is written only when true; Parse keeps the default when the element is

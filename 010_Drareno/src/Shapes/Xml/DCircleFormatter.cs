@@ -21,7 +21,7 @@ namespace Drareno.Shapes.Xml {
 
 			DCircle circle = (DCircle)obj;
 			// Assumes the base formatter wrote a Geometry element; if it is missing, this throws.
-			XmlElement geo = (XmlElement)child["Geometry"];
+			XmlElement geo = child["Geometry"];
 
 			// Only the radius is added here; the centre comes from the base geometry.
 			geo.SetAttribute("Rad",   XmlUtil.FromFloat(circle.Radius));
@@ -59,7 +59,7 @@ namespace Drareno.Shapes.Xml {
 			XmlElement child = (XmlElement)node.LastChild;
 
 			DCircleSegment circle = (DCircleSegment)obj;
-			XmlElement geo = (XmlElement)child["Geometry"];
+			XmlElement geo = child["Geometry"];
 
 			geo.SetAttribute("Sweep", XmlUtil.FromFloat(circle.SweepAngle));
 			geo.SetAttribute("Arc", circle.IsArc.ToString());

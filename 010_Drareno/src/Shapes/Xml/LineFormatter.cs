@@ -22,7 +22,7 @@ namespace Drareno.Shapes.Xml {
 			XmlElement child = (XmlElement)(node.LastChild);
 
 			DLine l = (DLine)obj;
-			XmlElement geo = (XmlElement)child["Geometry"];
+			XmlElement geo = child["Geometry"];
 
 			geo.SetAttribute("W", XmlUtil.FromFloat(l.Width));
 			geo.SetAttribute("H", XmlUtil.FromFloat(l.Height));

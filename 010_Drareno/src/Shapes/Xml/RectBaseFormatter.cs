@@ -23,7 +23,7 @@ namespace Drareno.Shapes.Xml
 			base.Format( doc, node, obj );
 			XmlElement elt = (XmlElement)node.LastChild;
 			DRectBase shape = (DRectBase)obj;
-			XmlElement geos = (XmlElement)elt["Geometry"];
+			XmlElement geos = elt["Geometry"];
 			geos.SetAttribute( "W", XmlUtil.FromFloat( shape.Width ) );
 			geos.SetAttribute( "H", XmlUtil.FromFloat( shape.Height ) );
 		}
@@ -31,7 +31,7 @@ namespace Drareno.Shapes.Xml
 		public override object Parse( XmlElement elt )
 		{
 			DRectBase shape = (DRectBase)base.Parse( elt );
-			XmlElement geos = (XmlElement)elt["Geometry"];
+			XmlElement geos = elt["Geometry"];
 			if ( geos!=null )
 			{
 				// An empty or missing W or H is passed to ToFloat as is.

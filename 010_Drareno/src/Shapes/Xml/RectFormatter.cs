@@ -19,7 +19,7 @@ namespace Drareno.Shapes.Xml
 			base.Format(doc, node, obj);
 			XmlElement elt = (XmlElement)node.LastChild;
 			DRect shape = (DRect)obj;
-			XmlElement geos = (XmlElement)elt["Geometry"];
+			XmlElement geos = elt["Geometry"];
 			// The radius is written only when it is non-zero, and the border style only when it is
 			// not the default.
 			if ( shape.BorderRadius!=0 )
