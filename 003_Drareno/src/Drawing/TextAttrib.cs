@@ -365,7 +365,7 @@ namespace Drareno.Drawing {
 
 		private void SetAttrib (TextAttrib attr) {														
 			if (attr != null) {
-				Flags = (int)(attr.Flags);
+				Flags = attr.Flags;
 				Text = attr.Text;
 				TextColor = attr.TextColor;
 				TextStyle = attr.TextStyle;

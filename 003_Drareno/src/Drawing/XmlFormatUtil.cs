@@ -27,7 +27,7 @@ namespace Drareno.Drawing
 				try
 				{
 					opt = (XmlFormatOptions)Enum.Parse(typeof(XmlFormatOptions), 
-							(string)str, true);
+							str, true);
 				}
 				catch(Exception)
 				{

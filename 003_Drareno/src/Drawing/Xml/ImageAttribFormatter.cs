@@ -60,7 +60,7 @@ namespace Drareno.Drawing.Xml
             if(elt.Name == "Image")
                 image = (Image) XmlFormatter.Extract(elt, typeof(Image));
             else if(elt.Name == FormatQual.ImageRef) {
-                XmlElement imgElt = (XmlElement) elt[FormatQual.Image];
+                XmlElement imgElt = elt[FormatQual.Image];
                 if(imgElt != null) {
                     image = (Image) XmlFormatter.Extract(imgElt, typeof(Image));
                 }
@@ -131,7 +131,7 @@ namespace Drareno.Drawing.Xml
             // IMAGE
             XmlElement imageElt = elt[FormatQual.Image];
             if(imageElt == null) {
-                imageElt = (XmlElement) elt[FormatQual.ImageRef];
+                imageElt = elt[FormatQual.ImageRef];
             }
             if(imageElt != null) {
                 result.Image = ExtractImageRef(imageElt);
