@@ -155,7 +155,7 @@ namespace Tests.Gear
             }
         }
 
-        // M1: a lead scan of three points from Z -25 to -5 takes them at -25, -15 and -5 (they all lay at one Z).
+        // A lead scan of three points from Z -25 to -5 takes them at -25, -15 and -5 (they all lay at one Z).
         [Fact]
         public void ThreeLeadPointsSpreadOverTheLeadRange()
         {
