@@ -18,8 +18,8 @@ namespace RalraNor.Gear
         public bool CalculateLeadPoints(ref point6[] pDataR, ref point6[] pDataL)
         {
             FormMain MainForm = (FormMain)MdiParent;
-            CylGear CGridut = MainForm.cylinderGear;
-            CYGBasicParam basicParams = CGridut.BasicParams;
+            CylGear cylGear = MainForm.cylinderGear;
+            CYGBasicParam basicParams = cylGear.BasicParams;
 
             CYGMeasure cylGearMes = MainForm.mesCylGear;
             CYGMeasParams measParams = cylGearMes.measParams;
@@ -75,16 +75,16 @@ namespace RalraNor.Gear
             diameter = pcd;
             // pcd / pcd is always 1, so this is just the helix angle in radians. It is signed
             // below by the hand of the helix.
-            hel_lead = System.Math.Atan(pcd / (pcd) * System.Math.Tan(CGridut.BasicParams.HelixAngle * DEG2RAD));
+            hel_lead = System.Math.Atan(pcd / (pcd) * System.Math.Tan(cylGear.BasicParams.HelixAngle * DEG2RAD));
 
-            if (CGridut.BasicParams.HelixDirection == CYGearHelixDirection.Left)
+            if (cylGear.BasicParams.HelixDirection == CYGearHelixDirection.Left)
             {
                 /*left*/
                 hel_lead *= -1;
             }
             // A straight gear gets a lead angle of zero, whatever HelixAngle holds. xs is also
             // forced to zero in the loop.
-            if (CGridut.BasicParams.HelixDirection == CYGearHelixDirection.None)
+            if (cylGear.BasicParams.HelixDirection == CYGearHelixDirection.None)
             {
                 /*zero*/
                 hel_lead = 0;
@@ -93,22 +93,22 @@ namespace RalraNor.Gear
 
             // The arc along the pitch circle that sets the tooth flank: the space width for
             // RightHand orientation and the tooth thickness otherwise.
-            if (CGridut.BasicParams.Orientation == CYGearOrientation.External)
+            if (cylGear.BasicParams.Orientation == CYGearOrientation.External)
             {
-                add_p = CGridut.BasicParams.SpaceWidth;
+                add_p = cylGear.BasicParams.SpaceWidth;
             }
             else
             {
-                add_p = CGridut.BasicParams.CalcToothThickness;
+                add_p = cylGear.BasicParams.CalcToothThickness;
             }
 
             // Pressure angle at the pitch circle, from cos(a) = base diameter / pcd. Acos returns
             // NaN if BaseCircleDiam exceeds pcd, and that NaN spreads into every point.
-            index = System.Math.Acos(CGridut.BasicParams.BaseCircleDiam / (pcd));
+            index = System.Math.Acos(cylGear.BasicParams.BaseCircleDiam / (pcd));
 
 
             AngleOfPitchP = System.Math.Tan(index) - index;/*inv(a*)*/
-            double pressureAng = CGridut.BasicParams.TransvPressureAngle;
+            double pressureAng = cylGear.BasicParams.TransvPressureAngle;
             // Involute of the transverse pressure angle, inv(a) = tan(a) - a. It is subtracted
             // from inv at the pitch circle so the flank is shifted from the reference to the
             // actual circle.
@@ -130,7 +130,7 @@ namespace RalraNor.Gear
                 // Angular shift of the point around the axis caused by the helix at height new_z:
                 // 2·z·tan(-lead)/pcd. It is zero at bottomP.
                 xs = 2 * new_z * System.Math.Tan(-hel_lead) / (pcd);
-                if (CGridut.BasicParams.HelixDirection == CYGearHelixDirection.None)
+                if (cylGear.BasicParams.HelixDirection == CYGearHelixDirection.None)
                 {
                     xs = 0;
                 }
@@ -140,7 +140,7 @@ namespace RalraNor.Gear
                 // The two orientations differ only in the signs of the I/J normal components. The
                 // X/Y/Z positions are the same: up is at angle -residual_p1 + xs and down is at
                 // +residual_p1 + xs on the pitch radius.
-                if (CGridut.BasicParams.Orientation != CYGearOrientation.External)
+                if (cylGear.BasicParams.Orientation != CYGearOrientation.External)
                 {
                     // K is tilted by the lead angle, and I/J are scaled by sqrt(1 - K²) so that
                     // the normal stays a unit vector.
@@ -210,8 +210,8 @@ namespace RalraNor.Gear
             // Strings for operator comments come from the "Gear.strings" resources. GetString
             // returns null for a name that is not there.
             ResourceManager rm = new ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());
-            CylGear CGridut = MainForm.cylinderGear;
-            CYGBasicParam basicParams = CGridut.BasicParams;
+            CylGear cylGear = MainForm.cylinderGear;
+            CYGBasicParam basicParams = cylGear.BasicParams;
 
             CYGMeasure cylGearMes = MainForm.mesCylGear;
             CYGMeasParams measParams = cylGearMes.measParams;
@@ -276,8 +276,8 @@ namespace RalraNor.Gear
         private int[,] GetSegmentRange(string strRange)
         {
             FormMain MainForm = (FormMain)MdiParent;
-            CylGear CGridut = MainForm.cylinderGear;
-            CYGBasicParam basicParams = CGridut.BasicParams;
+            CylGear cylGear = MainForm.cylinderGear;
+            CYGBasicParam basicParams = cylGear.BasicParams;
 
             int p = basicParams.ToothNum;
             char[] delimChar = { ',' };
@@ -451,8 +451,8 @@ namespace RalraNor.Gear
             ResourceManager rm = new ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());
 
             FormMain MainForm = (FormMain)MdiParent;
-            CylGear CGridut = MainForm.cylinderGear;
-            CYGBasicParam basicParams = CGridut.BasicParams;
+            CylGear cylGear = MainForm.cylinderGear;
+            CYGBasicParam basicParams = cylGear.BasicParams;
 
             CYGMeasure cylGearMes = MainForm.mesCylGear;
             CYGMeasParams measParams = cylGearMes.measParams;
