@@ -786,7 +786,7 @@ namespace RalraNor.Gear
             CYGMeasParams  mesParams = mes.measParams;
 
             double[] points = new double[6];
-            double[] voxels = new double[6];
+            double[] vec = new double[6];
             String   IPNTstr;
             String   valStr;
             String   pointName;
@@ -902,7 +902,7 @@ namespace RalraNor.Gear
             {
                 // insert manual hit command
 
-                aCmnd = prtWrapper.InsertVisionEdgePoint(points, voxels, pointName,
+                aCmnd = prtWrapper.InsertVisionEdgePoint(points, vec, pointName,
                     mesParams.TopLightOn, mesParams.TopLightIntensity,
                     mesParams.BottomLightOn, mesParams.BottomLightIntensity,
                     mesParams.RingLightOn, mesParams.RingLightIntensity,
@@ -926,7 +926,7 @@ namespace RalraNor.Gear
             }
             else
             {
-                aCmnd = prtWrapper.InsertVisionEdgePoint(points, voxels, pointName,
+                aCmnd = prtWrapper.InsertVisionEdgePoint(points, vec, pointName,
                     mesParams.TopLightOn, mesParams.TopLightIntensity,
                     mesParams.BottomLightOn, mesParams.BottomLightIntensity,
                     mesParams.RingLightOn, mesParams.RingLightIntensity,
@@ -1007,7 +1007,7 @@ namespace RalraNor.Gear
             {
                 // insert manual hit command
 
-                aCmnd = prtWrapper.InsertVisionEdgePoint(points, voxels, pointName,
+                aCmnd = prtWrapper.InsertVisionEdgePoint(points, vec, pointName,
                     mesParams.TopLightOn, mesParams.TopLightIntensity,
                     mesParams.BottomLightOn, mesParams.BottomLightIntensity,
                     mesParams.RingLightOn, mesParams.RingLightIntensity,
@@ -1031,7 +1031,7 @@ namespace RalraNor.Gear
             }
             else
             {
-                aCmnd = prtWrapper.InsertVisionEdgePoint(points, voxels, pointName,
+                aCmnd = prtWrapper.InsertVisionEdgePoint(points, vec, pointName,
                     mesParams.TopLightOn, mesParams.TopLightIntensity,
                     mesParams.BottomLightOn, mesParams.BottomLightIntensity,
                     mesParams.RingLightOn, mesParams.RingLightIntensity,
@@ -1219,7 +1219,7 @@ namespace RalraNor.Gear
             String valStr;
 
             double[] points = new double[3];
-            double[] voxels = new double[3];
+            double[] vec = new double[3];
 
             // declares and insert manual circular
             
@@ -1230,15 +1230,15 @@ namespace RalraNor.Gear
 
             prtWrapper.SetInsertionAtEnd();
 
-            prtWrapper.InsertVisionEdgePoint(points,voxels,"CIRPNT1", mesParams.TopLightOn, mesParams.TopLightIntensity,
+            prtWrapper.InsertVisionEdgePoint(points,vec,"CIRPNT1", mesParams.TopLightOn, mesParams.TopLightIntensity,
                     mesParams.BottomLightOn, mesParams.BottomLightIntensity,
                     mesParams.RingLightOn, mesParams.RingLightIntensity,
                     mesParams.Magnification, mesParams.TargetHitColor, mesParams.NominalColor);
-            prtWrapper.InsertVisionEdgePoint(points,voxels,"CIRPNT2", mesParams.TopLightOn, mesParams.TopLightIntensity,
+            prtWrapper.InsertVisionEdgePoint(points,vec,"CIRPNT2", mesParams.TopLightOn, mesParams.TopLightIntensity,
                     mesParams.BottomLightOn, mesParams.BottomLightIntensity,
                     mesParams.RingLightOn, mesParams.RingLightIntensity,
                     mesParams.Magnification, mesParams.TargetHitColor, mesParams.NominalColor);
-            prtWrapper.InsertVisionEdgePoint(points,voxels,"CIRPNT3", mesParams.TopLightOn, mesParams.TopLightIntensity,
+            prtWrapper.InsertVisionEdgePoint(points,vec,"CIRPNT3", mesParams.TopLightOn, mesParams.TopLightIntensity,
                     mesParams.BottomLightOn, mesParams.BottomLightIntensity,
                     mesParams.RingLightOn, mesParams.RingLightIntensity,
                     mesParams.Magnification, mesParams.TargetHitColor, mesParams.NominalColor);
