@@ -1222,7 +1222,7 @@ namespace RalraNor.Gear
                         {
                             if (Command.Type != OBTYPE.FEAT_POINT)
                             {
-                                if (this.prtWrapper.partProgram.MessageBox("You should measure a " + "Point" + ", " + manager.GetString("RemeasureFeat") + "MAN_PNT_1.", manager.GetString("Error"), ENUM_PCDMSG_TYPES.ENUM_ICON_RETRYCANCEL) == ENUM_PCDMSG_RETVALS.ENUM_RETRY)
+                                if (this.prtWrapper.partProgram.MessageBox("You should measure a Point, " + manager.GetString("RemeasureFeat") + "MAN_PNT_1.", manager.GetString("Error"), ENUM_PCDMSG_TYPES.ENUM_ICON_RETRYCANCEL) == ENUM_PCDMSG_RETVALS.ENUM_RETRY)
                                 {
                                     cmd.ID = "DELETE";
                                     this.isDeleted = true;
@@ -1248,7 +1248,7 @@ namespace RalraNor.Gear
                         {
                             if (Command.Type != OBTYPE.FEAT_POINT)
                             {
-                                if (this.prtWrapper.partProgram.MessageBox("You should measure a " + "Point" + ", " + manager.GetString("RemeasureFeat") + "MAN_PNT_2.", manager.GetString("Error"), ENUM_PCDMSG_TYPES.ENUM_ICON_RETRYCANCEL) == ENUM_PCDMSG_RETVALS.ENUM_RETRY)
+                                if (this.prtWrapper.partProgram.MessageBox("You should measure a Point, " + manager.GetString("RemeasureFeat") + "MAN_PNT_2.", manager.GetString("Error"), ENUM_PCDMSG_TYPES.ENUM_ICON_RETRYCANCEL) == ENUM_PCDMSG_RETVALS.ENUM_RETRY)
                                 {
                                     cmd.ID = "DELETE";
                                     this.isDeleted = true;
