@@ -513,8 +513,8 @@ namespace RalraNor.Gear
                 }
                 // mode is the CTRPT_IN or CTRPT_OUT toggle index chosen from isOutCylinder.
                 cmd.SetToggleString(mode, ENUM_FIELD_TYPES.FLD_XEnd, 0);
-                string nut = String.Format("{0}", HitNum);
-                cmd.PutText(nut, ENUM_FIELD_TYPES.FLD_Nominal, 0);
+                string value = String.Format("{0}", HitNum);
+                cmd.PutText(value, ENUM_FIELD_TYPES.FLD_Nominal, 0);
                 cmd2 = cmds.Add(OBTYPE.ENDEF, true);
                 cmd.Mark();
                 cmds.InsertionPointAfter(cmd2);
@@ -563,8 +563,8 @@ namespace RalraNor.Gear
                 }
                 // The end type is always outside, whatever Out says.
                 cmd.SetToggleString((int)ENUM_FEATURE_MEASURED_END_TYPE.FEATURE_END_CTRPT_OUT, ENUM_FIELD_TYPES.FLD_XEnd, 0);
-                string nut = String.Format("{0}", HitNum);
-                cmd.PutText(nut, ENUM_FIELD_TYPES.FLD_Nominal, 0);
+                string value = String.Format("{0}", HitNum);
+                cmd.PutText(value, ENUM_FIELD_TYPES.FLD_Nominal, 0);
                 cmd2 = cmds.Add(OBTYPE.ENDEF, true);
                 cmd.Mark();
                 cmds.InsertionPointAfter(cmd2);
