@@ -589,7 +589,7 @@ namespace RalraNor.Gear
 			else
 				gearName = GetFileNameFromFull(frmMain.mesBevel.measParams.ProbeFile);
 
-			GearBevelTopographyDRARENO mtzTopo = null;
+			GearBevelTopographyDRARENO server = null;
 			object objValue;
 			string strValue = "";
 
@@ -627,15 +627,15 @@ namespace RalraNor.Gear
 
 			if (frmMain.bCreateLogFile)
 				frmMain.logWriter.WriteLine("Topography program is being created");
-			mtzTopo = new GearBevelTopographyDRARENO(true);
+			server = new GearBevelTopographyDRARENO(true);
 
 			// Clear former measured data
 			if (frmMain.mesBevel.measFeatures.featTopograph.MeasuredData == null)
 				frmMain.mesBevel.measFeatures.featTopograph.MeasuredData = new ArrayList();
 			frmMain.mesBevel.measFeatures.featTopograph.MeasuredData.Clear();
 
-			mtzTopo.isDebug = frmMain.isDebug;
-			mtzTopo.CalcPoints((BevelGear)frmMain.bevelGears[0],
+			server.isDebug = frmMain.isDebug;
+			server.CalcPoints((BevelGear)frmMain.bevelGears[0],
 				frmMain.mesBevel.measParams.ClearanceDistance,
 				frmMain.mesBevel.measParams.ProbeDiam, this.convexAngle, this.concaveAngle,
 				ref frmMain.mesBevel.measFeatures.featTopograph);
