@@ -1049,20 +1049,20 @@ namespace Drareno.Drawing
 			float shiftX = size / 8f;
 			// These triangles are lower (±size/3) than in Forward and point away from each other,
 			// with a gap of 2 × size/8 between them.
-			float triHeihgt = size / 3f;
+			float triHeight = size / 3f;
 			System.Drawing.PointF[] points = new System.Drawing.PointF[3]
 			{
-				new System.Drawing.PointF(shiftX, -triHeihgt),
+				new System.Drawing.PointF(shiftX, -triHeight),
 				new System.Drawing.PointF(rad, 0f),
-				new System.Drawing.PointF(shiftX, triHeihgt)
+				new System.Drawing.PointF(shiftX, triHeight)
 			};
 			path.AddPolygon(points);
 			path.CloseFigure();
 			points = new System.Drawing.PointF[3]
 			{
-				new System.Drawing.PointF(-shiftX, -triHeihgt),
+				new System.Drawing.PointF(-shiftX, -triHeight),
 				new System.Drawing.PointF(-rad, 0f),
-				new System.Drawing.PointF(-shiftX, triHeihgt)
+				new System.Drawing.PointF(-shiftX, triHeight)
 			};
 			path.AddPolygon(points);
 			path.CloseFigure();
