@@ -96,8 +96,8 @@ namespace Drareno.Pages
 					// Without a parent only the position changes and the size keeps its previous
 					// value.
 					if(_parent != null) {
-						_w = ((Drawing.IRect)_parent).Width;
-						_h = ((Drawing.IRect)_parent).Height - _dockOffset;
+						_w = _parent.Width;
+						_h = _parent.Height - _dockOffset;
 					}
 					break;
 					
@@ -106,8 +106,8 @@ namespace Drareno.Pages
 					_y = -top;
 
 					if(_parent != null) {
-						_w = ((Drawing.IRect)_parent).Width;
-						_h = ((Drawing.IRect)_parent).Height - _dockOffset;
+						_w = _parent.Width;
+						_h = _parent.Height - _dockOffset;
 					}
 					break;
 					
@@ -116,8 +116,8 @@ namespace Drareno.Pages
 					_y = -top;
 
 					if(_parent != null) {
-						_w = ((Drawing.IRect)_parent).Width - _dockOffset;
-						_h = ((Drawing.IRect)_parent).Height;
+						_w = _parent.Width - _dockOffset;
+						_h = _parent.Height;
 					}
 					break;
 					
@@ -126,8 +126,8 @@ namespace Drareno.Pages
 					_y = -top;
 
 					if(_parent != null) {
-						_w = ((Drawing.IRect)_parent).Width - _dockOffset;
-						_h = ((Drawing.IRect)_parent).Height;
+						_w = _parent.Width - _dockOffset;
+						_h = _parent.Height;
 					}
 					break;
 					
@@ -138,8 +138,8 @@ namespace Drareno.Pages
 					if(_parent != null) {
 						// Fill takes the offset from both sides. A width of 200 with offset 10
 						// gives x = -left + 10 and a width of 180.
-						_w = ((Drawing.IRect)_parent).Width - _dockOffset - _dockOffset;
-						_h = ((Drawing.IRect)_parent).Height - _dockOffset - _dockOffset;
+						_w = _parent.Width - _dockOffset - _dockOffset;
+						_h = _parent.Height - _dockOffset - _dockOffset;
 					}
 					break;
 			}

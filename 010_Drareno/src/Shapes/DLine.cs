@@ -296,12 +296,12 @@ namespace Drareno.Shapes
 				float gsize = PositionsGridSize;
 				if (gsize > 0 && _parent != null)
 				{
-					(_parent as IShape).ToPageCoord(ref x, ref y);
+					_parent.ToPageCoord(ref x, ref y);
 					DShape.ToGrid(ref x, ref y, gsize);
-					(_parent as IShape).ToShapeCoord(ref x, ref y);
-					(_parent as IShape).ToPageCoord(ref x1, ref y1);
+					_parent.ToShapeCoord(ref x, ref y);
+					_parent.ToPageCoord(ref x1, ref y1);
 					DShape.ToGrid(ref x1, ref y1, gsize);
-					(_parent as IShape).ToShapeCoord(ref x1, ref y1);
+					_parent.ToShapeCoord(ref x1, ref y1);
 				}
 				return new PointF(x1 - x, y1 - y);
 			}
@@ -366,10 +366,10 @@ namespace Drareno.Shapes
 				float xx = 0, yy = 0;
 				if (_parent != null)
 				{
-					(_parent as IShape).ToPageCoord(ref xx, ref yy);
+					_parent.ToPageCoord(ref xx, ref yy);
 					xx += dx;
 					yy += dy;
-					(_parent as IShape).ToShapeCoord(ref xx, ref yy);
+					_parent.ToShapeCoord(ref xx, ref yy);
 				}
 				else
 				{
@@ -393,9 +393,9 @@ namespace Drareno.Shapes
 			float xo = x, yo = y;
 			if (Parent != null)
 			{
-				(Parent as IShape).ToPageCoord(ref xo, ref yo);
+				Parent.ToPageCoord(ref xo, ref yo);
 				xo += dx; yo += dy;
-				(Parent as IShape).ToShapeCoord(ref xo, ref yo);
+				Parent.ToShapeCoord(ref xo, ref yo);
 			}
 			else
 			{
@@ -434,7 +434,7 @@ namespace Drareno.Shapes
 		public override bool IsInside(float x, float y, SelectionArgument arg)
 		{
 			float r = ShapeDrawUtil.DotRadius;
-			if (_parent != null) { (_parent as IShape).ToShapeCoord(ref x, ref y); }
+			if (_parent != null) { _parent.ToShapeCoord(ref x, ref y); }
 			PointF xy = AlignedPosition;
 			x -= xy.X; y -= xy.Y;
 			PointF xy1 = AlignedEndPoint;
