@@ -734,13 +734,13 @@ namespace RalraNor.Gear
 				if(j == 1) {
 					IfString = "(I == 1)";
 					for(int i = 1; i < EqSp; i++) {
-						string tmp2 = string.Format(" OR (I == {0})",((int)(i * j)+2));
+						string tmp2 = string.Format(" OR (I == {0})",(i * j + 2));
 						IfString += tmp2;
 					}
 				}else{
 					IfString = "(I == 1)";
 					for(int i = 1; i < EqSp; i++) {
-						string tmp2 = string.Format(" OR (I == {0})",((int)(i * j)+2));
+						string tmp2 = string.Format(" OR (I == {0})",(i * j + 2));
 						IfString += tmp2;
 					}
 				}
@@ -835,13 +835,13 @@ namespace RalraNor.Gear
 				if(j == 1) {
 					IfString = "(I == 1) OR (I == 2)";
 					for(int i = 1; i < EqSp; i++) {
-						string tmp2 = string.Format(" OR (I == {0})",((int)((i)*j)+3));
+						string tmp2 = string.Format(" OR (I == {0})",(i * j + 3));
 						IfString+=tmp2;
 					}
 				}else{
 					IfString = "(I == 1) OR (I == 2)";
 					for(int i = 1; i < EqSp; i++) {
-						string tmp2 = string.Format(" OR (I == {0})",((int)((i)*j)+3));
+						string tmp2 = string.Format(" OR (I == {0})",(i * j + 3));
 						IfString+=tmp2;
 					}
 				}

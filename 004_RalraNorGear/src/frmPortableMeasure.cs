@@ -3406,7 +3406,7 @@ namespace RalraNor.Gear
 
 				doubleVal = (double)TotTeeth / (double)EqSp;
 
-				intVal = (int)(TotTeeth / EqSp);
+				intVal = TotTeeth / EqSp;
 
 				if (doubleVal - (intVal + 0.5) > 0)
 					intVal++;
@@ -3488,7 +3488,7 @@ namespace RalraNor.Gear
 
 				doubleVal = (double)TotTeeth / (double)EqSp;
 
-				intVal = (int)(TotTeeth / EqSp);
+				intVal = TotTeeth / EqSp;
 
 				if (doubleVal - (intVal + 0.5) > 0)
 					intVal++;
