@@ -355,7 +355,7 @@ namespace Drareno.PageDesign
 			_settingsDialog.PageRef = _diagView.Selected;
 
 			_settingsDialog.Settings = _settings;
-			_settingsDialog.SearchPath = ((ISearchPathService)ImageContainer.Instance).SearchPath;
+			_settingsDialog.SearchPath = ImageContainer.Instance.SearchPath;
 
 			// check dialog result
 			if (_settingsDialog.ShowDialog() == DialogResult.OK)

@@ -56,7 +56,7 @@ internal class ClipboardBrowser : IClipboard, IDisposable{
             IShape[] list = new IShape[n];
             for(int i = 0; i < _buffer.Count; i++) {
                 IShape shape = _buffer[i] as IShape;
-                list[n - 1 - i] = shape.Copy() as IShape;
+                list[n - 1 - i] = shape.Copy();
             }
             return list;
         }
@@ -113,11 +113,11 @@ internal class ClipboardBrowser : IClipboard, IDisposable{
 
         if (_innerSelection == null) {
             foreach(IShape shape in elements) {
-                IShape copied = shape.Copy() as IShape;
+                IShape copied = shape.Copy();
                 // Copies are detached from their parents, so the parents' total rotation is added
                 // and the origin is moved to page coordinates to keep the on-page position and
                 // angle.
-                float phi = (float) ShapeUtil.GetTotalPhi(shape.Parent as IShape);
+                float phi = (float) ShapeUtil.GetTotalPhi(shape.Parent);
                 float x = 0;
                 float y = 0;
                 shape.ToPageCoord(ref x, ref y);

@@ -213,7 +213,7 @@ internal class DiagramPage : TabPage, IDiagram, IPageRef, IScalable, IStorableRe
             p.View = PageControl;
             p.ScaleFactor = this.ScaleFactor;
             p.FormatOptions = _options;
-            return p as IPageRef;
+            return p;
         }
         set {
             DiagramProperties p = value as DiagramProperties;

@@ -88,7 +88,7 @@ namespace Drareno.PageDesign.View
 				this.itemSaveAll	= new IconMenuItem("Save All...", 3);
 				this.itemClose		= new IconMenuItem("Close...", 4);
 				this.itemCloseAll	= new IconMenuItem("Close All...", 5);
-				this.itemSendTo		= new SendToItem("Send To...", 39, (IPageProvider)model);
+				this.itemSendTo		= new SendToItem("Send To...", 39, model);
 			IconMenuItem itemExit		= new IconMenuItem("Exit", 6);
 			this.itemEdit			= new IconMenuItem("Edit");
 				this.itemSource		= new IconMenuItem("Xml Listing", 15);

@@ -140,7 +140,7 @@ namespace Drareno.PageDesign.View {
       }
       else {
         /// update text format of the page
-        IFullAlignable align = ((IFrame)page).Attributes;
+        IFullAlignable align = page.Attributes;
         align.TextColor = sett.TextColor;
         align.TextStyle = sett.TextStyle;
         align.Font = sett.TextFont;
@@ -387,7 +387,7 @@ namespace Drareno.PageDesign.View {
           parent.Root.Clear();
 
           foreach(IShape shape in DeletedEntry.Shapes)
-            parent.Insert( (IShape) shape);
+            parent.Insert( shape);
 
           /// notify observers
           parent.Diagram.NotifyObservers(parent, true);
