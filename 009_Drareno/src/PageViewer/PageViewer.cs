@@ -132,7 +132,7 @@ namespace Drareno.PageViewer
 				if( _view != null && _view.SelectedPage != null )
 				{
 					IPage[] selected = new IPage[ 1 ];
-					selected[0] = _view.SelectedPage as IPage;
+					selected[0] = _view.SelectedPage;
 					return selected;
 				}
 				else

@@ -35,20 +35,20 @@ namespace Drareno.PageViewer
     internal PvMainView (PageViewer model) : base (model)
     {
       _props = new PageViewerProperties();
-      _saveDialog  = new PageSaveDialog ((Form) this);
-      _exportDialog= new ImageSaveDialog((Form) this);
+      _saveDialog  = new PageSaveDialog (this);
+      _exportDialog= new ImageSaveDialog(this);
       _pgPropsDialog = new PagePropsDialog (this);
       _settingsDialog= new SettingsDialog  (this);
       _boxes = new MessageBoxInfo[]{
-          new MessageBoxInfo ((IWin32Window) this, "OpenFileDialog", "Xml File (*.xml)|*.xml|Archive (*.zip)|*.zip|HPGL Files (*.hpgl)|*.hpgl|All Files (*.*)|*.*", "Open Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand),      
-          new MessageBoxInfo ((IWin32Window) this, "LoadFromArchive", "Choose \"Yes\" to load all contained Pages,\nor \"No\" to select Pages from the Archive.", "Load all Pages?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question),
-          new MessageBoxInfo ((IWin32Window) this, "ClosePageDialog", "Really close Page(s) without saving?", "Close Page(s)...", MessageBoxButtons.OKCancel, MessageBoxIcon.Question),
-          new MessageBoxInfo ((IWin32Window) this, "SaveToArchiveError", "Unable to save Page to Archive", "Save Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
-          new MessageBoxInfo ((IWin32Window) this, "SaveToFileError", "Unable to save File", "Save Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
-          new MessageBoxInfo ((IWin32Window) this, "CreateArchiveError", "Unable to create Archive", "Save Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
-          new MessageBoxInfo ((IWin32Window) this, "CopyPageError", "Unable to copy Page", "Copy Page...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
-          new MessageBoxInfo ((IWin32Window) this, "ExportPageError", "Unable to export Page", "Export Page...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
-          new MessageBoxInfo ((IWin32Window) this, "ExportToArchiveError", "Unable to export Page to Archive", "Export Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand)
+          new MessageBoxInfo (this, "OpenFileDialog", "Xml File (*.xml)|*.xml|Archive (*.zip)|*.zip|HPGL Files (*.hpgl)|*.hpgl|All Files (*.*)|*.*", "Open Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand),      
+          new MessageBoxInfo (this, "LoadFromArchive", "Choose \"Yes\" to load all contained Pages,\nor \"No\" to select Pages from the Archive.", "Load all Pages?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question),
+          new MessageBoxInfo (this, "ClosePageDialog", "Really close Page(s) without saving?", "Close Page(s)...", MessageBoxButtons.OKCancel, MessageBoxIcon.Question),
+          new MessageBoxInfo (this, "SaveToArchiveError", "Unable to save Page to Archive", "Save Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
+          new MessageBoxInfo (this, "SaveToFileError", "Unable to save File", "Save Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
+          new MessageBoxInfo (this, "CreateArchiveError", "Unable to create Archive", "Save Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
+          new MessageBoxInfo (this, "CopyPageError", "Unable to copy Page", "Copy Page...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
+          new MessageBoxInfo (this, "ExportPageError", "Unable to export Page", "Export Page...", MessageBoxButtons.OK, MessageBoxIcon.Hand),
+          new MessageBoxInfo (this, "ExportToArchiveError", "Unable to export Page to Archive", "Export Page(s)...", MessageBoxButtons.OK, MessageBoxIcon.Hand)
         };
 
       Icon        = IconLoader.LoadIcon ("PageViewer.ico");
@@ -1008,7 +1008,7 @@ namespace Drareno.PageViewer
         _settingsDialog.DrawContext  = _props.DrawContext;
         _settingsDialog.Options      = _props.Options;
         _settingsDialog.RulerInfo    = _props.RulerInfo;
-        _settingsDialog.SearchPath   = ((ISearchPathService) ImageContainer.Instance).SearchPath;
+        _settingsDialog.SearchPath   = ImageContainer.Instance.SearchPath;
 
         if (DialogResult.OK == this.ShowDialog (_settingsDialog))
         {

@@ -20,8 +20,8 @@ namespace Drareno.PageViewer.View
                 {
                     // BeginInvoke needs a window handle, so before one exists the page is dropped
                     // without logging; otherwise it is added asynchronously on the UI thread.
-                    if(((Control)_view).IsHandleCreated)
-                        ((Control)_view).BeginInvoke(new AddPageHandler(_view.AddPageToContainer), pageRef, opt, dirty);
+                    if(_view.IsHandleCreated)
+                        _view.BeginInvoke(new AddPageHandler(_view.AddPageToContainer), pageRef, opt, dirty);
                 }
                 else
                 {

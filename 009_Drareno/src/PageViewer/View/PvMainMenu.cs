@@ -88,7 +88,7 @@ namespace Drareno.PageViewer.View
 			itemExport = new IconMenuItem("Export...", 11);
 			itemExportAll = new IconMenuItem("Export All...", 32);
 			itemSnapshot = new IconMenuItem("Export Snapshot...", 33);
-			itemSendTo = new SendToItem("Send To...", 28, (IPageProvider)model);
+			itemSendTo = new SendToItem("Send To...", 28, model);
 			IconMenuItem itemExit = new IconMenuItem("Exit", 12);
 			itemEdit = new IconMenuItem("Edit");
 			itemSource = new IconMenuItem("Xml Listing", 15);

@@ -133,7 +133,7 @@ namespace Drareno.PageViewer.View
 		private void OnValueChanged(object s, EventArgs e)
 		{
 			if (_page != null)
-				((IFrame)_page).Sync();
+				_page.Sync();
 		}
 	}
 }

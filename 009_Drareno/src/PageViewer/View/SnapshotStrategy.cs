@@ -41,7 +41,7 @@ namespace Drareno.PageViewer.View
     protected override void OnConfirmSingle()
     {
       // The chosen folder and filter are kept for the next export.
-      _view.ExportDir = FileUtil.GetDirectoryName( ( (SaveDialog)_dialog ).FileName );
+      _view.ExportDir = FileUtil.GetDirectoryName( _dialog.FileName );
       _props.ExportFilter = _dialog.FilterIndex;
     }
 
