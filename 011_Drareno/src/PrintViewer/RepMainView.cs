@@ -51,7 +51,7 @@ namespace Drareno.PrintViewer.View
 
 			_propsDialog    = new ReportPropsDialog(this);
 			_settingsDialog = new SettingsDialog(this);
-			_settingsDialog.SearchPath = ((ISearchPathService)TemplateContainer.Instance).SearchPath;
+			_settingsDialog.SearchPath = TemplateContainer.Instance.SearchPath;
 			_createBox   = new CreateReportBox(true);
 			_templateBox = new CreateReportBox(false);
 			_pageDialog  = new GotoPageDialog(this);
@@ -982,7 +982,7 @@ namespace Drareno.PrintViewer.View
 				_settingsDialog.Options      = _props.Options;
 				_settingsDialog.RulerInfo    = _props.RulerInfo;
 				_settingsDialog.SendToBehaviour = _props.SendToBehaviour;
-				_settingsDialog.SearchPath   = ((ISearchPathService)TemplateContainer.Instance).SearchPath;
+				_settingsDialog.SearchPath   = TemplateContainer.Instance.SearchPath;
 
 				if (DialogResult.OK == this.ShowDialog(_settingsDialog))
 				{
@@ -1143,7 +1143,7 @@ namespace Drareno.PrintViewer.View
 			{
 				lock (this)
 				{
-					_aliasEditor.Page    = (IPage)tab.Report.Template;
+					_aliasEditor.Page    = tab.Report.Template;
 					// This falls back to the report directory when the saved alias directory no
 					// longer exists.
 					_aliasEditor.Dir	 = Directory.Exists(_props.AliasDir) ? _props.AliasDir : _props.ReportDir;

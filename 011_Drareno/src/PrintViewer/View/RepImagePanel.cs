@@ -38,7 +38,7 @@ namespace Drareno.PrintViewer.View
         {
             // The report is cast to IStorable here, so the panel assumes every report it is given
             // also implements that interface; otherwise this throws.
-            get { return ((IStorable)_report).File;}
+            get { return _report.File;}
         }
         #endregion
 
@@ -57,7 +57,7 @@ namespace Drareno.PrintViewer.View
         /// </summary>
         protected override DrawContext DrawContext
         {
-            get { return ((IStorable)_report).DrawContext; }
+            get { return _report.DrawContext; }
         }
 
         /// <summary>

@@ -153,7 +153,7 @@ namespace Drareno.PrintViewer.View
 			this.itemPreview = new IconMenuItem("Preview...", 8);
 			this.itemExport = new IconMenuItem("Export Pages...", 9);
 			// The model must also implement IPageProvider, because this cast throws otherwise.
-			this.itemSendTo = new SendToItem("Send To...", 10, (IPageProvider)model);
+			this.itemSendTo = new SendToItem("Send To...", 10, model);
 			IconMenuItem itemExit = new IconMenuItem("Exit", 11);
 
 			this.itemEdit = new IconMenuItem("Edit");
