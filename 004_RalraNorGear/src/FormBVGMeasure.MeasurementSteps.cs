@@ -173,8 +173,7 @@ namespace RalraNor.Gear
 		private BevelGear GetCurrentGear()
 		{
 			FormMain frmMain = (FormMain)this.MdiParent;
-			BevelGear gear = (BevelGear)frmMain.bevelGears[0];
-			return gear;
+			return (BevelGear)frmMain.bevelGears[0];
 		}
 
 		private string GetFileNameFromFull(string FullName)
@@ -184,9 +183,7 @@ namespace RalraNor.Gear
 			// The name is split at the first dot only, so everything after it counts as extension.
 			// Example: "probe.v2.prb" gives "probe".
 			String[] names = fInfo.Name.Split(delim,2);
-			string fileName = names[0];
-
-			return fileName;
+			return names[0];
 		}
 
 		private void ShowMessageInPanel(string msg)

@@ -1058,8 +1058,7 @@ namespace RalraNor.Gear
 			splitItems= str.Split(delimiterChars);
 			strTemp = splitItems[index];
 			strTemp = strTemp.Trim();
-			int nValue = Convert.ToInt32(strTemp);
-			return nValue;
+			return Convert.ToInt32(strTemp);
 		}
 
 		public void Display(CYGProfile profile, int mode, int toothNo)
