@@ -588,7 +588,7 @@ namespace Drareno.Collections
         {
 			// Out-of-range indices return null instead of throwing; the indexer relies on this.
 			return (index < 0 || index >= _list.Count)
-				? null : _list[index] as Row;
+				? null : _list[index];
 		}
 
 
@@ -596,7 +596,7 @@ namespace Drareno.Collections
         public Column GetColumn(int index)
         {
 			return (index < 0 || index >= _columns.Count)
-				? null : _columns[index] as Column;
+				? null : _columns[index];
 		}
 
 

@@ -67,7 +67,7 @@ namespace Drareno.Collections {
     public virtual void Dispose() {
       // Every child is cast to IDisposable, so each drawable must implement it.
       foreach (IScaledDrawable child in this)
-        ((IDisposable)child).Dispose();
+        child.Dispose();
 
       base.Clear();
 

@@ -105,7 +105,7 @@ namespace Drareno.Drawing3D
     {
       get
       {
-        return new Point3D( (IPoint3D)this._coords );
+        return new Point3D( this._coords );
       }
     }
     #endregion

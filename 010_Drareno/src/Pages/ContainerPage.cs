@@ -153,7 +153,7 @@ namespace Drareno.Pages
         page.DrawContext.Clear ();
         page.DrawContext.Parent = DrawContext;
         page.Changed += OnContainedPageChanged;
-        ((IShape) page).Parent = this;
+        page.Parent = this;
       }
       // An empty slot stays null, so it doesn't count in the add-mode grid.
       _pages[index] = page != null ? new PageWrapper (page) : null;
@@ -171,7 +171,7 @@ namespace Drareno.Pages
           page.DrawContext.Reset ();
           page.DrawContext.Parent = null;
           page.Changed -= OnContainedPageChanged;
-          ((IShape) page).Parent = null;
+          page.Parent = null;
         }
       }
       _pages[index] = null;

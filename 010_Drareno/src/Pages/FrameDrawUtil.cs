@@ -56,7 +56,7 @@ namespace Drareno.Pages
     internal static void DrawPageBackground(IGraphics g, DrawContext dc, IPage page)
     {
       // get the pend to use
-      Pen pen = (Pen)dc.GetPen("Page.Grid.Pen");
+      Pen pen = dc.GetPen("Page.Grid.Pen");
 
       // Without a grid pen nothing is drawn, neither grid nor alignment lines.
       if (pen != null)

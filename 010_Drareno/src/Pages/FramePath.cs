@@ -67,7 +67,7 @@ namespace Drareno.Pages
     }
     public IList Frames 
     {
-      get { return (IList)_frames; }
+      get { return _frames; }
     }
     public string Token 
     {

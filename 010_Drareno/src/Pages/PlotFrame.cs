@@ -33,7 +33,7 @@ namespace Drareno.Pages
         // A new list each call: the frame's own elements come first, then every chart, so changing
         // the list leaves the frame unchanged.
         ArrayList items=new ArrayList (base.AliasElements);
-        items.AddRange ((ICollection)Plots);
+        items.AddRange (Plots);
         return items;
       }
     }

@@ -198,7 +198,7 @@ namespace Drareno.Pages {
                         // With a viewer the panel is shown through it. Otherwise a standalone
                         // dialog is used, and Apply runs whatever ShowDialog returns.
                         if (viewer != null) {
-                            ITableElementList il = item.Items as ITableElementList;
+                            ITableElementList il = item.Items;
                             _dialogUtil.ShowItemDialog(viewer, typeof(TableItemPanel), il.Description, il);
                         } else {
                             TableItemDialog dlg = new TableItemDialog();
@@ -450,8 +450,8 @@ namespace Drareno.Pages {
             lock (_table) {
                     // The layout is kept after the draw. Hit testing, rubber-band selection and
                     // selection drawing use the values from the last draw.
-                    _colWidth = _table.AutoLayoutCols(g as IGraphics, tdc, Padding.X, ClientWidth);
-                    _rowHeight = _table.AutoLayoutRows(g as IGraphics, tdc, Padding.Y, ClientHeight);
+                    _colWidth = _table.AutoLayoutCols(g, tdc, Padding.X, ClientWidth);
+                    _rowHeight = _table.AutoLayoutRows(g, tdc, Padding.Y, ClientHeight);
 
                     int rows = _table.RowCount;
                     int cols = _table.ColumnCount;
@@ -461,8 +461,8 @@ namespace Drareno.Pages {
                     // may draw.
                     for (int i = 0; i < rows; i++) {
                         for (int j = 0; j < cols; j++) {
-                            DrawGrid(g as IGraphics, i, j, tmatrix, tdc);
-                            DrawItem(g as IGraphics, i, j, tmatrix, tdc);
+                            DrawGrid(g, i, j, tmatrix, tdc);
+                            DrawItem(g, i, j, tmatrix, tdc);
                         }
                     }
             }

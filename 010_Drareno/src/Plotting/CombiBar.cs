@@ -53,7 +53,7 @@ namespace Drareno.Plotting
 		public Drwg.Quantity Factor { get => _qref.Value; set => _qref.Value.Set(value); }
 		/// <summary>Factor adressed by this bar.</summary>
 		[Category("Content")]
-		public String Text { get { return ((Drwg.StringRef)_qref).Text; } set { ((Drwg.StringRef)_qref).Text = Drwg.TextAttrib.ParseText(value); } }
+		public String Text { get { return _qref.Text; } set { _qref.Text = Drwg.TextAttrib.ParseText(value); } }
 
 		/// <summary>Length of ticks</summary>
 		[Category("Length")]
@@ -167,7 +167,7 @@ namespace Drareno.Plotting
 				// divided by dp in the factor's unit.
 				Drwg.Quantity qf = new Drwg.Quantity(1.0, Factor.Prefix, Factor.Unit);
 				qf.Value = val / (dp * qf.NormalizedValue);
-				qref = new Drwg.QuantityRef(((Drwg.StringRef)_qref).Text, qf);
+				qref = new Drwg.QuantityRef(_qref.Text, qf);
 			}
 			DrawBar(g, (float)dist, hor);
 			_label.Draw(g, qref);

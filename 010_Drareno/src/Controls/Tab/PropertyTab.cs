@@ -173,7 +173,7 @@ namespace Drareno.Controls.Tab {
          else {
             // Non-frame shapes are listed as the parent's full name followed by their alias id;
             // this needs a parent and a shape that implements IAlias.
-            _combo.Items.Add(parent.FullName+"/"+((Alias.IAlias)shape).AliasId);
+            _combo.Items.Add(parent.FullName+"/"+shape.AliasId);
          }
       }
 

@@ -105,7 +105,7 @@ namespace Drareno.Pages.Xml
 						// their shapes are added in order.
 						foreach ( XmlElement subnode in node.ChildNodes )
 						{
-							FrameShapeCollection subcoll = (FrameShapeCollection)XmlFormatter.Parse( (XmlElement)subnode );
+							FrameShapeCollection subcoll = (FrameShapeCollection)XmlFormatter.Parse( subnode );
 							foreach ( IShape shape in subcoll )
 							{
 								AddShape( frame, shape );

@@ -126,7 +126,7 @@ namespace Drareno.Plotting.Xml
                     PlotShiftedCurve c = de.Value as PlotShiftedCurve;
                     // A missing key passes null to SetCurve, and a null value for c would throw
                     // here.
-                    PlotCurve ac = plot.Curves[c.CurveRef] as PlotCurve;
+                    PlotCurve ac = plot.Curves[c.CurveRef];
                     c.SetCurve(ac);
                     plot.ShiftedCurves.Add(k, c);
                 }

@@ -97,7 +97,7 @@ namespace Drareno.Printing.Data
         public IFieldCollection Fields
         {
             // The live field list is returned, not a copy.
-            get { return (IFieldCollection) _fields; }
+            get { return _fields; }
         }
 
         /// <summary>

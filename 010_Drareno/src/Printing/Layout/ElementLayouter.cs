@@ -94,7 +94,7 @@ namespace Drareno.Printing.Layout
 								// Drops the first three characters of the header alias key; the
 								// remainder is matched against "Eva"-prefixed keys in the element
 								// rows.
-								string genKey	= foundAlias.AliasKey.Substring(3) as string; // ohne Evä, nur Namensteil
+								string genKey	= foundAlias.AliasKey.Substring(3); // ohne Evä, nur Namensteil
 								string eleKey	= "Eva" + genKey;
 								// Rows 1 to 3 of the element frame hold the per-type cell
 								// templates that are reordered column by column.
@@ -185,12 +185,12 @@ namespace Drareno.Printing.Layout
 						String[] lines		= Drareno.Util.Strings.SplitLines(oldtext);
 						for (int l = 0; l < lines.Length; l++)
 						{
-							String newline	= lines[l] as String;
+							String newline	= lines[l];
 							// Text lines use template row 4, and the last line uses template row
 							// 5.
 							int tpl			= l != lines.Length - 1 ? 4 : 5;
 							work.Table.AddRow(0);
-							Row workrow		= work.Table[rows] as Row;
+							Row workrow		= work.Table[rows];
 							workrow.Set(eleframe.Table[tpl]);
 							// The shared text reference is switched to one line at a time while
 							// aliases are inserted, then restored afterwards.
@@ -214,7 +214,7 @@ namespace Drareno.Printing.Layout
 							tpl				= pattrib.AsciiGraphic ? 3 : 2;
 						}
 						work.Table.AddRow(0);
-						Row workrow			= work.Table[rows] as Row;
+						Row workrow			= work.Table[rows];
 						workrow.Set(eleframe.Table[tpl]);
 
 						eval.FormatType(workrow, pattrib.AngleFormat);

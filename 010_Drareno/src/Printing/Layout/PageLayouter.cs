@@ -28,7 +28,7 @@ namespace Drareno.Printing.Layout
 
       outPage[0] = page.Content;
       page.PageNr = _layouter.CurrentPageNr;
-      AliasUtil.InsertAliases((IAlias)outPage, page.GetAliases());
+      AliasUtil.InsertAliases(outPage, page.GetAliases());
     }
   }
 }

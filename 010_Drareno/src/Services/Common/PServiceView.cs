@@ -106,7 +106,7 @@ namespace Drareno.Services.Common
 			this.ContextMenu = mcont.OpenMenu;
 
 			// Main menu
-			this.Menu = (MainMenu) mcont.MainMenu;
+			this.Menu = mcont.MainMenu;
 
 			// Put everything together
 			this.Controls.Add(innerPanel);
