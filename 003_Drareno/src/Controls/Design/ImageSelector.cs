@@ -110,7 +110,7 @@ namespace Drareno.Controls.Design {
 			
             // Preselects the current file in the dialog when the name resolves to an existing
             // path.
-            string s = ((Drareno.Services.Drawing.ISearchPathService)_images).SearchPath.Lookup(combo.ImageName);
+            string s = _images.SearchPath.Lookup(combo.ImageName);
             if (System.IO.File.Exists(s)) {
                 dlg.FileName = s;
             }
@@ -119,7 +119,7 @@ namespace Drareno.Controls.Design {
                 // The file is registered under its name without extension, e.g. "logo" for a
                 // chosen "logo.gif". The combo then shows that name.
                 s = Path.GetFileNameWithoutExtension(dlg.FileName);
-                ((Drareno.Services.Drawing.ISearchPathService)_images).SearchPath.Files.Add(s, dlg.FileName);
+                _images.SearchPath.Files.Add(s, dlg.FileName);
                 combo.ImageName = s;
             }
             dlg.Dispose();

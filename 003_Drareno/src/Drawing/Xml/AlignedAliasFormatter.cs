@@ -33,7 +33,7 @@ namespace Drareno.Drawing.Xml
 
             string aliasKey = elt.GetAttribute(FormatQual.AliasKey);
             if(aliasKey != null && aliasKey.Length > 0) {
-                IAliasLeaf leaf = result as IAliasLeaf;
+                IAliasLeaf leaf = result;
                 leaf.AliasKey = aliasKey;
             }
 
