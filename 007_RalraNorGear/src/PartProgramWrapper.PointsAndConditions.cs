@@ -26,9 +26,9 @@ namespace RalraNor.Gear
             PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.START_ALIGNMENT, false);
             if (cmd != null)
             {
-                PCDLRN.AlignCmnd astuffs = cmd.AlignmentCommand;
-                astuffs.FeatID = FeatID;
-                astuffs.AXIS = Axis;
+                PCDLRN.AlignCmnd alignCmnd = cmd.AlignmentCommand;
+                alignCmnd.FeatID = FeatID;
+                alignCmnd.AXIS = Axis;
             }
             return cmd;
         }
@@ -417,11 +417,11 @@ namespace RalraNor.Gear
             PCDLRN.Commands commands = partProgram.Commands;
             PCDLRN.Command cmd = commands.Add(PCDLRN.OBTYPE.PCD_TYP_CONSTR_MIDPNT, true);
             cmd.ID = PntID;
-            PCDLRN.FeatCmd fstuffs = cmd.FeatureCommand;
+            PCDLRN.FeatCmd featCmd = cmd.FeatureCommand;
             // The input features are added in order, Pnt1 then Pnt2. No null check is made after
             // Add.
-            fstuffs.AddInputFeat(Pnt1);
-            fstuffs.AddInputFeat(Pnt2);
+            featCmd.AddInputFeat(Pnt1);
+            featCmd.AddInputFeat(Pnt2);
             cmd.Mark();
             commands.InsertionPointAfter(cmd);
 
