@@ -61,8 +61,7 @@ namespace Drareno.Drawing
 		}
 		private static int ParseHex (string s)
 		{
-			int val = Strings.ParseIntHex (s);
-			return val;
+			return Strings.ParseIntHex (s);
 		}
 		#endregion
 

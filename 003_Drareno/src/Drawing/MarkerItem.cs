@@ -170,9 +170,7 @@ namespace Drareno.Drawing {
       }
       
       public override GraphicsPath GetPath( float w, float h, float penWidth, bool filled ) {
-         GraphicsPath   path = new GraphicsPath();
-         
-         return path;
+         return new GraphicsPath();
       }
    }
 

@@ -650,8 +650,7 @@ namespace Drareno.Drawing {
 				// device DPI.
 				dpiX = 100 / Scaling.ScreenScale;
 			}
-			float textSize = dpiX * f.SizeInPoints / 72f;
-			return textSize;
+			return dpiX * f.SizeInPoints / 72f;
 		}
 
 		public override string ToString () {

@@ -15,8 +15,7 @@ namespace Drareno.Drawing.Design {
         }
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) {
-            bool ok = sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
-            return ok;
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
         }
 
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo info,

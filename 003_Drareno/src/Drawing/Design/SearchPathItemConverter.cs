@@ -53,8 +53,7 @@ public abstract class SearchPathItemConverter : ExpandableObjectConverter
 
   public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) {
     // Strings are accepted in addition to whatever the base converter supports.
-    bool b = (sourceType == typeof(string)) || base.CanConvertFrom(context, sourceType);
-    return b;
+    return (sourceType == typeof(string)) || base.CanConvertFrom(context, sourceType);
   }
 
   /// <summary>override from TypeConverter</summary>

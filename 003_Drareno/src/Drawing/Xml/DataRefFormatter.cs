@@ -109,9 +109,7 @@ namespace Drareno.Drawing.Xml
 
             // The number is read back as written; an empty Format attribute is passed as an empty
             // string rather than null.
-            NumberRef result = new NumberRef(dr.Text, XmlUtil.ToDouble(strNum), strFormat);
-            
-            return result;
+            return new NumberRef(dr.Text, XmlUtil.ToDouble(strNum), strFormat);
         }
     }
     //-----------------------------------------------------------------------
