@@ -576,9 +576,7 @@ namespace Drareno.PageDesign.View
 
 		private DialogResult ExecShowSaveDialog (SaveDialog dialog)
 		{
-			DialogResult result = dialog.ShowSaveDialog ();
-			
-			return result;
+			return dialog.ShowSaveDialog ();
 		}
 
 		/// <summary>
