@@ -380,8 +380,7 @@ namespace Drareno.Controls
 			get {
 				int f = (int)(_imageSize.Width * _scale);
 				int c = (int)(_imageSize.Height * _scale);
-				Size size = new Size(f, c);
-				return size;
+				return new Size(f, c);
 			}
 		}
 

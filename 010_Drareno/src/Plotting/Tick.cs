@@ -213,9 +213,7 @@ namespace Drareno.Plotting {
       // and 2 digits.
       string sa  = ((float)(_raster*fac)).ToString(INVARIANT);
       int    sd  =   sa.IndexOf('.');
-      int    dig =   sd<0 ? 0 : sa.Length-sd-1;
-
-      return dig;
+      return sd<0 ? 0 : sa.Length-sd-1;
     }
 
     public string FormatLabel(double val, double fac) {
@@ -224,9 +222,7 @@ namespace Drareno.Plotting {
       // "1.50" or "1.5".
       char   ch  = TrailingZeroes ? '0' : '#';
       string fmt = "0."+new string(ch, dig);
-      string sa  = val.ToString(fmt, INVARIANT);
-
-      return sa;
+      return val.ToString(fmt, INVARIANT);
     }
 
     public override string ToString () { return AliasId; }

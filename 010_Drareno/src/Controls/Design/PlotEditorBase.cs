@@ -52,8 +52,7 @@ namespace Drareno.Controls.Design
 				{
 					// If the constructed object is not a Plot, the cast yields null and that null
 					// is returned.
-					Plot res0 = info.Invoke(Type.EmptyTypes) as Plot;
-					return res0;
+					return info.Invoke(Type.EmptyTypes) as Plot;
 				}
 			}
 			catch(Exception x)

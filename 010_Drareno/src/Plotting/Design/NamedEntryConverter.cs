@@ -29,9 +29,7 @@ namespace Drareno.Plotting.Design
     public override bool CanConvertFrom(System.ComponentModel.ITypeDescriptorContext context, Type sourceType)
     {
       // Strings are accepted so the property grid can type or choose an entry name.
-      bool canConvert = (sourceType == typeof(string) || base.CanConvertFrom(context, sourceType));
-
-      return canConvert;
+      return (sourceType == typeof(string) || base.CanConvertFrom(context, sourceType));
     }
     /// <summary>
     /// Overrides base class to convert value to type string.

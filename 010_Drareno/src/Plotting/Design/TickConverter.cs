@@ -17,8 +17,7 @@ namespace Drareno.Plotting.Design
 			/// typed for a tick.
 			/// </summary>
 			public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) {
-				bool b = (sourceType == typeof(string)) || base.CanConvertFrom(context, sourceType);
-				return b;
+				return (sourceType == typeof(string)) || base.CanConvertFrom(context, sourceType);
 			}
 
 			public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo info, object val) {
