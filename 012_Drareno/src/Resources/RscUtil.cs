@@ -261,8 +261,7 @@ namespace Drareno.Resources
 
         static TreeNode ParseResource(XmlNode node)
         {
-            TreeNode result = CreateTreeNode(node, node.Name, 5, node);
-            return result;
+            return CreateTreeNode(node, node.Name, 5, node);
         }
 
         static TreeNode ParseMsgBox( XmlNode node )
