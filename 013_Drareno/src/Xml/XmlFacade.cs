@@ -230,8 +230,7 @@ namespace Drareno.Xml
 			
 			XmlFormatter.Format(doc, root, obj);
 			
-			object ret = XmlFormatter.Parse((XmlElement)root.FirstChild);
-			return ret;
+			return XmlFormatter.Parse((XmlElement)root.FirstChild);
 		}	
 	}
 }

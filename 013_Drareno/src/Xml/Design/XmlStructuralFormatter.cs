@@ -45,8 +45,7 @@ namespace Drareno.Xml.Design
 		/// <returns>True on success, otherwise false.</returns>
 		public override bool CanConvertFrom(ITypeDescriptorContext context, Type srcType)
 		{
-			bool b = srcType == typeof(string) || base.CanConvertFrom(context, srcType);
-			return b;
+			return srcType == typeof(string) || base.CanConvertFrom(context, srcType);
 		}
 
 		/// <summary>
