@@ -497,11 +497,10 @@ namespace RalraNor.Gear {
                 rollDia = GearMath.ConvertFromRollAngleToDiam(featProfile.EndDiameter, bParam.BaseCircleDiam);
             }
 
-            double convertFactorFromInchToInch = 1.0;
+            double convertFactorFromInchToMM = 1.0;
             if (bParam.Unit != CYGearUnit.mm) {
-                // Despite its name, this is the inch-to-mm factor of 25.4, applied to every
-                // non-millimetre gear.
-                convertFactorFromInchToInch = 25.4;
+                // The inch-to-mm factor of 25.4, applied to every non-millimetre gear.
+                convertFactorFromInchToMM = 25.4;
             }
             double realLen;
             bool fixedPointNumber = false;
@@ -514,12 +513,12 @@ namespace RalraNor.Gear {
                 // realLen is half the diameter span. It is multiplied by the factor and then
                 // divided by it again, so the net count is |Δd/2| × density. For example,
                 // diameters of 50 and 60 at 5 per unit give 25 points.
-                realLen = ((rollDia - baseStopRollDia)/2.0) *convertFactorFromInchToInch;
-                featProfile.PointsNumber = (int)(Math.Abs(realLen * featProfile.ScanDensity/convertFactorFromInchToInch));
-                realLen = (Math.Abs(featHelix.StartZCoord - featHelix.EndZCoord))*convertFactorFromInchToInch;
+                realLen = ((rollDia - baseStopRollDia)/2.0) *convertFactorFromInchToMM;
+                featProfile.PointsNumber = (int)(Math.Abs(realLen * featProfile.ScanDensity/convertFactorFromInchToMM));
+                realLen = (Math.Abs(featHelix.StartZCoord - featHelix.EndZCoord))*convertFactorFromInchToMM;
                 // The helix count gets one extra point so that both ends of the Z range are
                 // included. A helix length of 20 at 2 per unit gives 41 points.
-                featHelix.PointsNumber = (int)(realLen * featHelix.ScanDensity/convertFactorFromInchToInch) + 1;
+                featHelix.PointsNumber = (int)(realLen * featHelix.ScanDensity/convertFactorFromInchToMM) + 1;
             }
             else {
                 // In fixed mode ScanDensity is used directly as the point count, with the

@@ -235,9 +235,8 @@ namespace RalraNor.Gear
             // radius.
             double ang3 = tth - pcDiam * (angle2 - angle1);
             double theta0 = ang3 / pcDiam;
-            // Despite the name this is the pitch circle radius, used as the point radius and
-            // written to the header.
-            double profAngle = pcDiam / 2;
+            // The pitch circle radius, used as the point radius and written to the header.
+            double pcRadius = pcDiam / 2;
             SpiralBevelGear.Lib.DrarenoBevelPoint p1 = new SpiralBevelGear.Lib.DrarenoBevelPoint();
             SpiralBevelGear.Lib.DrarenoBevelPoint p2 = new SpiralBevelGear.Lib.DrarenoBevelPoint();
 
@@ -248,8 +247,8 @@ namespace RalraNor.Gear
                 p1.K = Math.Sin(helixAngle);
                 p1.I = Math.Sin(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helixAngle), 2.0));
                 p1.J = Math.Cos(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helixAngle), 2.0));
-                p1.X = profAngle * Math.Cos(-theta0);
-                p1.Y = -profAngle * Math.Sin(-theta0);
+                p1.X = pcRadius * Math.Cos(-theta0);
+                p1.Y = -pcRadius * Math.Sin(-theta0);
                 p1.Z = featPitch.MeasZCoord;
             }
             else
@@ -257,8 +256,8 @@ namespace RalraNor.Gear
                 p1.K = Math.Sin(helixAngle);
                 p1.I = -Math.Sin(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helixAngle), 2.0));
                 p1.J = -Math.Cos(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helixAngle), 2.0));
-                p1.X = profAngle * Math.Cos(-theta0);
-                p1.Y = -profAngle * Math.Sin(-theta0);
+                p1.X = pcRadius * Math.Cos(-theta0);
+                p1.Y = -pcRadius * Math.Sin(-theta0);
                 p1.Z = featPitch.MeasZCoord;
             }
 
@@ -267,8 +266,8 @@ namespace RalraNor.Gear
                 p2.K = -Math.Sin(helixAngle);
                 p2.I = Math.Sin(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helixAngle), 2.0));
                 p2.J = -Math.Cos(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helixAngle), 2.0));
-                p2.X = profAngle * Math.Cos(-theta0);
-                p2.Y = profAngle * Math.Sin(-theta0);
+                p2.X = pcRadius * Math.Cos(-theta0);
+                p2.Y = pcRadius * Math.Sin(-theta0);
                 p2.Z = featPitch.MeasZCoord;
             }
             else
@@ -276,14 +275,14 @@ namespace RalraNor.Gear
                 p2.K = -Math.Sin(helixAngle);
                 p2.I = -Math.Sin(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(Math.Sin(helixAngle), 2.0));
                 p2.J = Math.Cos(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(Math.Sin(helixAngle), 2.0));
-                p2.X = profAngle * Math.Cos(-theta0);
-                p2.Y = profAngle * Math.Sin(-theta0);
+                p2.X = pcRadius * Math.Cos(-theta0);
+                p2.Y = pcRadius * Math.Sin(-theta0);
                 p2.Z = featPitch.MeasZCoord;
             }
 
             // Header is "hit count, radius, Z"; the count is twice the tooth count because each
             // tooth gets one hit per flank, matching the pairing that ReadPitchHits expects.
-            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", (cylinderGear.BasicParams.ToothNum * 2), profAngle, featPitch.MeasZCoord));
+            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", (cylinderGear.BasicParams.ToothNum * 2), pcRadius, featPitch.MeasZCoord));
             SpiralBevelGear.Lib.DrarenoBevelPoint p;
             // Angle between teeth in degrees; 36 teeth give 10°.
             double pit_rot = 360.0 / (double)basicParam.ToothNum;
