@@ -189,9 +189,9 @@ namespace RalraNor.Gear
         }
 
         /// <summary>
-        /// Despite the name, this writes a report comment, not an operator comment.
+        /// Writes a report comment.
         /// </summary>
-        public Command InsertOperatorComment1(string comment)
+        public Command InsertCommentReportCommand(string comment)
         {
             Commands cmds;
             Command cmd;

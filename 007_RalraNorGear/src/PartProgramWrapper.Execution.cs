@@ -76,15 +76,14 @@ namespace RalraNor.Gear
                
                 bool isCenter = (nExecMode == 0);
                
-                // Despite the name this is the probe radius: diameter 2 gives an offset of 1 along
-                // the vector.
-                double DoubleProbeDiam = ProbeDiam / 2;
+                // The probe radius: diameter 2 gives an offset of 1 along the vector.
+                double probeRadius = ProbeDiam / 2;
 
                 if (isCenter)
                 {
-                    ptStart.X = points[0].X + DoubleProbeDiam * points[0].I;
-                    ptStart.Y = points[0].Y + DoubleProbeDiam * points[0].J;
-                    ptStart.Z = points[0].Z + DoubleProbeDiam * points[0].K;
+                    ptStart.X = points[0].X + probeRadius * points[0].I;
+                    ptStart.Y = points[0].Y + probeRadius * points[0].J;
+                    ptStart.Z = points[0].Z + probeRadius * points[0].K;
                     ptStart.I = points[0].I;
                     ptStart.J = points[0].J;
                     ptStart.K = points[0].K;
@@ -113,9 +112,9 @@ namespace RalraNor.Gear
                 
                 if (isCenter)
                 {
-                    ptEnd.X = points[pt - 1].X + DoubleProbeDiam * points[pt - 1].I;
-                    ptEnd.Y = points[pt - 1].Y + DoubleProbeDiam * points[pt - 1].J;
-                    ptEnd.Z = points[pt - 1].Z + DoubleProbeDiam * points[pt - 1].K;
+                    ptEnd.X = points[pt - 1].X + probeRadius * points[pt - 1].I;
+                    ptEnd.Y = points[pt - 1].Y + probeRadius * points[pt - 1].J;
+                    ptEnd.Z = points[pt - 1].Z + probeRadius * points[pt - 1].K;
                     ptEnd.I = points[pt - 1].I;
                     ptEnd.J = points[pt - 1].J;
                     ptEnd.K = points[pt - 1].K;
@@ -166,9 +165,9 @@ namespace RalraNor.Gear
                 // The boundary point repeats the end point so the scan stops where it ended.
                 if (isCenter)
                 {
-                    ptEnd.X = points[pt - 1].X + DoubleProbeDiam * points[pt - 1].I;
-                    ptEnd.Y = points[pt - 1].Y + DoubleProbeDiam * points[pt - 1].J;
-                    ptEnd.Z = points[pt - 1].Z + DoubleProbeDiam * points[pt - 1].K;
+                    ptEnd.X = points[pt - 1].X + probeRadius * points[pt - 1].I;
+                    ptEnd.Y = points[pt - 1].Y + probeRadius * points[pt - 1].J;
+                    ptEnd.Z = points[pt - 1].Z + probeRadius * points[pt - 1].K;
                     ptEnd.I = points[pt - 1].I;
                     ptEnd.J = points[pt - 1].J;
                     ptEnd.K = points[pt - 1].K;
