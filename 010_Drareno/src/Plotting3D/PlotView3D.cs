@@ -1,4 +1,4 @@
-using ho = System.Drawing;
+using D = System.Drawing;
 using System.ComponentModel;
 using System.Text;
 using Drareno.Attributes;
@@ -35,7 +35,7 @@ namespace Drareno.Plotting3D {
         /// Ctor from rectangle (width/height should be positive and is not verified)
         /// </summary>
         /// <param name="r">bounds</param>
-        public PlotView3D(ho.RectangleF r) : base((RectF)r) {
+        public PlotView3D(D.RectangleF r) : base((RectF)r) {
             Init();
         }
 
@@ -101,10 +101,10 @@ namespace Drareno.Plotting3D {
 
         /// <summary>Gets the inner bounding rectangle of the view.</summary>
         [Browsable(false)]
-        public ho.RectangleF ClientBounds { get { return new ho.RectangleF(0, 0, ClientWidth, ClientHeight); } }
+        public D.RectangleF ClientBounds { get { return new D.RectangleF(0, 0, ClientWidth, ClientHeight); } }
 
         /// <summary>Gets offset for inner origin from outer origin.</summary>
-        public override ho.PointF InnerOffset { get { return new ho.PointF(Spacing.Left, Spacing.Top); } }
+        public override D.PointF InnerOffset { get { return new D.PointF(Spacing.Left, Spacing.Top); } }
 
         protected void FireChangedEvent() {
             // A local copy keeps the delegate stable if a handler is removed on another thread
@@ -146,7 +146,7 @@ namespace Drareno.Plotting3D {
                     var pen = c.GetPen("Design.ClipPen");
                     if(pen != null) {
                         // The outline is drawn before the clip is set, so it is not cut by it.
-                        var r0 = new ho.RectangleF(X, Y, Width, Height);
+                        var r0 = new D.RectangleF(X, Y, Width, Height);
                         g.DrawRectangle(pen, r0.X, r0.Y, r0.Width, r0.Height);
                     }
                 }
