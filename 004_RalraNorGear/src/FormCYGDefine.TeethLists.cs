@@ -851,8 +851,8 @@ namespace RalraNor.Gear
 		/// </summary>
 		private void CalcMaxMinDiameter(double Z, double Mn, double HelixAngle, double x, double ha, double c, ref double MaxDiam, ref double MinDiam)
 		{
-			MaxDiam = Z * Mn / Math.Cos(HelixAngle * 3.1415926535897931 / 180.0) + 2.0 * ha * Mn + 2.0 * x * Mn;
-			MinDiam = Z * Mn / Math.Cos(HelixAngle * 3.1415926535897931 / 180.0) - 2.0 * (ha + c) * Mn - 2.0 * x * Mn;
+			MaxDiam = Z * Mn / Math.Cos(HelixAngle * Math.PI / 180.0) + 2.0 * ha * Mn + 2.0 * x * Mn;
+			MinDiam = Z * Mn / Math.Cos(HelixAngle * Math.PI / 180.0) - 2.0 * (ha + c) * Mn - 2.0 * x * Mn;
 		}
 
 		/// <summary>
