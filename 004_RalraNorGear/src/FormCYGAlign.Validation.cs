@@ -742,7 +742,7 @@ namespace RalraNor.Gear {
             SetupPcdmisDefaultSearchDirectory();
 
             // Start to generate pp and execute pp.
-            if (MyMessageBox((int)pForm.Handle, rm.GetString("ReadyToAlignGear"), "PC-DMIS Gear", 0x1024u) == 6) {
+            if (MyMessageBox((int)pForm.Handle, rm.GetString("ReadyToAlignGear"), "PC-DMIS Gear", 0x1024u) == IDYES) {
                 EnableControls(false);
                 if (chkGenerate.Checked) {
                     GenerateAlignProgram();
