@@ -553,24 +553,22 @@ namespace Drareno.Logging
 				string time = long_type  ?  DateTime.Now.ToString ()  :  "";
 				string context = long_type  ?  GetContext ()  :  "";
 				
-				string asm, ns, clz;
+				string source, assembly, nspace;
 				if ( sender != null)
 				{
 					Type s = sender.GetType ();
 					// Splits "Name, Version=…, …" on ',' and '=', so sdata[0] is the assembly name
 					// and sdata[2] its version.
 					String[] sdata = s.Assembly.FullName.Split ( new char[]{',', '='});
-					// Names as used below: asm holds type and method, ns the assembly, clz the
-					// namespace.
-					asm = s.Name + "." + ( method  ??  "");
-					ns = sdata[0] + " [" + sdata[2] + "]";
-					clz = s.Namespace;
+					source = s.Name + "." + ( method  ??  "");
+					assembly = sdata[0] + " [" + sdata[2] + "]";
+					nspace = s.Namespace;
 				}
 				else
 				{
-					asm = method  ??  "";
-					ns = "";
-					clz = "";
+					source = method  ??  "";
+					assembly = "";
+					nspace = "";
 				}
 				
 				if ( show)
@@ -588,7 +586,7 @@ namespace Drareno.Logging
 					}
 					if ( menu.LogAssembly)
 					{
-						buf.Append ( ns);
+						buf.Append ( assembly);
 						buf.Append ( " ");
 					}
 					if ( long_type)
@@ -597,10 +595,10 @@ namespace Drareno.Logging
 					}
 					if ( menu.LogNamespace)
 					{
-						buf.Append ( clz);
+						buf.Append ( nspace);
 						buf.Append ( '.');
 					}
-					buf.Append ( asm);
+					buf.Append ( source);
 					if ( long_type)
 					{
 						buf.Append ( ']');
@@ -649,7 +647,7 @@ namespace Drareno.Logging
 				}
 				
 				// Do the message handling
-				LogMessage msg = new LogMessage ( (int) level, type, time, context, ns, clz, asm, main, exception);
+				LogMessage msg = new LogMessage ( (int) level, type, time, context, assembly, nspace, source, main, exception);
 				// Messages filtered out by level are not buffered either, so enabling a level
 				// later cannot bring them back.
 				if ( show)
