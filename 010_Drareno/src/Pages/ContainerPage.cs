@@ -355,13 +355,13 @@ namespace Drareno.Pages
         float px = this.Padding.X;
         float py = this.Padding.Y;
 
-        // Here col holds the grid row and row the grid column. With 3 columns, index 4 gives col
-        // 1, row 1, so the cell starts at x = w + px/2, y = h + py/2.
-        int col = (index / _cols);
-        int row = (index % _cols);
+        // With 3 columns, index 4 gives row 1, col 1, so the cell starts at x = w + px/2,
+        // y = h + py/2.
+        int row = (index / _cols);
+        int col = (index % _cols);
 
-        float x = row * w + px / 2f;
-        float y = col * h + py / 2f;
+        float x = col * w + px / 2f;
+        float y = row * h + py / 2f;
 
         float portW = w - px;
         float portH = h - py;
@@ -405,11 +405,11 @@ namespace Drareno.Pages
         float px = this.Padding.X;
         float py = this.Padding.Y;
 
-        int col = (index / _cols);
-        int row = (index % _cols);
+        int row = (index / _cols);
+        int col = (index % _cols);
 
-        float x = row * w + px / 2f;
-        float y = col * h + py / 2f;
+        float x = col * w + px / 2f;
+        float y = row * h + py / 2f;
 
         float portW = w - px;
         float portH = h - py;
@@ -473,11 +473,11 @@ namespace Drareno.Pages
       float px = Padding.X;
       float py = Padding.Y;
 
-      int col = (pageNr / _cols);
-      int row = (pageNr % _cols);
+      int row = (pageNr / _cols);
+      int col = (pageNr % _cols);
 
-      float x = row * w + px / 2f;
-      float y = col * h + py / 2f;
+      float x = col * w + px / 2f;
+      float y = row * h + py / 2f;
 
       float portW = w - px;
       float portH = h - py;
@@ -498,13 +498,13 @@ namespace Drareno.Pages
       float py = Padding.Y;
 
       int i = 0;
-      for (int col = 0; col < _rows; col++) {
-        for (int row = 0; row < _cols; row++) {
+      for (int row = 0; row < _rows; row++) {
+        for (int col = 0; col < _cols; col++) {
           PageWrapper pw = _pages[i++];
           IPage ip = (pw != null) ? pw.Page : null;
 
-          float x = row * w + px / 2f;
-          float y = col * h + py / 2f;
+          float x = col * w + px / 2f;
+          float y = row * h + py / 2f;
 
           float portW = w - px;
           float portH = h - py;
