@@ -18,7 +18,7 @@ namespace Drareno.Drawing
 		{
 			Align align = Align.None;
 
-			switch((int)aln & 0xff)
+			switch(aln & 0xff)
 			{
 				case 1:
 					align = Align.Left;
@@ -30,7 +30,7 @@ namespace Drareno.Drawing
 					align = Align.Right;
 					break;
 			}
-			switch((int)aln & 0xff0000)
+			switch(aln & 0xff0000)
 			{
 				case 0x10000:	//65536
 					align |= Align.Top;
