@@ -313,7 +313,7 @@ namespace Drareno.Plotting
 		/// <value><see langword="true"/> if the <see cref="PaperScaleAttrib"/> is
 		///  obsolete, <see langword="false"/> otherwise.</value>
 		[Browsable(false)]
-		public bool IsEmpty { get { return (_scale == (float) 0 && _pos == (float) 0 && _ref == (float) 0); } }
+		public bool IsEmpty { get { return (_scale == 0 && _pos == 0 && _ref == 0); } }
 
 		//
 		// Methods
