@@ -1961,7 +1961,7 @@ namespace RalraNor.Gear
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)51, 0);
 
-					int tipteethNumCmnd = (int)cylMeasure.measFeatures.featTipRoot.TipTeethNumber;
+					int tipteethNumCmnd = cylMeasure.measFeatures.featTipRoot.TipTeethNumber;
 
 					fcommand = ccomm.FeatureCommand;
 
@@ -1992,7 +1992,7 @@ namespace RalraNor.Gear
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)51, 0);
 
-					int rootTeethNumCmnd = (int)cylMeasure.measFeatures.featTipRoot.RootTeethNumber;
+					int rootTeethNumCmnd = cylMeasure.measFeatures.featTipRoot.RootTeethNumber;
 
 					// The root circle takes RRRPNT[1..N] the same way.
 					cmdstr = string.Format("RRRPNT[1.." + cylMeasure.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
@@ -2063,7 +2063,7 @@ namespace RalraNor.Gear
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)51, 0);
 
-					int tipteethNumCmnd = (int)cylMeasure.measFeatures.featTipRoot.TipTeethNumber;
+					int tipteethNumCmnd = cylMeasure.measFeatures.featTipRoot.TipTeethNumber;
 
 					// Identical to the external version except that the input list is written as
 					// text rather than through AddInputFeat.
@@ -2093,7 +2093,7 @@ namespace RalraNor.Gear
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)51, 0);
 
-					int rootTeethNumCmnd = (int)cylMeasure.measFeatures.featTipRoot.RootTeethNumber;
+					int rootTeethNumCmnd = cylMeasure.measFeatures.featTipRoot.RootTeethNumber;
 
 					cmdstr = string.Format("RRRPNT[1.." + cylMeasure.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
 
@@ -2168,7 +2168,7 @@ namespace RalraNor.Gear
 					ccomm.SetToggleString(2, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)51, 0);
 
-					int tipteethNumCmnd = (int)cylMeasure.measFeatures.featTipRoot.TipTeethNumber;
+					int tipteethNumCmnd = cylMeasure.measFeatures.featTipRoot.TipTeethNumber;
 
 					cmdstr = string.Format("RODPNT[1.." + cylMeasure.measFeatures.featTipRoot.TipTeethNumber.ToString() + "]");
 
@@ -2196,7 +2196,7 @@ namespace RalraNor.Gear
 					ccomm2.SetToggleString(2, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)51, 0);
 
-					int rootTeethNumCmnd = (int)cylMeasure.measFeatures.featTipRoot.RootTeethNumber;
+					int rootTeethNumCmnd = cylMeasure.measFeatures.featTipRoot.RootTeethNumber;
 
 					cmdstr = string.Format("RRRPNT[1.." + cylMeasure.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
 
