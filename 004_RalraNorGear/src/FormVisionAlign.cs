@@ -459,7 +459,7 @@ namespace RalraNor.Gear
             // 360 / 6 = 60°, or 1.0472 rad. A partial arc divides by count - 1 so both ends are
             // hit.
             if (total_angle >= (double)360.0F)
-                delta_angle = (total_angle / (double)numPts) * (double)DEG2RAD;
+                delta_angle = (total_angle / (double)numPts) * DEG2RAD;
             else
                 delta_angle = (total_angle / (double)(numPts - 1)) * DEG2RAD;
 
