@@ -337,8 +337,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 				{
 					for (int i = 0; i < this.NominalPointsMatrix.CV_Columns; i++)
 					{
-						DrarenoBevelPoint point = new DrarenoBevelPoint();
-						point = this.NominalPointsMatrix.ConvexPoints[j, i];
+						DrarenoBevelPoint point = this.NominalPointsMatrix.ConvexPoints[j, i];
 
 						// Row and column indices are written 1-based; ReadFlankData stores them as
 						// read, and fills the grid by line order rather than by these indices.
@@ -389,8 +388,7 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 				{
 					for (int i = 0; i < this.NominalPointsMatrix.CC_Columns; i++)
 					{
-						DrarenoBevelPoint point = new DrarenoBevelPoint();
-						point = this.NominalPointsMatrix.ConcavePoints[j, i];
+						DrarenoBevelPoint point = this.NominalPointsMatrix.ConcavePoints[j, i];
 
 						writer.WriteLine(String.Format(CultureInfo.InvariantCulture, " {0}  {1}    {2:F6}    {3:F6}  {4:F6}  {5:F4}  {6:F4}  {7:F4}", 
 						                 j + 1, 
