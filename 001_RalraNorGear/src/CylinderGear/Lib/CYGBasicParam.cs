@@ -112,7 +112,7 @@ namespace RalraNor.Gear.CylinderGear.Lib
       info.AddValue("CYGBasicParam.normModule", normModule);    
       info.AddValue("CYGBasicParam.normDiaPitch", normDiaPitch);    
       info.AddValue("CYGBasicParam.faceWidth", faceWidth);    
-      info.AddValue("CYGBasicParam.cyUnit", (CYGearUnit)cyUnit); 
+      info.AddValue("CYGBasicParam.cyUnit", cyUnit); 
       info.AddValue("CYGBasicParam.pressAngle", pressAngle);    
       info.AddValue("CYGBasicParam.helixAngle", helixAngle);    
       info.AddValue("CYGBasicParam.addenModifier", addenModifier); 
@@ -120,18 +120,18 @@ namespace RalraNor.Gear.CylinderGear.Lib
       info.AddValue("CYGBasicParam.rootCirleDiam", rootCirleDiam);    
       info.AddValue("CYGBasicParam.qualityGrade", qualityGrade);    
       info.AddValue("CYGBasicParam.isSegmentGear", isSegmentGear); 
-      info.AddValue("CYGBasicParam.segIntervalsToothNo", (string)segIntervalsToothNo); 
-      info.AddValue("CYGBasicParam.qualityStandard", (CYGQualityStandard)qualityStandard);    
-      info.AddValue("CYGBasicParam.gearOrientation", (CYGearOrientation)gearOrientation); 
-      info.AddValue("CYGBasicParam.gearHelixDir", (CYGearHelixDirection)gearHelixDir);    
+      info.AddValue("CYGBasicParam.segIntervalsToothNo", segIntervalsToothNo); 
+      info.AddValue("CYGBasicParam.qualityStandard", qualityStandard);    
+      info.AddValue("CYGBasicParam.gearOrientation", gearOrientation); 
+      info.AddValue("CYGBasicParam.gearHelixDir", gearHelixDir);    
       info.AddValue("CYGBasicParam.transvPressureAngle", transvPressureAngle);    
       info.AddValue("CYGBasicParam.calcToothThickness", calcToothThickness);
 	  info.AddValue("CYGBasicParam.spaceWidth", spaceWidth);
 	  info.AddValue("CYGBasicParam.baseCircleDiam", baseCircleDiam);
 	  info.AddValue("CYGBasicParam.pitchCircleDiam", pitchCircleDiam);
-	  info.AddValue("CYGBasicParam.gearType", (CYGearType)gearType);
+	  info.AddValue("CYGBasicParam.gearType", gearType);
 	  // Written every time. The reader takes it only for version 2 and up.
-	  info.AddValue("CYGBasicParam.involuteDefineType", (InvoluteInputType)involuteDefineType);
+	  info.AddValue("CYGBasicParam.involuteDefineType", involuteDefineType);
 		}
 
     #region Properties

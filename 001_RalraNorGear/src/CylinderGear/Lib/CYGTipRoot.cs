@@ -116,8 +116,8 @@ namespace RalraNor.Gear.CylinderGear.Lib
 			info.AddValue("CYGTipRoot.actRCirY", actRCirY);    
 			info.AddValue("CYGTipRoot.actRoundness", actRoundness);    
 			info.AddValue("CYGTipRoot.actRunout", actRunout);    
-			info.AddValue("CYGTipRoot.strTipTeethList",(string)strTipTeethList);
-			info.AddValue("CYGTipRoot.strRootTeethList",(string)strRootTeethList);
+			info.AddValue("CYGTipRoot.strTipTeethList",strTipTeethList);
+			info.AddValue("CYGTipRoot.strRootTeethList",strRootTeethList);
 			// Written through the properties but read into the fields. The key names start with a
 			// capital letter and differ from the field names.
 			info.AddValue("CYGTipRoot.TipSelectedTeethIndex",TipSelectedTeethIndex);

@@ -65,8 +65,8 @@ namespace RalraNor.Gear.CylinderGear.Lib
 		{ 
  			// Keys are prefixed with the class name. Renaming a key stops older data from loading.
  			info.AddValue("CylGear.schema", schema);	 
- 			info.AddValue("CylGear.cyName", (string)cyName);	 
- 			info.AddValue("CylGear.basicParams", (CYGBasicParam)basicParams); 
+ 			info.AddValue("CylGear.cyName", cyName);	 
+ 			info.AddValue("CylGear.basicParams", basicParams); 
 		}
 	}
 }
