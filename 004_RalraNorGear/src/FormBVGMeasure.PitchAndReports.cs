@@ -360,7 +360,7 @@ namespace RalraNor.Gear
 
             string s = GetFileNameFromFull(mdiParent.mesBevel.measParams.ProbeFile);
             double angleA = Convert.ToDouble(txtAngleA.Text);
-            mdiParent.TipList = GetTipList((string)s, angleA);
+            mdiParent.TipList = GetTipList(s, angleA);
 
             // The loop waits until PC-DMIS reports that no probe objects are still active, forcing
             // collection of the COM wrappers taken in GetTipList. Closing the programs before that

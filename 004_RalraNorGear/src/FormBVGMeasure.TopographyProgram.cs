@@ -466,7 +466,7 @@ namespace RalraNor.Gear
                     {
                         // This is a cast of an element of the end point array, not a new point.
                         // Setting Z here therefore acts on the point taken from the nominal data.
-                        movePoint = (DrarenoBevelPoint)(curEndPoints[topo.ConcaveLinesNum - 1]);
+                        movePoint = curEndPoints[topo.ConcaveLinesNum - 1];
                         movePoint.Z = probeHeight;
                         prtWrapper.InsertMovePoint(movePoint);
                     }
@@ -621,7 +621,7 @@ namespace RalraNor.Gear
                     // count because the convex flank is the one probed last here.
                     if (bUseTipAngle && iT == (topo.TeethNumbers.Length - 1))
                     {
-                        movePoint = (DrarenoBevelPoint)(curEndPoints[topo.ConvexLinesNum - 1]);
+                        movePoint = curEndPoints[topo.ConvexLinesNum - 1];
                         movePoint.Z = probeHeight;
                         prtWrapper.InsertMovePoint(movePoint);
                     }
