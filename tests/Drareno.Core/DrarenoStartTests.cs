@@ -36,8 +36,8 @@ namespace Tests.Drareno.Core
                 Thread.Sleep(100);
         }
 
-        // The RegEditor's scan registers 003, 010, then 009, 011 and 008, and each tool's
-        // service is found in the registry.
+        // The RegEditor's scan registers Drareno.Drawing, Drareno.Pages, then Drareno.PageViewer, Drareno.ReportViewer
+        // and Drareno.PageDesigner, and each tool's service is found in the registry.
         [Fact]
         public void StartRegistersTheToolsInDependencyOrder()
         {

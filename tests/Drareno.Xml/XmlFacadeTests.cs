@@ -28,7 +28,7 @@ namespace Tests.Drareno.Xml
         public Hashtable Map = new Hashtable();
     }
 
-    // Found by the registry's scan of the assemblies beside 013.
+    // Found by the registry's scan of the assemblies beside Drareno.Xml.
     public class Probe { public int Id; }
 
     public class ProbeFormatter : XmlFormatterAbstr
@@ -47,7 +47,7 @@ namespace Tests.Drareno.Xml
         }
     }
 
-    // Receives what 013 logs, as the log service does (found by method name).
+    // Receives what Drareno.Xml logs, as the log service does (found by method name).
     public class Recorder
     {
         public static ArrayList Errors = new ArrayList();
@@ -142,7 +142,7 @@ namespace Tests.Drareno.Xml
             Assert.Contains("Parse: Failed to parse object from text reader (XmlException)", Recorder.Errors.ToArray());
         }
 
-        // Init registers the formatters of the assemblies in 013's folder (here the test assembly's).
+        // Init registers the formatters of the assemblies in Drareno.Xml's folder (here the test assembly's).
         [Fact]
         public void InitRegistersFormattersOfAssembliesBesideIt()
         {

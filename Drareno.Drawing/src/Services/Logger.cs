@@ -4,7 +4,7 @@ using Drareno.Services.Log;
 namespace Drareno.Services
 {
 	/// <summary>
-	/// Public, so that 010 logs through it too.
+	/// Public, so that Drareno.Pages logs through it too.
 	/// </summary>
 	public class Logger
 	{
