@@ -63,11 +63,7 @@ namespace Drareno.Xml.Formatter.Drawing
 		
 		private static MemoryStream CopyToMemory(Stream src){
 			MemoryStream ms = new MemoryStream();
-			byte[] buf = new byte[8192];
-			int n;
-			while((n = src.Read(buf, 0, buf.Length)) > 0){
-				ms.Write(buf, 0, n);
-			}
+			src.CopyTo(ms);
 			ms.Position = 0;
 			return ms;
 		}
