@@ -54,15 +54,13 @@ namespace RalraNor.Gear
             return true;
         }
 
-        private bool VerifyTeethNumberForEveryPages()
+        /// <summary>
+        /// Reads the tooth count box; an empty box gives 0. Text that is not a number marks the
+        /// field as a format error and gives false.
+        /// </summary>
+        private bool ReadTeethNumber(System.Resources.ResourceManager rm, out int teethNumber)
         {
-            FormMain mainForm = (FormMain)this.MdiParent;
-            System.Resources.ResourceManager rm = new System.Resources.ResourceManager(
-                "Gear.strings", System.Reflection.Assembly.GetExecutingAssembly());
-
-            // An empty tooth count counts as 0, so every tooth then falls out of range. Text that
-            // is not a number marks the tooth count field as a format error.
-            int teethNumber = 0;
+            teethNumber = 0;
             errorProvider.SetError(this.txtCYGTeethNumber, String.Empty);
             if (this.txtCYGTeethNumber.Text != ""
                 && !Int32.TryParse(this.txtCYGTeethNumber.Text, out teethNumber))
@@ -70,6 +68,19 @@ namespace RalraNor.Gear
                 errorProvider.SetError(this.txtCYGTeethNumber, rm.GetString("ErrorWrongFormat"));
                 return false;
             }
+            return true;
+        }
+
+        private bool VerifyTeethNumberForEveryPages()
+        {
+            FormMain mainForm = (FormMain)this.MdiParent;
+            System.Resources.ResourceManager rm = new System.Resources.ResourceManager(
+                "Gear.strings", System.Reflection.Assembly.GetExecutingAssembly());
+
+            // An empty tooth count counts as 0, so every tooth then falls out of range.
+            int teethNumber;
+            if (!ReadTeethNumber(rm, out teethNumber))
+                return false;
             string partialTeethRangeRawStr = String.Empty;
             // For a complete gear the range is written as "1-N". For example, 24 teeth gives
             // "1-24", so every tooth from 1 to 24 counts as in range.
@@ -361,15 +372,9 @@ namespace RalraNor.Gear
                 return bFlag;
             }
             int[] anPartialTeethRange = GetTeethList(partialTeethRangeRawStr);
-            int nTeethNumber = 0;
-            this.errorProvider.SetError(this.txtCYGTeethNumber, String.Empty);
-            if (this.txtCYGTeethNumber.Text != ""
-                && !Int32.TryParse(this.txtCYGTeethNumber.Text, out nTeethNumber))
-            {
-                this.errorProvider.SetError(this.txtCYGTeethNumber,
-                    rm.GetString("ErrorWrongFormat"));
+            int nTeethNumber;
+            if (!ReadTeethNumber(rm, out nTeethNumber))
                 return false;
-            }
             // After sorting, the first element is the lowest tooth, and a partial range must begin
             // at tooth 1. For example, "2-5" fails here, but "1-5" passes on to the bound check.
             if (anPartialTeethRange[0] != 1)
