@@ -298,6 +298,16 @@ class PropertyView : TabPage {
   }
 
   /// <summary>
+  /// Adds one listed element under child with the element as its Tag; a null element is shown
+  /// as <null>.
+  /// </summary>
+  static void AddElementNode(TreeNode child, object print) {
+    TreeNode grandChild = new TreeNode(print == null ? "<null>" : print.GetType().FullName + " " + print.ToString());
+    grandChild.Tag = print;
+    child.Nodes.Add(grandChild);
+  }
+
+  /// <summary>
   /// Calls parameterless getters returning arrays or enumerations and lists each element as a
   /// child; the child's Tag is then cleared so expanding shows elements, not members.
   /// </summary>
@@ -307,10 +317,7 @@ class PropertyView : TabPage {
         Array array = m.Invoke(item, Type.EmptyTypes) as Array;
         if (array != null)
           foreach (object print in array) {
-            // A null element is shown as <null> and gets no Tag.
-            TreeNode grandChild = new TreeNode(print == null ? "<null>" : print.GetType().FullName + " " + print.ToString());
-            grandChild.Tag = print;
-            child.Nodes.Add(grandChild);
+            AddElementNode(child, print);
           }
         child.Tag = null;
       } else {
@@ -319,19 +326,14 @@ class PropertyView : TabPage {
           IEnumerable enu = m.Invoke(item, Type.EmptyTypes) as IEnumerable;
           if (enu != null)
             foreach (object print in enu) {
-              TreeNode grandChild = new TreeNode(print == null ? "<null>" : print.GetType().FullName + " " + print.ToString());
-              grandChild.Tag = print;
-              child.Nodes.Add(grandChild);
+              AddElementNode(child, print);
             }
           child.Tag = null;
         } else if (typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) {
           IEnumerator enu = m.Invoke(item, Type.EmptyTypes) as IEnumerator;
           if (enu != null)
             while (enu.MoveNext()) {
-              Object print = enu.Current;
-              TreeNode grandChild = new TreeNode(print == null ? "<null>" : print.GetType().FullName + " " + print.ToString());
-              grandChild.Tag = print;
-              child.Nodes.Add(grandChild);
+              AddElementNode(child, enu.Current);
             }
           child.Tag = null;
         }
