@@ -778,6 +778,7 @@ namespace RalraNor.Gear
 			while (parent.frmAlignWizard != null && parent.frmAlignWizard.Visible)
 			{
 				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
 			}
 			parent.CloseAllOpenedForms();
 		}
