@@ -38,7 +38,7 @@ namespace Tests.Drareno.PageDesigner
             CloseButtonTabControl tab = ShowTabs();
             try
             {
-                Assert.Equal(1, Open(tab));
+                Assert.Equal(1, Open(tab, Data("page.xml")));
                 _view.Invoke(new MethodInvoker(() =>
                 {
                     WindowAnswers.Descendants(tab.SelectedTab).First(c => c.CanFocus).Focus();
@@ -46,7 +46,7 @@ namespace Tests.Drareno.PageDesigner
                 }));
                 Assert.Equal(0, (int)_view.Invoke(new Func<int>(() => tab.TabCount)));
 
-                Assert.Equal(1, Open(tab));
+                Assert.Equal(1, Open(tab, Data("page.xml")));
                 Assert.Equal("page.xml", (string)_view.Invoke(new Func<string>(() => tab.SelectedTab.Text)));
             }
             finally
@@ -63,7 +63,7 @@ namespace Tests.Drareno.PageDesigner
             CloseButtonTabControl tab = ShowTabs();
             try
             {
-                Assert.Equal(1, Open(tab));
+                Assert.Equal(1, Open(tab, Data("page.xml")));
                 _view.Invoke(new MethodInvoker(() =>
                 {
                     MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -94,10 +94,7 @@ namespace Tests.Drareno.PageDesigner
             CloseButtonTabControl tab = ShowTabs();
             try
             {
-                _view.Invoke(new MethodInvoker(() => WindowAnswers.WithFileDialog(_view, file, File("Open...").PerformClick)));
-                DateTime end = DateTime.Now.AddSeconds(30);
-                while ((int)_view.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
-                    Thread.Sleep(100);
+                Open(tab, file);
                 IShape[] shown = (IShape[])_view.Invoke(new Func<IShape[]>(() =>
                 {
                     DPageControl ctrl = WindowAnswers.Descendants(tab.SelectedTab).OfType<DPageControl>().First();
@@ -130,9 +127,9 @@ namespace Tests.Drareno.PageDesigner
             return WindowAnswers.Descendants(_view).OfType<CloseButtonTabControl>().First();
         }));
 
-        private int Open(CloseButtonTabControl tab)
+        private int Open(CloseButtonTabControl tab, string file)
         {
-            _view.Invoke(new MethodInvoker(() => WindowAnswers.WithFileDialog(_view, Data("page.xml"), File("Open...").PerformClick)));
+            _view.Invoke(new MethodInvoker(() => WindowAnswers.WithFileDialog(_view, file, File("Open...").PerformClick)));
             DateTime end = DateTime.Now.AddSeconds(30);
             while ((int)_view.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
                 Thread.Sleep(100);
