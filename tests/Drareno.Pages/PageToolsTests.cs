@@ -95,28 +95,37 @@ namespace Tests.Drareno.Pages
             }
         }
 
+        // Shows the PageViewer and waits until the plot service's one new page is in its tabs.
+        private CloseButtonTabControl ShowNewPage(IPlotService plot, out ServiceView view)
+        {
+            ServiceView shown = null;
+            foreach (IApplication app in _registry.GetImplementingServices(typeof(IPageHandler)))
+                if (app.GetType().Name == "PageViewer")
+                    shown = (ServiceView)app.View;
+            CloseButtonTabControl tab = (CloseButtonTabControl)shown.Invoke(new Func<Control>(() =>
+            {
+                shown.ViewVisible = true;
+                return WindowAnswers.Descendants(shown).OfType<CloseButtonTabControl>().First();
+            }));
+            plot.DelAllPages();
+            plot.AddPage(1, "A4", "P", 0, 0);
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while ((int)shown.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
+                Thread.Sleep(100);
+            view = shown;
+            return tab;
+        }
+
         // A page of the plot service is unsaved; cancelling the PageViewer's properties dialog
         // leaves it marked unsaved, the mark that Close asks by.
         [Fact]
         public void UnsavedPageStaysDirtyAfterPropertiesCancel()
         {
             IPlotService plot = (IPlotService)_registry.GetService(typeof(IPlotService));
-            ServiceView view = null;
-            foreach (IApplication app in _registry.GetImplementingServices(typeof(IPageHandler)))
-                if (app.GetType().Name == "PageViewer")
-                    view = (ServiceView)app.View;
-            CloseButtonTabControl tab = (CloseButtonTabControl)view.Invoke(new Func<Control>(() =>
-            {
-                view.ViewVisible = true;
-                return WindowAnswers.Descendants(view).OfType<CloseButtonTabControl>().First();
-            }));
-            plot.DelAllPages();
-            plot.AddPage(1, "A4", "P", 0, 0);
+            ServiceView view;
+            CloseButtonTabControl tab = ShowNewPage(plot, out view);
             try
             {
-                DateTime end = DateTime.Now.AddSeconds(30);
-                while ((int)view.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
-                    Thread.Sleep(100);
                 view.Invoke(new MethodInvoker(() => WindowAnswers.Pressing(view, "cancel", view.Menu.MenuItems.Cast<MenuItem>()
                     .First(m => m.Text == "Edit").MenuItems.Cast<MenuItem>().First(m => m.Text == "Properties...").PerformClick)));
                 Assert.EndsWith(" *", (string)view.Invoke(new Func<string>(() => tab.SelectedTab.Text)));
@@ -133,20 +142,11 @@ namespace Tests.Drareno.Pages
         [Fact]
         public void SaveCancelledAtTheOverwriteQuestionKeepsTheFile()
         {
-            IPlotService plot = (IPlotService)_registry.GetService(typeof(IPlotService));
-            ServiceView view = null;
-            foreach (IApplication app in _registry.GetImplementingServices(typeof(IPageHandler)))
-                if (app.GetType().Name == "PageViewer")
-                    view = (ServiceView)app.View;
-            CloseButtonTabControl tab = (CloseButtonTabControl)view.Invoke(new Func<Control>(() =>
-            {
-                view.ViewVisible = true;
-                return WindowAnswers.Descendants(view).OfType<CloseButtonTabControl>().First();
-            }));
             string file = Path.Combine(_dir, "page.xml");
             File.WriteAllText(file, "kept");
-            plot.DelAllPages();
-            plot.AddPage(1, "A4", "P", 0, 0);
+            IPlotService plot = (IPlotService)_registry.GetService(typeof(IPlotService));
+            ServiceView view;
+            CloseButtonTabControl tab = ShowNewPage(plot, out view);
             // The save dialog gets the file and OK, the overwrite question Cancel.
             int answers = 0;
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -164,8 +164,6 @@ namespace Tests.Drareno.Pages
             try
             {
                 DateTime end = DateTime.Now.AddSeconds(30);
-                while ((int)view.Invoke(new Func<int>(() => tab.TabCount)) == 0 && DateTime.Now < end)
-                    Thread.Sleep(100);
                 view.Invoke(new MethodInvoker(() => { timer.Start(); view.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "File")
                     .MenuItems.Cast<MenuItem>().First(m => m.Text == "Save...").PerformClick(); }));
                 while (answers < 2 && DateTime.Now < end)
