@@ -135,7 +135,6 @@ namespace Tests.Gear
         public void CylindricalDefineApplyFailsOnAnEmptyModule()
         {
             using (FormMain main = NewMainWindow())
-            using (var answer = new Timer { Interval = 100 })
             {
                 main.gearType = GearType.CylinderGear;
                 main.cylinderGear = new CylGear("cy");
@@ -147,10 +146,9 @@ namespace Tests.Gear
                 main.defineGearToolStripMenuItem_Click(main, EventArgs.Empty);
                 FormCYGDefine define = main.frmCYGDefine;
                 define.txtCYGNormModule.Text = "";
-                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible)
-                    .SelectMany(f => WindowAnswers.Descendants(f)).OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
-                answer.Start();
-                Assert.False(define.OnApply());
+                bool applied = true;
+                WindowAnswers.Pressing(main, "OK", () => applied = define.OnApply());
+                Assert.False(applied);
                 define.Dispose();
             }
         }
