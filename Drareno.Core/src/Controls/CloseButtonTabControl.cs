@@ -186,15 +186,21 @@ namespace Drareno.Controls
 			base.OnParentChanged(e);
 		}
 
+		/// <summary>
+		/// Whether the mouse is on the close button area, 24 pixels from the right edge and 3 from
+		/// the top; the same area is used for hover, press and release. The point is converted from
+		/// the control that sent the event.
+		/// </summary>
+		private bool OnCloseButton(object sender, MouseEventArgs e)
+		{
+			Point p = this.PointToClient(((Control)sender).PointToScreen(new Point(e.X, e.Y)));
+			Rectangle r = new Rectangle(Width-24,  3, 17, 17);
+			return (r.X <= p.X && p.X <= r.X+r.Width) && (r.Y <= p.Y && p.Y <= r.Y+r.Height);
+		}
+
 		private void OnMouseMove(object sender, MouseEventArgs e)
 		{
-			Point p = ((Control)sender).PointToScreen(new Point(e.X, e.Y));
-			p = this.PointToClient(p);
-
-			// Close button area, 24 pixels from the right edge and 3 from the top; the same area
-			// is used for hover, press and release.
-			Rectangle r = new Rectangle(Width-24,  3, 17, 17);
-			bool mouseEntered = (r.X <= p.X && p.X <= r.X+r.Width) && (r.Y <= p.Y && p.Y <= r.Y+r.Height);
+			bool mouseEntered = OnCloseButton(sender, e);
 			if (mouseEntered!=_mouseEntered)
 			{
 				_mouseEntered = mouseEntered;
@@ -204,17 +210,13 @@ namespace Drareno.Controls
 
 		private void OnMouseDown(object sender, MouseEventArgs e)
 		{
-			Point p = this.PointToClient(((Control)sender).PointToScreen(new Point(e.X, e.Y)));
-			Rectangle r = new Rectangle(Width-24,  3, 17, 17);
-			_mouseDown = (r.X <= p.X && p.X <= r.X+r.Width) && (r.Y <= p.Y && p.Y <= r.Y+r.Height);
+			_mouseDown = OnCloseButton(sender, e);
 			Invalidate();
 		}
 
 		private void OnMouseUp(object sender, MouseEventArgs e)
 		{
-			Point p = this.PointToClient(((Control)sender).PointToScreen(new Point(e.X, e.Y)));
-			Rectangle r = new Rectangle(Width-24,  3, 17, 17);
-			if ((r.X <= p.X && p.X <= r.X + r.Width) && (r.Y <= p.Y && p.Y <= r.Y+r.Height)) 
+			if (OnCloseButton(sender, e))
 			{
 				OnCloseButtonClicked(EventArgs.Empty);
 				_mouseEntered = false;
