@@ -12,7 +12,7 @@ namespace Tests.Gear.Bevel
 
         // A 10-tooth gear whose flanks are radial planes at +-3 degrees, master grid 9 lines x 3
         // columns (radius 45/50/55 mm by column), pitch and reference point at line 5, column 2.
-        static BevelGear MakeGear()
+        static BevelGear MakeGear(bool convexOnRight = false)
         {
             var gear = new BevelGear("test");
             BasicParam bp = gear.BasicParams;
@@ -26,12 +26,14 @@ namespace Tests.Gear.Bevel
             bp.Unit = BevelUnit.mm;
             bp.EvalStandard = EvaluationStandards.AGMA_2009;
             bp.QualityNumber = 6;
+            bp.IsConvexOnRightSide = convexOnRight;
+            double convex = convexOnRight ? -1 : 1;     // the convex flank on the +3 degree (left) side or the -3 one
             var grid = new PointsMatrix(9, 3, 9, 3);
             for (int line = 0; line < 9; line++)
                 for (int col = 0; col < 3; col++)
                 {
-                    grid.ConvexPoints[line, col] = FlankPoint(45 + 5 * col, line - 4, 3, 1);
-                    grid.ConcavePoints[line, col] = FlankPoint(45 + 5 * col, line - 4, -3, -1);
+                    grid.ConvexPoints[line, col] = FlankPoint(45 + 5 * col, line - 4, 3 * convex, convex);
+                    grid.ConcavePoints[line, col] = FlankPoint(45 + 5 * col, line - 4, -3 * convex, -convex);
                 }
             gear.MasterFlk.NominalPointsMatrix = grid;
             gear.MasterFlk.ConcaveRefPointLine = 5;
@@ -77,6 +79,33 @@ namespace Tests.Gear.Bevel
             Assert.Equal(0.04 * arc, pitch.DeviationData.FpRight, 6);
             Assert.Equal(0.03 * arc, pitch.DeviationData.fpLeft, 6);
             Assert.Equal(0.03 * arc, pitch.DeviationData.fpRight, 6);
+        }
+
+        // With the convex flank on the right, the left flank is the concave one: index errors on it
+        // alone show as the left deviations, against the concave tolerances (they showed as right).
+        [Fact]
+        public void ConvexOnTheRightGivesTheConcaveFlankAsLeft()
+        {
+            BevelGear gear = MakeGear(true);
+            var pitch = new Pitch();
+            pitch.PitchDefMode = PitchPointDefMode.PosInMasterGrid;
+            pitch.RowInMasterGridConvex = pitch.RowInMasterGridConcave = 5;
+            pitch.ColInMasterGridConvex = pitch.ColInMasterGridConcave = 2;
+            PointsMatrix grid = gear.MasterFlk.NominalPointsMatrix;
+            var server = new GearBevelPitchDRARENO(true);
+            Assert.True(server.CalcPoints(gear, 5.0, 0.0, 0.0, 0.0, grid.ConvexPoints[4, 1], grid.ConcavePoints[4, 1], ref pitch));
+            for (int t = 0; t < Teeth; t++)
+            {
+                var nominal = (PointsMatrix)pitch.NominalData[t];
+                var measured = new PointsMatrix(t + 1, 1, 1, 1, 1);
+                measured.ConvexPoints[0, 0] = nominal.ConvexPoints[0, 0];
+                measured.ConcavePoints[0, 0] = GearMath.RotatePoint(nominal.ConcavePoints[0, 0], t == 2 ? 0.04 : 0);
+                pitch.MeasuredData.Add(measured);
+            }
+
+            Assert.True(server.CalculateDeviations(gear, 0.0, ref pitch));
+            Assert.Equal(0.04 * Math.PI / 180 * 50, pitch.DeviationData.FpLeft, 6);
+            Assert.Equal(0, pitch.DeviationData.FpRight, 6);
         }
 
         // AGMA 2009 grade 6 by its formulas for dm 100 mm, mn 4 mm; DIN 3965 quality 6 from the

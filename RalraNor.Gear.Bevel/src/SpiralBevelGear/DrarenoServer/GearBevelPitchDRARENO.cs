@@ -602,8 +602,8 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 				if (ccPoint == null || cvPoint == null)
 					return(null);
 
-				// Each tooth fills two rows, 2i and 2i+1. The flank order depends on which side
-				// the convex flank is on, and EvaluatePitchData uses loFlag to undo it.
+				// Each tooth fills two rows, 2i and 2i+1, the left flank first: which flank that
+				// is depends on which side the convex flank is on.
 				if (!convexLFlag)
 				{
 					datalist[pointNo,0]	=	cvPoint.X;
@@ -713,8 +713,8 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 		}
 
 		/// <summary>
-		/// Determines the concave side of the gear to indicate to the evaluation method whether Convex Points 
-		/// are on the right side.
+		/// Determines the concave side of the gear, which picks the tolerances of the left and right
+		/// flanks.
 		/// </summary>
 		/// <param name="gearObject" type="RalraNor.Gear.SpiralBevelGear.Lib.BevelGear">
 		///    <para>
@@ -742,9 +742,9 @@ namespace RalraNor.Gear.SpiralBevelGear.DrarenoServer
 			double[]			actualThickEvaluated	=	new double[9];
 			double[,]			actualPitchPoints		=	GetPitchActualPointList(gearObject, pitch);
 			double[,]			nominalPitchPoints		=	GetPitchNominalPointList(gearObject, pitch);
-			// +1 when the concave flank is on the right. This selects the row order used in
-			// EvaluatePitchData.
-			double				loFlag					=   IsConcaveOnRightSide(gearObject) ?	1.0 : -1.0;
+			// +1: the point lists already put the left flank of each tooth first, so
+			// EvaluatePitchData takes the rows in that order.
+			double				loFlag					=   1.0;
 
 			if (actualPitchPoints == null || nominalPitchPoints == null)
 				return(false);
