@@ -27,6 +27,18 @@ namespace Tests.Gear
             finally { File.Delete(file); }
         }
 
+        // Removing a name the container does not hold (a shortcut renamed in the list) removes
+        // nothing (it removed the last shortcut).
+        [Fact]
+        public void RemovingAnUnknownNameKeepsEveryShortcut()
+        {
+            var container = new GearContainer();
+            container.Add(new GearShortcut("Pinion", "/gears/pinion.pdg"));
+            container.Add(new GearShortcut("Spur", "/gears/spur.pdg"));
+            container.Remove("Ring");
+            Assert.Equal(2, container.Count);
+        }
+
         // Any file that is not a container, or names a foreign type, reads as null.
         [Fact]
         public void ForeignFileReadsAsNull()

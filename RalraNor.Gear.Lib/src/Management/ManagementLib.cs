@@ -157,9 +157,11 @@ namespace RalraNor.Gear.Management
 
 		public void Remove(string name)
 		{
-			// Uses Item(name), so with no match the last entry is removed; with an empty list
-			// Remove(null) does nothing.
-			_gearCollection.Remove(Item(name));
+			// Item(name) gives the last entry when none matches, so only a matching entry is
+			// removed; with no match or an empty list nothing is removed.
+			GearShortcut shortcut = Item(name);
+			if(shortcut != null && shortcut.Name==name)
+				_gearCollection.Remove(shortcut);
 		}
 
         //--- class GearContainer ---//
