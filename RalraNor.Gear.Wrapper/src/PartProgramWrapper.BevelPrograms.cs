@@ -366,7 +366,7 @@ namespace RalraNor.Gear
 						leftStartMove,
 						leftEndMove,
 						FlankMode.ConcaveFlank,
-						masterFlk.ConvexLinesNum, 
+						masterFlk.ConcaveLinesNum, 
 						masterFlk.ConcaveColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
 					// Move out at the end of the batch of measurements
@@ -412,7 +412,7 @@ namespace RalraNor.Gear
 						leftStartMove,
 						leftEndMove,
 						FlankMode.ConcaveFlank,
-						masterFlk.ConvexLinesNum, 
+						masterFlk.ConcaveLinesNum, 
 						masterFlk.ConcaveColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
 					// Move out at the end of the batch of measurements
@@ -601,7 +601,7 @@ namespace RalraNor.Gear
 
 					if (masterFlk.Flanks == FlankMode.ConcaveFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 					{
-						string featID = "MASTERFLANK_CONCAVE_DCCFINALPOINTS_" + masterFlk.TeethNumbers[i].ToString() + "_" + masterFlk.ConvexLinesNum.ToString() + "_" + masterFlk.ConvexColumnsNum.ToString();
+						string featID = "MASTERFLANK_CONCAVE_DCCFINALPOINTS_" + masterFlk.TeethNumbers[i].ToString() + "_" + masterFlk.ConcaveLinesNum.ToString() + "_" + masterFlk.ConcaveColumnsNum.ToString();
 						DrarenoBevelPoint[,] leftPoints = ((PointsMatrix)masterFlk.MeasuredData[i]).ConcavePoints;
 						DrarenoBevelPoint[] leftStartMove = ((PointsMatrix)masterFlk.MeasuredData[i]).StartCCMovePoints;
 						DrarenoBevelPoint[] leftEndMove = ((PointsMatrix)masterFlk.MeasuredData[i]).EndCCMovePoints;
@@ -629,8 +629,8 @@ namespace RalraNor.Gear
 							leftStartMove,
 							leftEndMove,
 							FlankMode.ConcaveFlank,
-							masterFlk.ConvexLinesNum, 
-							masterFlk.ConvexColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
+							masterFlk.ConcaveLinesNum, 
+							masterFlk.ConcaveColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
 						// Move out at the end of the batch of measurements
 						if (!UseOnlyOneTipAngle)
@@ -648,7 +648,7 @@ namespace RalraNor.Gear
 					// side of the tooth is probed before the convex side.
 					if (masterFlk.Flanks == FlankMode.ConcaveFlank || masterFlk.Flanks == FlankMode.BothFlanks)
 					{
-						string featID = "MASTERFLANK_CONCAVE_DCCFINALPOINTS_" + masterFlk.TeethNumbers[i].ToString() + "_" + masterFlk.ConvexLinesNum.ToString() + "_" + masterFlk.ConvexColumnsNum.ToString();
+						string featID = "MASTERFLANK_CONCAVE_DCCFINALPOINTS_" + masterFlk.TeethNumbers[i].ToString() + "_" + masterFlk.ConcaveLinesNum.ToString() + "_" + masterFlk.ConcaveColumnsNum.ToString();
 						DrarenoBevelPoint[,] leftPoints = ((PointsMatrix)masterFlk.MeasuredData[i]).ConcavePoints;
 						DrarenoBevelPoint[] leftStartMove = ((PointsMatrix)masterFlk.MeasuredData[i]).StartCCMovePoints;
 						DrarenoBevelPoint[] leftEndMove = ((PointsMatrix)masterFlk.MeasuredData[i]).EndCCMovePoints;
@@ -676,8 +676,8 @@ namespace RalraNor.Gear
 							leftStartMove,
 							leftEndMove,
 							FlankMode.ConcaveFlank,
-							masterFlk.ConvexLinesNum, 
-							masterFlk.ConvexColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
+							masterFlk.ConcaveLinesNum, 
+							masterFlk.ConcaveColumnsNum, firstTipName, UseOnlyOneTipAngle, ClearProbeDist, measParams.MoveOut)) return;
 
 						// Move out at the end of the batch of measurements
 						if (!UseOnlyOneTipAngle)

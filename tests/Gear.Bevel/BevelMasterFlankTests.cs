@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using RalraNor.Gear.SpiralBevelGear.DrarenoServer;
 using RalraNor.Gear.SpiralBevelGear.Lib;
+using RalraNor.Gear;
 using Xunit;
 
 namespace Tests.Gear.Bevel
@@ -38,6 +40,40 @@ namespace Tests.Gear.Bevel
             Assert.Equal(45 + 10 * 0.75, Math.Sqrt(p.X * p.X + p.Y * p.Y), 6);
             Assert.Equal(-4 + 8 * 0.75, p.Z, 6);
             Assert.Equal(-3 - 72, Math.Atan2(tooth3.ConcavePoints[0, 0].Y, tooth3.ConcavePoints[0, 0].X) * 180 / Math.PI, 6);
+        }
+
+        // The one-tooth and the final DCC programs of a master grid of 2 convex lines and 3 concave
+        // lines probe every line of the concave grid and name its size (they took the convex one).
+        [Fact]
+        public void DccProgramsProbeEachConcaveLine()
+        {
+            var gear = new BevelGear("test");
+            gear.BasicParams.ToothNum = 10;
+            var nine = new PointsMatrix(1, 3, 3, 3, 3);
+            for (int line = 0; line < 3; line++)
+                for (int col = 0; col < 3; col++)
+                {
+                    nine.ConvexPoints[line, col] = new DrarenoBevelPoint(45 + 5 * col, 2, 4 * line, 0, 1, 0);
+                    nine.ConcavePoints[line, col] = new DrarenoBevelPoint(45 + 5 * col, -2, 4 * line, 0, -1, 0);
+                }
+            var master = new MasterFlank { ConvexLinesNum = 2, ConvexColumnsNum = 2, ConcaveLinesNum = 3, ConcaveColumnsNum = 2 };
+            Assert.True(new GearBevelMasterDRARENO(true).CalcPoints(gear, nine, new[] { 1 }, 5, 2, ref master));
+            var pars = new MeasParams { AlignmentFile = "a.aln" };
+            foreach (bool final in new[] { false, true })
+            {
+                var program = new PCDLRN.Application().PartPrograms.Add("m.prg", PCDLRN.UNITTYPE.MM, "CMM1", "");
+                var wrapper = new PartProgramWrapper(program, false);
+                if (final)
+                    wrapper.CreateMasterFlankFinalDCCProgram(master, pars, "T1A0B0", true, 100, FlankType.Straight);
+                else
+                    wrapper.CreateMasterFlankDCCOneToothProgram(master, pars, "T1A0B0", true, 100, SpiralBevelType.Gear);
+                wrapper.frmMsg.Dispose();
+
+                PCDLRN.Command concave = Enumerable.Range(1, program.Commands.Count).Select(i => program.Commands.Item(i))
+                    .Single(c => c.ID.StartsWith("MASTERFLANK_CONCAVE"));
+                Assert.EndsWith("_3_2", concave.ID);
+                Assert.Equal(6, concave.FeatureCommand.NumHits);
+            }
         }
 
         // A Gleason file with a 3 x 2 grid per flank (not the default 9 x 5) is imported, exported
