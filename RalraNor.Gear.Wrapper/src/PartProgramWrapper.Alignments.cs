@@ -154,9 +154,9 @@ namespace RalraNor.Gear
             if (command != null)
             {
                 alignmentCommand = command.AlignmentCommand;
-                // The offset is applied as an X translation.
+                // The offset is applied along the axis Axis names (XAXIS, YAXIS or ZAXIS).
                 alignmentCommand.Offset = moveVal;
-                alignmentCommand.AXIS = ENUM_AXIS_TYPE.X_AXIS;
+                alignmentCommand.AXIS = Axis == "ZAXIS" ? ENUM_AXIS_TYPE.Z_AXIS : Axis == "YAXIS" ? ENUM_AXIS_TYPE.Y_AXIS : ENUM_AXIS_TYPE.X_AXIS;
                 command.Mark();
             }
 
