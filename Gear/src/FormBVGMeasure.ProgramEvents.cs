@@ -325,6 +325,7 @@ namespace RalraNor.Gear
                         hX = point.X;
                         hY = point.Y;
                         hZ = point.Z;
+                        point = tmpFeatCmd.GetHit(j, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, FDATA_COORDSYS.FDATA_PRT, "TEMPALIGN:tempalign", ENUM_PLANE_TYPE.PLANE_NONE);
                         hI = point.I;
                         hJ = point.J;
                         hK = point.K;
