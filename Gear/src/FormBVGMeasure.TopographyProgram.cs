@@ -172,7 +172,8 @@ namespace RalraNor.Gear
             }
 
             parent.pcdApplication = pcdmisObj as PCDLRN.Application;
-            parent.pcdApplication.Visible = false;
+            if (parent.pcdApplication != null)
+                parent.pcdApplication.Visible = false;
             parent.isPcdmisLoaded = true;
             parent.isPcdmisLoading = false;
         }
