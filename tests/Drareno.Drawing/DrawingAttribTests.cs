@@ -1,7 +1,9 @@
 using System.Collections;
+using System.ComponentModel;
 using System.IO;
 using Drareno.Alias;
 using Drareno.Drawing;
+using Drareno.Drawing.Design;
 using Drareno.Xml;
 using Xunit;
 
@@ -108,6 +110,19 @@ namespace Tests.Drareno.Drawing
             AliasUtil.InsertAliases(new AliasPage(num), new[] { new AliasEntry("N", new NumberRef("", 100, "ft")) });
 
             Assert.Equal("10**2", num.FormatText(null));
+        }
+
+        // Reset on an edited draw context entry in a property grid gives the context its value back.
+        [Fact]
+        public void DrawContextEntryResetRestoresTheContextValue()
+        {
+            DrawContext dc = new DrawContext();
+            dc["Width"] = 1f;
+            PropertyDescriptor pd = new DrawContextConverter().GetProperties(null, dc, null)["Width"];
+            pd.SetValue(dc, 2f);
+            pd.ResetValue(dc);
+
+            Assert.Equal(1f, dc["Width"]);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Drareno.Drawing.Design
 
       public override void ResetValue (object component)
       {
-         entry.Value = oldValue;
+         entry.Value = context[entry.Key as string] = oldValue;
       }
 
       public override object GetValue (object component)
