@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using Drareno.Alias;
+using Drareno.Collections;
 using Drareno.Drawing;
 using Drareno.Pages;
 using Drareno.Plotting;
@@ -219,6 +220,28 @@ namespace Tests.Drareno.Pages
                 Assert.True(t.HandleKey(k));
 
             Assert.Equal("Cells[1..2, 1..3]", t.EditModeDescriptor);
+        }
+
+        // Left to right, a first column whose text is wider than the table fills it; the columns
+        // after it end at the right edge too.
+        [Fact]
+        public void LeftToRightColumnsAfterAFullFirstColumnEndAtTheRight()
+        {
+            Table t = new Table(1, 3);
+            t.AutoLayout = TableAutoLayout.LeftToRight;
+            TextAttrib wide = new TextAttrib("a text wider than the table");
+            wide.Font = new Font("DejaVu Sans", 5, GraphicsUnit.Millimeter);
+            t[0][0].Add(wide);
+            TextAttrib small = new TextAttrib("b");
+            small.Font = wide.Font;
+            t[0][1].Add(small);
+
+            using (Bitmap b = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                g.PageUnit = GraphicsUnit.Millimeter;
+                Assert.Equal(new float[] { 100, 100, 100 }, t.AutoLayoutCols(new GraphicsContext(g), null, 0, 50));
+            }
         }
     }
 }

@@ -280,8 +280,8 @@ namespace Drareno.Collections {
 							if (size < 100) {
 								wc = result[i4] * ratio;
 								size = System.Math.Min(size + wc, 100);
-								result[i4] = size;
 							}
+							result[i4] = size;
 						}
 						result[colc - 1] += 100 - size;
 						break;
