@@ -79,9 +79,9 @@ namespace RalraNor.Gear
                     double diam = 0.0;
                     double circPitch = 0.0;
                     double presAngleInTrans = 0.0;
-                    // In millimetre units NormModule is used as is. Otherwise its reciprocal is
-                    // used, e.g. NormModule 8 gives normalModule 0.125.
-                    if (formMain.cylinderGear.BasicParams.Unit == CYGearUnit.mm)
+                    // In inch units NormModule is a diametral pitch and is used as is. In millimetre
+                    // units it is a module and its reciprocal is used, e.g. module 8 gives 0.125.
+                    if (formMain.cylinderGear.BasicParams.Unit == CYGearUnit.inch)
                     {
                         normalModule = formMain.cylinderGear.BasicParams.NormModule;
                         radiusN = 1.0/(formMain.cylinderGear.BasicParams.NormModule);

@@ -104,6 +104,48 @@ namespace Tests.Gear
             }
         });
 
+        // Options > OK with the involute input type turned to roll length converts the open metric gear: the pitch
+        // measuring diameter 36 of the 12-tooth module-3 gear (its pitch diameter, base diameter 36 cos 20°)
+        // becomes the roll length 18 sin 20°.
+        [Fact]
+        public void OptionsTurnAMetricGearsMeasuringDiameterIntoItsRollLength() => OnDrarenoThread(() =>
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            using (var main = new FormMain { isModGearOK = true })
+            {
+                TwelveTeeth(main, Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Measured Gear Data")).FullName);
+                main.cylinderGear.BasicParams.InvoluteDefineType = InvoluteInputType.Diameter;  // as File > New sets it
+                main.isFileOpened = true;
+                Answering(dialog =>
+                {
+                    if (dialog is FormGearSettings settings)
+                        settings.rdoInputTypeRollLength.Checked = true;
+                    WindowAnswers.Descendants(dialog).OfType<Button>().FirstOrDefault(b => b.Text == "OK" || b.Text == "Yes")?.PerformClick();
+                }, () => typeof(FormMain).GetMethod("optionsToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(main, new object[] { main, EventArgs.Empty }));
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);    // the options' defaults again
+                Assert.Equal(18 * Math.Sin(20 * Math.PI / 180), main.mesCylGear.measFeatures.featPitch.MeasDiameter, 6);
+            }
+        });
+
+        // Runs act while a timer hands each modal dialog, once, to answer, which runs from the dialog's own
+        // message loop (so a message box it opens gets answered too).
+        static void Answering(Action<Form> answer, Action act)
+        {
+            var answered = new System.Collections.Generic.HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                    if (dialog != null && answered.Add(dialog))
+                        dialog.BeginInvoke(new MethodInvoker(() => answer(dialog)));
+                };
+                timer.Start();
+                act();
+            }
+        }
+
         // A 12-tooth spur gear measured for pitch through its measure window's OK, the message boxes answered.
         static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check, GearType type = GearType.CylinderGear)
         {
