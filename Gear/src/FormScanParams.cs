@@ -335,8 +335,8 @@ namespace RalraNor.Gear
 				lblProfPointDensity.Text=rm.GetString("PointDensity");
 				lblHelixPointDensity.Text=rm.GetString("PointDensity");
 				
-				lblUnitPointDensityProf.Text=rm.GetString("PointDensityUnitMM");
-				lblUnitPointDensityHelix.Text=rm.GetString("PointDensityUnitMM");
+				lblUnitPointDensityProf.Text=rm.GetString(_IsUnitInch ? "PointDensityUnitInch" : "PointDensityUnitMM");
+				lblUnitPointDensityHelix.Text=rm.GetString(_IsUnitInch ? "PointDensityUnitInch" : "PointDensityUnitMM");
 			} else {
 				// In point-count mode the value is a plain count, so the unit labels are left
 				// blank.

@@ -128,6 +128,27 @@ namespace Tests.Gear
             }
         });
 
+        // Measure > Scan settings of an inch gear, whose point densities the window gives per inch, name that unit.
+        [Fact]
+        public void ScanSettingsOfAnInchGearGiveTheDensityPerInch() => OnDrarenoThread(() =>
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            using (var main = new FormMain { isModGearOK = true })
+            {
+                TwelveTeeth(main, Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Measured Gear Data")).FullName);
+                main.cylinderGear.BasicParams.Unit = CYGearUnit.inch;
+                main.ShowMeasureForm();
+                string unit = null;
+                Answering(dialog =>
+                {
+                    unit = ((FormScanParams)dialog).lblUnitPointDensityProf.Text;
+                    dialog.Close();
+                }, () => typeof(FormCYGMeasure).GetMethod("btnScanSetting_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(main.frmCYGMeasure, new object[] { main.frmCYGMeasure, EventArgs.Empty }));
+                Assert.Equal("points/inch", unit);
+            }
+        });
+
         // Runs act while a timer hands each modal dialog, once, to answer, which runs from the dialog's own
         // message loop (so a message box it opens gets answered too).
         static void Answering(Action<Form> answer, Action act)
