@@ -477,7 +477,6 @@ namespace RalraNor.Gear
                 // starts every box at false.
                 textbox.Tag = true;
                 ValidateAll();
-                btnOK.Enabled = true;
             }
             else
             {

@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Drareno.Drawing;
 using Drareno.Xml;
+using RalraNor.Gear;
 using RalraNor.Gear.SpiralBevelGear.Plot;
 using Xunit;
 
@@ -10,6 +13,18 @@ namespace Tests.Gear
     [Collection("Drareno registry")]
     public class GearReportLayoutTests
     {
+        // The report page dialog (Options > Page) keeps OK off while a size or margin box is empty, also after a
+        // margin is typed: OK would read the empty box as a number.
+        [Fact]
+        public void PageDialogKeepsOkOffWhileABoxIsEmpty() => GearMainWindowTests.OnDrarenoThread(() =>
+        {
+            using (var dialog = new FormPageInfo())
+            {
+                dialog.txtMarginLeft.Text = "10";
+                Assert.False(WindowAnswers.Descendants(dialog).OfType<Button>().Single(b => b.Text == "OK").Enabled);
+            }
+        });
+
         // The report pages' table cells get only texts, so each shipped layout, as the plot service
         // loads it, gives its page a font; without one the page viewer draws every cell blank.
         [Fact]
