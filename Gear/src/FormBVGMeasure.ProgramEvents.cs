@@ -479,7 +479,8 @@ namespace RalraNor.Gear
                             //If (currentToothNo != 1 and currentToothNo !=0) The counter is set to the next current tooth number
                             //Topography measurement generates currentPointsMatrixData as a structure to hold measured data
 
-                            currentToothData = new PointsMatrix(iC, currentRows, currentColumns, currentRows, currentColumns);
+                            currentToothData = new PointsMatrix(iC, fm.mesBevel.measFeatures.featTopograph.ConvexLinesNum, fm.mesBevel.measFeatures.featTopograph.ConvexColumnsNum,
+                                fm.mesBevel.measFeatures.featTopograph.ConcaveLinesNum, fm.mesBevel.measFeatures.featTopograph.ConcaveColumnsNum);
                             fm.mesBevel.measFeatures.featTopograph.MeasuredData.Add(currentToothData);
                             measuredFlankNum = 1;
                             fm.mesBevel.IsTopographyMeasured = true;
@@ -624,7 +625,8 @@ namespace RalraNor.Gear
                             //If currentToothNo=1, this is the first tooth topographic measurement for the pinion
                             //If (currentToothNo != 1 and currentToothNo !=0) The counter is set to the next current tooth number
                             //Topography measurement generates currentPointsMatrixData as a structure to hold measured data
-                            currentToothData = new PointsMatrix(iC, currentRows, currentColumns, currentRows, currentColumns);
+                            currentToothData = new PointsMatrix(iC, fm.mesBevel.measFeatures.featTopograph.ConvexLinesNum, fm.mesBevel.measFeatures.featTopograph.ConvexColumnsNum,
+                                fm.mesBevel.measFeatures.featTopograph.ConcaveLinesNum, fm.mesBevel.measFeatures.featTopograph.ConcaveColumnsNum);
                             fm.mesBevel.measFeatures.featTopograph.MeasuredData.Add(currentToothData);
                             fm.mesBevel.IsTopographyMeasured = true;
                             // In scan mode indexTopo counts scan lines of the current tooth, not

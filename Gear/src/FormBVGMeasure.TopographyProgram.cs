@@ -406,7 +406,7 @@ namespace RalraNor.Gear
                     if (topo.Flank == FlankMode.BothFlanks || topo.Flank == FlankMode.ConcaveFlank)
                     {
                         strTopoCommandID = "TOPOGRAPHY_CONCAVE_DCCPOINTS_" + topo.TeethNumbers[iT].ToString()
-                            + "_" + topo.ConvexLinesNum.ToString() + "_" + topo.ConvexColumnsNum.ToString();
+                            + "_" + topo.ConcaveLinesNum.ToString() + "_" + topo.ConcaveColumnsNum.ToString();
                         curPoints = ((PointsMatrix)(topo.NominalData[iT])).ConcavePoints;
                         curStartPoints = ((PointsMatrix)(topo.NominalData[iT])).StartCCMovePoints;
                         curEndPoints = ((PointsMatrix)(topo.NominalData[iT])).EndCCMovePoints;
@@ -432,7 +432,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankScanCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConcaveColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut, execMode, probeDiam))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -443,7 +443,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankFeatureSetCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConcaveColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -460,14 +460,13 @@ namespace RalraNor.Gear
                         }
                     }
                     // After the last tooth in single-tip-angle mode, the probe retreats to probe
-                    // height over the end point of the flank probed last. That end point is picked
-                    // by the line count minus one. With 5 lines, for example, it is
-                    // curEndPoints[4]. So the array needs at least that many entries.
+                    // height over the end point of the last line of the flank probed last. With 5
+                    // lines, for example, it is curEndPoints[4].
                     if (bUseTipAngle && iT == (topo.TeethNumbers.Length - 1))
                     {
                         // This is a cast of an element of the end point array, not a new point.
                         // Setting Z here therefore acts on the point taken from the nominal data.
-                        movePoint = curEndPoints[topo.ConcaveLinesNum - 1];
+                        movePoint = curEndPoints[curEndPoints.Length - 1];
                         movePoint.Z = probeHeight;
                         prtWrapper.InsertMovePoint(movePoint);
                     }
@@ -511,7 +510,7 @@ namespace RalraNor.Gear
                     if (topo.Flank == FlankMode.BothFlanks || topo.Flank == FlankMode.ConcaveFlank)
                     {
                         strTopoCommandID = "TOPOGRAPHY_CONCAVE_DCCPOINTS_" + topo.TeethNumbers[iT].ToString()
-                            + "_" + topo.ConvexLinesNum.ToString() + "_" + topo.ConvexColumnsNum.ToString();
+                            + "_" + topo.ConcaveLinesNum.ToString() + "_" + topo.ConcaveColumnsNum.ToString();
                         curPoints = ((PointsMatrix)(topo.NominalData[iT])).ConcavePoints;
                         curStartPoints = ((PointsMatrix)(topo.NominalData[iT])).StartCCMovePoints;
                         curEndPoints = ((PointsMatrix)(topo.NominalData[iT])).EndCCMovePoints;
@@ -537,7 +536,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankScanCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConcaveColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut, execMode, probeDiam))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -548,7 +547,7 @@ namespace RalraNor.Gear
                         {
                             if (!prtWrapper.InsertBevelFlankFeatureSetCommand(
                                 strTopoCommandID, curPoints, curStartPoints, curEndPoints,
-                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConvexColumnsNum, refTipName,
+                                FlankMode.ConcaveFlank, topo.ConcaveLinesNum, topo.ConcaveColumnsNum, refTipName,
                                 bUseTipAngle, probeHeight, bMoveOut))
                             {
                                 prtWrapper.frmMsg.Hide();
@@ -618,11 +617,11 @@ namespace RalraNor.Gear
                             prtWrapper.InsertMovePoint(movePoint);
                         }
                     }
-                    // This is the final retreat for single-tip-angle mode. It uses the convex line
-                    // count because the convex flank is the one probed last here.
+                    // This is the final retreat for single-tip-angle mode, over the last line of
+                    // the flank probed last.
                     if (bUseTipAngle && iT == (topo.TeethNumbers.Length - 1))
                     {
-                        movePoint = curEndPoints[topo.ConvexLinesNum - 1];
+                        movePoint = curEndPoints[curEndPoints.Length - 1];
                         movePoint.Z = probeHeight;
                         prtWrapper.InsertMovePoint(movePoint);
                     }

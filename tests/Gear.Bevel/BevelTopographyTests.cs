@@ -1,5 +1,9 @@
 using System;
 using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using RalraNor.Gear;
 using RalraNor.Gear.SpiralBevelGear.DrarenoServer;
 using RalraNor.Gear.SpiralBevelGear.Lib;
 using Xunit;
@@ -8,18 +12,20 @@ namespace Tests.Gear.Bevel
 {
     public class BevelTopographyTests
     {
-        // Master grid of a 10-tooth gear: radial flanks at +-3 degrees, 9 lines x 3 columns.
-        static BevelGear MakeGear()
+        // Master grid of a 10-tooth gear: radial flanks at +-3 degrees, 9 lines x 3 columns (the
+        // concave flank may have more columns over the same radii, 45 to 55).
+        static BevelGear MakeGear(int concaveColumns = 3)
         {
             var gear = new BevelGear("test");
             gear.BasicParams.ToothNum = 10;
-            var grid = new PointsMatrix(9, 3, 9, 3);
+            var grid = new PointsMatrix(9, 3, 9, concaveColumns);
             double a = 3 * Math.PI / 180;
             for (int line = 0; line < 9; line++)
-                for (int col = 0; col < 3; col++)
+                for (int col = 0; col < concaveColumns; col++)
                 {
-                    double r = 45 + 5 * col;
-                    grid.ConvexPoints[line, col] = new DrarenoBevelPoint(r * Math.Cos(a), r * Math.Sin(a), line - 4, -Math.Sin(a), Math.Cos(a), 0);
+                    double r = 45 + 10.0 * col / (concaveColumns - 1);
+                    if (col < 3)
+                        grid.ConvexPoints[line, col] = new DrarenoBevelPoint(r * Math.Cos(a), r * Math.Sin(a), line - 4, -Math.Sin(a), Math.Cos(a), 0);
                     grid.ConcavePoints[line, col] = new DrarenoBevelPoint(r * Math.Cos(a), -r * Math.Sin(a), line - 4, -Math.Sin(a), -Math.Cos(a), 0);
                 }
             gear.MasterFlk.NominalPointsMatrix = grid;
@@ -49,6 +55,37 @@ namespace Tests.Gear.Bevel
             DrarenoBevelPoint first = tooth3.ConvexPoints[4, 0], start = tooth3.StartCVMovePoints[4];
             Assert.Equal(6.0, Math.Sqrt(Math.Pow(start.X - first.X, 2) + Math.Pow(start.Y - first.Y, 2)), 6);
             Assert.Single(tooth3.SafeMovePoints);
+        }
+
+        // The measure window's topography program of a grid with 4 concave columns (3 convex), run
+        // on the stand-in, brings back all 4 columns of each tooth's concave flank (the program
+        // and the hit handler took the convex size, and the fourth column was lost).
+        [Fact]
+        public void TopographyRunMeasuresEachConcaveColumn()
+        {
+            using (var main = new FormMain { isModBevelGearOK = true })
+            {
+                main.bCreateLogFile = false;
+                BevelGear gear = MakeGear(4);
+                main.bevelGears.Add(gear);
+                main.mesBevel = new Measure(gear);
+                main.evaBevel = new Analysis(main.mesBevel);
+                main.gearType = GearType.BevelGear;
+                Topograph topo = main.mesBevel.measFeatures.featTopograph;
+                topo.TeethNumbers = new[] { 1, 3 };
+                main.mesBevel.measParams.ProbeFile = Path.Combine(Path.GetTempPath(), "bv.prb");
+                main.mesBevel.measParams.AutoEval = false;
+                main.TipList.Add(new ProbeTip("T1A0B0", 0, 0, 1, 2));
+                Assert.True(main.LoadPcdmis());
+                using (var measure = new FormBVGMeasure(main))
+                {
+                    measure.txtTopoFile.Text = Path.Combine(Path.GetTempPath(), "bvtopo.prg");
+                    foreach (string step in new[] { "CreateProgramForTopo", "ExecuteTopographyProgram" })
+                        Assert.True((bool)typeof(FormBVGMeasure).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(measure, null));
+                }
+                Assert.Equal(2, topo.MeasuredData.Count);
+                Assert.All(topo.MeasuredData.Cast<PointsMatrix>(), tooth => Assert.NotNull(tooth.ConcavePoints[8, 3]));
+            }
         }
 
         // Two points at radius 50 on the X axis are clocked onto the +3 and -3 degree flanks.
