@@ -206,8 +206,8 @@ namespace RalraNor.Gear
                     {
 
 
-                        featPcdmis.SetHit(i + 1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_ACTL, points[i].X, points[i].Y, points[i].Z);
-                        featPcdmis.SetHit(i + 1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_ACTL, points[i].I, points[i].J, points[i].K);
+                        featPcdmis.SetHit(i + 1, FHITDATA_TYPES.FHITDATA_CART_COORDS, FDATA_DATASET.FDATA_NOMINAL, points[i].X, points[i].Y, points[i].Z);
+                        featPcdmis.SetHit(i + 1, FHITDATA_TYPES.FHITDATA_IJK_COORDS, FDATA_DATASET.FDATA_NOMINAL, points[i].I, points[i].J, points[i].K);
 
                         // Progress advances once per hit, so the bar maximum must account for
                         // every point of every scan line.
