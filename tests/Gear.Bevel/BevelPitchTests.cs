@@ -47,6 +47,18 @@ namespace Tests.Gear.Bevel
             return new DrarenoBevelPoint(r * Math.Cos(a), r * Math.Sin(a), z, -side * Math.Sin(a), side * Math.Cos(a), 0);
         }
 
+        // The pitch points of the master grid's line 5, column 2 on each tooth, from CalcPoints.
+        static Pitch NominalPitch(BevelGear gear, GearBevelPitchDRARENO server)
+        {
+            var pitch = new Pitch();
+            pitch.PitchDefMode = PitchPointDefMode.PosInMasterGrid;
+            pitch.RowInMasterGridConvex = pitch.RowInMasterGridConcave = 5;
+            pitch.ColInMasterGridConvex = pitch.ColInMasterGridConcave = 2;
+            PointsMatrix grid = gear.MasterFlk.NominalPointsMatrix;
+            Assert.True(server.CalcPoints(gear, 5.0, 0.0, 0.0, 0.0, grid.ConvexPoints[4, 1], grid.ConcavePoints[4, 1], ref pitch));
+            return pitch;
+        }
+
         // Nominal pitch points from CalcPoints, "measured" ones turned by known index errors (the
         // same on both flanks): Fp is their range, fp the largest single pitch step, as arcs at the
         // reference radius of 50 mm.
@@ -54,13 +66,8 @@ namespace Tests.Gear.Bevel
         public void PitchEvaluationGivesTheIndexErrorsOfAGeneratedGear()
         {
             BevelGear gear = MakeGear();
-            var pitch = new Pitch();
-            pitch.PitchDefMode = PitchPointDefMode.PosInMasterGrid;
-            pitch.RowInMasterGridConvex = pitch.RowInMasterGridConcave = 5;
-            pitch.ColInMasterGridConvex = pitch.ColInMasterGridConcave = 2;
-            PointsMatrix grid = gear.MasterFlk.NominalPointsMatrix;
             var server = new GearBevelPitchDRARENO(true);
-            Assert.True(server.CalcPoints(gear, 5.0, 0.0, 0.0, 0.0, grid.ConvexPoints[4, 1], grid.ConcavePoints[4, 1], ref pitch));
+            Pitch pitch = NominalPitch(gear, server);
             Assert.Equal(Teeth, pitch.NominalData.Count);
 
             double[] indexErrors = { 0, 0.01, 0.03, 0.02, -0.01, 0.0, 0.02, 0.01, 0, 0 };
@@ -87,13 +94,8 @@ namespace Tests.Gear.Bevel
         public void ConvexOnTheRightGivesTheConcaveFlankAsLeft()
         {
             BevelGear gear = MakeGear(true);
-            var pitch = new Pitch();
-            pitch.PitchDefMode = PitchPointDefMode.PosInMasterGrid;
-            pitch.RowInMasterGridConvex = pitch.RowInMasterGridConcave = 5;
-            pitch.ColInMasterGridConvex = pitch.ColInMasterGridConcave = 2;
-            PointsMatrix grid = gear.MasterFlk.NominalPointsMatrix;
             var server = new GearBevelPitchDRARENO(true);
-            Assert.True(server.CalcPoints(gear, 5.0, 0.0, 0.0, 0.0, grid.ConvexPoints[4, 1], grid.ConcavePoints[4, 1], ref pitch));
+            Pitch pitch = NominalPitch(gear, server);
             for (int t = 0; t < Teeth; t++)
             {
                 var nominal = (PointsMatrix)pitch.NominalData[t];

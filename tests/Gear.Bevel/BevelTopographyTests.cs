@@ -10,6 +10,8 @@ using Xunit;
 
 namespace Tests.Gear.Bevel
 {
+    // The measuring run's windows share the thread of Drareno's windows (see GearMainWindowTests).
+    [Collection("Drareno registry")]
     public class BevelTopographyTests
     {
         // Master grid of a 10-tooth gear: radial flanks at +-3 degrees, 9 lines x 3 columns (the
@@ -61,7 +63,7 @@ namespace Tests.Gear.Bevel
         // on the stand-in, brings back all 4 columns of each tooth's concave flank (the program
         // and the hit handler took the convex size, and the fourth column was lost).
         [Fact]
-        public void TopographyRunMeasuresEachConcaveColumn()
+        public void TopographyRunMeasuresEachConcaveColumn() => GearMainWindowTests.OnDrarenoThread(() =>
         {
             using (var main = new FormMain { isModBevelGearOK = true })
             {
@@ -86,7 +88,7 @@ namespace Tests.Gear.Bevel
                 Assert.Equal(2, topo.MeasuredData.Count);
                 Assert.All(topo.MeasuredData.Cast<PointsMatrix>(), tooth => Assert.NotNull(tooth.ConcavePoints[8, 3]));
             }
-        }
+        });
 
         // Two points at radius 50 on the X axis are clocked onto the +3 and -3 degree flanks.
         [Fact]
