@@ -153,6 +153,34 @@ namespace Tests.Gear
             }
         }
 
+        // Invert in the bevel define dialog and then Cancel, right after opening it and after an Apply,
+        // leaves the gear's master flank normals as they were (the dialog flipped the document's points).
+        [Fact]
+        public void BevelDefineCancelKeepsTheMasterFlank()
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                var gear = new BevelGear("bv");
+                gear.MasterFlk.ImportGleasonData(Data("bv20.dat"));
+                main.bevelGears.Add(gear);
+                main.mesBevel = new Measure(gear);
+                main.evaBevel = new Analysis(main.mesBevel);
+                main.gearType = GearType.BevelGear;
+                main.isFileOpened = true;
+                foreach (bool apply in new[] { false, true })
+                {
+                    main.defineGearToolStripMenuItem_Click(main, EventArgs.Empty);
+                    FormBVGDefine define = main.frmBVGDefine;
+                    Assert.True(!apply || define.OnApply());
+                    define.chkInvertVector.Checked = true;
+                    typeof(FormBVGDefine).GetMethod("btnCancel_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(define, new object[] { define, EventArgs.Empty });
+                    Assert.Equal(-0.9969, ((BevelGear)main.bevelGears[0]).MasterFlk.NominalPointsMatrix.ConcavePoints[8, 0].J, 4);
+                    define.Dispose();
+                }
+            }
+        }
+
         // A lead scan of three points from Z -25 to -5 takes them at -25, -15 and -5 (they all lay at one Z).
         [Fact]
         public void ThreeLeadPointsSpreadOverTheLeadRange()
