@@ -51,5 +51,17 @@ namespace Tests.Drareno.Pages
                 Directory.Delete(dir, true);
             }
         }
+
+        // A page without its own extension in an archive with one keeps its name; only the page
+        // extension is added.
+        [Fact]
+        public void PageInADottedArchiveKeepsItsNameWithThePageExtension()
+        {
+            Page page = new Page(1);
+            page.Archive = "pages.zip";
+            page.File = "one";
+
+            Assert.Equal("pages.zip@one" + FileUtil.PAGE_EXT, page.DefaultFileName);
+        }
     }
 }

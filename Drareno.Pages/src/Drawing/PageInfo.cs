@@ -210,13 +210,9 @@ namespace Drareno.Drawing
 					fileName = FileUtil.CreatePath (path, fileName);
 				}
 			}
-			if (InArchive)
-			{
-				fileName = archiveName + "@" + fileName;
-			}
-			// A name without an extension gets the page extension appended. When in an archive,
-			// the check sees the whole "archive@file" string, so a dot in the archive name also
-			// counts as an extension.
+			// A name without an extension gets the page extension appended. The check sees the
+			// file name only, before the archive is put in front, so a dot in the archive name
+			// does not count as an extension.
 			if (!Path.HasExtension (fileName))
 			{
 				// at this point, _DON'T_ use Path.ChangeExtension
@@ -227,6 +223,10 @@ namespace Drareno.Drawing
 				// An existing extension is replaced, e.g. "plan.dat" becomes "plan" plus the page
 				// extension.
 				fileName = Path.ChangeExtension (fileName, FileUtil.PAGE_EXT);
+			}
+			if (InArchive)
+			{
+				fileName = archiveName + "@" + fileName;
 			}
 			return (fileName);
 		}
