@@ -466,7 +466,6 @@ namespace RalraNor.Gear
                     {
                         currentFeatName = tmpFeatCmd.ID;
                         currentFlank = CheckFeatFlank(tmpFeatCmd.ID);
-                        currentRows = CheckMasterFlankRow(tmpFeatCmd.ID);
                         currentColumns = CheckMasterFlankCol(tmpFeatCmd.ID);
                         iC = CheckFeatToothNo(tmpFeatCmd.ID);
                         // A change in the tooth number parsed from the feature ID starts a new
@@ -615,7 +614,6 @@ namespace RalraNor.Gear
                     {
                         currentFeatName = tmpID;
                         currentFlank = CheckFeatFlank(tmpID);
-                        currentRows = CheckMasterFlankRow(tmpID);
                         currentColumns = CheckMasterFlankCol(tmpID);
                         currentRowIndex = CheckMasterFlankRowIndex(tmpID);
                         iC = CheckFeatToothNo(tmpID);

@@ -53,8 +53,6 @@ namespace RalraNor.Gear
 
 		private int currentToothNo;
 
-		private int currentRows;
-
 		private int currentColumns;
 
 		private int currentRowIndex;
