@@ -581,6 +581,7 @@ namespace RalraNor.Gear
 			this.lstViewGearPanel.DragLeave += new System.EventHandler(this.lstViewGearPanel_DragLeave);
 			this.lstViewGearPanel.DoubleClick += new System.EventHandler(this.lstViewGearPanel_DoubleClick);
 			this.lstViewGearPanel.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lstViewGearPanel_KeyDown);
+			this.lstViewGearPanel.AfterLabelEdit += new System.Windows.Forms.LabelEditEventHandler(this.lstViewGearPanel_AfterLabelEdit);
 			// 
 			// columnHeaderName
 			// 

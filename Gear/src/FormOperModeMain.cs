@@ -1310,6 +1310,21 @@ namespace RalraNor.Gear
 			}
 		}
 
+		private void lstViewGearPanel_AfterLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
+		{
+			// A name typed into the list is stored in its shortcut, as the Edit dialog does, so the
+			// shortcut is found (and saved) under it; the item still holds its old text here.
+			if (e.Label == null)
+			{
+				return;
+			}
+			ListViewItem lvi = lstViewGearPanel.Items[e.Item];
+			container.Item(lvi.Text).Name = e.Label;
+			lvi.Name = e.Label;
+			FillGearListToComboBox();
+			isDirty = true;
+		}
+
 		private void lstViewGearPanel_DoubleClick(object sender, System.EventArgs e)
 		{
 			System.Resources.ResourceManager resmanager = new System.Resources.ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());

@@ -39,6 +39,16 @@ namespace Tests.Gear
             Assert.Equal(2, container.Count);
         }
 
+        // Looking up a name the container does not hold gives no shortcut (it gave the last one).
+        [Fact]
+        public void LookupOfAnUnknownNameGivesNoShortcut()
+        {
+            var container = new GearContainer();
+            container.Add(new GearShortcut("Pinion", "/gears/pinion.pdg"));
+            container.Add(new GearShortcut("Spur", "/gears/spur.pdg"));
+            Assert.Null(container.Item("Ring"));
+        }
+
         // Any file that is not a container, or names a foreign type, reads as null.
         [Fact]
         public void ForeignFileReadsAsNull()

@@ -26,20 +26,11 @@ namespace Tests.Gear
                 GearMainWindowTests.TwelveTeeth(main, dir);
                 main.mesCylGear.measParams.AutoEvaluate = false;    // the report comes from Evaluate
                 main.SaveFile(file);
-                var container = new GearContainer();
-                container.Add(new GearShortcut("cy", file));
-                main.regKeys["LastContainerFile"] = Path.Combine(dir, "gears.ctn");
-                GearContainer.Serialize(container, Path.Combine(dir, "gears.ctn"));
-                GearMainWindowTests.StartReports(main);
-                answer.Tick += (s, e) => GearMainWindowTests.AnswerDialog(main);    // Yes saves the measured gear
-                answer.Start();
-                FormOperModeMain oper = main.frmOperMain = new FormOperModeMain(main);    // as the main window's Load does
-                oper.Show();
+                FormOperModeMain oper = Open(main, dir, answer, new GearShortcut("cy", file));    // Yes saves the measured gear
                 try
                 {
                     oper.lstViewGearPanel.Items[0].Selected = true;
-                    typeof(FormOperModeMain).GetMethod("lstViewGearPanel_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(oper, new object[] { oper, EventArgs.Empty });
+                    DoubleClick(oper);
                     oper.tsbMeasure.PerformClick();
                     oper.tsbAnalyze.PerformClick();
                     File.Delete(page);
@@ -53,5 +44,56 @@ namespace Tests.Gear
                 }
             }
         });
+
+        // A shortcut renamed in the operator window's list opens under its new name (the name was not stored, and
+        // the lookup gave the last shortcut instead).
+        [Fact]
+        public void ShortcutRenamedInTheListOpensUnderItsNewName() => GearMainWindowTests.OnDrarenoThread(() =>
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
+            string file = Path.Combine(dir, "cy.pdg");
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            using (var main = new FormMain { isModGearOK = true, OperModeOn = true })
+            {
+                GearMainWindowTests.TwelveTeeth(main, dir);
+                main.SaveFile(file);
+                FormOperModeMain oper = Open(main, dir, null, new GearShortcut("cy", file), new GearShortcut("other", file));
+                try
+                {
+                    ListViewItem item = oper.lstViewGearPanel.Items[0];
+                    typeof(ListView).GetMethod("OnAfterLabelEdit", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(oper.lstViewGearPanel, new object[] { new LabelEditEventArgs(0, "pinion") });
+                    item.Text = "pinion";    // as the list takes the typed name after the event
+                    item.Selected = true;
+                    DoubleClick(oper);
+                    Assert.Equal("pinion", oper.activeShortcut.Name);
+                }
+                finally { oper.Hide(); }
+            }
+        });
+
+        // The operator window on a container file of these shortcuts, as the main window's Load opens it; with a
+        // timer, the report server is started and the timer answers the run's dialogs.
+        static FormOperModeMain Open(FormMain main, string dir, Timer answer, params GearShortcut[] shortcuts)
+        {
+            if (answer != null)
+            {
+                GearMainWindowTests.StartReports(main);
+                answer.Tick += (s, e) => GearMainWindowTests.AnswerDialog(main);
+                answer.Start();
+            }
+            var container = new GearContainer();
+            foreach (GearShortcut shortcut in shortcuts)
+                container.Add(shortcut);
+            main.regKeys["LastContainerFile"] = Path.Combine(dir, "gears.ctn");
+            GearContainer.Serialize(container, Path.Combine(dir, "gears.ctn"));
+            FormOperModeMain oper = main.frmOperMain = new FormOperModeMain(main);
+            oper.Show();
+            return oper;
+        }
+
+        static void DoubleClick(FormOperModeMain oper) =>
+            typeof(FormOperModeMain).GetMethod("lstViewGearPanel_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(oper, new object[] { oper, EventArgs.Empty });
     }
 }

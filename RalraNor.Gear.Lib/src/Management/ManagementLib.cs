@@ -123,8 +123,7 @@ namespace RalraNor.Gear.Management
 		}
 
 		/// <summary>
-		/// Returns the first entry whose Name matches. If none matches it returns the last entry
-		/// scanned, not null, and null only when the list is empty.
+		/// Returns the first entry whose Name matches, or null when none matches.
 		/// </summary>
 		public GearShortcut Item(string name)
 		{
@@ -134,10 +133,10 @@ namespace RalraNor.Gear.Management
                 shortcut = (GearShortcut)_gearCollection[i];
 				if(shortcut.Name==name)
 				{
-					break;
+					return shortcut;
 				}
 			}
-			return shortcut;
+			return null;
 		}
 
 		public void Clear()
@@ -157,10 +156,9 @@ namespace RalraNor.Gear.Management
 
 		public void Remove(string name)
 		{
-			// Item(name) gives the last entry when none matches, so only a matching entry is
-			// removed; with no match or an empty list nothing is removed.
+			// Item(name) gives null when none matches; then nothing is removed.
 			GearShortcut shortcut = Item(name);
-			if(shortcut != null && shortcut.Name==name)
+			if(shortcut != null)
 				_gearCollection.Remove(shortcut);
 		}
 
