@@ -523,6 +523,15 @@ namespace RalraNor.Gear
 			}
 			else {
 				MessageBox.Show(resmanager.GetString( "NoFileOpenedError" ));
+				return;
+			}
+
+			// A bevel gear is evaluated, reported and output by the bevel evaluation window's OK;
+			// what follows is the cylindrical evaluation.
+			if ( main.gearType == GearType.BevelGear )
+			{
+				RunStepForm(main.frmBVGEval);
+				return;
 			}
 
 			if ( ! main.frmCYGEval.ApplyData() )

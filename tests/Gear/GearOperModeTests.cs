@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using RalraNor.Gear;
 using RalraNor.Gear.Management;
+using RalraNor.Gear.SpiralBevelGear.Lib;
 using Xunit;
 
 namespace Tests.Gear
@@ -67,6 +68,36 @@ namespace Tests.Gear
                     item.Selected = true;
                     DoubleClick(oper);
                     Assert.Equal("pinion", oper.activeShortcut.Name);
+                }
+                finally { oper.Hide(); }
+            }
+        });
+
+        // Evaluate on a bevel gear's shortcut runs the bevel evaluation window (it went on into the cylindrical
+        // evaluation, whose window is not there, and threw).
+        [Fact]
+        public void EvaluateOnABevelShortcutRunsTheBevelEvaluation() => GearMainWindowTests.OnDrarenoThread(() =>
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
+            string file = Path.Combine(dir, "bv.pdg");
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            using (var main = new FormMain { isModGearOK = true, isModBevelGearOK = true, OperModeOn = true })
+            using (var answer = new Timer { Interval = 100 })
+            {
+                main.bCreateLogFile = false;
+                var gear = new BevelGear("bv");
+                main.bevelGears.Add(gear);
+                main.mesBevel = new Measure(gear);
+                main.evaBevel = new Analysis(main.mesBevel);
+                main.gearType = GearType.BevelGear;
+                main.SaveFile(file);
+                FormOperModeMain oper = Open(main, dir, answer, new GearShortcut("bv", file));
+                try
+                {
+                    oper.lstViewGearPanel.Items[0].Selected = true;
+                    DoubleClick(oper);
+                    oper.tsbAnalyze.PerformClick();
+                    Assert.False(main.isEvalWindowOpened);
                 }
                 finally { oper.Hide(); }
             }
