@@ -113,5 +113,27 @@ namespace Tests.Gear.Bevel
                 File.Delete(export);
             }
         }
+
+        // A grid exported with only its convex flank (Flanks set to one flank) is imported again: the convex grid
+        // comes back and the concave one is empty (the import threw at the end of the file).
+        [Fact]
+        public void GridExportedWithOneFlankImportsBack()
+        {
+            string file = Path.GetTempFileName();
+            var grid = new PointsMatrix(2, 3, 2, 3);
+            for (int line = 0; line < 2; line++)
+                for (int col = 0; col < 3; col++)
+                    grid.ConvexPoints[line, col] = new DrarenoBevelPoint(45 + 5 * col, 2, line, 0, 1, 0);
+            var master = new MasterFlank { Flanks = FlankMode.ConvexFlank, NominalPointsMatrix = grid };
+            try
+            {
+                Assert.True(master.ExportGleasonData(file, new BevelGear("test").BasicParams));
+                master.ImportGleasonData(file);
+                PointsMatrix read = master.NominalPointsMatrix;
+                Assert.Equal(new[] { 2, 3, 0, 0 }, new[] { read.CV_Rows, read.CV_Columns, read.CC_Rows, read.CC_Columns });
+                Assert.Equal(55, read.ConvexPoints[1, 2].X, 6);
+            }
+            finally { File.Delete(file); }
+        }
     }
 }

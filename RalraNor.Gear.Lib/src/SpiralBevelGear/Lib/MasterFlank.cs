@@ -66,8 +66,8 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 		{
 		}
 		/// <summary>
-		/// Type is not used; the grid is taken entirely from the file, which must contain both
-		/// flank blocks.
+		/// Type is not used; the grid is taken entirely from the file (a flank it lacks stays
+		/// empty).
 		/// </summary>
 		public MasterFlank(string FileName, MasterFlankType Type)
 		{
@@ -547,8 +547,8 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 			}
 		}
 		/// <summary>
-		/// Opens the file four times, once per size or grid read. Both a convex and a concave block
-		/// must exist, or the search reads past the end and fails.
+		/// Opens the file four times, once per size or grid read. A flank whose block the file
+		/// lacks gets an empty (0 x 0) grid.
 		/// </summary>
 		private void ReadGleasonFile(string FileName)
 		{
@@ -641,8 +641,10 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 			{
 				str = sr.ReadLine();
 
-				// ReadLine returns null at end of file, so a missing marker ends in
-				// NullReferenceException rather than a clean stop.
+				// ReadLine returns null at end of file: a file without this flank's block (one
+				// exported with a single flank) leaves Row and Col at 0.
+				if (str == null)
+					break;
 				if (str.IndexOf(strFind, 0, str.Length) != -1)
 				{
 					while (loop)
@@ -693,6 +695,9 @@ namespace RalraNor.Gear.SpiralBevelGear.Lib
 			while (loop)
 			{
 				str = sr.ReadLine();
+				// A file without this flank's block gives no points.
+				if (str == null)
+					break;
 				if (str.IndexOf(strFind, 0, str.Length) != -1)
 				{
 					while (loop2)
