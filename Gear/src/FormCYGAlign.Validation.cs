@@ -572,9 +572,9 @@ namespace RalraNor.Gear {
             // with module 2 gives 64 and 55.
             double outsideDia = bParam.PitchCircleDiam + 2.0*coutorDisTol*alpha + 2.0*bParam.AddendumModifier*alpha;
             double intedDia = bParam.PitchCircleDiam - 2.0 *(coutorDisTol + insertDisTol)*alpha - 2.0*bParam.AddendumModifier*alpha;
-            if (bParam.Orientation != CYGearOrientation.External) {
-                // On internal gears the tip is the outside value, so the names appear swapped here
-                // compared with the external branch.
+            if (bParam.Orientation == CYGearOrientation.External) {
+                // On external gears the tip is the outside value; internal gears, whose teeth
+                // point inward, take the two the other way round.
                 bParam.TipCircleDiam = outsideDia;
                 bParam.RootCircleDiam = intedDia;
             }

@@ -258,8 +258,8 @@ namespace RalraNor.Gear
 			double Multiply_Tip  = basicParams.PitchCircleDiam + 2*tc*norm_Module_mm + 2*basicParams.AddendumModifier*norm_Module_mm;
 			double Multiply_Root = basicParams.PitchCircleDiam - 2*(tc + tcf)*norm_Module_mm - 2*basicParams.AddendumModifier*norm_Module_mm;
 			
-			// For RH orientation tip and root swap, so the larger value becomes the root.
-			if (basicParams.Orientation != CYGearOrientation.External) {
+			// An internal gear's teeth point inward, so its tip is the smaller value and its root the larger.
+			if (basicParams.Orientation == CYGearOrientation.External) {
 				basicParams.TipCircleDiam=Multiply_Tip;
 				basicParams.RootCircleDiam=Multiply_Root;
 			} else {

@@ -200,6 +200,28 @@ namespace Tests.Gear
             }
         }
 
+        // The align and measure windows put the tip circle of an external gear (12 teeth, module 3) outside, at 42, and
+        // the root at 28.5 (they had the two swapped).
+        [Fact]
+        public void TipOfAnExternalGearIsTheOuterCircle()
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                main.cylinderGear = new CylGear("cy");
+                CYGBasicParam gear = main.cylinderGear.BasicParams;
+                gear.ToothNum = 12; gear.NormModule = 3; gear.PressAngle = 20;
+                main.mesCylGear = new CYGMeasure(main.cylinderGear);
+                Action<Action> circles = calc =>
+                {
+                    gear.TipCircleDiam = gear.RootCircleDiam = 0;
+                    calc();
+                    Assert.Equal(new[] { 42.0, 28.5 }, new[] { gear.TipCircleDiam, gear.RootCircleDiam }.Select(d => Math.Round(d, 6)));
+                };
+                using (var align = new FormCYGAlign(main)) circles(align.CalcValues);
+                using (var measure = new FormCYGMeasure(main)) circles(measure.CalcValues);
+            }
+        }
+
         // The define dialog's tooth lists: n teeth spread from tooth 1, ranges expanded, sorted
         // without repeats, and written back as ranges.
         [Fact]
