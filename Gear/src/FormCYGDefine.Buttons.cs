@@ -57,9 +57,9 @@ namespace RalraNor.Gear
                 MSDECPLS = 10000.0;
             }
             // For example, 20 teeth at module 3 and 15° give 20 * 3 / cos 15° ≈ 62.12. In inch
-            // mode the value in txtCYGNormModule is labelled diametral pitch, but the same formula
-            // is used here and GearTols receives MUNIT = 0.
-            RBD = Z * MN / Math.Cos(MBETA * GearMath.DEG2RAD);
+            // mode the value in txtCYGNormModule is a diametral pitch, so the diameter is teeth
+            // over pitch, given to GearTols in millimetres as the face width is.
+            RBD = (rdoInch.Checked ? Z / MN : Z * MN) * MSRUNITS / Math.Cos(MBETA * GearMath.DEG2RAD);
             // igr is passed by ref, so GearTols may change it. It is a copy so that MGR keeps the
             // grade that was typed in.
             igr = MGR;
@@ -68,6 +68,8 @@ namespace RalraNor.Gear
             else if (rdoDIN.Checked == true) MQAGM = 1;
             else if (rdoISO.Checked == true) MQAGM = 2;
             else if (rdoJIS.Checked == true) MQAGM = 3;
+            // Only AGMA's English branch takes the diametral pitch; DIN, ISO and JIS take a module in mm.
+            if (rdoInch.Checked && MQAGM != 0) MN = 25.4 / MN;
 
             switch (MQAGM)
             {
@@ -154,12 +156,14 @@ namespace RalraNor.Gear
                 MSRUNITS = 25.4;
                 MSDECPLS = 10000.0;
             }
-            RBD = Z * MN / Math.Cos(MBETA * GearMath.DEG2RAD);
+            RBD = (rdoInch.Checked ? Z / MN : Z * MN) * MSRUNITS / Math.Cos(MBETA * GearMath.DEG2RAD);
             igr = MGR;
             if (rdoAGMA.Checked == true) MQAGM = 0;
             else if (rdoDIN.Checked == true) MQAGM = 1;
             else if (rdoISO.Checked == true) MQAGM = 2;
             else if (rdoJIS.Checked == true) MQAGM = 3;
+            // Only AGMA's English branch takes the diametral pitch; DIN, ISO and JIS take a module in mm.
+            if (rdoInch.Checked && MQAGM != 0) MN = 25.4 / MN;
 
             switch (MQAGM)
             {
@@ -238,12 +242,14 @@ namespace RalraNor.Gear
                 MSDECPLS = 10000.0;
             }
             // The helix angle is read as degrees and converted with DEG2RAD.
-            RBD = Z * MN / Math.Cos(MBETA * GearMath.DEG2RAD);
+            RBD = (rdoInch.Checked ? Z / MN : Z * MN) * MSRUNITS / Math.Cos(MBETA * GearMath.DEG2RAD);
             igr = MGR;
             if (rdoAGMA.Checked == true) MQAGM = 0;
             else if (rdoDIN.Checked == true) MQAGM = 1;
             else if (rdoISO.Checked == true) MQAGM = 2;
             else if (rdoJIS.Checked == true) MQAGM = 3;
+            // Only AGMA's English branch takes the diametral pitch; DIN, ISO and JIS take a module in mm.
+            if (rdoInch.Checked && MQAGM != 0) MN = 25.4 / MN;
 
             switch (MQAGM)
             {

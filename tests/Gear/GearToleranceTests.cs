@@ -23,6 +23,26 @@ namespace Tests.Gear
                 new[] { "fp", "Fp", "Fr", "FA", "ffA", "fHA", "FB", "ffB", "fHB" }.Select(tol));
         }
 
+        // The define dialog's pitch tolerance button for the same gear given in inches (diametral pitch 25.4/3, face
+        // width 30 mm): fp 17 µm and Fp 53 µm shown in inches (the pitch diameter was teeth times pitch, and the pitch
+        // was taken as the module).
+        [Fact]
+        public void IsoPitchTolerancesOfAnInchGearInTheDefineDialog()
+        {
+            using (var define = new FormCYGDefine())
+            {
+                define.rdoInch.Checked = define.rdoISO.Checked = true;
+                define.txtCYGTeethNumber.Text = "30";
+                define.txtCYGNormModule.Text = (25.4 / 3).ToString("R");
+                define.txtHelixAngle.Text = "15";
+                define.txtGrade.Text = "8";
+                define.txtCYGFaceWidth.Text = (30 / 25.4).ToString("R");
+                typeof(FormCYGDefine).GetMethod("btnPitchCalcTol_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(define, new object[] { define, System.EventArgs.Empty });
+                Assert.Equal(new[] { "0.00067", "0.00209" }, new[] { define.txtCYGPitchEvalTolIndError.Text, define.txtCYGPitchEvalTolCumError.Text });
+            }
+        }
+
         // The ISO 1328 table for module 10-16 mm and diameter 1600-2500 mm: Fp of grade 9 lies
         // between grade 8 (125 µm) and grade 10 (280 µm).
         [Fact]
