@@ -54,6 +54,20 @@ namespace Tests.Gear
             Assert.Equal(180, value);
         }
 
+        // The evaluation window's DIN grade of a 4.5 µm k-teeth pitch deviation at module 1 and diameter 30 mm is 4
+        // (the table's grade 3 entry lay above grade 4's, so the search stopped at grade 3).
+        [Fact]
+        public void DinGradeOfAKTeethPitchDeviation()
+        {
+            using (var eval = new FormCYGEval(null))
+            {
+                var args = new object[] { 1, "Q", "Fpk", 0, 0.0, 4.5, 1.0, 0.0, 30.0, 10.0, 30.0, 1, 2 };
+                typeof(FormCYGEval).GetMethod("GearQual", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(eval, args);
+                Assert.Equal(4, args[3]);
+            }
+        }
+
         // AGMA tolerance mode gives a value for the grades that grade mode reports: metric fp of
         // grade 7 (z 30, m 3) and English Fr of grade 7 at diametral pitch 24.
         [Fact]
