@@ -1,6 +1,7 @@
 #region
 
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using PCDLRN;
 using RalraNor.Gear.CylinderGear.Lib;
@@ -90,12 +91,12 @@ namespace RalraNor.Gear
 					prtWrapper.InsertVariableCommand("TFR0_V", "ATAN(INITPNT1.Y/INITPNT1.X)");
 					// Helix angle at radius TFR0_U: tan(beta_r) = (2r/PD)*tan(beta). Example: r
 					// equal to PD/2 gives back the nominal helix angle.
-					string s = String.Format("ATAN(2*TFR0_U/{0:F4} * TAN({1:F4}))", PD, b.HelixAngle * DEG2RAD);
+					string s = String.Format(CultureInfo.InvariantCulture, "ATAN(2*TFR0_U/{0:F4} * TAN({1:F4}))", PD, b.HelixAngle * DEG2RAD);
 					prtWrapper.InsertVariableCommand("H1_RAD", s);
 					// Twist back to the pitch feature Z height: axial offset times tan(beta_r)
 					// divided by r gives the rotation in radians. Example: dz 10, tan 0.2, r 50
 					// gives 0.04 rad.
-					s = String.Format("(INITPNT1.Z - {0:F4}) * TAN(H1_RAD)/TFR0_U", m.measFeatures.featPitch.MeasZCoord);
+					s = String.Format(CultureInfo.InvariantCulture, "(INITPNT1.Z - {0:F4}) * TAN(H1_RAD)/TFR0_U", m.measFeatures.featPitch.MeasZCoord);
 					prtWrapper.InsertVariableCommand("ANG_1", s);
 					// NEWV is reused as a scratch variable by every following point, so each
 					// feature must be built right after its own NEWV assignment.
@@ -115,7 +116,7 @@ namespace RalraNor.Gear
 					cmd.SetExpression("TFR0_U*SIN(NEWV)", ENUM_FIELD_TYPES.FieldUCompY, 0);
 					// The constructed points are all put at the pitch feature Z height, so all
 					// four lie in one transverse plane.
-					s = String.Format("{0:F4}", m.measFeatures.featPitch.MeasZCoord);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", m.measFeatures.featPitch.MeasZCoord);
 					cmd.PutText(s, ENUM_FIELD_TYPES.FieldCentZ, 0);
 					cmd.PutText(s, ENUM_FIELD_TYPES.FieldUCompZ, 0);
 					// The vector comes from the measured point, so the constructed point keeps the
@@ -128,13 +129,13 @@ namespace RalraNor.Gear
 					cmd.SetExpression("INITPNT1.TK", ENUM_FIELD_TYPES.FieldCompZ, 0);
 					// Involute of the transverse pressure angle, inv(a) = tan(a) - a, written as a
 					// constant. Example: 20 degrees gives 0.0149.
-					s = String.Format("{0:F4}", Math.Tan(b.TransvPressureAngle * DEG2RAD) - b.TransvPressureAngle * DEG2RAD);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(b.TransvPressureAngle * DEG2RAD) - b.TransvPressureAngle * DEG2RAD);
 					prtWrapper.InsertVariableCommand("INVPHI", s);
 					prtWrapper.InsertVariableCommand("TFR0_CH_U", "SQRT(TFR0_CH.X^2+TFR0_CH.Y^2)");
 					prtWrapper.InsertVariableCommand("TFR0_CH_V", "ATAN(TFR0_CH.Y/TFR0_CH.X)");
 					// Pressure angle at the point's radius; ACOS fails when the point lies inside
 					// the base circle, that is when 2*TFR0_CH_U is smaller than BaseCircleDiam.
-					s = String.Format("ACOS({0:F4}/(2*TFR0_CH_U))", b.BaseCircleDiam);
+					s = String.Format(CultureInfo.InvariantCulture, "ACOS({0:F4}/(2*TFR0_CH_U))", b.BaseCircleDiam);
 					prtWrapper.InsertVariableCommand("PHIR", s);
 					// The involute difference tells how far the flank profile turns between this
 					// radius and the pitch circle.
@@ -148,13 +149,13 @@ namespace RalraNor.Gear
 					cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldConstruct, 0);
 					// Moves the point onto the pitch circle (radius PD/2) at the corrected angle,
 					// so TF_R and TF_L both lie at the pitch diameter.
-					s = String.Format("{0:F4}/2*COS(NEWV)", PD);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}/2*COS(NEWV)", PD);
 					cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldCentX, 0);
 					cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldUCompX, 0);
-					s = String.Format("{0:F4}/2*SIN(NEWV)", PD);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}/2*SIN(NEWV)", PD);
 					cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldCentY, 0);
 					cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldUCompY, 0);
-					s = String.Format("{0:F4}", m.measFeatures.featPitch.MeasZCoord);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", m.measFeatures.featPitch.MeasZCoord);
 					cmd.PutText(s, ENUM_FIELD_TYPES.FieldCentZ, 0);
 					cmd.PutText(s, ENUM_FIELD_TYPES.FieldUCompZ, 0);
 					cmd.SetExpression("INITPNT1.TI", ENUM_FIELD_TYPES.FieldICompX, 0);
@@ -168,9 +169,9 @@ namespace RalraNor.Gear
 					// INITPNT2, overwriting H1_RAD, ANG_1, NEWV and INVPHI.
 					prtWrapper.InsertVariableCommand("TFL0_U", "SQRT(INITPNT2.X^2+INITPNT2.Y^2)");
 					prtWrapper.InsertVariableCommand("TFL0_V", "ATAN(INITPNT2.Y/INITPNT2.X)");
-					s = String.Format("ATAN(2*TFL0_U/{0:F4} * TAN({1:F4}))", PD, b.HelixAngle * DEG2RAD);
+					s = String.Format(CultureInfo.InvariantCulture, "ATAN(2*TFL0_U/{0:F4} * TAN({1:F4}))", PD, b.HelixAngle * DEG2RAD);
 					prtWrapper.InsertVariableCommand("H1_RAD", s);
-					s = String.Format("(INITPNT2.Z - {0:F4}) * TAN(H1_RAD)/TFL0_U", m.measFeatures.featPitch.MeasZCoord);
+					s = String.Format(CultureInfo.InvariantCulture, "(INITPNT2.Z - {0:F4}) * TAN(H1_RAD)/TFL0_U", m.measFeatures.featPitch.MeasZCoord);
 					prtWrapper.InsertVariableCommand("ANG_1", s);
 					prtWrapper.InsertVariableCommand("NEWV", "TFL0_V - ANG_1");
 
@@ -182,7 +183,7 @@ namespace RalraNor.Gear
 					cmd.SetExpression("TFL0_U*COS(NEWV)", ENUM_FIELD_TYPES.FieldUCompX, 0);
 					cmd.SetExpression("TFL0_U*SIN(NEWV)", ENUM_FIELD_TYPES.FieldCentY, 0);
 					cmd.SetExpression("TFL0_U*SIN(NEWV)", ENUM_FIELD_TYPES.FieldUCompY, 0);
-					s = String.Format("{0:F4}", m.measFeatures.featPitch.MeasZCoord);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", m.measFeatures.featPitch.MeasZCoord);
 					cmd.PutText(s, ENUM_FIELD_TYPES.FieldCentZ, 0);
 					cmd.PutText(s, ENUM_FIELD_TYPES.FieldUCompZ, 0);
 					cmd.SetExpression("INITPNT2.TI", ENUM_FIELD_TYPES.FieldICompX, 0);
@@ -191,11 +192,11 @@ namespace RalraNor.Gear
 					cmd.SetExpression("INITPNT2.TJ", ENUM_FIELD_TYPES.FieldCompY, 0);
 					cmd.SetExpression("INITPNT2.TK", ENUM_FIELD_TYPES.FieldICompZ, 0);
 					cmd.SetExpression("INITPNT2.TK", ENUM_FIELD_TYPES.FieldCompZ, 0);
-					s = String.Format("{0:F4}", Math.Tan(b.TransvPressureAngle * DEG2RAD) - b.TransvPressureAngle * DEG2RAD);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(b.TransvPressureAngle * DEG2RAD) - b.TransvPressureAngle * DEG2RAD);
 					prtWrapper.InsertVariableCommand("INVPHI", s);
 					prtWrapper.InsertVariableCommand("TFL0_CH_U", "SQRT(TFL0_CH.X^2+TFL0_CH.Y^2)");
 					prtWrapper.InsertVariableCommand("TFL0_CH_V", "ATAN(TFL0_CH.Y/TFL0_CH.X)");
-					s = String.Format("ACOS({0:F4}/(2*TFL0_CH_U))", b.BaseCircleDiam);
+					s = String.Format(CultureInfo.InvariantCulture, "ACOS({0:F4}/(2*TFL0_CH_U))", b.BaseCircleDiam);
 					prtWrapper.InsertVariableCommand("PHIL", s);
 					prtWrapper.InsertVariableCommand("DANGL", "TAN(PHIL) - PHIL - INVPHI");
 					prtWrapper.InsertVariableCommand("NEWV", "TFL0_CH_V + DANGL");
@@ -203,13 +204,13 @@ namespace RalraNor.Gear
 					cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldUVector, 0);
 					cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldIJKVector, 0);
 					cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldConstruct, 0);
-					s = String.Format("{0:F4}/2*COS(NEWV)", PD);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}/2*COS(NEWV)", PD);
 					cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldCentX, 0);
 					cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldUCompX, 0);
-					s = String.Format("{0:F4}/2*SIN(NEWV)", PD);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}/2*SIN(NEWV)", PD);
 					cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldCentY, 0);
 					cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldUCompY, 0);
-					s = String.Format("{0:F4}", m.measFeatures.featPitch.MeasZCoord);
+					s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", m.measFeatures.featPitch.MeasZCoord);
 					cmd.PutText(s, ENUM_FIELD_TYPES.FieldCentZ, 0);
 					cmd.PutText(s, ENUM_FIELD_TYPES.FieldUCompZ, 0);
 					cmd.SetExpression("INITPNT2.TI", ENUM_FIELD_TYPES.FieldICompX, 0);
@@ -242,7 +243,7 @@ namespace RalraNor.Gear
 					double step = p.AlignClearanceDist;
 					double tipd = b.TipCircleDiam;
 					double pos = (tipd / 2.0) + step;
-					prtWrapper.InsertVariableCommand("SAFEPOSITION_X", String.Format("{0:F4}", pos));
+					prtWrapper.InsertVariableCommand("SAFEPOSITION_X", String.Format(CultureInfo.InvariantCulture, "{0:F4}", pos));
 
 					cmd = prtWrapper.InsertMovePoint(probeVector);
 					cmd.SetExpression("SAFEPOSITION_X", ENUM_FIELD_TYPES.FieldCentX, 0);
@@ -269,9 +270,9 @@ namespace RalraNor.Gear
 						CreateAlignPnts("DCCPNT", false);
 						prtWrapper.InsertVariableCommand("TFR0_U", "SQRT(DCCPNT1.X^2+DCCPNT1.Y^2)");
 						prtWrapper.InsertVariableCommand("TFR0_V", "ATAN(DCCPNT1.Y/DCCPNT1.X)");
-						s = String.Format("ATAN(2*TFR0_U/{0:F4} * TAN({1:F4}))", PD, b.HelixAngle * DEG2RAD);
+						s = String.Format(CultureInfo.InvariantCulture, "ATAN(2*TFR0_U/{0:F4} * TAN({1:F4}))", PD, b.HelixAngle * DEG2RAD);
 						prtWrapper.InsertVariableCommand("H1_RAD", s);
-						s = String.Format("(DCCPNT1.Z - {0:F4}) * TAN(H1_RAD)/TFR0_U", m.measFeatures.featPitch.MeasZCoord);
+						s = String.Format(CultureInfo.InvariantCulture, "(DCCPNT1.Z - {0:F4}) * TAN(H1_RAD)/TFR0_U", m.measFeatures.featPitch.MeasZCoord);
 						prtWrapper.InsertVariableCommand("ANG_1", s);
 						prtWrapper.InsertVariableCommand("NEWV", "TFR0_V - ANG_1");
 
@@ -284,7 +285,7 @@ namespace RalraNor.Gear
 						cmd.SetExpression("TFR0_U*COS(NEWV)", ENUM_FIELD_TYPES.FieldUCompX, 0);
 						cmd.SetExpression("TFR0_U*SIN(NEWV)", ENUM_FIELD_TYPES.FieldCentY, 0);
 						cmd.SetExpression("TFR0_U*SIN(NEWV)", ENUM_FIELD_TYPES.FieldUCompY, 0);
-						s = String.Format("{0:F4}", m.measFeatures.featPitch.MeasZCoord);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", m.measFeatures.featPitch.MeasZCoord);
 						cmd.PutText(s, ENUM_FIELD_TYPES.FieldCentZ, 0);
 						cmd.PutText(s, ENUM_FIELD_TYPES.FieldUCompZ, 0);
 						cmd.SetExpression("DCCPNT1.TI", ENUM_FIELD_TYPES.FieldICompX, 0);
@@ -293,11 +294,11 @@ namespace RalraNor.Gear
 						cmd.SetExpression("DCCPNT1.TJ", ENUM_FIELD_TYPES.FieldCompY, 0);
 						cmd.SetExpression("DCCPNT1.TK", ENUM_FIELD_TYPES.FieldICompZ, 0);
 						cmd.SetExpression("DCCPNT1.TK", ENUM_FIELD_TYPES.FieldCompZ, 0);
-						s = String.Format("{0:F4}", Math.Tan(b.TransvPressureAngle * DEG2RAD) - b.TransvPressureAngle * DEG2RAD);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(b.TransvPressureAngle * DEG2RAD) - b.TransvPressureAngle * DEG2RAD);
 						prtWrapper.InsertVariableCommand("INVPHI", s);
 						prtWrapper.InsertVariableCommand("TFR0_CH_U", "SQRT(TFR0_CH.X^2+TFR0_CH.Y^2)");
 						prtWrapper.InsertVariableCommand("TFR0_CH_V", "ATAN(TFR0_CH.Y/TFR0_CH.X)");
-						s = String.Format("ACOS({0:F4}/(2*TFR0_CH_U))", b.BaseCircleDiam);
+						s = String.Format(CultureInfo.InvariantCulture, "ACOS({0:F4}/(2*TFR0_CH_U))", b.BaseCircleDiam);
 						prtWrapper.InsertVariableCommand("PHIR", s);
 						prtWrapper.InsertVariableCommand("DANGR", "TAN(PHIR) - PHIR - INVPHI");
 						prtWrapper.InsertVariableCommand("NEWV", "TFR0_CH_V - DANGR");
@@ -305,13 +306,13 @@ namespace RalraNor.Gear
 						cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldUVector, 0);
 						cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldIJKVector, 0);
 						cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldConstruct, 0);
-						s = String.Format("{0:F4}/2*COS(NEWV)", PD);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}/2*COS(NEWV)", PD);
 						cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldCentX, 0);
 						cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldUCompX, 0);
-						s = String.Format("{0:F4}/2*SIN(NEWV)", PD);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}/2*SIN(NEWV)", PD);
 						cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldCentY, 0);
 						cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldUCompY, 0);
-						s = String.Format("{0:F4}", m.measFeatures.featPitch.MeasZCoord);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", m.measFeatures.featPitch.MeasZCoord);
 						cmd.PutText(s, ENUM_FIELD_TYPES.FieldCentZ, 0);
 						cmd.PutText(s, ENUM_FIELD_TYPES.FieldUCompZ, 0);
 						cmd.SetExpression("DCCPNT1.TI", ENUM_FIELD_TYPES.FieldICompX, 0);
@@ -323,9 +324,9 @@ namespace RalraNor.Gear
 
 						prtWrapper.InsertVariableCommand("TFL0_U", "SQRT(DCCPNT2.X^2+DCCPNT2.Y^2)");
 						prtWrapper.InsertVariableCommand("TFL0_V", "ATAN(DCCPNT2.Y/DCCPNT2.X)");
-						s = String.Format("ATAN(2*TFL0_U/{0:F4} * TAN({1:F4}))", PD, b.HelixAngle * DEG2RAD);
+						s = String.Format(CultureInfo.InvariantCulture, "ATAN(2*TFL0_U/{0:F4} * TAN({1:F4}))", PD, b.HelixAngle * DEG2RAD);
 						prtWrapper.InsertVariableCommand("H1_RAD", s);
-						s = String.Format("(DCCPNT2.Z - {0:F4}) * TAN(H1_RAD)/TFL0_U", m.measFeatures.featPitch.MeasZCoord);
+						s = String.Format(CultureInfo.InvariantCulture, "(DCCPNT2.Z - {0:F4}) * TAN(H1_RAD)/TFL0_U", m.measFeatures.featPitch.MeasZCoord);
 						prtWrapper.InsertVariableCommand("ANG_1", s);
 						prtWrapper.InsertVariableCommand("NEWV", "TFL0_V - ANG_1");
 
@@ -337,7 +338,7 @@ namespace RalraNor.Gear
 						cmd.SetExpression("TFL0_U*COS(NEWV)", ENUM_FIELD_TYPES.FieldUCompX, 0);
 						cmd.SetExpression("TFL0_U*SIN(NEWV)", ENUM_FIELD_TYPES.FieldCentY, 0);
 						cmd.SetExpression("TFL0_U*SIN(NEWV)", ENUM_FIELD_TYPES.FieldUCompY, 0);
-						s = String.Format("{0:F4}", m.measFeatures.featPitch.MeasZCoord);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", m.measFeatures.featPitch.MeasZCoord);
 						cmd.PutText(s, ENUM_FIELD_TYPES.FieldCentZ, 0);
 						cmd.PutText(s, ENUM_FIELD_TYPES.FieldUCompZ, 0);
 						cmd.SetExpression("DCCPNT2.TI", ENUM_FIELD_TYPES.FieldICompX, 0);
@@ -346,11 +347,11 @@ namespace RalraNor.Gear
 						cmd.SetExpression("DCCPNT2.TJ", ENUM_FIELD_TYPES.FieldCompY, 0);
 						cmd.SetExpression("DCCPNT2.TK", ENUM_FIELD_TYPES.FieldICompZ, 0);
 						cmd.SetExpression("DCCPNT2.TK", ENUM_FIELD_TYPES.FieldCompZ, 0);
-						s = String.Format("{0:F4}", Math.Tan(b.TransvPressureAngle * DEG2RAD) - b.TransvPressureAngle * DEG2RAD);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(b.TransvPressureAngle * DEG2RAD) - b.TransvPressureAngle * DEG2RAD);
 						prtWrapper.InsertVariableCommand("INVPHI", s);
 						prtWrapper.InsertVariableCommand("TFL0_CH_U", "SQRT(TFL0_CH.X^2+TFL0_CH.Y^2)");
 						prtWrapper.InsertVariableCommand("TFL0_CH_V", "ATAN(TFL0_CH.Y/TFL0_CH.X)");
-						s = String.Format("ACOS({0:F4}/(2*TFL0_CH_U))", b.BaseCircleDiam);
+						s = String.Format(CultureInfo.InvariantCulture, "ACOS({0:F4}/(2*TFL0_CH_U))", b.BaseCircleDiam);
 						prtWrapper.InsertVariableCommand("PHIL", s);
 						prtWrapper.InsertVariableCommand("DANGL", "TAN(PHIL) - PHIL - INVPHI");
 						prtWrapper.InsertVariableCommand("NEWV", "TFL0_CH_V + DANGL");
@@ -358,13 +359,13 @@ namespace RalraNor.Gear
 						cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldUVector, 0);
 						cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldIJKVector, 0);
 						cmd.SetToggleString(1, ENUM_FIELD_TYPES.FieldConstruct, 0);
-						s = String.Format("{0:F4}/2*COS(NEWV)", PD);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}/2*COS(NEWV)", PD);
 						cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldCentX, 0);
 						cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldUCompX, 0);
-						s = String.Format("{0:F4}/2*SIN(NEWV)", PD);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}/2*SIN(NEWV)", PD);
 						cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldCentY, 0);
 						cmd.SetExpression(s, ENUM_FIELD_TYPES.FieldUCompY, 0);
-						s = String.Format("{0:F4}", m.measFeatures.featPitch.MeasZCoord);
+						s = String.Format(CultureInfo.InvariantCulture, "{0:F4}", m.measFeatures.featPitch.MeasZCoord);
 						cmd.PutText(s, ENUM_FIELD_TYPES.FieldCentZ, 0);
 						cmd.PutText(s, ENUM_FIELD_TYPES.FieldUCompZ, 0);
 						cmd.SetExpression("DCCPNT2.TI", ENUM_FIELD_TYPES.FieldICompX, 0);

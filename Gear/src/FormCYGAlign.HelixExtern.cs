@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 using RalraNor.Gear.CylinderGear.Lib;
@@ -65,18 +66,18 @@ namespace RalraNor.Gear
 				// Helix angle at the measured radius: tan(beta_r) = (2r/d) * tan(beta), with d the
 				// pitch diameter. Example: r = 25, d = 50, beta = 20 deg gives beta_r = 20 deg; r
 				// = 27.5 gives atan(1.1 * 0.364) = about 21.8 deg.
-				sTmp = string.Format("ATAN(2*TFR0_U/{0:F4} * TAN({1:F4}))", centerDist, HelixAngel * DEG2RAD);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "ATAN(2*TFR0_U/{0:F4} * TAN({1:F4}))", centerDist, HelixAngel * DEG2RAD);
 				prtWrapper.InsertVariableCommand("H1_RAD", sTmp);
 				// Rotation that carries the probed point along the helix back to the pitch-feature
 				// height ZCoord: dz * tan(beta_r) / r. A point 5 above ZCoord at r = 25 with
 				// beta_r = 20 deg turns back by 5 * 0.364 / 25 = 0.073 rad.
-				sTmp = string.Format("(INITPNT1.Z - {0:F4}) * TAN(H1_RAD)/TFR0_U", ZCoord);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "(INITPNT1.Z - {0:F4}) * TAN(H1_RAD)/TFR0_U", ZCoord);
 				prtWrapper.InsertVariableCommand("ANG_1", sTmp);
 				// NEWV, H1_RAD and ANG_1 are reused for every flank, so each generic feature must
 				// be inserted before the variables are reassigned for the next flank.
 				prtWrapper.InsertVariableCommand("NEWV", "TFR0_V - ANG_1");
 
-				sTmp = string.Format("{0:F4}", ZCoord);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", ZCoord);
 				cmd = prtWrapper.InsertGenericFeat("TFR0_CH");
 				cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_MISSING, 0);
 				cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_uVALUE, 0);
@@ -101,14 +102,14 @@ namespace RalraNor.Gear
 				// inv(phi) = tan(phi) - phi of the transverse pressure angle, worked out here and
 				// written into the program as a constant to four decimals. For 20 deg this is
 				// 0.3640 - 0.3491 = 0.0149.
-				sTmp = string.Format("{0:F4}", Math.Tan(cygBasicParams.TransvPressureAngle * DEG2RAD) - (cygBasicParams.TransvPressureAngle * DEG2RAD));
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(cygBasicParams.TransvPressureAngle * DEG2RAD) - (cygBasicParams.TransvPressureAngle * DEG2RAD));
 				prtWrapper.InsertVariableCommand("INVPHI", sTmp);
 				prtWrapper.InsertVariableCommand("TFR0_CH_U", "SQRT(TFR0_CH.X^2+TFR0_CH.Y^2)");
 				prtWrapper.InsertVariableCommand("TFR0_CH_V", "ATAN(TFR0_CH.Y/TFR0_CH.X)");
 				// Pressure angle at the probed radius: cos(phi_r) = db / (2r). ACOS fails when the
 				// point lies inside the base circle (2r < db), so the probed points must be at or
 				// outside the base circle.
-				sTmp = string.Format("ACOS({0:F4}/(2*TFR0_CH_U))", cygBasicParams.BaseCircleDiam);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "ACOS({0:F4}/(2*TFR0_CH_U))", cygBasicParams.BaseCircleDiam);
 				prtWrapper.InsertVariableCommand("PHIR", sTmp);
 				// Involute angle difference between the probed radius and the pitch circle. The
 				// right flank subtracts it and the left flank adds it, so both points land on the
@@ -124,13 +125,13 @@ namespace RalraNor.Gear
 				// The corrected point is placed on the pitch circle (radius centerDist/2) at the
 				// involute-corrected angle, with the same approach vector as the original probe
 				// hit.
-				sTmp = string.Format("{0:F4}/2*COS(NEWV)", centerDist);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}/2*COS(NEWV)", centerDist);
 				cmd.SetExpression(sTmp, eField1, 0);
 				cmd.SetExpression(sTmp, eField5, 0);
-				sTmp = string.Format("{0:F4}/2*SIN(NEWV)", centerDist);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}/2*SIN(NEWV)", centerDist);
 				cmd.SetExpression(sTmp, eField2, 0);
 				cmd.SetExpression(sTmp, eField6, 0);
-				sTmp = string.Format("{0:F4}", ZCoord);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", ZCoord);
 				cmd.PutText(sTmp, PCDLRN.ENUM_FIELD_TYPES.E1A_MV_COMP3, 0);
 				cmd.PutText(sTmp, PCDLRN.ENUM_FIELD_TYPES.E1A_MV_AIM3, 0);
 				cmd.SetExpression("INITPNT1.TI", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UV1, 0);
@@ -144,13 +145,13 @@ namespace RalraNor.Gear
 				prtWrapper.InsertVariableCommand("TFL0_U", "SQRT(INITPNT2.X^2+INITPNT2.Y^2)");
 				prtWrapper.InsertVariableCommand("TFL0_V", "ATAN(INITPNT2.Y/INITPNT2.X)");
 
-				sTmp = string.Format("ATAN(2*TFL0_U/{0:F4} * TAN({1:F4}))", centerDist, HelixAngel * DEG2RAD);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "ATAN(2*TFL0_U/{0:F4} * TAN({1:F4}))", centerDist, HelixAngel * DEG2RAD);
 				prtWrapper.InsertVariableCommand("H1_RAD", sTmp);
-				sTmp = string.Format("(INITPNT2.Z - {0:F4}) * TAN(H1_RAD)/TFL0_U", ZCoord);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "(INITPNT2.Z - {0:F4}) * TAN(H1_RAD)/TFL0_U", ZCoord);
 				prtWrapper.InsertVariableCommand("ANG_1", sTmp);
 				prtWrapper.InsertVariableCommand("NEWV", "TFL0_V - ANG_1");
 
-				sTmp = string.Format("{0:F4}", ZCoord);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", ZCoord);
 				cmd = prtWrapper.InsertGenericFeat("TFL0_CH");
 				cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_MISSING, 0);
 				cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_uVALUE, 0);
@@ -168,11 +169,11 @@ namespace RalraNor.Gear
 				cmd.SetExpression("INITPNT2.TK", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UV3, 0);
 				cmd.SetExpression("INITPNT2.TK", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UA3, 0);
 
-				sTmp = string.Format("{0:F4}", Math.Tan(cygBasicParams.TransvPressureAngle * DEG2RAD) - (cygBasicParams.TransvPressureAngle * DEG2RAD));
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(cygBasicParams.TransvPressureAngle * DEG2RAD) - (cygBasicParams.TransvPressureAngle * DEG2RAD));
 				prtWrapper.InsertVariableCommand("INVPHI", sTmp);
 				prtWrapper.InsertVariableCommand("TFL0_CH_U", "SQRT(TFL0_CH.X^2+TFL0_CH.Y^2)");
 				prtWrapper.InsertVariableCommand("TFL0_CH_V", "ATAN(TFL0_CH.Y/TFL0_CH.X)");
-				sTmp = string.Format("ACOS({0:F4}/(2*TFL0_CH_U))", cygBasicParams.BaseCircleDiam);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "ACOS({0:F4}/(2*TFL0_CH_U))", cygBasicParams.BaseCircleDiam);
 				prtWrapper.InsertVariableCommand("PHIL", sTmp);
 				prtWrapper.InsertVariableCommand("DANGL", "TAN(PHIL) - PHIL - INVPHI");
 				prtWrapper.InsertVariableCommand("NEWV", "TFL0_CH_V + DANGL");
@@ -182,13 +183,13 @@ namespace RalraNor.Gear
 				cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_uVALUE, 0);
 				cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.EXTRA_PARM2, 0);
 
-				sTmp = string.Format("{0:F4}/2*COS(NEWV)", centerDist);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}/2*COS(NEWV)", centerDist);
 				cmd.SetExpression(sTmp, eField1, 0);
 				cmd.SetExpression(sTmp, eField5, 0);
-				sTmp = string.Format("{0:F4}/2*SIN(NEWV)", centerDist);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}/2*SIN(NEWV)", centerDist);
 				cmd.SetExpression(sTmp, eField2, 0);
 				cmd.SetExpression(sTmp, eField6, 0);
-				sTmp = string.Format("{0:F4}", ZCoord);
+				sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", ZCoord);
 				cmd.PutText(sTmp, PCDLRN.ENUM_FIELD_TYPES.E1A_MV_COMP3, 0);
 				cmd.PutText(sTmp, PCDLRN.ENUM_FIELD_TYPES.E1A_MV_AIM3, 0);
 				cmd.SetExpression("INITPNT2.TI", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UV1, 0);
@@ -236,13 +237,13 @@ namespace RalraNor.Gear
 					prtWrapper.InsertVariableCommand("TFR0_U", "SQRT(DCCPNT1.X^2+DCCPNT1.Y^2)");
 					prtWrapper.InsertVariableCommand("TFR0_V", "ATAN(DCCPNT1.Y/DCCPNT1.X)");
 
-					sTmp = string.Format("ATAN(2*TFR0_U/{0:F4} * TAN({1:F4}))", centerDist, HelixAngel * DEG2RAD);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "ATAN(2*TFR0_U/{0:F4} * TAN({1:F4}))", centerDist, HelixAngel * DEG2RAD);
 					prtWrapper.InsertVariableCommand("H1_RAD", sTmp);
-					sTmp = string.Format("(DCCPNT1.Z - {0:F4}) * TAN(H1_RAD)/TFR0_U", ZCoord);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "(DCCPNT1.Z - {0:F4}) * TAN(H1_RAD)/TFR0_U", ZCoord);
 					prtWrapper.InsertVariableCommand("ANG_1", sTmp);
 					prtWrapper.InsertVariableCommand("NEWV", "TFR0_V - ANG_1");
 
-					sTmp = string.Format("{0:F4}", ZCoord);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", ZCoord);
 					cmd = prtWrapper.InsertGenericFeat("TFR0_CH");
 					cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_MISSING, 0);
 					cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_uVALUE, 0);
@@ -260,11 +261,11 @@ namespace RalraNor.Gear
 					cmd.SetExpression("DCCPNT1.TK", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UV3, 0);
 					cmd.SetExpression("DCCPNT1.TK", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UA3, 0);
 
-					sTmp = string.Format("{0:F4}", Math.Tan(cygBasicParams.TransvPressureAngle * DEG2RAD) - (cygBasicParams.TransvPressureAngle * DEG2RAD));
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(cygBasicParams.TransvPressureAngle * DEG2RAD) - (cygBasicParams.TransvPressureAngle * DEG2RAD));
 					prtWrapper.InsertVariableCommand("INVPHI", sTmp);
 					prtWrapper.InsertVariableCommand("TFR0_CH_U", "SQRT(TFR0_CH.X^2+TFR0_CH.Y^2)");
 					prtWrapper.InsertVariableCommand("TFR0_CH_V", "ATAN(TFR0_CH.Y/TFR0_CH.X)");
-					sTmp = string.Format("ACOS({0:F4}/(2*TFR0_CH_U))", cygBasicParams.BaseCircleDiam);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "ACOS({0:F4}/(2*TFR0_CH_U))", cygBasicParams.BaseCircleDiam);
 					prtWrapper.InsertVariableCommand("PHIR", sTmp);
 					prtWrapper.InsertVariableCommand("DANGR", "TAN(PHIR) - PHIR - INVPHI");
 					prtWrapper.InsertVariableCommand("NEWV", "TFR0_CH_V - DANGR");
@@ -274,13 +275,13 @@ namespace RalraNor.Gear
 					cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_uVALUE, 0);
 					cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.EXTRA_PARM2, 0);
 
-					sTmp = string.Format("{0:F4}/2*COS(NEWV)", centerDist);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}/2*COS(NEWV)", centerDist);
 					cmd.SetExpression(sTmp, eField1, 0);
 					cmd.SetExpression(sTmp, eField5, 0);
-					sTmp = string.Format("{0:F4}/2*SIN(NEWV)", centerDist);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}/2*SIN(NEWV)", centerDist);
 					cmd.SetExpression(sTmp, eField2, 0);
 					cmd.SetExpression(sTmp, eField6, 0);
-					sTmp = string.Format("{0:F4}", ZCoord);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", ZCoord);
 					cmd.PutText(sTmp, PCDLRN.ENUM_FIELD_TYPES.E1A_MV_COMP3, 0);
 					cmd.PutText(sTmp, PCDLRN.ENUM_FIELD_TYPES.E1A_MV_AIM3, 0);
 					cmd.SetExpression("DCCPNT1.TI", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UV1, 0);
@@ -294,13 +295,13 @@ namespace RalraNor.Gear
 					prtWrapper.InsertVariableCommand("TFL0_U", "SQRT(DCCPNT2.X^2+DCCPNT2.Y^2)");
 					prtWrapper.InsertVariableCommand("TFL0_V", "ATAN(DCCPNT2.Y/DCCPNT2.X)");
 
-					sTmp = string.Format("ATAN(2*TFL0_U/{0:F4} * TAN({1:F4}))", centerDist, HelixAngel * DEG2RAD);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "ATAN(2*TFL0_U/{0:F4} * TAN({1:F4}))", centerDist, HelixAngel * DEG2RAD);
 					prtWrapper.InsertVariableCommand("H1_RAD", sTmp);
-					sTmp = string.Format("(DCCPNT2.Z - {0:F4}) * TAN(H1_RAD)/TFL0_U", ZCoord);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "(DCCPNT2.Z - {0:F4}) * TAN(H1_RAD)/TFL0_U", ZCoord);
 					prtWrapper.InsertVariableCommand("ANG_1", sTmp);
 					prtWrapper.InsertVariableCommand("NEWV", "TFL0_V - ANG_1");
 
-					sTmp = string.Format("{0:F4}", ZCoord);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", ZCoord);
 					cmd = prtWrapper.InsertGenericFeat("TFL0_CH");
 					cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_MISSING, 0);
 					cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_uVALUE, 0);
@@ -318,11 +319,11 @@ namespace RalraNor.Gear
 					cmd.SetExpression("DCCPNT2.TK", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UV3, 0);
 					cmd.SetExpression("DCCPNT2.TK", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UA3, 0);
 
-					sTmp = string.Format("{0:F4}", Math.Tan(cygBasicParams.TransvPressureAngle * DEG2RAD) - (cygBasicParams.TransvPressureAngle * DEG2RAD));
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(cygBasicParams.TransvPressureAngle * DEG2RAD) - (cygBasicParams.TransvPressureAngle * DEG2RAD));
 					prtWrapper.InsertVariableCommand("INVPHI", sTmp);
 					prtWrapper.InsertVariableCommand("TFL0_CH_U", "SQRT(TFL0_CH.X^2+TFL0_CH.Y^2)");
 					prtWrapper.InsertVariableCommand("TFL0_CH_V", "ATAN(TFL0_CH.Y/TFL0_CH.X)");
-					sTmp = string.Format("ACOS({0:F4}/(2*TFL0_CH_U))", cygBasicParams.BaseCircleDiam);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "ACOS({0:F4}/(2*TFL0_CH_U))", cygBasicParams.BaseCircleDiam);
 					prtWrapper.InsertVariableCommand("PHIL", sTmp);
 					prtWrapper.InsertVariableCommand("DANGL", "TAN(PHIL) - PHIL - INVPHI");
 					prtWrapper.InsertVariableCommand("NEWV", "TFL0_CH_V + DANGL");
@@ -332,13 +333,13 @@ namespace RalraNor.Gear
 					cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.E1A_uVALUE, 0);
 					cmd.SetToggleString(1, PCDLRN.ENUM_FIELD_TYPES.EXTRA_PARM2, 0);
 
-					sTmp = string.Format("{0:F4}/2*COS(NEWV)", centerDist);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}/2*COS(NEWV)", centerDist);
 					cmd.SetExpression(sTmp, eField1, 0);
 					cmd.SetExpression(sTmp, eField5, 0);
-					sTmp = string.Format("{0:F4}/2*SIN(NEWV)", centerDist);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}/2*SIN(NEWV)", centerDist);
 					cmd.SetExpression(sTmp, eField2, 0);
 					cmd.SetExpression(sTmp, eField6, 0);
-					sTmp = string.Format("{0:F4}", ZCoord);
+					sTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", ZCoord);
 					cmd.PutText(sTmp, PCDLRN.ENUM_FIELD_TYPES.E1A_MV_COMP3, 0);
 					cmd.PutText(sTmp, PCDLRN.ENUM_FIELD_TYPES.E1A_MV_AIM3, 0);
 					cmd.SetExpression("DCCPNT2.TI", PCDLRN.ENUM_FIELD_TYPES.E1A_MV_UV1, 0);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -329,8 +330,8 @@ namespace RalraNor.Gear
 			// (internal) the manual circle
 			int num = Math.Max(3, mParam.alignPlnPointNum);
 			double step = AngleStep(mParam.alignPlnStartAng, mParam.alignPlnEndAng, num);
-			prtWrapper.InsertVariableCommand("CSANG", string.Format("{0:F4}", mParam.alignPlnStartAng * DEG2RAD));
-			strTmp = string.Format("MANCIR.D/2 {0} {1:F4}", Out ? "-" : "+", mParam.alignPlnDist);
+			prtWrapper.InsertVariableCommand("CSANG", string.Format(CultureInfo.InvariantCulture, "{0:F4}", mParam.alignPlnStartAng * DEG2RAD));
+			strTmp = string.Format(CultureInfo.InvariantCulture, "MANCIR.D/2 {0} {1:F4}", Out ? "-" : "+", mParam.alignPlnDist);
 			prtWrapper.InsertVariableCommand("PRAD", strTmp);
 
 			PCDLRN.Command cmd = prtWrapper.InsertPlaneCommmand(num, "DCCPLN", WShft, true);
@@ -341,20 +342,20 @@ namespace RalraNor.Gear
 			for (int i = 1; i <= num; i++)
 			{
 				MoveToNextHit(cmd);
-				cmd.SetExpression(string.Format("PRAD * COS(CSANG + {0:F4})", (i - 1) * step), FIELD_TYPES.FX, 0);
-				cmd.SetExpression(string.Format("PRAD * SIN(CSANG + {0:F4})", (i - 1) * step), FIELD_TYPES.FY, 0);
+				cmd.SetExpression(string.Format(CultureInfo.InvariantCulture, "PRAD * COS(CSANG + {0:F4})", (i - 1) * step), FIELD_TYPES.FX, 0);
+				cmd.SetExpression(string.Format(CultureInfo.InvariantCulture, "PRAD * SIN(CSANG + {0:F4})", (i - 1) * step), FIELD_TYPES.FY, 0);
 				cmd.SetExpression("MANPLN.Z", FIELD_TYPES.FZ, 0);
 				cmd.SetExpression("0.0", FIELD_TYPES.FVEC1, 0);
 				cmd.SetExpression("0.0", FIELD_TYPES.FVEC2, 0);
-				cmd.SetExpression(string.Format("{0:F4}", dir), FIELD_TYPES.FVEC3, 0);
+				cmd.SetExpression(string.Format(CultureInfo.InvariantCulture, "{0:F4}", dir), FIELD_TYPES.FVEC3, 0);
 			}
 			prtWrapper.SetInsertionAtEnd();
 
 			// circle points: alignCirDist below the face on the diameter of the manual circle
 			num = Math.Max(3, mParam.alignCirPointNum);
 			step = AngleStep(mParam.alignCirStartAng, mParam.alignCirEndAng, num);
-			prtWrapper.InsertVariableCommand("CSANG", string.Format("{0:F4}", mParam.alignCirStartAng * DEG2RAD));
-			string zExpr = string.Format("MANPLN.Z - {0:F4}", mParam.alignCirDist * dir);
+			prtWrapper.InsertVariableCommand("CSANG", string.Format(CultureInfo.InvariantCulture, "{0:F4}", mParam.alignCirStartAng * DEG2RAD));
+			string zExpr = string.Format(CultureInfo.InvariantCulture, "MANPLN.Z - {0:F4}", mParam.alignCirDist * dir);
 			string sign = Out ? string.Empty : "-";
 
 			cmd = prtWrapper.InsertCircleCommmand(num, "DCCCIR", Out, true);
@@ -365,11 +366,11 @@ namespace RalraNor.Gear
 			for (int i = 1; i <= num; i++)
 			{
 				MoveToNextHit(cmd);
-				cmd.SetExpression(string.Format("(MANCIR.D/2) * COS(CSANG + {0:F4})", (i - 1) * step), FIELD_TYPES.FX, 0);
-				cmd.SetExpression(string.Format("(MANCIR.D/2) * SIN(CSANG + {0:F4})", (i - 1) * step), FIELD_TYPES.FY, 0);
+				cmd.SetExpression(string.Format(CultureInfo.InvariantCulture, "(MANCIR.D/2) * COS(CSANG + {0:F4})", (i - 1) * step), FIELD_TYPES.FX, 0);
+				cmd.SetExpression(string.Format(CultureInfo.InvariantCulture, "(MANCIR.D/2) * SIN(CSANG + {0:F4})", (i - 1) * step), FIELD_TYPES.FY, 0);
 				cmd.SetExpression(zExpr, FIELD_TYPES.FZ, 0);
-				cmd.SetExpression(string.Format("{0}COS(CSANG + {1:F4})", sign, (i - 1) * step), FIELD_TYPES.FVEC1, 0);
-				cmd.SetExpression(string.Format("{0}SIN(CSANG + {1:F4})", sign, (i - 1) * step), FIELD_TYPES.FVEC2, 0);
+				cmd.SetExpression(string.Format(CultureInfo.InvariantCulture, "{0}COS(CSANG + {1:F4})", sign, (i - 1) * step), FIELD_TYPES.FVEC1, 0);
+				cmd.SetExpression(string.Format(CultureInfo.InvariantCulture, "{0}SIN(CSANG + {1:F4})", sign, (i - 1) * step), FIELD_TYPES.FVEC2, 0);
 				cmd.SetExpression("0.0", FIELD_TYPES.FVEC3, 0);
 			}
 			prtWrapper.SetInsertionAtEnd();
@@ -517,7 +518,7 @@ namespace RalraNor.Gear
 			for (int n = 1; n <= 2; n++)
 			{
 				double[] points = ClockingPoint(param, pForm.mesCylGear.measFeatures.featPitch, n - 1);
-				string ipnt = string.Format("ARRAY({0:F6},{1:F6},{2:F6},{3:F6},{4:F6},{5:F6})",
+				string ipnt = string.Format(CultureInfo.InvariantCulture, "ARRAY({0:F6},{1:F6},{2:F6},{3:F6},{4:F6},{5:F6})",
 					points[0], points[1], points[2], points[3], points[4], points[5]);
 				prtWrapper.InsertVariableCommand("IPNT", ipnt);
 
@@ -531,7 +532,7 @@ namespace RalraNor.Gear
 					prtWrapper.InsertCommentOperatorCommand(rm.GetString(key));
 				}
 
-				string pointName = string.Format("{0}{1}", PntID, n);
+				string pointName = string.Format(CultureInfo.InvariantCulture, "{0}{1}", PntID, n);
 				prtWrapper.InsertVectorPointArray(points, pointName);
 				if (prtWrapper.InsertVectorPoint(points, pointName) == null)
 				{
@@ -594,13 +595,13 @@ namespace RalraNor.Gear
 			{
 				double side = (n == 1) ? 1.0 : -1.0;
 				double[] points = new double[6] { x, side * keywayWidth / 2.0, hitZ, 0.0, -side, 0.0 };
-				prtWrapper.InsertVariableCommand("IPNT", string.Format("ARRAY({0:F6},{1:F6},{2:F6},{3:F6},{4:F6},{5:F6})",
+				prtWrapper.InsertVariableCommand("IPNT", string.Format(CultureInfo.InvariantCulture, "ARRAY({0:F6},{1:F6},{2:F6},{3:F6},{4:F6},{5:F6})",
 					points[0], points[1], points[2], points[3], points[4], points[5]));
 				if (Man)
 				{
 					prtWrapper.InsertCommentOperatorCommand(rm.GetString(n == 1 ? "MeasureManualLeftPoint" : "MeasureManualRightPoint"));
 				}
-				string pointName = string.Format("{0}{1}", PntID, n);
+				string pointName = string.Format(CultureInfo.InvariantCulture, "{0}{1}", PntID, n);
 				prtWrapper.InsertVectorPointArray(points, pointName);
 				if (prtWrapper.InsertVectorPoint(points, pointName) == null)
 				{

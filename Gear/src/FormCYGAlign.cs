@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 using System.Runtime.InteropServices;   //For the DLLImport
 
 using RalraNor;
@@ -308,7 +309,7 @@ namespace RalraNor.Gear
 				prtWrapper.InsertElseEndCommand();
 
 				// Rotate the alignment to clock it with the Zplus
-				string tempString = string.Format("(MANMID.Z - {0:F4}) * TAN({1:F4})",
+				string tempString = string.Format(CultureInfo.InvariantCulture, "(MANMID.Z - {0:F4}) * TAN({1:F4})",
 					measData.measFeatures.featPitch.MeasZCoord, -tempHelix * DEG2RAD);
 				// OFFSETV is the tangential shift of the helix between the measured midpoint
 				// height and the pitch measurement height: (MANMID.Z - pitch Z) * TAN(-tempHelix *
@@ -316,7 +317,7 @@ namespace RalraNor.Gear
 				// helix (tempHelix = -20) give 5 * TAN(20 degrees), about 1.820.
 				prtWrapper.InsertVariableCommand("OFFSETV", tempString);
  
-				tempString = string.Format("ATAN(OFFSETV/{0:F4}) * 57.29577951",
+				tempString = string.Format(CultureInfo.InvariantCulture, "ATAN(OFFSETV/{0:F4}) * 57.29577951",
 					basicParams.PitchCircleDiam / 2.0);
 				// ROTA turns that shift into an angle about the pitch radius, converted from
 				// radians to degrees by 57.29577951. With OFFSETV = 1.820 and a pitch circle

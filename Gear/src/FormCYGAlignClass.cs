@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Resources;
@@ -75,7 +76,7 @@ namespace RalraNor.Gear
 			// The clearance height goes into a program variable so both clear planes and later
 			// moves reference one value that can be edited in the program.
 			string clearHeightVar = "CLEARHEIGHT";
-			prtWrapper.InsertVariableCommand (clearHeightVar, measParam.AlignClearanceHeight.ToString());	
+			prtWrapper.InsertVariableCommand (clearHeightVar, measParam.AlignClearanceHeight.ToString(CultureInfo.InvariantCulture));	
 			// Create and Insert, "Clear Plane", "PUSH"
 			prtWrapper.InsertClearPlane(0, clearHeightVar, 0, clearHeightVar, true, true);
 			// Progress goes to the message form in normal mode and to both operator bars in
@@ -279,7 +280,7 @@ namespace RalraNor.Gear
 			prtWrapper.InsertCheckDistCommand (txtCheckDist.Text);
 
 			string clearHeightVar = "CLEARHEIGHT";
-			prtWrapper.InsertVariableCommand (clearHeightVar, measParam.AlignClearanceHeight.ToString());	
+			prtWrapper.InsertVariableCommand (clearHeightVar, measParam.AlignClearanceHeight.ToString(CultureInfo.InvariantCulture));	
 			prtWrapper.InsertClearPlane(0, clearHeightVar, 0, clearHeightVar, true, true);
 
 			//Insert Internal Manual Alignment Features 
@@ -387,7 +388,7 @@ namespace RalraNor.Gear
 			}
 			// The start angle is stored in radians because the generated COS/SIN expressions are
 			// evaluated by the program in radians.
-			strTmp = string.Format("{0:F4}", startAng*DEG2RAD);	
+			strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", startAng*DEG2RAD);	
 			prtWrapper.InsertVariableCommand ("CSANG", strTmp);
 
 			//Outer circle of the gear
@@ -396,7 +397,7 @@ namespace RalraNor.Gear
 				// MDIAM is used as a radius for clearance moves: (tip radius + clearance) / cos
 				// 45° / 1.5. Example: tip diameter 100 and clearance 5 give (50 + 5) / 0.7071 /
 				// 1.5 ≈ 51.85.
-				strTmp = string.Format("{0:F4}", ((basicParam.TipCircleDiam/2.0 + System.Convert.ToDouble(txtClearDist.Text)) / Math.Cos(45.0*DEG2RAD)/1.5));
+				strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F4}", ((basicParam.TipCircleDiam/2.0 + System.Convert.ToDouble(txtClearDist.Text)) / Math.Cos(45.0*DEG2RAD)/1.5));
 				prtWrapper.InsertVariableCommand("MDIAM", strTmp);	//set master diameter
 				prtWrapper.InsertVariableCommand("KVEC", "0.0");
 				// Twice num hits: one ring of num at each of two heights, taken from the manual
@@ -417,9 +418,9 @@ namespace RalraNor.Gear
 						// Each hit is a sequence of move out, hit on the cylinder, move out, tip
 						// selection and move out again. Every command.Next() must stay in step
 						// with that layout.
-						strTmp = string.Format("MDIAM * COS(CSANG + {0:F4})", ((i-1) * stepang)); 
+						strTmp = string.Format(CultureInfo.InvariantCulture, "MDIAM * COS(CSANG + {0:F4})", ((i-1) * stepang)); 
 						command.SetExpression(strTmp, FIELD_TYPES.FX, 0);
-						strTmp = string.Format("MDIAM * SIN(CSANG + {0:F4})", ((i-1) * stepang)); 
+						strTmp = string.Format(CultureInfo.InvariantCulture, "MDIAM * SIN(CSANG + {0:F4})", ((i-1) * stepang)); 
 						command.SetExpression(strTmp, FIELD_TYPES.FY, 0);
 						if (k==0)	
 						{
@@ -430,9 +431,9 @@ namespace RalraNor.Gear
 							command.SetExpression("MANCYL.HIT[4].Z", FIELD_TYPES.FZ, 0);
 						}
 						command.Next();
-						strTmp = string.Format("(MANCYL.D/2) * COS(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "(MANCYL.D/2) * COS(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FX, 0);
-						strTmp = string.Format("(MANCYL.D/2) * SIN(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "(MANCYL.D/2) * SIN(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FY, 0);
 						if (k==0)	
 						{
@@ -443,17 +444,17 @@ namespace RalraNor.Gear
 							command.SetExpression("MANCYL.HIT[4].Z", FIELD_TYPES.FZ, 0);
 						}
 						
-						strTmp = string.Format("COS(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "COS(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FVEC1, 0);
-						strTmp = string.Format("SIN(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "SIN(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FVEC2, 0);
 						// KVEC was set to 0.0 above, so the approach vectors are horizontal and
 						// radial.
 						command.SetExpression("KVEC", FIELD_TYPES.FVEC3, 0);
 						command.Next();
-						strTmp = string.Format("MDIAM * COS(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "MDIAM * COS(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FX, 0);
-						strTmp = string.Format("MDIAM * SIN(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "MDIAM * SIN(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FY, 0);
 						if (k==0)	
 						{
@@ -473,18 +474,18 @@ namespace RalraNor.Gear
 								// The tip is tilted by the A angle from vertical. Below 0.01° the
 								// tip is treated as horizontal and radial.
 								tmpa = (90.0 - ag) * DEG2RAD; 
-								strTmp = string.Format("COS(CSANG + {0:F4})*COS({1:F4})",	((i)*stepang), tmpa);
+								strTmp = string.Format(CultureInfo.InvariantCulture, "COS(CSANG + {0:F4})*COS({1:F4})",	((i)*stepang), tmpa);
 								command.SetExpression(strTmp, FIELD_TYPES.FTIPVEC1, 0);	 
-								strTmp = string.Format("SIN(CSANG + {0:F4})*COS({1:F4})",	((i)*stepang), tmpa);
+								strTmp = string.Format(CultureInfo.InvariantCulture, "SIN(CSANG + {0:F4})*COS({1:F4})",	((i)*stepang), tmpa);
 								command.SetExpression(strTmp, FIELD_TYPES.FTIPVEC2, 0);	 
-								strTmp = string.Format("SIN({0:F4})", tmpa);
+								strTmp = string.Format(CultureInfo.InvariantCulture, "SIN({0:F4})", tmpa);
 								command.SetExpression(strTmp, FIELD_TYPES.FTIPVEC3, 0);	 
 							}
 							else 
 							{
-								strTmp = string.Format("COS(CSANG + {0:F4})",	((i)*stepang));
+								strTmp = string.Format(CultureInfo.InvariantCulture, "COS(CSANG + {0:F4})",	((i)*stepang));
 								command.SetExpression(strTmp, FIELD_TYPES.FTIPVEC1, 0);	 
-								strTmp = string.Format("SIN(CSANG + {0:F4})",	((i)*stepang));
+								strTmp = string.Format(CultureInfo.InvariantCulture, "SIN(CSANG + {0:F4})",	((i)*stepang));
 								command.SetExpression(strTmp, FIELD_TYPES.FTIPVEC2, 0);	 
 								command.SetExpression("0.0", FIELD_TYPES.FTIPVEC3, 0);	 
 							}
@@ -496,9 +497,9 @@ namespace RalraNor.Gear
 							command.SetExpression("1.0", FIELD_TYPES.FTIPVEC3, 0);	 
 						}
 						command.Next();
-						strTmp = string.Format("MDIAM * COS(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "MDIAM * COS(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FX, 0);
-						strTmp = string.Format("MDIAM * SIN(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "MDIAM * SIN(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FY, 0);
 						if (k==0)	
 						{
@@ -533,9 +534,9 @@ namespace RalraNor.Gear
 						{
 							command.Next();
 						}
-						strTmp = string.Format("(MANCYL.D/2) * COS(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "(MANCYL.D/2) * COS(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FX, 0);
-						strTmp = string.Format("(MANCYL.D/2) * SIN(CSANG + {0:F4})", ((i-1)*stepang));
+						strTmp = string.Format(CultureInfo.InvariantCulture, "(MANCYL.D/2) * SIN(CSANG + {0:F4})", ((i-1)*stepang));
 						command.SetExpression(strTmp, FIELD_TYPES.FY, 0);
 						if (k==0)	
 						{
@@ -547,9 +548,9 @@ namespace RalraNor.Gear
 						}
 						// The vectors are negated so they point toward the axis, as for an
 						// internal surface.
-						strTmp = string.Format("-COS(CSANG + {0:F4})", ((i-1) * stepang)); 
+						strTmp = string.Format(CultureInfo.InvariantCulture, "-COS(CSANG + {0:F4})", ((i-1) * stepang)); 
 						command.SetExpression(strTmp, FIELD_TYPES.FVEC1, 0);
-						strTmp = string.Format("-SIN(CSANG + {0:F4})", ((i-1) * stepang)); 
+						strTmp = string.Format(CultureInfo.InvariantCulture, "-SIN(CSANG + {0:F4})", ((i-1) * stepang)); 
 						command.SetExpression(strTmp, FIELD_TYPES.FVEC2, 0);
 						command.SetExpression("0.0", FIELD_TYPES.FVEC3, 0);
 					}
@@ -602,7 +603,7 @@ namespace RalraNor.Gear
 			{
 				strTmp = "MDIAM * COS(CSANG)";	
 				prtWrapper.InsertMovePoint (strTmp, "MDIAM * SIN(CSANG)", 
-					measParam.AlignClearanceHeight.ToString());
+					measParam.AlignClearanceHeight.ToString(CultureInfo.InvariantCulture));
 			}
 			// measure zero point
 			command = prtWrapper.InsertVectorPoint(outerVec, "DCCZPNT"); 
@@ -724,7 +725,7 @@ namespace RalraNor.Gear
 			prtWrapper.InsertCheckDistCommand (txtCheckDist.Text);
 
 			string clearHeightVar = "CLEARHEIGHT";
-			prtWrapper.InsertVariableCommand (clearHeightVar, measParam.AlignClearanceHeight.ToString());	
+			prtWrapper.InsertVariableCommand (clearHeightVar, measParam.AlignClearanceHeight.ToString(CultureInfo.InvariantCulture));	
 			prtWrapper.InsertClearPlane(0, clearHeightVar, 0, clearHeightVar, true, true);
 
 			//Insert External Manual Alignment Features 

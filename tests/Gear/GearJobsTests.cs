@@ -222,6 +222,36 @@ namespace Tests.Gear
             }
         }
 
+        // Under a culture with a decimal comma the align window's helix alignment writes its numbers into the part
+        // program with a point (the helix angle expression read "ATAN(2*TFR0_U/36,0000 * TAN(0,2618))").
+        [Fact]
+        public void HelixAlignmentWritesPointNumbersUnderACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            using (FormMain main = NewMainWindow())
+            {
+                main.bCreateLogFile = false;
+                main.cylinderGear = new CylGear("cy");
+                main.cylinderGear.BasicParams.HelixAngle = 15;
+                main.mesCylGear = new CYGMeasure(main.cylinderGear);
+                main.mesCylGear.measFeatures.featPitch.MeasDiameter = 36;
+                Assert.True(main.LoadPcdmis());
+                PCDLRN.PartProgram program = main.pcdApplication.PartPrograms.Add(Path.Combine(Path.GetTempPath(), "cyalign.prg"), PCDLRN.UNITTYPE.MM, "CMM1", "");
+                using (var align = new FormCYGAlign(main))
+                {
+                    typeof(FormCYGAlign).GetField("prtWrapper", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .SetValue(align, new PartProgramWrapper(program, true));
+                    align.txtAAngle.Text = align.txtClearDist.Text = "0";
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    try { align.AddDCCFeaturesAndAlignHelixCylExtern(true, false); }
+                    finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+                }
+                PCDLRN.Command helix = Enumerable.Range(1, program.Commands.Count).Select(i => program.Commands.Item(i))
+                    .First(c => c.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_ID, 1) == "H1_RAD");
+                Assert.Equal("ATAN(2*TFR0_U/36.0000 * TAN(0.2618))", helix.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_DIMENSION_SIZE_1, 1));
+            }
+        }
+
         // The define dialog's tooth lists: n teeth spread from tooth 1, ranges expanded, sorted
         // without repeats, and written back as ranges.
         [Fact]
