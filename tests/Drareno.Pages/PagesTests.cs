@@ -190,6 +190,13 @@ namespace Tests.Drareno.Pages
             Assert.NotNull(((Plot2D)f.Plots[0]).Curves["C"].Legends[0.5f]);
         }
 
+        // A container page's slot that was never filled holds no page.
+        [Fact]
+        public void EmptyContainerSlotHoldsNoPage()
+        {
+            Assert.Null(new ContainerPage(1)[0]);
+        }
+
         // A tick label of a tenth raster, as the axis makes it (value times unit factor), shows
         // one fraction digit.
         [Fact]

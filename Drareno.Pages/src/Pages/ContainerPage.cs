@@ -55,7 +55,7 @@ namespace Drareno.Pages
 
     public IPage this[int index] {
       get {
-        return _pages[NormIndex (index)].Page;
+        return _pages[NormIndex (index)]?.Page;
       }
       set {
         int n = NormIndex (index);
