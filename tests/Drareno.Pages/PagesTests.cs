@@ -51,6 +51,26 @@ namespace Tests.Drareno.Pages
             }
         }
 
+        // Page 1 of the plot service with the linear plot "1/P" holding the curve "C".
+        private static IPlotService PlotWithCurve()
+        {
+            IPlotService plot = PlotService.Instance;
+            plot.DelAllPages();
+            plot.AddPage(1, "A4", "P", 0, 0);
+            plot.DfnLinearPlotFld("1/P");
+            plot.AddLinearPlot("1/P", 0, 0, 100, 50, 0, false, false);
+            plot.AddCurve("1/P", 0, 0, "C", false);
+            return plot;
+        }
+
+        // The curve "C" of page 1, saved to a file and loaded back.
+        private PlotCurve SavedCurve(IPlotService plot, string name)
+        {
+            string file = Path.Combine(_dir, name);
+            plot.SavePage(1, file, "");
+            return ((Plot2D)((IPlotFrame)((IPage)PageUtil.Load(file)).FindFrame("P")).Plots[0]).Curves["C"];
+        }
+
         // An HP-GL/2 file with a page feed gives two pages: the first draws a horizontal line,
         // the second a vertical one (user units are mm on the A4 landscape scale, 2 pixels a mm).
         [Fact]
@@ -176,18 +196,20 @@ namespace Tests.Drareno.Pages
         [Fact]
         public void LegendCommandWithoutPointsAddsTheLegend()
         {
-            IPlotService plot = PlotService.Instance;
-            plot.DelAllPages();
-            plot.AddPage(1, "A4", "P", 0, 0);
-            plot.DfnLinearPlotFld("1/P");
-            plot.AddLinearPlot("1/P", 0, 0, 100, 50, 0, false, false);
-            plot.AddCurve("1/P", 0, 0, "C", false);
+            IPlotService plot = PlotWithCurve();
             plot.AddLegend("1/P", 0, 0, "C", 0.5f, false, 0, "Black", "P", 0, 0, null);
 
-            string file = Path.Combine(_dir, "legend.xml");
-            plot.SavePage(1, file, "");
-            IPlotFrame f = (IPlotFrame)((IPage)PageUtil.Load(file)).FindFrame("P");
-            Assert.NotNull(((Plot2D)f.Plots[0]).Curves["C"].Legends[0.5f]);
+            Assert.NotNull(SavedCurve(plot, "legend.xml").Legends[0.5f]);
+        }
+
+        // A bar chart curve whose attributes ask for filling is saved as a filled chart.
+        [Fact]
+        public void CurveAttributesWithFillFillTheChart()
+        {
+            IPlotService plot = PlotWithCurve();
+            plot.SetCurveAtt("1/P", 0, 0, "C", 1, true, true, false, 1, 1, 0, 0, CurveStyle.BarChart, true);
+
+            Assert.Equal(CurveStyle.BarChart | CurveStyle.FillChart, SavedCurve(plot, "filled.xml").CurveStyle);
         }
 
         // A container page's slot that was never filled holds no page.

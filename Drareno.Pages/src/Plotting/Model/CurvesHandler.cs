@@ -362,8 +362,8 @@ namespace Drareno.Plotting.Model
 				curve.DevAttrib = devAtt;
 				curve.PeakAttrib = peakAtt;
 				curve.PeakLen = peakLen;
-				// The fill argument is logged but is not written to the curve here.
-				curve.CurveStyle = drawFlags;
+				// fill adds FillChart, which fills the bars or steps of a chart curve.
+				curve.CurveStyle = fill ? drawFlags | CurveStyle.FillChart : drawFlags;
         UpdateAlias(path, curve);
 			} else  Logger.LogWarning(this, "SetCurveAtt", 
           "Curve not found: " + FormatCurve(path, x, y, name));
