@@ -212,6 +212,18 @@ namespace Tests.Drareno.Pages
             Assert.Equal(CurveStyle.BarChart | CurveStyle.FillChart, SavedCurve(plot, "filled.xml").CurveStyle);
         }
 
+        // Once the current report is deleted, an empty handle reaches no report: nothing is saved.
+        [Fact]
+        public void DeletedCurrentReportIsNotReachedByAnEmptyHandle()
+        {
+            IPrintService print = PrintService.Instance;
+            print.AddReport("Gone", "Default");
+            print.DeleteReport("Gone");
+            string file = Path.Combine(_dir, "gone.xrp");
+            print.SaveReport("", file, "");
+            Assert.False(File.Exists(file));
+        }
+
         // A container page's slot that was never filled holds no page.
         [Fact]
         public void EmptyContainerSlotHoldsNoPage()

@@ -326,6 +326,7 @@ namespace Drareno.Printing.Model
             // A report not held in the list is ignored, and viewers are not told.
             if (index < 0) return;
             _list.RemoveAt(index);
+            if (_current == report) _current = null;
             _viewerReg.RemoveReport(report);
             ForceGarbageCollection();
         }
