@@ -52,6 +52,31 @@ namespace Tests.Drareno.Pages
             }
         }
 
+        // When the archive can't be moved aside (its backup name is taken by a folder), it is
+        // left as it was instead of being rewritten empty.
+        [Fact]
+        public void ArchiveThatCannotBeMovedAsideKeepsItsPages()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "archive-" + Guid.NewGuid().ToString("N"));
+            string zip = Path.Combine(dir, "pages.zip");
+            Directory.CreateDirectory(dir);
+            try
+            {
+                PageArchive first = new PageArchive(zip);
+                Assert.True(first.Save(new Page(1), "one.xml", XmlFormatOptions.Default));
+                Assert.True(first.Close());
+                Directory.CreateDirectory(Path.Combine(dir, "pages_0.zip"));
+
+                PageArchive second = new PageArchive(zip);
+                second.Close();
+                Assert.True(PageArchive.ContainsEntry(zip, "one.xml"));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         // A page without its own extension in an archive with one keeps its name; only the page
         // extension is added.
         [Fact]

@@ -110,10 +110,12 @@ namespace Drareno.Util {
 			}
             
 			// ctr is 0 when no file existed and SUCCESS after a move. It equals MAX only after
-			// every move attempt failed.
+			// every move attempt failed; the archive is then left as it is (creating would
+			// truncate it), so _stream stays null.
 			if (ctr == MAX) {
 				Logger.LogError(this, "<ctor>", 
 					"Renaming of page archive '" + name + "' failed", null);
+				return;
 			}
 
 			// create a new archive
