@@ -567,6 +567,12 @@ namespace RalraNor.Gear
                     Start = i;
                 }
 
+                // A feature without hit commands ends before any hit: later hits are another feature's.
+                if (DeleteHits && Start == 0 && (int)cmd.Type == EndFeatureCommandType)
+                {
+                    DeleteHits = false;
+                }
+
                 if (Start > 0 && i >= Start&&end == 0 )
                 {
                     if ((int)cmd.Type == EndFeatureCommandType)
