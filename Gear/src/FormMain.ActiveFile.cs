@@ -754,10 +754,10 @@ namespace RalraNor.Gear
 				frmNewFile.cboGearType.Items.Add((gType + (isModPortableGearOK ? "" : rs.GetString("NotAvailable"))));
 			}
 		    
-			// Indices above 3 fall back to 0. Index 3 only exists when the portable entry was
-			// added.
+			// An index the combo does not have falls back to 0. Index 3 only exists when the
+			// portable entry was added.
 			int iLastSelectedType = Convert.ToInt32(regKeys["LastSelectedGearType"].ToString());
-			if (iLastSelectedType > 3) iLastSelectedType = 0;
+			if (iLastSelectedType >= frmNewFile.cboGearType.Items.Count) iLastSelectedType = 0;
 			frmNewFile.cboGearType.SelectedIndex = iLastSelectedType;
 
 			if (isSubWindowMaximized)

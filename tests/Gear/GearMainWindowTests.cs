@@ -149,6 +149,22 @@ namespace Tests.Gear
             }
         });
 
+        // File > New after the portable type was picked last, now without the portable module: its three types
+        // are listed and the first is selected (index 3 was set on them and threw).
+        [Fact]
+        public void NewFileWithoutThePortableModuleOpensOnTheFirstType() => OnDrarenoThread(() =>
+        {
+            Registry.CurrentUser.CreateSubKey(@"Software\SOLLETIX\Gear\Options").SetValue("LastSelectedGearType", "3");
+            using (var main = new FormMain { isModGearOK = true })
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+                typeof(FormMain).GetMethod("newToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                Assert.Equal(3, main.frmNewFile.cboGearType.Items.Count);
+                Assert.Equal(0, main.frmNewFile.cboGearType.SelectedIndex);
+                main.frmNewFile.Close();
+            }
+        });
+
         // Runs act while a timer hands each modal dialog, once, to answer, which runs from the dialog's own
         // message loop (so a message box it opens gets answered too).
         static void Answering(Action<Form> answer, Action act)
