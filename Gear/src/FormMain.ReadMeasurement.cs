@@ -69,8 +69,17 @@ namespace RalraNor.Gear
 				Stream		stream		= new FileStream(openBevelFileDlg.FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 
 				// Get file type, 0-Bevel Gear, 1-Cylinder Gear
-				SchemaNumber			= (int)formatter.Deserialize(stream);
-				gearType				= (GearType)formatter.Deserialize(stream);
+				try
+				{
+					SchemaNumber			= (int)formatter.Deserialize(stream);
+					gearType				= (GearType)formatter.Deserialize(stream);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show("ERROR: " + ex.Message, strManager.GetString("Error"));
+					stream.Close();
+					return;
+				}
 
 				if (gearType == GearType.CylinderGear || gearType == GearType.VisionGear || gearType == GearType.PortableGear)
 				{
@@ -136,7 +145,16 @@ namespace RalraNor.Gear
 						}
 					}
 					// Read data
-					evaBevel	= (Analysis)formatter.Deserialize(stream);
+					try
+					{
+						evaBevel	= (Analysis)formatter.Deserialize(stream);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show("ERROR: " + ex.Message, strManager.GetString("Error"));
+						stream.Close();
+						return;
+					}
 					mesBevel	= evaBevel.bvMeasure;
 					bevelGears	= new ArrayList();
 					bevelGears.Add(mesBevel.bvGear);

@@ -564,8 +564,17 @@ namespace RalraNor.Gear
                     IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     formatter.Binder = new GearFileBinder();
                     Stream stream = new FileStream(ActiveFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    SchemaNumber = (int)formatter.Deserialize(stream);
-                    gearType = (GearType)formatter.Deserialize(stream);
+                    try
+                    {
+                        SchemaNumber = (int)formatter.Deserialize(stream);
+                        gearType = (GearType)formatter.Deserialize(stream);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("ERROR: " + ex.Message, rm.GetString("Error"));
+                        stream.Close();
+                        return;
+                    }
                     if (gearType == GearType.CylinderGear)
                     {
                         /* No mod gear? */
@@ -589,6 +598,7 @@ namespace RalraNor.Gear
                         catch (Exception ex)
                         {
                             MessageBox.Show("ERROR: " + ex.Message, rm.GetString("Error"));
+                            stream.Close();
                             return;
                         }
                         isFileOpened = true;
@@ -621,6 +631,7 @@ namespace RalraNor.Gear
                         catch (Exception ex)
                         {
                             MessageBox.Show("ERROR: " + ex.Message, rm.GetString("Error"));
+                            stream.Close();
                             return;
                         }
                         isFileOpened = true;
@@ -639,7 +650,16 @@ namespace RalraNor.Gear
                             if (MessageBox.Show(rm.GetString("NoModGearBV"), "PC-DMIS Gear") == DialogResult.OK)
                                 return;
                         }
-                        evaBevel = (Analysis)formatter.Deserialize(stream);
+                        try
+                        {
+                            evaBevel = (Analysis)formatter.Deserialize(stream);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("ERROR: " + ex.Message, rm.GetString("Error"));
+                            stream.Close();
+                            return;
+                        }
                         mesBevel = evaBevel.bvMeasure;
                         bevelGears = new ArrayList();
                         bevelGears.Add(mesBevel.bvGear);

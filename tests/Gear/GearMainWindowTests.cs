@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using RalraNor.Gear;
@@ -162,6 +163,28 @@ namespace Tests.Gear
                 Assert.Equal(3, main.frmNewFile.cboGearType.Items.Count);
                 Assert.Equal(0, main.frmNewFile.cboGearType.SelectedIndex);
                 main.frmNewFile.Close();
+            }
+        });
+
+        // File > Open of a bevel gear file cut off after its header shows the read error and lets the file go (the
+        // error left the menu handler with the file still open).
+        [Fact]
+        public void OpeningACutOffGearFileShowsTheErrorAndLetsTheFileGo() => OnDrarenoThread(() =>
+        {
+            string file = Path.Combine(Path.GetTempPath(), "cut.pdg");
+            using (Stream stream = File.Create(file))
+            {
+                new BinaryFormatter().Serialize(stream, 1);
+                new BinaryFormatter().Serialize(stream, GearType.BevelGear);
+            }
+            using (var main = new FormMain { isModGearOK = true, isModBevelGearOK = true })
+            {
+                main.bCreateLogFile = false;
+                WindowAnswers.WithFileDialog(main, file, () => WindowAnswers.Pressing(main, "OK", () => typeof(FormMain)
+                    .GetMethod("openToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty })));
+                Assert.False(main.isFileOpened);
+                new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                File.Delete(file);
             }
         });
 
