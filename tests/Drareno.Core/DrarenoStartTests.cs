@@ -150,6 +150,21 @@ namespace Tests.Drareno.Core
         public void SearchUpFindsTheLastLoggedMessage()
         {
             string text = "search probe " + Guid.NewGuid();
+            Assert.Contains("\"" + text + "\" found", Search(new[] { text }, true, text));
+        }
+
+        // A term searched before and typed again, not picked from the dropdown, is the one searched.
+        [Fact]
+        public void TermTypedAgainFromTheHistoryIsSearched()
+        {
+            string first = "first probe " + Guid.NewGuid(), second = "second probe " + Guid.NewGuid();
+            Assert.Contains("\"" + first + "\" found", Search(new[] { first, second }, false, first, second, first));
+        }
+
+        // Logs the messages, shows the File View and types each term into View > Search... with
+        // Find Next; gives the status bar's texts.
+        string Search(string[] logged, bool up, params string[] terms)
+        {
             ILogService log = (ILogService)_registry.GetService(typeof(ILogService));
             Form view = ((IApplication)log).View;
             view.Invoke(new MethodInvoker(() =>
@@ -158,19 +173,25 @@ namespace Tests.Drareno.Core
                 TabControl tab = Descendants(view).OfType<TabControl>().First();
                 tab.SelectedTab = tab.TabPages.Cast<TabPage>().First(p => p.Text == "File View");
             }));
-            log.LogInfo(this, "Probe", text);
-            string status = (string)view.Invoke(new Func<string>(() =>
+            foreach (string text in logged)
+                log.LogInfo(this, "Probe", text);
+            return (string)view.Invoke(new Func<string>(() =>
             {
                 view.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "View").MenuItems.Cast<MenuItem>().First(m => m.Text == "Search...").PerformClick();
                 Form search = Application.OpenForms.Cast<Form>().First(f => f.Text == "Search...");
-                Descendants(search).OfType<ComboBox>().First().Text = text;
-                Descendants(search).OfType<CheckBox>().First(c => c.Text == "Search Up").Checked = true;
-                Descendants(search).OfType<Button>().First(b => b.Text == "Find Next...").PerformClick();
+                Descendants(search).OfType<CheckBox>().First(c => c.Text == "Search Up").Checked = up;
+                // Terms are typed into the combo's edit box: its own Text setter would pick a matching item.
+                ComboBox combo = Descendants(search).OfType<ComboBox>().First();
+                TextBox box = (TextBox)typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(combo);
+                foreach (string term in terms)
+                {
+                    box.Text = term;
+                    Descendants(search).OfType<Button>().First(b => b.Text == "Find Next...").PerformClick();
+                }
                 search.Hide();
                 ((ServiceView)view).ViewVisible = false;
                 return string.Join("|", Descendants(view).OfType<StatusBar>().SelectMany(b => b.Panels.Cast<StatusBarPanel>()).Select(p => p.Text));
             }));
-            Assert.Contains("\"" + text + "\" found", status);
         }
 
         static object Field(object o, string name) =>

@@ -134,13 +134,13 @@ namespace Drareno.Logging
 			string searchStr = searchCombo.Text;
 			if ( searchStr.Length > 0)
 			{
-				// A new term joins the dropdown history and is selected, so SelectedItem below
-				// holds it.
+				// A new term joins the dropdown history; the term, new or typed again, is selected,
+				// so SelectedItem below holds it.
 				if ( !searchCombo.Items.Contains ( searchStr))
 				{
 					searchCombo.Items.Add ( searchStr);
-					searchCombo.SelectedItem = searchStr;
 				}
+				searchCombo.SelectedItem = searchStr;
 				searchStr = searchCombo.SelectedItem as string;
 				
 				// The last argument means ignore case, hence the negated Match Case box.
