@@ -126,6 +126,16 @@ namespace Tests.Drareno.Xml
             Assert.Equal(2.5m, r.Value);
         }
 
+        // An up-down control's string items and its selection among them come back.
+        [Fact]
+        public void DomainUpDownKeepsItsStringItems()
+        {
+            DomainUpDown r = (DomainUpDown)XmlFacade.Copy(new DomainUpDown { Items = { "Low", "High" }, SelectedIndex = 1 });
+
+            Assert.Equal(new object[] { "Low", "High" }, r.Items.ToArray());
+            Assert.Equal(1, r.SelectedIndex);
+        }
+
         // A stream that cannot be written makes Format fail for its caller.
         [Fact]
         public void FormatToAStreamThatCannotBeWrittenFails()

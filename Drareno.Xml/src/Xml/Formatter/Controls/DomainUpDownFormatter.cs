@@ -36,11 +36,10 @@ namespace Drareno.Xml.Formatter.Controls
                 x.AppendChild(subNode);
                 foreach (object item in elt.Items)
                 {
-                    // Only items whose type has a public parameterless constructor are written.
-                    // The rest are silently dropped, which shifts the positions of later items.
-                    // String has no such constructor, so string items are never written.
+                    // Only strings and items whose type has a public parameterless constructor are
+                    // written. The rest are silently dropped, which shifts the positions of later items.
                     ConstructorInfo ci = item.GetType().GetConstructor(Type.EmptyTypes);
-                    if (ci != null && ci.IsPublic)
+                    if (item is string || ci != null && ci.IsPublic)
                     {
                         XmlFormatter.Format(doc, subNode, item);
                     }
