@@ -153,6 +153,9 @@ namespace RalraNor.Gear
                     // segRange is an N x 2 array of start and end tooth numbers, so Length / 2 is
                     // the segment count.
                     int segCnt = segRange.Length / 2;
+                    // Entries start at the first segment's first tooth; the teeth before it follow
+                    // the last tooth until they are moved to the front below.
+                    int firstTooth = segRange[0, 0];
                     // Hit index counts only measured teeth across all segments, because the
                     // program holds one point per measured tooth, not per gear tooth.
                     int hitIndex = 1;
@@ -203,8 +206,8 @@ namespace RalraNor.Gear
                         //分段以外齿面坐标计算
                         double stepAng = -(360.0 / basicParams.ToothNum) * DEG2RAD;
                         // The rotation base is always the first measured point of the whole list
-                        // (tooth 1), not the first point of the current segment, so every
-                        // unmeasured tooth is tooth 1 turned by (i - 1) pitch steps.
+                        // (firstTooth), not the first point of the current segment, so every
+                        // unmeasured tooth is firstTooth turned by (i - firstTooth) pitch steps.
                         double px1 = ((DrarenoBevelPoint)pitch.RightPoints[0]).X;
                         double py1 = ((DrarenoBevelPoint)pitch.RightPoints[0]).Y;
                         double px2 = ((DrarenoBevelPoint)pitch.LeftPoints[0]).X;
@@ -213,7 +216,7 @@ namespace RalraNor.Gear
 
                         // Unmeasured teeth run from just after this segment's last measured tooth
                         // up to the tooth before the next segment starts; after the last segment
-                        // they run up to ToothNum.
+                        // they run past ToothNum round to the tooth before firstTooth.
                         int segEndIndex;
                         if (k < segCnt - 1)
                         {
@@ -221,37 +224,43 @@ namespace RalraNor.Gear
                         }
                         else
                         {
-                            segEndIndex = basicParams.ToothNum;     //最后一段到齿数结束
+                            segEndIndex = basicParams.ToothNum + firstTooth - 1;     //最后一段到齿数结束
                         }
-                        // Filling by index i - 1 relies on RightPoints and LeftPoints already
-                        // holding exactly i - 1 entries, so segments must come in ascending tooth
-                        // order with no overlap or gap.
+                        // Filling by index i - firstTooth relies on RightPoints and LeftPoints
+                        // already holding exactly i - firstTooth entries, so segments must come in
+                        // ascending tooth order with no overlap or gap.
                         for (int i = segEnd + 1; i <= segEndIndex; i++)
                         {
-                            // Placeholder added first so index i - 1 exists, then overwritten.
+                            // Placeholder added first so index i - firstTooth exists, then overwritten.
                             // Generated points get a zero I, J, K normal, which tells them apart
                             // from probed points, and reuse the last read diameter from pdp.
                             pPoint1 = new DrarenoBevelPoint(0,0,0,0,0,1,1);
                             pitch.RightPoints.Add(pPoint1);
-                            ((DrarenoBevelPoint)pitch.RightPoints[i - 1]).X = px1 * System.Math.Cos(stepAng * (i - 1)) - py1 * System.Math.Sin(stepAng * (i - 1));
-                            ((DrarenoBevelPoint)pitch.RightPoints[i - 1]).Y = px1 * System.Math.Sin(stepAng * (i - 1)) + py1 * System.Math.Cos(stepAng * (i - 1));
-                            ((DrarenoBevelPoint)pitch.RightPoints[i - 1]).Z = z;
-                            ((DrarenoBevelPoint)pitch.RightPoints[i - 1]).I = 0;
-                            ((DrarenoBevelPoint)pitch.RightPoints[i - 1]).J = 0;
-                            ((DrarenoBevelPoint)pitch.RightPoints[i - 1]).K = 0;
-                            ((DrarenoBevelPoint)pitch.RightPoints[i - 1]).TipDiam = pdp.X * 2;
+                            ((DrarenoBevelPoint)pitch.RightPoints[i - firstTooth]).X = px1 * System.Math.Cos(stepAng * (i - firstTooth)) - py1 * System.Math.Sin(stepAng * (i - firstTooth));
+                            ((DrarenoBevelPoint)pitch.RightPoints[i - firstTooth]).Y = px1 * System.Math.Sin(stepAng * (i - firstTooth)) + py1 * System.Math.Cos(stepAng * (i - firstTooth));
+                            ((DrarenoBevelPoint)pitch.RightPoints[i - firstTooth]).Z = z;
+                            ((DrarenoBevelPoint)pitch.RightPoints[i - firstTooth]).I = 0;
+                            ((DrarenoBevelPoint)pitch.RightPoints[i - firstTooth]).J = 0;
+                            ((DrarenoBevelPoint)pitch.RightPoints[i - firstTooth]).K = 0;
+                            ((DrarenoBevelPoint)pitch.RightPoints[i - firstTooth]).TipDiam = pdp.X * 2;
 
                             pPoint1 = new DrarenoBevelPoint(0,0,0,0,0,1,1);
                             pitch.LeftPoints.Add(pPoint1);
-                            ((DrarenoBevelPoint)pitch.LeftPoints[i - 1]).X = px2 * System.Math.Cos(stepAng * (i - 1)) - py2 * System.Math.Sin(stepAng * (i - 1));
-                            ((DrarenoBevelPoint)pitch.LeftPoints[i - 1]).Y = px2 * System.Math.Sin(stepAng * (i - 1)) + py2 * System.Math.Cos(stepAng * (i - 1));
-                            ((DrarenoBevelPoint)pitch.LeftPoints[i - 1]).Z = z;
-                            ((DrarenoBevelPoint)pitch.LeftPoints[i - 1]).I = 0;
-                            ((DrarenoBevelPoint)pitch.LeftPoints[i - 1]).J = 0;
-                            ((DrarenoBevelPoint)pitch.LeftPoints[i - 1]).K = 0;
-                            ((DrarenoBevelPoint)pitch.LeftPoints[i - 1]).TipDiam = pdp.X * 2;
+                            ((DrarenoBevelPoint)pitch.LeftPoints[i - firstTooth]).X = px2 * System.Math.Cos(stepAng * (i - firstTooth)) - py2 * System.Math.Sin(stepAng * (i - firstTooth));
+                            ((DrarenoBevelPoint)pitch.LeftPoints[i - firstTooth]).Y = px2 * System.Math.Sin(stepAng * (i - firstTooth)) + py2 * System.Math.Cos(stepAng * (i - firstTooth));
+                            ((DrarenoBevelPoint)pitch.LeftPoints[i - firstTooth]).Z = z;
+                            ((DrarenoBevelPoint)pitch.LeftPoints[i - firstTooth]).I = 0;
+                            ((DrarenoBevelPoint)pitch.LeftPoints[i - firstTooth]).J = 0;
+                            ((DrarenoBevelPoint)pitch.LeftPoints[i - firstTooth]).K = 0;
+                            ((DrarenoBevelPoint)pitch.LeftPoints[i - firstTooth]).TipDiam = pdp.X * 2;
                         }
                     }
+                    // The teeth before firstTooth, generated after ToothNum, move to the front, so
+                    // that entry i - 1 holds tooth i as on a complete gear.
+                    pitch.RightPoints.InsertRange(0, pitch.RightPoints.GetRange(basicParams.ToothNum - firstTooth + 1, firstTooth - 1).ToArray());
+                    pitch.RightPoints.RemoveRange(basicParams.ToothNum, firstTooth - 1);
+                    pitch.LeftPoints.InsertRange(0, pitch.LeftPoints.GetRange(basicParams.ToothNum - firstTooth + 1, firstTooth - 1).ToArray());
+                    pitch.LeftPoints.RemoveRange(basicParams.ToothNum, firstTooth - 1);
                     mesCylGear.IsPitchMeasured = true;
                 }
                 else

@@ -13,7 +13,9 @@ using Xunit;
 namespace Tests.Gear
 {
     // The main window is created behind the licence check (the test sets the module flags) and is
-    // never shown, so its start-up (Open dialog, plot server) does not run.
+    // never shown, so its start-up (Open dialog, plot server) does not run. The measure runs go on
+    // Drareno's window thread, which the collection's fixture starts.
+    [Collection("Drareno registry")]
     public class GearJobsTests
     {
         // The main window with the options it makes afresh (other tests leave options of their own).
@@ -249,6 +251,49 @@ namespace Tests.Gear
                 PCDLRN.Command helix = Enumerable.Range(1, program.Commands.Count).Select(i => program.Commands.Item(i))
                     .First(c => c.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_ID, 1) == "H1_RAD");
                 Assert.Equal("ATAN(2*TFR0_U/36.0000 * TAN(0.2618))", helix.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_DIMENSION_SIZE_1, 1));
+            }
+        }
+
+        // OK in the measure window of a 12-tooth gear with the segments 3-5 and 8-10 reads the measured teeth and
+        // places every other tooth from them: tooth i is tooth 3 turned by i - 3 pitches (reading ran out of its list
+        // when the first segment did not start at tooth 1).
+        [Fact]
+        public void SegmentGearStartingAfterTooth1IsMeasured() =>
+            GearMainWindowTests.OnDrarenoThread(() => MeasureSegments(GearType.CylinderGear));
+
+        // The 12-tooth gear with the segments 3-5 and 8-10 measured for pitch through the measure window's OK, the
+        // message boxes answered.
+        static void MeasureSegments(GearType type)
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Measured Gear Data")).FullName;
+            using (FormMain main = NewMainWindow())
+            using (var answer = new Timer { Interval = 100 })
+            {
+                main.isModPortableGearOK = true;
+                GearMainWindowTests.TwelveTeeth(main, dir);
+                main.cylinderGear.BasicParams.IsSegmentGear = true;
+                main.cylinderGear.BasicParams.SegmentIntervalsToothNo = "3-5,8-10";
+                main.gearType = type;
+                main.ShowMeasureForm();
+                Form measure = type == GearType.PortableGear ? (Form)main.frmPortableMeasure : main.frmCYGMeasure;
+                (type == GearType.PortableGear ? main.frmPortableMeasure.chkAutoEval : main.frmCYGMeasure.chkAutoEval).Checked = false;
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible)
+                    .SelectMany(f => WindowAnswers.Descendants(f)).OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
+                answer.Start();
+                measure.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(measure, new object[] { measure, EventArgs.Empty });
+                System.Collections.ArrayList right = main.mesCylGear.measFeatures.featPitch.RightPoints;
+                Assert.True(main.mesCylGear.IsPitchMeasured);
+                Assert.Equal(12, right.Count);
+                var first = (DrarenoBevelPoint)right[2];
+                for (int tooth = 1; tooth <= 12; tooth++)
+                {
+                    var hit = (DrarenoBevelPoint)right[tooth - 1];
+                    double turn = -(tooth - 3) * Math.PI / 6;
+                    Assert.Equal(first.X * Math.Cos(turn) - first.Y * Math.Sin(turn), hit.X, 6);
+                    Assert.Equal(first.X * Math.Sin(turn) + first.Y * Math.Cos(turn), hit.Y, 6);
+                }
+                measure.Dispose();
             }
         }
 
