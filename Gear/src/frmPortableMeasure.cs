@@ -2406,6 +2406,10 @@ namespace RalraNor.Gear
 					// segments produce hits in the program.
 					cIndex = 1;
 
+					// Entries start at the first segment's first tooth; the teeth before it follow
+					// the last tooth until they are moved to the front below.
+					int firstTooth = segArray[0, 0];
+
 					for (int k = 0; k < mulData; k++)
 					{
 						nProgValue = (int)((double)k / mulData * 100);
@@ -2472,59 +2476,68 @@ namespace RalraNor.Gear
 
 						int toothMaxIndex;
 
-						// Teeth between this segment's end and the next segment's start, or up to
-						// ToothNum for the last segment, are filled in by rotating the first
-						// measured point of each side; their normals are zeroed.
+						// Teeth between this segment's end and the next segment's start, or past
+						// ToothNum round to the tooth before firstTooth for the last segment, are
+						// filled in by rotating the first measured point of each side; their
+						// normals are zeroed.
 						if (k < (mulData - 1))
 							toothMaxIndex = segArray[k + 1, 0] - 1;
 						else
-							toothMaxIndex = cyBasicParams.ToothNum;
+							toothMaxIndex = cyBasicParams.ToothNum + firstTooth - 1;
 
-							// RightPoints[i − 1] is the point just added only while the list holds
-							// i − 1 entries, which needs ascending segments with the first
-							// starting at tooth 1. Example: 30 teeth and "1-5,11-15": teeth 1–5
-							// are read, 6–10 filled, 11–15 read as cIndex 6–10, 16–30 filled.
+							// RightPoints[i − firstTooth] is the point just added only while the
+							// list holds i − firstTooth entries, which needs ascending segments.
+							// Example: 30 teeth and "1-5,11-15": teeth 1–5 are read, 6–10 filled,
+							// 11–15 read as cIndex 6–10, 16–30 filled.
 							for (int i = endIdx + 1; i <= toothMaxIndex; i++)
 							{
 								prPoint = new DrarenoBevelPoint(0, 0, 0, 0, 0, 1, 1);
 
 								featPitch.RightPoints.Add(prPoint);
 
-								((DrarenoBevelPoint)featPitch.RightPoints[i - 1]).X = iVal * Math.Cos(aRad * (i - 1)) - jVal * Math.Sin(aRad * (i - 1));
+								((DrarenoBevelPoint)featPitch.RightPoints[i - firstTooth]).X = iVal * Math.Cos(aRad * (i - firstTooth)) - jVal * Math.Sin(aRad * (i - firstTooth));
 
-								((DrarenoBevelPoint)featPitch.RightPoints[i - 1]).Y = iVal * Math.Sin(aRad * (i - 1)) + jVal * Math.Cos(aRad * (i - 1));
+								((DrarenoBevelPoint)featPitch.RightPoints[i - firstTooth]).Y = iVal * Math.Sin(aRad * (i - firstTooth)) + jVal * Math.Cos(aRad * (i - firstTooth));
 
-								((DrarenoBevelPoint)featPitch.RightPoints[i - 1]).Z = zCof;
+								((DrarenoBevelPoint)featPitch.RightPoints[i - firstTooth]).Z = zCof;
 
-								((DrarenoBevelPoint)featPitch.RightPoints[i - 1]).I = 0.0;
+								((DrarenoBevelPoint)featPitch.RightPoints[i - firstTooth]).I = 0.0;
 
-								((DrarenoBevelPoint)featPitch.RightPoints[i - 1]).J = 0.0;
+								((DrarenoBevelPoint)featPitch.RightPoints[i - firstTooth]).J = 0.0;
 
-								((DrarenoBevelPoint)featPitch.RightPoints[i - 1]).K = 0.0;
+								((DrarenoBevelPoint)featPitch.RightPoints[i - firstTooth]).K = 0.0;
 
-								((DrarenoBevelPoint)featPitch.RightPoints[i - 1]).TipDiam = (double)(tpData.X * 2);
+								((DrarenoBevelPoint)featPitch.RightPoints[i - firstTooth]).TipDiam = (double)(tpData.X * 2);
 
 								prPoint = new DrarenoBevelPoint(0, 0, 0, 0, 0, 1, 1);
 
 								featPitch.LeftPoints.Add(prPoint);
 
-								((DrarenoBevelPoint)featPitch.LeftPoints[i - 1]).X = i2Val * Math.Cos(aRad * (i - 1)) - j2Val * Math.Sin(aRad * (i - 1));
+								((DrarenoBevelPoint)featPitch.LeftPoints[i - firstTooth]).X = i2Val * Math.Cos(aRad * (i - firstTooth)) - j2Val * Math.Sin(aRad * (i - firstTooth));
 
-								((DrarenoBevelPoint)featPitch.LeftPoints[i - 1]).Y = i2Val * Math.Sin(aRad * (i - 1)) + j2Val * Math.Cos(aRad * (i - 1));
+								((DrarenoBevelPoint)featPitch.LeftPoints[i - firstTooth]).Y = i2Val * Math.Sin(aRad * (i - firstTooth)) + j2Val * Math.Cos(aRad * (i - firstTooth));
 
-								((DrarenoBevelPoint)featPitch.LeftPoints[i - 1]).Z = zCof;
+								((DrarenoBevelPoint)featPitch.LeftPoints[i - firstTooth]).Z = zCof;
 
-								((DrarenoBevelPoint)featPitch.LeftPoints[i - 1]).I = 0.0;
+								((DrarenoBevelPoint)featPitch.LeftPoints[i - firstTooth]).I = 0.0;
 
-								((DrarenoBevelPoint)featPitch.LeftPoints[i - 1]).J = 0.0;
+								((DrarenoBevelPoint)featPitch.LeftPoints[i - firstTooth]).J = 0.0;
 
-								((DrarenoBevelPoint)featPitch.LeftPoints[i - 1]).K = 0.0;
+								((DrarenoBevelPoint)featPitch.LeftPoints[i - firstTooth]).K = 0.0;
 
-								((DrarenoBevelPoint)featPitch.LeftPoints[i - 1]).TipDiam = (double)(tpData.X * 2);
+								((DrarenoBevelPoint)featPitch.LeftPoints[i - firstTooth]).TipDiam = (double)(tpData.X * 2);
 							}
 
 					}
 
+					// The teeth before firstTooth, generated after ToothNum, move to the front, so
+					// that entry i - 1 holds tooth i as on a complete gear.
+					featPitch.RightPoints.InsertRange(0, featPitch.RightPoints.GetRange(cyBasicParams.ToothNum - firstTooth + 1, firstTooth - 1).ToArray());
+					featPitch.RightPoints.RemoveRange(cyBasicParams.ToothNum, firstTooth - 1);
+					featPitch.LeftPoints.InsertRange(0, featPitch.LeftPoints.GetRange(cyBasicParams.ToothNum - firstTooth + 1, firstTooth - 1).ToArray());
+					featPitch.LeftPoints.RemoveRange(cyBasicParams.ToothNum, firstTooth - 1);
+					// Pitch is marked measured on the segmented path too, as on a complete gear.
+					formMain.mesCylGear.IsPitchMeasured = true;
 				}
 				else
 				{
@@ -4027,8 +4040,8 @@ namespace RalraNor.Gear
 				{
 					segArray = GetSegmentRange(cyBasicParams.SegmentIntervalsToothNo);
 
-					// For segmented gears the loop runs to the end of the last segment, and every
-					// tooth up to there is measured.
+					// For segmented gears the loop runs to the end of the last segment; teeth
+					// outside the segments are skipped by the IF below.
 					inIfCommand = string.Format("I<={0}", segArray[(segArray.Length / 2) - 1, 1]);
 
 				}
@@ -4046,6 +4059,13 @@ namespace RalraNor.Gear
 				retName = firstStrs[0];
 
 				prtWrapper.InsertAlignmentRecall(retName, "TEMPALN", false);
+
+				// Only the teeth of the segments are measured, as the reader takes them; the
+				// alignment still turns on every pass.
+				if (cyBasicParams.IsSegmentGear)
+				{
+					prtWrapper.InsertIfCommand(CreateIfStringforSegment(segArray));
+				}
 
 
 				nProgValue = 15;
@@ -4124,6 +4144,12 @@ namespace RalraNor.Gear
 				MeasureTFR0Point(cmdstr, data);
 
 				prtWrapper.InsertCommentDocumentCommand("The end of TFR0PNT");
+
+				// Closes the segment IF opened before the left flank.
+				if (cyBasicParams.IsSegmentGear)
+				{
+					prtWrapper.InsertIfEndCommand();
+				}
 
 				nProgValue = 50;
 

@@ -261,6 +261,12 @@ namespace Tests.Gear
         public void SegmentGearStartingAfterTooth1IsMeasured() =>
             GearMainWindowTests.OnDrarenoThread(() => MeasureSegments(GearType.CylinderGear));
 
+        // The portable window measures only the teeth of the segments, as it reads them, and marks the pitch measured
+        // (it measured every tooth up to 10, so tooth 8 got tooth 4's hit, and the pitch stayed unmeasured).
+        [Fact]
+        public void PortableMeasureOfASegmentGearReadsTheSegmentTeeth() =>
+            GearMainWindowTests.OnDrarenoThread(() => MeasureSegments(GearType.PortableGear));
+
         // The 12-tooth gear with the segments 3-5 and 8-10 measured for pitch through the measure window's OK, the
         // message boxes answered.
         static void MeasureSegments(GearType type)
