@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -137,11 +138,11 @@ namespace RalraNor.Gear
                     // Length / 2 - 1 is the index of the last row of the two-column range array,
                     // so the loop ends at the last tooth of the last segment instead of at
                     // ToothNum.
-                    whilestring = string.Format("I<={0}", segIntvlRangeArray[(segIntvlRangeArray.Length / 2 - 1), 1]);
+                    whilestring = string.Format(CultureInfo.InvariantCulture, "I<={0}", segIntvlRangeArray[(segIntvlRangeArray.Length / 2 - 1), 1]);
                 }
                 else
                 {
-                    whilestring = string.Format("I<={0}", basicParams.ToothNum);
+                    whilestring = string.Format(CultureInfo.InvariantCulture, "I<={0}", basicParams.ToothNum);
                 }
                 prtWrapper.InsertWhileCommand(whilestring, false);
 
@@ -473,11 +474,11 @@ namespace RalraNor.Gear
                 prtWrapper.InsertVariableCommand("TFR0_V", "ATAN(TFR0PNT.Y/TFR0PNT.X)");
                 // Helix angle at the probed radius: tan(beta_r) = 2r / d * tan(beta), scaling the
                 // pitch-circle helix angle to the measured radius.
-                prtWrapper.InsertVariableCommand("H1_RAD", string.Format("ATAN(2*TFR0_U/{0} * TAN({1:F4}))", pitchCircleDiam, alpha));
+                prtWrapper.InsertVariableCommand("H1_RAD", string.Format(CultureInfo.InvariantCulture, "ATAN(2*TFR0_U/{0} * TAN({1:F4}))", pitchCircleDiam, alpha));
                 // Angular shift along the helix from the probed Z back to the pitch measuring Z:
                 // dZ * tan(beta_r) / r. For example, dZ = 5, r = 50 and a 20 degree helix give 5 *
                 // 0.364 / 50, about 0.036 rad.
-                prtWrapper.InsertVariableCommand("ANG_1", "(TFR0PNT.Z - " + featP.MeasZCoord.ToString() + ") * TAN(H1_RAD)/TFR0_U");
+                prtWrapper.InsertVariableCommand("ANG_1", "(TFR0PNT.Z - " + featP.MeasZCoord.ToString(CultureInfo.InvariantCulture) + ") * TAN(H1_RAD)/TFR0_U");
                 prtWrapper.InsertVariableCommand("NEWV", "TFR0_V - ANG_1");
               
                 // TFR0_CH is the measured right point moved along the helix to the pitch Z at the
@@ -491,28 +492,28 @@ namespace RalraNor.Gear
                 g.SetExpression("TFR0_U*COS(NEWV)", ENUM_FIELD_TYPES.ENUM_FT_MEAS_X, 0);
                 g.SetExpression("TFR0_U*SIN(NEWV)", ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Y, 0);
                 g.SetExpression("TFR0_U*SIN(NEWV)", ENUM_FIELD_TYPES.ENUM_FT_MEAS_Y, 0);
-                g.PutText(featP.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Z, 0);
-                g.PutText(featP.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_Z, 0);
-                strTmp = string.Format("{0:F7}", TFR0Pnt[0]);
+                g.PutText(featP.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Z, 0);
+                g.PutText(featP.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_Z, 0);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFR0Pnt[0]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_I, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_I, 0);
-                strTmp = string.Format("{0:F7}", TFR0Pnt[1]);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFR0Pnt[1]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_J, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_J, 0);
-                strTmp = string.Format("{0:F7}", TFR0Pnt[2]);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFR0Pnt[2]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_K, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_K, 0);
 
                 // Involute of the transverse pressure angle, inv(a) = tan(a) - a. For 20 degrees
                 // this is 0.3640 - 0.3491 = 0.0149, written with four decimals.
-                strTmp = (Math.Tan(basicParams.TransvPressureAngle * DEG2RAD) - (basicParams.TransvPressureAngle) * DEG2RAD).ToString("F4");
+                strTmp = (Math.Tan(basicParams.TransvPressureAngle * DEG2RAD) - (basicParams.TransvPressureAngle) * DEG2RAD).ToString("F4", CultureInfo.InvariantCulture);
                 prtWrapper.InsertVariableCommand("INVPHI", strTmp);
 
                 prtWrapper.InsertVariableCommand("TFR0_CH_U", "SQRT(TFR0_CH.X^2+TFR0_CH.Y^2)");
                 prtWrapper.InsertVariableCommand("TFR0_CH_V", "ATAN(TFR0_CH.Y/TFR0_CH.X)");
                 // Pressure angle at the point's radius, acos(db / 2r); the expression fails if
                 // that radius falls below the base radius.
-                strTmp = "ACOS(" + basicParams.BaseCircleDiam + @"/(2*TFR0_CH_U))";
+                strTmp = "ACOS(" + basicParams.BaseCircleDiam.ToString(CultureInfo.InvariantCulture) + @"/(2*TFR0_CH_U))";
                 prtWrapper.InsertVariableCommand("PHIR", strTmp);
                 // The difference between the involute at that radius and at the pitch circle is
                 // the angle the involute flank moves between the two circles.
@@ -528,21 +529,21 @@ namespace RalraNor.Gear
                 g.SetToggleString(1, ENUM_FIELD_TYPES.ENUM_FT_IS_PT_OR_VEC, 0);
                 g.SetToggleString(1, ENUM_FIELD_TYPES.ENUM_FT_IS_CIRCLE, 0);
                 g.SetToggleString(1, ENUM_FIELD_TYPES.ENUM_FT_IS_BOUNDING_PT_VEC, 0);
-                strTmp = pitchCircleDiam.ToString() + "/2*COS(NEWV)";
+                strTmp = pitchCircleDiam.ToString(CultureInfo.InvariantCulture) + "/2*COS(NEWV)";
                 g.SetExpression(strTmp, ENUM_FIELD_TYPES.ENUM_FT_DESIGN_X, 0);
                 g.SetExpression(strTmp, ENUM_FIELD_TYPES.ENUM_FT_MEAS_X, 0);
-                strTmp = pitchCircleDiam.ToString() + "/2*SIN(NEWV)";
+                strTmp = pitchCircleDiam.ToString(CultureInfo.InvariantCulture) + "/2*SIN(NEWV)";
                 g.SetExpression(strTmp, ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Y, 0);
                 g.SetExpression(strTmp, ENUM_FIELD_TYPES.ENUM_FT_MEAS_Y, 0);
-                g.PutText(featP.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Z, 0);
-                g.PutText(featP.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_Z, 0);
-                strTmp = string.Format("{0:F7}", TFR0Pnt[0]);
+                g.PutText(featP.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Z, 0);
+                g.PutText(featP.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_Z, 0);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFR0Pnt[0]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_I, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_I, 0);
-                strTmp = string.Format("{0:F7}", TFR0Pnt[1]);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFR0Pnt[1]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_J, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_J, 0);
-                strTmp = string.Format("{0:F7}", TFR0Pnt[2]);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFR0Pnt[2]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_K, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_K, 0);
 
@@ -553,8 +554,8 @@ namespace RalraNor.Gear
 
                 //here we need to calculate the angle offset.**************We take just the one average point we know
                 //this is all done in the local coordinate system.
-                prtWrapper.InsertVariableCommand("H1_RAD", string.Format("ATAN(2*TFL0_U/{0} * TAN({1:F4}))", pitchCircleDiam.ToString(), alpha));
-                prtWrapper.InsertVariableCommand("ANG_1", "(TFL0PNT.Z - " + featP.MeasZCoord.ToString() + ") * TAN(H1_RAD)/TFL0_U");
+                prtWrapper.InsertVariableCommand("H1_RAD", string.Format(CultureInfo.InvariantCulture, "ATAN(2*TFL0_U/{0} * TAN({1:F4}))", pitchCircleDiam.ToString(CultureInfo.InvariantCulture), alpha));
+                prtWrapper.InsertVariableCommand("ANG_1", "(TFL0PNT.Z - " + featP.MeasZCoord.ToString(CultureInfo.InvariantCulture) + ") * TAN(H1_RAD)/TFL0_U");
                 prtWrapper.InsertVariableCommand("NEWV", "TFL0_V - ANG_1");
 
                 g = prtWrapper.InsertGenericFeat("TFL0_CH");
@@ -566,26 +567,26 @@ namespace RalraNor.Gear
                 g.SetExpression("TFL0_U*COS(NEWV)", ENUM_FIELD_TYPES.ENUM_FT_MEAS_X, 0);
                 g.SetExpression("TFL0_U*SIN(NEWV)", ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Y, 0);
                 g.SetExpression("TFL0_U*SIN(NEWV)", ENUM_FIELD_TYPES.ENUM_FT_MEAS_Y, 0);
-                g.PutText(featP.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Z, 0);
-                g.PutText(featP.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_Z, 0);
-                strTmp = string.Format("{0:F7}", TFL0Pnt[0]);
+                g.PutText(featP.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Z, 0);
+                g.PutText(featP.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_Z, 0);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFL0Pnt[0]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_I, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_I, 0);
-                strTmp = string.Format("{0:F7}", TFL0Pnt[1]);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFL0Pnt[1]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_J, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_J, 0);
-                strTmp = string.Format("{0:F7}", TFL0Pnt[2]);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFL0Pnt[2]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_K, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_K, 0);
 
                 // Same value as INVPHI on the right flank, emitted again so the left-flank block
                 // stands on its own.
-                strTmp = (Math.Tan(basicParams.TransvPressureAngle * DEG2RAD) - (basicParams.TransvPressureAngle) * DEG2RAD).ToString("F4");
+                strTmp = (Math.Tan(basicParams.TransvPressureAngle * DEG2RAD) - (basicParams.TransvPressureAngle) * DEG2RAD).ToString("F4", CultureInfo.InvariantCulture);
                 prtWrapper.InsertVariableCommand("INVPHI", strTmp);
 
                 prtWrapper.InsertVariableCommand("TFL0_CH_U", "SQRT(TFL0_CH.X^2+TFL0_CH.Y^2)");
                 prtWrapper.InsertVariableCommand("TFL0_CH_V", "ATAN(TFL0_CH.Y/TFL0_CH.X)");
-                strTmp = "ACOS(" + (basicParams.BaseCircleDiam).ToString() + @"/(2*TFL0_CH_U))";
+                strTmp = "ACOS(" + (basicParams.BaseCircleDiam).ToString(CultureInfo.InvariantCulture) + @"/(2*TFL0_CH_U))";
                 prtWrapper.InsertVariableCommand("PHIL", strTmp);
                 prtWrapper.InsertVariableCommand("DANGL", "TAN(PHIL) - PHIL - INVPHI");
                 prtWrapper.InsertVariableCommand("NEWV", "TFL0_CH_V + DANGL");
@@ -594,21 +595,21 @@ namespace RalraNor.Gear
                 g.SetToggleString(1, ENUM_FIELD_TYPES.ENUM_FT_IS_PT_OR_VEC, 0);
                 g.SetToggleString(1, ENUM_FIELD_TYPES.ENUM_FT_IS_CIRCLE, 0);
                 g.SetToggleString(1, ENUM_FIELD_TYPES.ENUM_FT_IS_BOUNDING_PT_VEC, 0);
-                strTmp = pitchCircleDiam.ToString() + "/2*COS(NEWV)";
+                strTmp = pitchCircleDiam.ToString(CultureInfo.InvariantCulture) + "/2*COS(NEWV)";
                 g.SetExpression(strTmp, ENUM_FIELD_TYPES.ENUM_FT_DESIGN_X, 0);
                 g.SetExpression(strTmp, ENUM_FIELD_TYPES.ENUM_FT_MEAS_X, 0);
-                strTmp = pitchCircleDiam.ToString() + "/2*SIN(NEWV)";
+                strTmp = pitchCircleDiam.ToString(CultureInfo.InvariantCulture) + "/2*SIN(NEWV)";
                 g.SetExpression(strTmp, ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Y, 0);
                 g.SetExpression(strTmp, ENUM_FIELD_TYPES.ENUM_FT_MEAS_Y, 0);
-                g.PutText(featP.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Z, 0);
-                g.PutText(featP.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_Z, 0);
-                strTmp = string.Format("{0:F7}", TFL0Pnt[0]);
+                g.PutText(featP.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_Z, 0);
+                g.PutText(featP.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_Z, 0);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFL0Pnt[0]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_I, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_I, 0);
-                strTmp = string.Format("{0:F7}", TFL0Pnt[1]);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFL0Pnt[1]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_J, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_J, 0);
-                strTmp = string.Format("{0:F7}", TFL0Pnt[2]);
+                strTmp = string.Format(CultureInfo.InvariantCulture, "{0:F7}", TFL0Pnt[2]);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_DESIGN_K, 0);
                 g.PutText(strTmp, (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_MEAS_K, 0);
 
@@ -656,7 +657,7 @@ namespace RalraNor.Gear
                 {
                     // Only after the last tooth does the probe go to the clearance plane; between
                     // teeth it stays at the move point height.
-                    whilestring = string.Format("I=={0}", cylinderGear.BasicParams.ToothNum);
+                    whilestring = string.Format(CultureInfo.InvariantCulture, "I=={0}", cylinderGear.BasicParams.ToothNum);
                     prtWrapper.InsertIfCommand(whilestring);
                     prtWrapper.InsertMovePoint("PIT_MOVEPOINT_RIGHT[1]", "PIT_MOVEPOINT_RIGHT[2]", "PIT_MOVEPOINT_RIGHT[3]");
                     prtWrapper.InsertClearPlaneMove();
@@ -688,7 +689,7 @@ namespace RalraNor.Gear
                 }
 
 
-                whlendStr = string.Format("{0}:TEMPALN", tmpAlgnName);
+                whlendStr = string.Format(CultureInfo.InvariantCulture, "{0}:TEMPALN", tmpAlgnName);
                 // Each pass builds a new alignment starting from the last saved TEMPALN, so the
                 // rotation adds up tooth after tooth.
                 prtWrapper.InsertStartupAlign(whlendStr, "TEMPALN", true);
@@ -708,13 +709,13 @@ namespace RalraNor.Gear
                 {
                     // Rotates back by one tooth pitch, for example -15 degrees for 24 teeth, so
                     // the next pass finds the next tooth at the same nominal place.
-                    whlendStr = string.Format("-360/{0}", basicParams.ToothNum);
+                    whlendStr = string.Format(CultureInfo.InvariantCulture, "-360/{0}", basicParams.ToothNum);
                 }
                 else
                 {
                     // In a segment the rotation covers every tooth since J, (I-J+1) tooth pitches,
                     // since the rotation is anchored to the gap of the segment's first tooth.
-                    whlendStr = string.Format("(I-J+1)*(-360)/{0}", basicParams.ToothNum);
+                    whlendStr = string.Format(CultureInfo.InvariantCulture, "(I-J+1)*(-360)/{0}", basicParams.ToothNum);
                 }
                 prtWrapper.InsertRotateOffsetAlign("ZPLUS", whlendStr);
                 prtWrapper.InsertEndAlign();
@@ -746,7 +747,7 @@ namespace RalraNor.Gear
 
 
                     prtWrapper.InsertVariableCommand("I", "1");
-                    whilestring = string.Format("I<={0}", cylinderGear.BasicParams.ToothNum);
+                    whilestring = string.Format(CultureInfo.InvariantCulture, "I<={0}", cylinderGear.BasicParams.ToothNum);
                     prtWrapper.InsertWhileCommand(whilestring, false);
 
                     tmpAlgnName = tmpAlgnName.Substring(0, tmpAlgnName.Length - 4);
@@ -760,7 +761,7 @@ namespace RalraNor.Gear
                     g.PutText("TF_R[I]", (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_REF_ID, 2);
 
 
-                    whlendStr = string.Format("{0}:TEMPALN", tmpAlgnName);
+                    whlendStr = string.Format(CultureInfo.InvariantCulture, "{0}:TEMPALN", tmpAlgnName);
                     prtWrapper.InsertStartupAlign(whlendStr, "TEMPALN", true);
 
                     if (featP.MeasureNow == true)
@@ -772,7 +773,7 @@ namespace RalraNor.Gear
                         prtWrapper.InsertRotateCircleAlign("XPLUS", "ORIG", "SYM_T", "ZPLUS");
                     }
 
-                    whlendStr = string.Format("-360/{0}", basicParams.ToothNum);
+                    whlendStr = string.Format(CultureInfo.InvariantCulture, "-360/{0}", basicParams.ToothNum);
                     prtWrapper.InsertRotateOffsetAlign("ZPLUS", whlendStr);
                     prtWrapper.InsertEndAlign();
                     tmpAlgnName = prtWrapper.InsertSaveAlign("TEMPALN");
@@ -794,7 +795,7 @@ namespace RalraNor.Gear
                     // Without pitch, profile and lead run in a loop of their own that advances one
                     // tooth pitch per pass without measuring SYM_T.
                     prtWrapper.InsertVariableCommand("I", "1");
-                    whilestring = string.Format("I<={0}", cylinderGear.BasicParams.ToothNum);
+                    whilestring = string.Format(CultureInfo.InvariantCulture, "I<={0}", cylinderGear.BasicParams.ToothNum);
                     prtWrapper.InsertWhileCommand(whilestring, false);
 
                     tmpAlgnName = tmpAlgnName.Substring(0, tmpAlgnName.Length - 4);
@@ -811,11 +812,11 @@ namespace RalraNor.Gear
                         g.PutText("TF_R[I]", (PCDLRN.ENUM_FIELD_TYPES)ENUM_FIELD_TYPES.ENUM_FT_REF_ID, 2);
                     }
 
-                    whlendStr = string.Format("{0}:TEMPALN", tmpAlgnName);
+                    whlendStr = string.Format(CultureInfo.InvariantCulture, "{0}:TEMPALN", tmpAlgnName);
                     prtWrapper.InsertStartupAlign(whlendStr, "TEMPALN", true);
 
 
-                    whlendStr = string.Format("-360/{0}", basicParams.ToothNum);
+                    whlendStr = string.Format(CultureInfo.InvariantCulture, "-360/{0}", basicParams.ToothNum);
                     prtWrapper.InsertRotateOffsetAlign("ZPLUS", whlendStr);
                     prtWrapper.InsertEndAlign();
                     tmpAlgnName = prtWrapper.InsertSaveAlign("TEMPALN");

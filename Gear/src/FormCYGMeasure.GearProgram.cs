@@ -1,6 +1,7 @@
 using PCDLRN;
 using RalraNor.Gear.CylinderGear.Lib;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Drawing;
 using System.Threading;
@@ -77,7 +78,7 @@ namespace RalraNor.Gear
 
                     // The dimension is inserted right after its circle so it reads the circle just
                     // created.
-                    prtWrapper.InsertLocationDDim(cmdDimMajorDiameterName, cmdMajorDiameterName, unitStr, theMeas.measFeatures.featTipRoot.TipDiamCircle.ToString());
+                    prtWrapper.InsertLocationDDim(cmdDimMajorDiameterName, cmdMajorDiameterName, unitStr, theMeas.measFeatures.featTipRoot.TipDiamCircle.ToString(CultureInfo.InvariantCulture));
 
                 }
                 cmd2000 = prtWrapper.InsertBestFitCircle();
@@ -98,7 +99,7 @@ namespace RalraNor.Gear
                     // Root points use the RRRPNT prefix, e.g. 30 teeth gives "RRRPNT[1..30]".
                     strMember = string.Format("RRRPNT[1.." + theMeas.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
                     cmd2000.PutText(strMember, ENUM_FIELD_TYPES.ENUM_FIELD_TYPE_GEN_MEAS_TXT_TARGET_DIMEN2, 1);
-                    prtWrapper.InsertLocationDDim(cmdDimMinorDiameterName, cmdMinorDiameterName, unitStr, theMeas.measFeatures.featTipRoot.RootDiamCircle.ToString());
+                    prtWrapper.InsertLocationDDim(cmdDimMinorDiameterName, cmdMinorDiameterName, unitStr, theMeas.measFeatures.featTipRoot.RootDiamCircle.ToString(CultureInfo.InvariantCulture));
 
                 }
 
@@ -160,7 +161,7 @@ namespace RalraNor.Gear
                     strMember = string.Format("RODPNT[1.." + theMeas.measFeatures.featTipRoot.TipTeethNumber.ToString() + "]");
                     cmd1000.PutText(strMember, ENUM_FIELD_TYPES.ENUM_FIELD_TYPE_GEN_MEAS_TXT_TARGET_DIMEN2, 1);
 
-                    prtWrapper.InsertLocationDDim(cmdDimMajorDiameterName, cmdMajorDiameterName, unitStr, theMeas.measFeatures.featTipRoot.TipDiamCircle.ToString());
+                    prtWrapper.InsertLocationDDim(cmdDimMajorDiameterName, cmdMajorDiameterName, unitStr, theMeas.measFeatures.featTipRoot.TipDiamCircle.ToString(CultureInfo.InvariantCulture));
 
                 }
                 cmd2000 = prtWrapper.InsertBestFitCircle();
@@ -183,7 +184,7 @@ namespace RalraNor.Gear
                     cmd2000.PutText(strMember, ENUM_FIELD_TYPES.ENUM_FIELD_TYPE_GEN_MEAS_TXT_TARGET_DIMEN2, 1);
 
 
-                    prtWrapper.InsertLocationDDim(cmdDimMinorDiameterName, cmdMinorDiameterName, unitStr, theMeas.measFeatures.featTipRoot.RootDiamCircle.ToString());
+                    prtWrapper.InsertLocationDDim(cmdDimMinorDiameterName, cmdMinorDiameterName, unitStr, theMeas.measFeatures.featTipRoot.RootDiamCircle.ToString(CultureInfo.InvariantCulture));
 
 
 

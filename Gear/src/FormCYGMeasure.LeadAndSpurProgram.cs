@@ -1,5 +1,6 @@
 #region reference
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Resources;
@@ -240,7 +241,7 @@ namespace RalraNor.Gear
             // CLEARHEIGHT is made a program variable so that later clearance moves and the clear
             // plane refer to it by name.
             string clearHeightStr = "CLEARHEIGHT";
-            prtWrapper.InsertVariableCommand(clearHeightStr, measParams.ClearanceHeight.ToString());
+            prtWrapper.InsertVariableCommand(clearHeightStr, measParams.ClearanceHeight.ToString(CultureInfo.InvariantCulture));
             prtWrapper.InsertClearPlane(0, clearHeightStr, 0, clearHeightStr, true, true);
 
             // The probe tip is set before speeds and distances, and data gives the initial tip
@@ -252,15 +253,15 @@ namespace RalraNor.Gear
             Application.DoEvents();
 
             prtWrapper.InsertFlyMode(chkCYGFlyOn.Checked, measParams.FlyRad);
-            prtWrapper.InsertMoveSpeedCommand(measParams.MoveSpeed.ToString());
-            prtWrapper.InsertTouchSpeedCommand(measParams.TouchSpeed.ToString());
+            prtWrapper.InsertMoveSpeedCommand(measParams.MoveSpeed.ToString(CultureInfo.InvariantCulture));
+            prtWrapper.InsertTouchSpeedCommand(measParams.TouchSpeed.ToString(CultureInfo.InvariantCulture));
 
             nProgValue = 8;
             Application.DoEvents();
 
-            prtWrapper.InsertPrehitCommand(measParams.PrehitDist.ToString());
-            prtWrapper.InsertRetractCommand(measParams.RetractDist.ToString());
-            prtWrapper.InsertCheckDistCommand(measParams.CheckDist.ToString());
+            prtWrapper.InsertPrehitCommand(measParams.PrehitDist.ToString(CultureInfo.InvariantCulture));
+            prtWrapper.InsertRetractCommand(measParams.RetractDist.ToString(CultureInfo.InvariantCulture));
+            prtWrapper.InsertCheckDistCommand(measParams.CheckDist.ToString(CultureInfo.InvariantCulture));
 
             // Everything after this call is appended at the end of the part program instead of at
             // the cursor.

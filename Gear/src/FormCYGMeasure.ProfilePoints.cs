@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data;
 using System.Resources;
 using System.Text;
@@ -117,12 +118,12 @@ namespace RalraNor.Gear
             {
                 // These program variables must be defined before the move commands below refer to
                 // them by name.
-                prtWrapper.InsertVariableCommand("PROF_ZDEPTH", profile.ZCoordMeas.ToString());
+                prtWrapper.InsertVariableCommand("PROF_ZDEPTH", profile.ZCoordMeas.ToString(CultureInfo.InvariantCulture));
             }
             if ((helix.MeasureNow) && (helix.TeethNumber != 0))
             {
-                prtWrapper.InsertVariableCommand("HELIX_START_ZDEPTH", helix.StartZCoord.ToString());
-                prtWrapper.InsertVariableCommand("HELIX_END_ZDEPTH", helix.EndZCoord.ToString());
+                prtWrapper.InsertVariableCommand("HELIX_START_ZDEPTH", helix.StartZCoord.ToString(CultureInfo.InvariantCulture));
+                prtWrapper.InsertVariableCommand("HELIX_END_ZDEPTH", helix.EndZCoord.ToString(CultureInfo.InvariantCulture));
                 // vectorL is used here only as scratch space for the four helix move points. It is
                 // overwritten with the left probe vector before the left-flank blocks use it, so
                 // that recomputation has to stay after these inserts.
@@ -173,9 +174,9 @@ namespace RalraNor.Gear
                             pd = Math.Abs(dEnd - dStart) / 2.0f;
                             pointDistance = profile.PointsNumber / pd;
                         }
-                        prtWrapper.InsertPointDensityCommand(pointDistance.ToString());
+                        prtWrapper.InsertPointDensityCommand(pointDistance.ToString(CultureInfo.InvariantCulture));
                         prtWrapper.SetInsertionAtEnd();
-                        prtWrapper.InsertScanSpeedCommand(profile.ScanSpeed.ToString());
+                        prtWrapper.InsertScanSpeedCommand(profile.ScanSpeed.ToString(CultureInfo.InvariantCulture));
                         prtWrapper.SetInsertionAtEnd();
                     }
                     // Builds the runtime condition that restricts the following block to the
@@ -267,9 +268,9 @@ namespace RalraNor.Gear
                             pd = Math.Abs(helix.StartZCoord - helix.EndZCoord);
                             pointDistance = helix.PointsNumber / pd;
                         }
-                        prtWrapper.InsertPointDensityCommand(pointDistance.ToString());
+                        prtWrapper.InsertPointDensityCommand(pointDistance.ToString(CultureInfo.InvariantCulture));
                         prtWrapper.SetInsertionAtEnd();
-                        prtWrapper.InsertScanSpeedCommand(helix.ScanSpeed.ToString());
+                        prtWrapper.InsertScanSpeedCommand(helix.ScanSpeed.ToString(CultureInfo.InvariantCulture));
                         prtWrapper.SetInsertionAtEnd();
                     }
                     strExpression = CreateIfString(true, helix.TeethNumber, helix.TeethList, basicParams.ToothNum);
@@ -367,9 +368,9 @@ namespace RalraNor.Gear
                             pd = Math.Abs(dEnd - dStart) / 2.0f;
                             pointDistance = profile.PointsNumber / pd;
                         }
-                        prtWrapper.InsertPointDensityCommand(pointDistance.ToString());
+                        prtWrapper.InsertPointDensityCommand(pointDistance.ToString(CultureInfo.InvariantCulture));
                         prtWrapper.SetInsertionAtEnd();
-                        prtWrapper.InsertScanSpeedCommand(profile.ScanSpeed.ToString());
+                        prtWrapper.InsertScanSpeedCommand(profile.ScanSpeed.ToString(CultureInfo.InvariantCulture));
                         prtWrapper.SetInsertionAtEnd();
                     }
                     strExpression = CreateIfString(true, profile.TeethNumber, profile.TeethList, basicParams.ToothNum);
@@ -449,9 +450,9 @@ namespace RalraNor.Gear
                             pd = Math.Abs(helix.StartZCoord - helix.EndZCoord);
                             pointDistance = helix.PointsNumber / pd;
                         }
-                        prtWrapper.InsertPointDensityCommand(pointDistance.ToString());
+                        prtWrapper.InsertPointDensityCommand(pointDistance.ToString(CultureInfo.InvariantCulture));
                         prtWrapper.SetInsertionAtEnd();
-                        prtWrapper.InsertScanSpeedCommand(helix.ScanSpeed.ToString());
+                        prtWrapper.InsertScanSpeedCommand(helix.ScanSpeed.ToString(CultureInfo.InvariantCulture));
                         prtWrapper.SetInsertionAtEnd();
                     }
                     strExpression = CreateIfString(true, helix.TeethNumber, helix.TeethList, basicParams.ToothNum);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using RalraNor.Gear.CylinderGear.Lib;
 using PCDLRN;
@@ -155,7 +156,7 @@ namespace RalraNor.Gear
 				unit = 25.4;
 			else
 				unit = 1.0;
-			cmdVal = String.Format("{0}", NumHits);
+			cmdVal = String.Format(CultureInfo.InvariantCulture, "{0}", NumHits);
 			cmd = prtWrapper.InsertBasicScanCommand(ScnID, iScanCommand, iFeatCommand);
 
 			if(cmd != null)
@@ -171,12 +172,12 @@ namespace RalraNor.Gear
 					cmd.PutText("0.0",ENUM_FIELD_TYPES.FIELD_SCAN_START_TRAVEL_J,1000001);
 					cmd.PutText("1.0",ENUM_FIELD_TYPES.FIELD_SCAN_START_TRAVEL_K,1000001);
 
-					tmpStr = String.Format("{0:F4}", diameter / 2);
+					tmpStr = String.Format(CultureInfo.InvariantCulture, "{0:F4}", diameter / 2);
 					cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_MEASURED_FEATURE_RADIUS,1000001);
 				}
 				if(measParams.UseAnalogProbe)
 				{
-					tmpStr = String.Format("{0}", 0.1 * unit);
+					tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", 0.1 * unit);
 					cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_MAX_SCAN_DISTANCE,1000006);
 				}
 				cmd.SetToggleString(velocity,ENUM_FIELD_TYPES.FIELD_SCAN_TYPE,1000005);
@@ -196,18 +197,18 @@ namespace RalraNor.Gear
 				// divides by zero and yields infinity in the text.
 				double lng = GearMath.Distance2Pts(pData[0], pData[NumHits - 1]);
 				if(!isGear)
-					tmpStr = String.Format("{0}", lng / (measProfile.PointsNumber - 1));
+					tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", lng / (measProfile.PointsNumber - 1));
 				else
-					tmpStr = String.Format("{0}", lng / (measHelix.PointsNumber - 1));
+					tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", lng / (measHelix.PointsNumber - 1));
 
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_POINT_SPACING_FEATURE_MULT_FACT,1000002);
 				
 
-				tmpStr = String.Format("{0}", pData[0].xyzijk[0]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", pData[0].xyzijk[0]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_ORIGIN_X,1000001);
-				tmpStr = String.Format("{0}", pData[0].xyzijk[1]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", pData[0].xyzijk[1]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_ORIGIN_Y,1000001);
-				tmpStr = String.Format("{0}", pData[0].xyzijk[2]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", pData[0].xyzijk[2]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_ORIGIN_Z,1000001);
 
 				double[] data1 = new double[3];
@@ -215,11 +216,11 @@ namespace RalraNor.Gear
 				data1[1] = pData[0].xyzijk[4];
 				data1[2] = pData[0].xyzijk[5];
 
-				tmpStr = String.Format("{0}", data1[0]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data1[0]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_ORIGIN_TRAV_DIR_I,1000001);
-				tmpStr = String.Format("{0}", data1[1]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data1[1]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_ORIGIN_TRAV_DIR_J,1000001);
-				tmpStr = String.Format("{0}", data1[2]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data1[2]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_ORIGIN_TRAV_DIR_K,1000001);
 
 
@@ -230,11 +231,11 @@ namespace RalraNor.Gear
 				data2[1] = pData[n].xyzijk[1];
 				data2[2] = pData[n].xyzijk[2];
 
-				tmpStr = String.Format("{0}", data2[0]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data2[0]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_END_X,1000001);
-				tmpStr = String.Format("{0}", data2[1]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data2[1]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_END_Y,1000001);
-				tmpStr = String.Format("{0}", data2[2]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data2[2]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_END_Z_PT_NO_APPR,1000001);
 
 				double[] data22 = new double[3];
@@ -242,11 +243,11 @@ namespace RalraNor.Gear
 				data22[1] = pData[n].xyzijk[4];
 				data22[2] = pData[n].xyzijk[5];
 
-				tmpStr = String.Format("{0}", data22[0]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data22[0]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_END_TRAV_DIR_I,1000001);
-				tmpStr = String.Format("{0}", data22[1]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data22[1]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_END_TRAV_DIR_J,1000001);
-				tmpStr = String.Format("{0}", data22[2]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data22[2]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_END_TRAV_DIR_K,1000001);
 
 				//calculate the a-c-a-c vectors
@@ -257,22 +258,22 @@ namespace RalraNor.Gear
 
 				GearMath.Normalize(ref dataRES);
 				
-				tmpStr = String.Format("{0}", dataRES[0]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", dataRES[0]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_SCAN_X_AXIS_I,1000001);
-				tmpStr = String.Format("{0}", dataRES[1]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", dataRES[1]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_SCAN_X_AXIS_J,1000001);
-				tmpStr = String.Format("{0}", dataRES[2]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", dataRES[2]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_SCAN_X_AXIS_K,1000001);
 
 				// Scan Y axis is the chord crossed with the first point's vector, so it depends on
 				// the X axis having been written first.
 				GearMath.Cross(ref dataRES, data1);
 
-				tmpStr = String.Format("{0}", dataRES[0]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", dataRES[0]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_SCAN_Y_AXIS_I,1000001);
-				tmpStr = String.Format("{0}", dataRES[1]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", dataRES[1]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_SCAN_Y_AXIS_J,1000001);
-				tmpStr = String.Format("{0}", dataRES[2]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", dataRES[2]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_SCAN_Y_AXIS_K,1000001);
 
 				// Crossing again with the last point's vector gives the boundary direction used
@@ -284,18 +285,18 @@ namespace RalraNor.Gear
 
 				cmd.SetToggleString(bType,ENUM_FIELD_TYPES.FIELD_TYPE_OF_BOUNDARY,1000004);
 
-				tmpStr = String.Format("{0}", data2[0]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data2[0]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_BOUND_CENTER_OR_POS_X,1000004);
-				tmpStr = String.Format("{0}", data2[1]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data2[1]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_BOUND_CENTER_OR_POS_Y,1000004);
-				tmpStr = String.Format("{0}", data2[2]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", data2[2]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_BOUND_CENTER_OR_POS_Z,1000004);
 
-				tmpStr = String.Format("{0}", dataRES[0]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", dataRES[0]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_BOUND_DIR_X,1000004);
-				tmpStr = String.Format("{0}", dataRES[1]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", dataRES[1]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_BOUND_DIR_Y,1000004);
-				tmpStr = String.Format("{0}", dataRES[2]);
+				tmpStr = String.Format(CultureInfo.InvariantCulture, "{0}", dataRES[2]);
 				cmd.PutText(tmpStr,ENUM_FIELD_TYPES.FIELD_BOUND_DIR_Z,1000004);
 
 				cmd.PutText(measParams.CrossingNumber.ToString(),ENUM_FIELD_TYPES.FIELD_NUM_OF_PLANES,1000004);
@@ -311,13 +312,13 @@ namespace RalraNor.Gear
 						cmd.PutText(measParams.CrossingNumber.ToString(),ENUM_FIELD_TYPES.FIELD_NUM_OF_PLANES,1000004);
 						break;
 					case BoundaryType.Cone:
-						cmd.PutText((measParams.BoundaryRadius*2).ToString(),ENUM_FIELD_TYPES.FIELD_ROT_SRF_1_DIM,1000004);
+						cmd.PutText((measParams.BoundaryRadius*2).ToString(CultureInfo.InvariantCulture),ENUM_FIELD_TYPES.FIELD_ROT_SRF_1_DIM,1000004);
 						break;
 					case BoundaryType.Plane:
-						cmd.PutText((measParams.BoundaryRadius*2).ToString(),ENUM_FIELD_TYPES.FIELD_ROT_SRF_1_DIM,1000004);
+						cmd.PutText((measParams.BoundaryRadius*2).ToString(CultureInfo.InvariantCulture),ENUM_FIELD_TYPES.FIELD_ROT_SRF_1_DIM,1000004);
 						break;
 					case BoundaryType.Slot://slot type
-						cmd.PutText((measParams.BoundaryRadius).ToString(),ENUM_FIELD_TYPES.FIELD_SQ_SRF_1_DIM,1000004);
+						cmd.PutText((measParams.BoundaryRadius).ToString(CultureInfo.InvariantCulture),ENUM_FIELD_TYPES.FIELD_SQ_SRF_1_DIM,1000004);
 						break;
 				}
 

@@ -1955,7 +1955,7 @@ namespace RalraNor.Gear
 					ccomm.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 					ccomm.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 					ccomm.PutText("1", (PCDLRN.ENUM_FIELD_TYPES)18, 0);
-					ccomm.PutText((cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString(), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
+					ccomm.PutText((cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
 					ccomm.PutText(majDi, (PCDLRN.ENUM_FIELD_TYPES)2, 0);
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)39, 0);
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
@@ -1968,11 +1968,11 @@ namespace RalraNor.Gear
 					// The tip circle takes RODPNT[1..N], the tip hits collected over the loop.
 					// This variant adds them through AddInputFeat; the other two write the text
 					// into the command.
-					cmdstr = string.Format("RODPNT[1.." + cylMeasure.measFeatures.featTipRoot.TipTeethNumber.ToString() + "]");
+					cmdstr = string.Format(CultureInfo.InvariantCulture, "RODPNT[1.." + cylMeasure.measFeatures.featTipRoot.TipTeethNumber.ToString() + "]");
 
 					fcommand.AddInputFeat(cmdstr);
 
-					prtWrapper.InsertLocationDDim(majMeas, majDi, pdComm, (cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString());
+					prtWrapper.InsertLocationDDim(majMeas, majDi, pdComm, (cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString(CultureInfo.InvariantCulture));
 
 				}
 
@@ -1986,7 +1986,7 @@ namespace RalraNor.Gear
 					ccomm2.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 					ccomm2.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 					ccomm2.PutText("1", (PCDLRN.ENUM_FIELD_TYPES)18, 0);
-					ccomm2.PutText((cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString(), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
+					ccomm2.PutText((cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
 					ccomm2.PutText(minDi, (PCDLRN.ENUM_FIELD_TYPES)2, 0);
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)39, 0);
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
@@ -1995,11 +1995,11 @@ namespace RalraNor.Gear
 					int rootTeethNumCmnd = cylMeasure.measFeatures.featTipRoot.RootTeethNumber;
 
 					// The root circle takes RRRPNT[1..N] the same way.
-					cmdstr = string.Format("RRRPNT[1.." + cylMeasure.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
+					cmdstr = string.Format(CultureInfo.InvariantCulture, "RRRPNT[1.." + cylMeasure.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
 
 					ccomm2.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)3, 1);
 
-					prtWrapper.InsertLocationDDim(minMeas, minDi, pdComm, (cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString());
+					prtWrapper.InsertLocationDDim(minMeas, minDi, pdComm, (cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString(CultureInfo.InvariantCulture));
 
 				}
 			}
@@ -2057,7 +2057,7 @@ namespace RalraNor.Gear
 					ccomm.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 					ccomm.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 					ccomm.PutText("1", (PCDLRN.ENUM_FIELD_TYPES)18, 0);
-					ccomm.PutText((cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString(), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
+					ccomm.PutText((cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
 					ccomm.PutText(majDi, (PCDLRN.ENUM_FIELD_TYPES)2, 0);
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)39, 0);
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
@@ -2067,13 +2067,13 @@ namespace RalraNor.Gear
 
 					// Identical to the external version except that the input list is written as
 					// text rather than through AddInputFeat.
-					cmdstr = string.Format("RODPNT[1.." + cylMeasure.measFeatures.featTipRoot.TipTeethNumber.ToString() + "]");
+					cmdstr = string.Format(CultureInfo.InvariantCulture, "RODPNT[1.." + cylMeasure.measFeatures.featTipRoot.TipTeethNumber.ToString() + "]");
 
 
 
 					ccomm.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)3, 1);
 
-					prtWrapper.InsertLocationDDim(majMeas, majDi, pdComm, (cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString());
+					prtWrapper.InsertLocationDDim(majMeas, majDi, pdComm, (cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString(CultureInfo.InvariantCulture));
 
 				}
 
@@ -2087,7 +2087,7 @@ namespace RalraNor.Gear
 					ccomm2.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 					ccomm2.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 					ccomm2.PutText("1", (PCDLRN.ENUM_FIELD_TYPES)18, 0);
-					ccomm2.PutText((cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString(), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
+					ccomm2.PutText((cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
 					ccomm2.PutText(minDi, (PCDLRN.ENUM_FIELD_TYPES)2, 0);
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)39, 0);
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
@@ -2095,13 +2095,13 @@ namespace RalraNor.Gear
 
 					int rootTeethNumCmnd = cylMeasure.measFeatures.featTipRoot.RootTeethNumber;
 
-					cmdstr = string.Format("RRRPNT[1.." + cylMeasure.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
+					cmdstr = string.Format(CultureInfo.InvariantCulture, "RRRPNT[1.." + cylMeasure.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
 
 
 
 					ccomm2.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)3, 1);
 
-					prtWrapper.InsertLocationDDim(minMeas, minDi, pdComm, (cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString());
+					prtWrapper.InsertLocationDDim(minMeas, minDi, pdComm, (cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString(CultureInfo.InvariantCulture));
 
 				}
 			}
@@ -2160,7 +2160,7 @@ namespace RalraNor.Gear
 					ccomm.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 					ccomm.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 					ccomm.PutText("1", (PCDLRN.ENUM_FIELD_TYPES)18, 0);
-					ccomm.PutText((cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString(), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
+					ccomm.PutText((cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
 					ccomm.PutText(majDi, (PCDLRN.ENUM_FIELD_TYPES)2, 0);
 					ccomm.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)39, 0);
 					// The only difference from the external and helix versions is the value 2 for
@@ -2170,13 +2170,13 @@ namespace RalraNor.Gear
 
 					int tipteethNumCmnd = cylMeasure.measFeatures.featTipRoot.TipTeethNumber;
 
-					cmdstr = string.Format("RODPNT[1.." + cylMeasure.measFeatures.featTipRoot.TipTeethNumber.ToString() + "]");
+					cmdstr = string.Format(CultureInfo.InvariantCulture, "RODPNT[1.." + cylMeasure.measFeatures.featTipRoot.TipTeethNumber.ToString() + "]");
 
 
 
 					ccomm.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)3, 1);
 
-					prtWrapper.InsertLocationDDim(majMeas, majDi, pdComm, (cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString());
+					prtWrapper.InsertLocationDDim(majMeas, majDi, pdComm, (cylMeasure.measFeatures.featTipRoot.TipDiamCircle).ToString(CultureInfo.InvariantCulture));
 
 				}
 
@@ -2190,7 +2190,7 @@ namespace RalraNor.Gear
 					ccomm2.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 					ccomm2.PutText("0", (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 					ccomm2.PutText("1", (PCDLRN.ENUM_FIELD_TYPES)18, 0);
-					ccomm2.PutText((cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString(), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
+					ccomm2.PutText((cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)34, 0);
 					ccomm2.PutText(minDi, (PCDLRN.ENUM_FIELD_TYPES)2, 0);
 					ccomm2.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)39, 0);
 					ccomm2.SetToggleString(2, (PCDLRN.ENUM_FIELD_TYPES)40, 0);
@@ -2198,11 +2198,11 @@ namespace RalraNor.Gear
 
 					int rootTeethNumCmnd = cylMeasure.measFeatures.featTipRoot.RootTeethNumber;
 
-					cmdstr = string.Format("RRRPNT[1.." + cylMeasure.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
+					cmdstr = string.Format(CultureInfo.InvariantCulture, "RRRPNT[1.." + cylMeasure.measFeatures.featTipRoot.RootTeethNumber.ToString() + "]");
 
 					ccomm2.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)3, 1);
 
-					prtWrapper.InsertLocationDDim(minMeas, minDi, pdComm, (cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString());
+					prtWrapper.InsertLocationDDim(minMeas, minDi, pdComm, (cylMeasure.measFeatures.featTipRoot.RootDiamCircle).ToString(CultureInfo.InvariantCulture));
 
 				}
 			}
@@ -3322,7 +3322,7 @@ namespace RalraNor.Gear
 			// If either list names every tooth, the condition covers all passes.
 			if (firstStrs1.Length == TotTeeth || firstStrs2.Length == TotTeeth)
 			{
-				IfStr = string.Format("I<=" + TotTeeth.ToString());
+				IfStr = string.Format(CultureInfo.InvariantCulture, "I<=" + TotTeeth.ToString());
 
 				return IfStr;
 			}
@@ -3371,7 +3371,7 @@ namespace RalraNor.Gear
 
 				temIn = temIn + 1;
 
-				IfStr = IfStr + string.Format(" OR (I == {0})", temIn);
+				IfStr = IfStr + string.Format(CultureInfo.InvariantCulture, " OR (I == {0})", temIn);
 			}
 
 			return IfStr;
@@ -3407,7 +3407,7 @@ namespace RalraNor.Gear
 
 					intVal = intVal + 1;
 
-					IfStr = IfStr + string.Format(" OR (I == {0})", intVal);
+					IfStr = IfStr + string.Format(CultureInfo.InvariantCulture, " OR (I == {0})", intVal);
 				}
 
 			}
@@ -3434,7 +3434,7 @@ namespace RalraNor.Gear
 
 					temIn = temIn + 3;
 
-					Result = string.Format(" OR (I == {0})", temIn);
+					Result = string.Format(CultureInfo.InvariantCulture, " OR (I == {0})", temIn);
 
 					IfStr = IfStr + Result;
 				}
@@ -3452,7 +3452,7 @@ namespace RalraNor.Gear
 			// ToothNum selects every tooth even when a list is given.
 			if (EqSp == 0 || EqSp == TotTeeth)
 			{
-				IfStr = string.Format("I<=" + TotTeeth.ToString());
+				IfStr = string.Format(CultureInfo.InvariantCulture, "I<=" + TotTeeth.ToString());
 
 				return IfStr;
 			}
@@ -3490,9 +3490,9 @@ namespace RalraNor.Gear
 					intVal = Convert.ToInt32(s);
 
 					if (i == 0)
-						IfStr = IfStr + string.Format("(I == {0})", intVal);
+						IfStr = IfStr + string.Format(CultureInfo.InvariantCulture, "(I == {0})", intVal);
 					else
-						IfStr = IfStr + string.Format(" OR (I == {0})", intVal);
+						IfStr = IfStr + string.Format(CultureInfo.InvariantCulture, " OR (I == {0})", intVal);
 				}
 			}
 			else
@@ -3514,7 +3514,7 @@ namespace RalraNor.Gear
 
 					temIn = temIn + 2;
 
-					Result = string.Format(" OR (I == {0})", temIn);
+					Result = string.Format(CultureInfo.InvariantCulture, " OR (I == {0})", temIn);
 
 					IfStr = IfStr + Result;
 
@@ -3553,7 +3553,7 @@ namespace RalraNor.Gear
 
 				endIdx = segArray[i, 1];
 
-				iString = string.Format("((I>={0})AND(I<={1}))", startIdx, endIdx);
+				iString = string.Format(CultureInfo.InvariantCulture, "((I>={0})AND(I<={1}))", startIdx, endIdx);
 
 				retStr = retStr + iString;
 
@@ -3606,15 +3606,15 @@ namespace RalraNor.Gear
 							if (i == (segLen - 1))
 							{
 								if (yes)
-									iString = string.Format("(I=={0})", j);
+									iString = string.Format(CultureInfo.InvariantCulture, "(I=={0})", j);
 								else
-									iString = string.Format("(I<>{0})", j);
+									iString = string.Format(CultureInfo.InvariantCulture, "(I<>{0})", j);
 							}
 
 							else if (yes)
-								iString = string.Format("(I=={0})OR", j);
+								iString = string.Format(CultureInfo.InvariantCulture, "(I=={0})OR", j);
 							else
-								iString = string.Format("(I<>{0})AND", j);
+								iString = string.Format(CultureInfo.InvariantCulture, "(I<>{0})AND", j);
 
 							retStr = retStr + iString;
 						}
@@ -3625,14 +3625,14 @@ namespace RalraNor.Gear
 						if (i == (segLen - 1))
 						{
 							if (yes)
-								iString = string.Format("(I=={0})", j);
+								iString = string.Format(CultureInfo.InvariantCulture, "(I=={0})", j);
 							else
-								iString = string.Format("(I<>{0})", j);
+								iString = string.Format(CultureInfo.InvariantCulture, "(I<>{0})", j);
 						}
 						else if (yes)
-							iString = string.Format("(I=={0})OR", j);
+							iString = string.Format(CultureInfo.InvariantCulture, "(I=={0})OR", j);
 						else
-							iString = string.Format("(I<>{0})AND", j);
+							iString = string.Format(CultureInfo.InvariantCulture, "(I<>{0})AND", j);
 						retStr = retStr + iString;
 					}
 				}
@@ -4042,11 +4042,11 @@ namespace RalraNor.Gear
 
 					// For segmented gears the loop runs to the end of the last segment; teeth
 					// outside the segments are skipped by the IF below.
-					inIfCommand = string.Format("I<={0}", segArray[(segArray.Length / 2) - 1, 1]);
+					inIfCommand = string.Format(CultureInfo.InvariantCulture, "I<={0}", segArray[(segArray.Length / 2) - 1, 1]);
 
 				}
 				else
-					inIfCommand = string.Format("I<={0}", cyBasicParams.ToothNum);
+					inIfCommand = string.Format(CultureInfo.InvariantCulture, "I<={0}", cyBasicParams.ToothNum);
 
 				prtWrapper.InsertWhileCommand(inIfCommand, false);
 
@@ -4161,7 +4161,7 @@ namespace RalraNor.Gear
 
 				prtWrapper.InsertStartupAlign(slaveID, "TEMPALN", true);
 
-				slaveID = string.Format("-360/{0}", cyBasicParams.ToothNum);
+				slaveID = string.Format(CultureInfo.InvariantCulture, "-360/{0}", cyBasicParams.ToothNum);
 
 				prtWrapper.InsertRotateOffsetAlign("ZPLUS", slaveID);
 
@@ -4274,10 +4274,10 @@ namespace RalraNor.Gear
 				if (formMain.cylinderGear.BasicParams.IsSegmentGear)
 				{
 					segArray = GetSegmentRange(cyBasicParams.SegmentIntervalsToothNo);
-					inIfCommand = string.Format("I<={0}", segArray[(segArray.Length / 2) - 1, 1]);
+					inIfCommand = string.Format(CultureInfo.InvariantCulture, "I<={0}", segArray[(segArray.Length / 2) - 1, 1]);
 				}
 				else
-					inIfCommand = string.Format("I<={0}", cyBasicParams.ToothNum);
+					inIfCommand = string.Format(CultureInfo.InvariantCulture, "I<={0}", cyBasicParams.ToothNum);
 
 				prtWrapper.InsertWhileCommand(inIfCommand, false);
 
@@ -4419,13 +4419,13 @@ namespace RalraNor.Gear
 				// Helix angle at the hit's radius, tan(beta_u) = 2u / d * tan(beta). The numbers
 				// are formatted with the thread's current culture, so the text is a valid
 				// expression only where '.' is the decimal separator.
-				slaveID = string.Format("ATAN(2*TFR0_U/{0} * TAN({1:F4}))", featPitch.MeasDiameter, tWVal);
+				slaveID = string.Format(CultureInfo.InvariantCulture, "ATAN(2*TFR0_U/{0} * TAN({1:F4}))", featPitch.MeasDiameter, tWVal);
 
 				prtWrapper.InsertVariableCommand("H1_RAD", slaveID);
 
 				// Angular shift of the helix between the hit's Z and the measuring Z. Example:
 				// radius 25, beta 20° and a Z offset of 1 give 1 * 0.364 / 25 ≈ 0.0146 rad.
-				slaveID = string.Format("(TFR0PNT.Z - {0}) * TAN(H1_RAD)/TFR0_U", featPitch.MeasZCoord);
+				slaveID = string.Format(CultureInfo.InvariantCulture, "(TFR0PNT.Z - {0}) * TAN(H1_RAD)/TFR0_U", featPitch.MeasZCoord);
 
 				prtWrapper.InsertVariableCommand("ANG_1", slaveID);
 
@@ -4449,23 +4449,23 @@ namespace RalraNor.Gear
 
 				command.SetExpression("TFR0_U*SIN(NEWV)", (PCDLRN.ENUM_FIELD_TYPES)23, 0);
 
-				command.PutText(featPitch.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)9, 0);
+				command.PutText(featPitch.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)9, 0);
 
-				command.PutText(featPitch.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)24, 0);
+				command.PutText(featPitch.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)24, 0);
 
-				cmdstr = string.Format("{0:F7}", data[0]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", data[0]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)25, 0);
 
-				cmdstr = string.Format("{0:F7}", data[1]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", data[1]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)26, 0);
 
-				cmdstr = string.Format("{0:F7}", data[2]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", data[2]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)18, 0);
 
@@ -4473,7 +4473,7 @@ namespace RalraNor.Gear
 
 				// Involute of the transverse pressure angle with four decimals. Example: 20° gives
 				// 0.0149.
-				cmdstr = string.Format("{0:F4}", Math.Tan(cyBasicParams.TransvPressureAngle * DEG2RAD) - cyBasicParams.TransvPressureAngle * DEG2RAD);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(cyBasicParams.TransvPressureAngle * DEG2RAD) - cyBasicParams.TransvPressureAngle * DEG2RAD);
 
 				prtWrapper.InsertVariableCommand("INVPHI", cmdstr);
 
@@ -4484,7 +4484,7 @@ namespace RalraNor.Gear
 				// Pressure angle at the corrected point's radius; DANGR is its involute minus
 				// INVPHI, the angular offset of the flank at that radius relative to the measuring
 				// circle.
-				slaveID = string.Format("ACOS({0}/(2*TFR0_CH_U))", cyBasicParams.BaseCircleDiam);
+				slaveID = string.Format(CultureInfo.InvariantCulture, "ACOS({0}/(2*TFR0_CH_U))", cyBasicParams.BaseCircleDiam);
 
 				prtWrapper.InsertVariableCommand("PHIR", slaveID);
 
@@ -4503,36 +4503,36 @@ namespace RalraNor.Gear
 
 				command.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)39, 0);
 
-				cmdstr = string.Format("{0}/2*COS(NEWV)", featPitch.MeasDiameter);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0}/2*COS(NEWV)", featPitch.MeasDiameter);
 
 				command.SetExpression(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)7, 0);
 
 				command.SetExpression(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)22, 0);
 
-				cmdstr = string.Format("{0}/2*SIN(NEWV)", featPitch.MeasDiameter);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0}/2*SIN(NEWV)", featPitch.MeasDiameter);
 
 				command.SetExpression(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)8, 0);
 
 				command.SetExpression(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)23, 0);
 
-				command.PutText(featPitch.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)9, 0);
+				command.PutText(featPitch.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)9, 0);
 
-				command.PutText(featPitch.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)24, 0);
+				command.PutText(featPitch.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)24, 0);
 
-				cmdstr = string.Format("{0:F7}", data[0]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", data[0]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)25, 0);
 
 
-				cmdstr = string.Format("{0:F7}", data[1]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", data[1]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)26, 0);
 
-				cmdstr = string.Format("{0:F7}", data[2]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", data[2]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)18, 0);
 
@@ -4542,11 +4542,11 @@ namespace RalraNor.Gear
 
 				prtWrapper.InsertVariableCommand("TFL0_V", "ATAN(TFL0PNT.Y/TFL0PNT.X)");
 
-				slaveID = string.Format("ATAN(2*TFL0_U/{0} * TAN({1:F4}))", featPitch.MeasDiameter.ToString(), tWVal);
+				slaveID = string.Format(CultureInfo.InvariantCulture, "ATAN(2*TFL0_U/{0} * TAN({1:F4}))", featPitch.MeasDiameter.ToString(CultureInfo.InvariantCulture), tWVal);
 
 				prtWrapper.InsertVariableCommand("H1_RAD", slaveID);
 
-				slaveID = string.Format("(TFL0PNT.Z - {0}) * TAN(H1_RAD)/TFL0_U", featPitch.MeasZCoord);
+				slaveID = string.Format(CultureInfo.InvariantCulture, "(TFL0PNT.Z - {0}) * TAN(H1_RAD)/TFL0_U", featPitch.MeasZCoord);
 
 				prtWrapper.InsertVariableCommand("ANG_1", slaveID);
 
@@ -4569,29 +4569,29 @@ namespace RalraNor.Gear
 
 				command.SetExpression("TFL0_U*SIN(NEWV)", (PCDLRN.ENUM_FIELD_TYPES)23, 0);
 
-				command.PutText(featPitch.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)9, 0);
+				command.PutText(featPitch.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)9, 0);
 
-				command.PutText(featPitch.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)24, 0);
+				command.PutText(featPitch.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)24, 0);
 
-				cmdstr = string.Format("{0:F7}", nData[0]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", nData[0]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)25, 0);
 
-				cmdstr = string.Format("{0:F7}", nData[1]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", nData[1]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)26, 0);
 
-				cmdstr = string.Format("{0:F7}", nData[2]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", nData[2]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)18, 0);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)27, 0);
 
-				cmdstr = string.Format("{0:F4}", Math.Tan(cyBasicParams.TransvPressureAngle * DEG2RAD) - cyBasicParams.TransvPressureAngle * DEG2RAD);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F4}", Math.Tan(cyBasicParams.TransvPressureAngle * DEG2RAD) - cyBasicParams.TransvPressureAngle * DEG2RAD);
 
 				prtWrapper.InsertVariableCommand("INVPHI", cmdstr);
 
@@ -4599,7 +4599,7 @@ namespace RalraNor.Gear
 
 				prtWrapper.InsertVariableCommand("TFL0_CH_V", "ATAN(TFL0_CH.Y/TFL0_CH.X)");
 
-				slaveID = string.Format("ACOS({0}/(2*TFL0_CH_U))", cyBasicParams.BaseCircleDiam);
+				slaveID = string.Format(CultureInfo.InvariantCulture, "ACOS({0}/(2*TFL0_CH_U))", cyBasicParams.BaseCircleDiam);
 
 				prtWrapper.InsertVariableCommand("PHIL", slaveID);
 
@@ -4617,36 +4617,36 @@ namespace RalraNor.Gear
 
 				command.SetToggleString(1, (PCDLRN.ENUM_FIELD_TYPES)39, 0);
 
-				cmdstr = string.Format("{0}/2*COS(NEWV)", featPitch.MeasDiameter);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0}/2*COS(NEWV)", featPitch.MeasDiameter);
 
 				command.SetExpression(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)7, 0);
 
 				command.SetExpression(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)22, 0);
 
-				cmdstr = string.Format("{0}/2*SIN(NEWV)", featPitch.MeasDiameter);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0}/2*SIN(NEWV)", featPitch.MeasDiameter);
 
 				command.SetExpression(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)8, 0);
 
 				command.SetExpression(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)23, 0);
 
-				command.PutText(featPitch.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)9, 0);
+				command.PutText(featPitch.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)9, 0);
 
-				command.PutText(featPitch.MeasZCoord.ToString(), (PCDLRN.ENUM_FIELD_TYPES)24, 0);
+				command.PutText(featPitch.MeasZCoord.ToString(CultureInfo.InvariantCulture), (PCDLRN.ENUM_FIELD_TYPES)24, 0);
 
 
-				cmdstr = string.Format("{0:F7}", nData[0]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", nData[0]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)16, 0);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)25, 0);
 
-				cmdstr = string.Format("{0:F7}", nData[1]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", nData[1]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)17, 0);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)26, 0);
 
-				cmdstr = string.Format("{0:F7}", nData[2]);
+				cmdstr = string.Format(CultureInfo.InvariantCulture, "{0:F7}", nData[2]);
 
 				command.PutText(cmdstr, (PCDLRN.ENUM_FIELD_TYPES)18, 0);
 
@@ -4701,9 +4701,9 @@ namespace RalraNor.Gear
 				// Segmented gears rotate by (I − J + 1) steps of −360 / ToothNum instead of one
 				// step.
 				if (!cyBasicParams.IsSegmentGear)
-					slaveID = string.Format("-360/{0}", cyBasicParams.ToothNum);
+					slaveID = string.Format(CultureInfo.InvariantCulture, "-360/{0}", cyBasicParams.ToothNum);
 				else
-					slaveID = string.Format("(I-J+1)*(-360)/{0}", cyBasicParams.ToothNum);
+					slaveID = string.Format(CultureInfo.InvariantCulture, "(I-J+1)*(-360)/{0}", cyBasicParams.ToothNum);
 
 				prtWrapper.InsertRotateOffsetAlign("ZPLUS", slaveID);
 
@@ -4795,10 +4795,10 @@ namespace RalraNor.Gear
 				{
 					segArray = GetSegmentRange(cyBasicParams.SegmentIntervalsToothNo);
 
-					inIfCommand = string.Format("I<={0}", segArray[(segArray.Length / 2) - 1, 1]);
+					inIfCommand = string.Format(CultureInfo.InvariantCulture, "I<={0}", segArray[(segArray.Length / 2) - 1, 1]);
 				}
 				else
-					inIfCommand = string.Format("I<={0}", cyBasicParams.ToothNum);
+					inIfCommand = string.Format(CultureInfo.InvariantCulture, "I<={0}", cyBasicParams.ToothNum);
 
 				prtWrapper.InsertWhileCommand(inIfCommand, false);
 
@@ -4891,7 +4891,7 @@ namespace RalraNor.Gear
 
 				prtWrapper.InsertStartupAlign(slaveID, "TEMPALN", true);
 
-				slaveID = string.Format("-360/{0}", cyBasicParams.ToothNum);
+				slaveID = string.Format(CultureInfo.InvariantCulture, "-360/{0}", cyBasicParams.ToothNum);
 
 				prtWrapper.InsertRotateOffsetAlign("ZPLUS", slaveID);
 

@@ -259,17 +259,64 @@ namespace Tests.Gear
         // when the first segment did not start at tooth 1).
         [Fact]
         public void SegmentGearStartingAfterTooth1IsMeasured() =>
-            GearMainWindowTests.OnDrarenoThread(() => MeasureSegments(GearType.CylinderGear));
+            GearMainWindowTests.OnDrarenoThread(() => MeasureTwelveTeeth(GearType.CylinderGear, Segments, SegmentTeeth));
 
         // The portable window measures only the teeth of the segments, as it reads them, and marks the pitch measured
         // (it measured every tooth up to 10, so tooth 8 got tooth 4's hit, and the pitch stayed unmeasured).
         [Fact]
         public void PortableMeasureOfASegmentGearReadsTheSegmentTeeth() =>
-            GearMainWindowTests.OnDrarenoThread(() => MeasureSegments(GearType.PortableGear));
+            GearMainWindowTests.OnDrarenoThread(() => MeasureTwelveTeeth(GearType.PortableGear, Segments, SegmentTeeth));
 
-        // The 12-tooth gear with the segments 3-5 and 8-10 measured for pitch through the measure window's OK, the
-        // message boxes answered.
-        static void MeasureSegments(GearType type)
+        // Under a culture with a decimal comma the measure window's program for a helical gear writes its numbers
+        // with a point (the helix angle expression read "ATAN(2*TFR0_U/36,5 * TAN(0,2618))").
+        [Fact]
+        public void HelixMeasureProgramWritesPointNumbersUnderACommaCulture() => GearMainWindowTests.OnDrarenoThread(() =>
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                MeasureTwelveTeeth(GearType.CylinderGear, main =>
+                {
+                    // After the main window, which sets the culture of its language.
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    CYGBasicParam gear = main.cylinderGear.BasicParams;
+                    gear.HelixAngle = 15; gear.HelixDirection = CYGearHelixDirection.Right; gear.GearType = CYGearType.Helix;
+                    main.mesCylGear.measFeatures.featPitch.MeasDiameter = 36.5;
+                }, main =>
+                {
+                    PCDLRN.Commands commands = main.pcdApplication.ActivePartProgram.Commands;
+                    PCDLRN.Command helix = Enumerable.Range(1, commands.Count).Select(i => commands.Item(i))
+                        .First(c => c.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_ID, 1) == "H1_RAD");
+                    Assert.Equal("ATAN(2*TFR0_U/36.5 * TAN(0.2618))", helix.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_DIMENSION_SIZE_1, 1));
+                });
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        });
+
+        static void Segments(FormMain main)
+        {
+            main.cylinderGear.BasicParams.IsSegmentGear = true;
+            main.cylinderGear.BasicParams.SegmentIntervalsToothNo = "3-5,8-10";
+        }
+
+        static void SegmentTeeth(FormMain main)
+        {
+            System.Collections.ArrayList right = main.mesCylGear.measFeatures.featPitch.RightPoints;
+            Assert.True(main.mesCylGear.IsPitchMeasured);
+            Assert.Equal(12, right.Count);
+            var first = (DrarenoBevelPoint)right[2];
+            for (int tooth = 1; tooth <= 12; tooth++)
+            {
+                var hit = (DrarenoBevelPoint)right[tooth - 1];
+                double turn = -(tooth - 3) * Math.PI / 6;
+                Assert.Equal(first.X * Math.Cos(turn) - first.Y * Math.Sin(turn), hit.X, 6);
+                Assert.Equal(first.X * Math.Sin(turn) + first.Y * Math.Cos(turn), hit.Y, 6);
+            }
+        }
+
+        // The 12-tooth gear, as setUp changes it, measured for pitch through the measure window's OK, the message boxes
+        // answered.
+        static void MeasureTwelveTeeth(GearType type, Action<FormMain> setUp, Action<FormMain> check)
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Measured Gear Data")).FullName;
             using (FormMain main = NewMainWindow())
@@ -277,8 +324,7 @@ namespace Tests.Gear
             {
                 main.isModPortableGearOK = true;
                 GearMainWindowTests.TwelveTeeth(main, dir);
-                main.cylinderGear.BasicParams.IsSegmentGear = true;
-                main.cylinderGear.BasicParams.SegmentIntervalsToothNo = "3-5,8-10";
+                setUp(main);
                 main.gearType = type;
                 main.ShowMeasureForm();
                 Form measure = type == GearType.PortableGear ? (Form)main.frmPortableMeasure : main.frmCYGMeasure;
@@ -288,17 +334,7 @@ namespace Tests.Gear
                 answer.Start();
                 measure.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(measure, new object[] { measure, EventArgs.Empty });
-                System.Collections.ArrayList right = main.mesCylGear.measFeatures.featPitch.RightPoints;
-                Assert.True(main.mesCylGear.IsPitchMeasured);
-                Assert.Equal(12, right.Count);
-                var first = (DrarenoBevelPoint)right[2];
-                for (int tooth = 1; tooth <= 12; tooth++)
-                {
-                    var hit = (DrarenoBevelPoint)right[tooth - 1];
-                    double turn = -(tooth - 3) * Math.PI / 6;
-                    Assert.Equal(first.X * Math.Cos(turn) - first.Y * Math.Sin(turn), hit.X, 6);
-                    Assert.Equal(first.X * Math.Sin(turn) + first.Y * Math.Cos(turn), hit.Y, 6);
-                }
+                check(main);
                 measure.Dispose();
             }
         }
