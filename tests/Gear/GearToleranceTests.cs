@@ -55,7 +55,8 @@ namespace Tests.Gear
         }
 
         // The evaluation window's DIN grade of a 4.5 µm k-teeth pitch deviation at module 1 and diameter 30 mm is 4
-        // (the table's grade 3 entry lay above grade 4's, so the search stopped at grade 3).
+        // (the table's grade 3 entry lay above grade 4's, so the search stopped at grade 3); the define dialog's DIN
+        // tolerance of grade 4 there is 5 µm.
         [Fact]
         public void DinGradeOfAKTeethPitchDeviation()
         {
@@ -66,6 +67,11 @@ namespace Tests.Gear
                     .Invoke(eval, args);
                 Assert.Equal(4, args[3]);
             }
+            // The define dialog's table had the same two entries the wrong way round.
+            int grade = 4;
+            double tol = 0;
+            GearMath.GearTols(1, "T", "Fpk", ref grade, ref tol, 0, 1.0, 0, 30, 10, 30, 1, 0, 0, 0, 2);
+            Assert.Equal(5.0, tol);
         }
 
         // AGMA tolerance mode gives a value for the grades that grade mode reports: metric fp of
