@@ -1,6 +1,6 @@
 // Stand-in for the enums of PC-DMIS automation (the PCDLRN type library): only the names the Gear code uses,
 // one name per value. The numbers the code casts from ints keep their meaning (hit position 12, hit vector 1,
-// measured data set 3, part frame 13, plane none 0, inch 0 / mm 1, I-J-K-diameter data 65).
+// measured data set 3, part frame 13, plane none 0, inch 0 / mm 1, I-J-K-diameter data 65, end of feature 213).
 namespace PCDLRN
 {
     public enum BSCANMETH_ENUM
@@ -406,7 +406,7 @@ namespace PCDLRN
         CLRPLANE = 1011,
         COMMENT = 1012,
         END_ALIGNMENT = 1013,
-        ENDEF = 1014,
+        ENDEF = 213,
         FEAT_CIRCLE = 1015,
         FEAT_CONE = 1016,
         FEAT_CYLINDER = 1017,
