@@ -218,7 +218,10 @@ internal class DiagramPage : TabPage, IDiagram, IPageRef, IScalable, IStorableRe
         set {
             DiagramProperties p = value as DiagramProperties;
             if (p != null) {
+                // The Changed handler moves with the page: off the old page, onto the new one.
+                SetPageHandler(true);
                 this.Init(p.View);
+                SetPageHandler(false);
                 this.ScaleFactor = p.ScaleFactor;
                 this.FormatOptions = p.FormatOptions;
             }
