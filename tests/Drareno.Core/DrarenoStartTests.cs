@@ -161,6 +161,25 @@ namespace Tests.Drareno.Core
             Assert.Contains("\"" + first + "\" found", Search(new[] { first, second }, false, first, second, first));
         }
 
+        // A source typed again in the filter dialog, not picked from its dropdown, is the one filtered.
+        [Fact]
+        public void SourceTypedAgainFromTheHistoryIsFiltered()
+        {
+            Type type = Type.GetType("Drareno.Logging.FilterDialog, Drareno.Core");
+            using (var dialog = (Form)Activator.CreateInstance(type, new object[] { null }))
+            {
+                ComboBox source = Descendants(dialog).OfType<ComboBox>().First(c => c.Items.Contains("*") && c.Left == 484);
+                TextBox box = (TextBox)typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(source);
+                foreach (string typed in new[] { "Probe", "*" })
+                {
+                    box.Text = typed;
+                    type.GetMethod("OnClickOk", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                }
+                object filter = type.GetProperty("Filter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                Assert.Equal("*", filter.GetType().GetField("Source").GetValue(filter));
+            }
+        }
+
         // Logs the messages, shows the File View and types each term into View > Search... with
         // Find Next; gives the status bar's texts.
         string Search(string[] logged, bool up, params string[] terms)

@@ -305,14 +305,15 @@ namespace Drareno.Logging
     /// Update the source and message lists
     /// </summary>
     private void UpdateHistory()
-     { if(srcCombo.Text != null && !srcCombo.Items.Contains(srcCombo.Text))
+     { // The text, new or typed again, is selected: Filter reads the selected entries.
+       if(srcCombo.Text != null && !srcCombo.Items.Contains(srcCombo.Text))
         { srcCombo.Items.Add(srcCombo.Text);
-          srcCombo.SelectedItem = srcCombo.Text;
         }
+       srcCombo.SelectedItem = srcCombo.Text;
        if(msgCombo.Text != null && !msgCombo.Items.Contains(msgCombo.Text))
         { msgCombo.Items.Add(msgCombo.Text);
-          msgCombo.SelectedItem = msgCombo.Text;
         }
+       msgCombo.SelectedItem = msgCombo.Text;
      }
 
     /// <summary>
