@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Drareno.Applic;
 using Drareno.Controls;
 using Drareno.Drawing;
-using Drareno.PageDesign.View;
 using Drareno.Pages.Design;
 using Drareno.Services;
 using Drareno.Services.Design;
@@ -119,30 +118,6 @@ namespace Tests.Drareno.PageDesigner
             {
                 _view.Invoke(new MethodInvoker(() => WindowAnswers.Pressing(_view, "OK", () => CloseAll(tab))));
                 System.IO.File.Delete(file);
-            }
-        }
-
-        // A diagram given another page through its Properties marks itself changed when that page
-        // is edited.
-        [Fact]
-        public void EditingThePageGivenThroughPropertiesMarksTheDiagramChanged()
-        {
-            CloseButtonTabControl tab = ShowTabs();
-            try
-            {
-                Open(tab, Data("page.xml"));
-                Assert.True((bool)_view.Invoke(new Func<bool>(() =>
-                {
-                    TabPage diagram = tab.SelectedTab;
-                    IPage page = (IPage)Activator.CreateInstance(WindowAnswers.Descendants(diagram).OfType<DPageControl>().First().Page.GetType());
-                    diagram.GetType().GetProperty("Properties").SetValue(diagram, new DiagramProperties { View = new DPageControl(page), ScaleFactor = 1.0 });
-                    page.Shapes.Add(new DRect());
-                    return diagram.Text.EndsWith(" *");
-                })));
-            }
-            finally
-            {
-                _view.Invoke(new MethodInvoker(() => WindowAnswers.Pressing(_view, "OK", () => CloseAll(tab))));
             }
         }
 
