@@ -259,13 +259,13 @@ namespace Tests.Gear
         // when the first segment did not start at tooth 1).
         [Fact]
         public void SegmentGearStartingAfterTooth1IsMeasured() =>
-            GearMainWindowTests.OnDrarenoThread(() => MeasureTwelveTeeth(GearType.CylinderGear, Segments, SegmentTeeth));
+            GearMainWindowTests.OnDrarenoThread(() => GearMainWindowTests.MeasureTwelveTeeth(false, SegmentTeeth, GearType.CylinderGear, Segments));
 
         // The portable window measures only the teeth of the segments, as it reads them, and marks the pitch measured
         // (it measured every tooth up to 10, so tooth 8 got tooth 4's hit, and the pitch stayed unmeasured).
         [Fact]
         public void PortableMeasureOfASegmentGearReadsTheSegmentTeeth() =>
-            GearMainWindowTests.OnDrarenoThread(() => MeasureTwelveTeeth(GearType.PortableGear, Segments, SegmentTeeth));
+            GearMainWindowTests.OnDrarenoThread(() => GearMainWindowTests.MeasureTwelveTeeth(false, SegmentTeeth, GearType.PortableGear, Segments));
 
         // Under a culture with a decimal comma the measure window's program for a helical gear writes its numbers
         // with a point (the helix angle expression read "ATAN(2*TFR0_U/36,5 * TAN(0,2618))").
@@ -275,19 +275,19 @@ namespace Tests.Gear
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             try
             {
-                MeasureTwelveTeeth(GearType.CylinderGear, main =>
+                GearMainWindowTests.MeasureTwelveTeeth(false, main =>
+                {
+                    PCDLRN.Commands commands = main.pcdApplication.ActivePartProgram.Commands;
+                    PCDLRN.Command helix = Enumerable.Range(1, commands.Count).Select(i => commands.Item(i))
+                        .First(c => c.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_ID, 1) == "H1_RAD");
+                    Assert.Equal("ATAN(2*TFR0_U/36.5 * TAN(0.2618))", helix.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_DIMENSION_SIZE_1, 1));
+                }, GearType.CylinderGear, main =>
                 {
                     // After the main window, which sets the culture of its language.
                     System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
                     CYGBasicParam gear = main.cylinderGear.BasicParams;
                     gear.HelixAngle = 15; gear.HelixDirection = CYGearHelixDirection.Right; gear.GearType = CYGearType.Helix;
                     main.mesCylGear.measFeatures.featPitch.MeasDiameter = 36.5;
-                }, main =>
-                {
-                    PCDLRN.Commands commands = main.pcdApplication.ActivePartProgram.Commands;
-                    PCDLRN.Command helix = Enumerable.Range(1, commands.Count).Select(i => commands.Item(i))
-                        .First(c => c.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_ID, 1) == "H1_RAD");
-                    Assert.Equal("ATAN(2*TFR0_U/36.5 * TAN(0.2618))", helix.GetText(PCDLRN.ENUM_FIELD_TYPES.VARIABLE_ARRAY_DIMENSION_SIZE_1, 1));
                 });
             }
             finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
@@ -311,31 +311,6 @@ namespace Tests.Gear
                 double turn = -(tooth - 3) * Math.PI / 6;
                 Assert.Equal(first.X * Math.Cos(turn) - first.Y * Math.Sin(turn), hit.X, 6);
                 Assert.Equal(first.X * Math.Sin(turn) + first.Y * Math.Cos(turn), hit.Y, 6);
-            }
-        }
-
-        // The 12-tooth gear, as setUp changes it, measured for pitch through the measure window's OK, the message boxes
-        // answered.
-        static void MeasureTwelveTeeth(GearType type, Action<FormMain> setUp, Action<FormMain> check)
-        {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Measured Gear Data")).FullName;
-            using (FormMain main = NewMainWindow())
-            using (var answer = new Timer { Interval = 100 })
-            {
-                main.isModPortableGearOK = true;
-                GearMainWindowTests.TwelveTeeth(main, dir);
-                setUp(main);
-                main.gearType = type;
-                main.ShowMeasureForm();
-                Form measure = type == GearType.PortableGear ? (Form)main.frmPortableMeasure : main.frmCYGMeasure;
-                (type == GearType.PortableGear ? main.frmPortableMeasure.chkAutoEval : main.frmCYGMeasure.chkAutoEval).Checked = false;
-                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible)
-                    .SelectMany(f => WindowAnswers.Descendants(f)).OfType<Button>().FirstOrDefault(b => b.Text == "OK")?.PerformClick();
-                answer.Start();
-                measure.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(measure, new object[] { measure, EventArgs.Empty });
-                check(main);
-                measure.Dispose();
             }
         }
 

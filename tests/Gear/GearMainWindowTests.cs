@@ -206,20 +206,23 @@ namespace Tests.Gear
             }
         }
 
-        // A 12-tooth spur gear measured for pitch through its measure window's OK, the message boxes answered.
-        static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check, GearType type = GearType.CylinderGear)
+        // A 12-tooth spur gear, as setUp changes it, measured for pitch through its measure window's OK, the message
+        // boxes answered.
+        internal static void MeasureTwelveTeeth(bool autoEvaluate, Action<FormMain> check, GearType type = GearType.CylinderGear,
+            Action<FormMain> setUp = null)
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Measured Gear Data")).FullName;
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
-            using (var main = new FormMain { isModGearOK = true, isModVisionGearOK = true })
+            using (var main = new FormMain { isModGearOK = true, isModVisionGearOK = true, isModPortableGearOK = true })
             using (var answer = new Timer { Interval = 100 })
             {
                 TwelveTeeth(main, dir);
+                setUp?.Invoke(main);
                 main.gearType = type;
                 main.ShowMeasureForm();
-                bool vision = type == GearType.VisionGear;
-                Form measure = vision ? main.frmVisionMeasure : (Form)main.frmCYGMeasure;
-                (vision ? main.frmVisionMeasure.chkAutoEval : main.frmCYGMeasure.chkAutoEval).Checked = autoEvaluate;
+                Form measure = type == GearType.VisionGear ? main.frmVisionMeasure
+                    : type == GearType.PortableGear ? main.frmPortableMeasure : (Form)main.frmCYGMeasure;
+                ((CheckBox)measure.GetType().GetField("chkAutoEval").GetValue(measure)).Checked = autoEvaluate;
                 if (autoEvaluate)
                 {
                     StartReports(main);
@@ -230,6 +233,7 @@ namespace Tests.Gear
                 measure.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(measure, new object[] { measure, EventArgs.Empty });
                 check(main);
+                measure.Dispose();
             }
         }
 
