@@ -1692,7 +1692,7 @@ namespace RalraNor.Gear
 		{
 			System.Resources.ResourceManager resmanager = new System.Resources.ResourceManager("Gear.strings", Assembly.GetExecutingAssembly());
 
-			if (MessageBox.Show(resmanager.GetString( "AreYouSureDeleteItem" ), resmanager.GetString( "Error" ),
+			if (lstViewGearPanel.SelectedItems.Count > 0 && MessageBox.Show(resmanager.GetString( "AreYouSureDeleteItem" ), resmanager.GetString( "Error" ),
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes )
 			{
 				container.Remove(lstViewGearPanel.SelectedItems[0].Text);

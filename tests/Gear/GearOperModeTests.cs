@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -98,6 +99,31 @@ namespace Tests.Gear
                     DoubleClick(oper);
                     oper.tsbAnalyze.PerformClick();
                     Assert.False(main.isEvalWindowOpened);
+                }
+                finally { oper.Hide(); }
+            }
+        });
+
+        // Remove pressed again after a removal, with no shortcut selected now, removes nothing (it took the first
+        // selected item of none and threw).
+        [Fact]
+        public void RemovePressedAgainAfterARemovalRemovesNothing() => GearMainWindowTests.OnDrarenoThread(() =>
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
+            string file = Path.Combine(dir, "cy.pdg");
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            using (var main = new FormMain { isModGearOK = true, OperModeOn = true })
+            {
+                GearMainWindowTests.TwelveTeeth(main, dir);
+                main.SaveFile(file);
+                FormOperModeMain oper = Open(main, dir, null, new GearShortcut("cy", file), new GearShortcut("other", file));
+                MethodInfo remove = typeof(FormOperModeMain).GetMethod("toolStripButtonRemove_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                try
+                {
+                    oper.lstViewGearPanel.Items[0].Selected = true;
+                    DoubleClick(oper);
+                    WindowAnswers.Pressing(oper, "Yes", () => { remove.Invoke(oper, new object[] { oper, EventArgs.Empty }); remove.Invoke(oper, new object[] { oper, EventArgs.Empty }); });
+                    Assert.Equal("other", oper.lstViewGearPanel.Items.Cast<ListViewItem>().Single().Text);
                 }
                 finally { oper.Hide(); }
             }
