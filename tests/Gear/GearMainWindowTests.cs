@@ -188,6 +188,26 @@ namespace Tests.Gear
             }
         });
 
+        // Apply in the bevel align window with Check distance left empty shows the conversion error (it was dropped,
+        // and Apply did nothing).
+        [Fact]
+        public void BevelAlignApplyWithAnEmptyCheckDistanceShowsTheError() => OnDrarenoThread(() =>
+        {
+            using (var main = new FormMain { isModBevelGearOK = true })
+            {
+                main.bCreateLogFile = false;
+                main.bevelGears.Add(new BevelGear("bv"));
+                main.mesBevel = new Measure((BevelGear)main.bevelGears[0]);
+                main.gearType = GearType.BevelGear;
+                main.ShowAlignForm(false);
+                main.frmBVGAlign.textCheckDist.Text = "";
+                string shown = null;
+                Answering(dialog => { shown = dialog.Text; dialog.Close(); }, () => typeof(FormBVGAlign)
+                    .GetMethod("btnApply_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main.frmBVGAlign, new object[] { main, EventArgs.Empty }));
+                Assert.Equal("Error", shown);
+            }
+        });
+
         // Runs act while a timer hands each modal dialog, once, to answer, which runs from the dialog's own
         // message loop (so a message box it opens gets answered too).
         static void Answering(Action<Form> answer, Action act)
