@@ -218,11 +218,12 @@ namespace RalraNor.Gear
 
 		private bool OpenCtnFile(string strCtnFile)
 		{
-			container = GearContainer.Deserialize( strCtnFile );
-			if ( container == null )
+			GearContainer opened = GearContainer.Deserialize( strCtnFile );
+			if ( opened == null )
 			{
 				return false;
 			}
+			container = opened;
 
 			String fileName = container.FileName.Trim();
 			if ( fileName != string.Empty )

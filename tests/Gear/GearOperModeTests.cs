@@ -129,6 +129,34 @@ namespace Tests.Gear
             }
         });
 
+        // A container file that can't be read, double-clicked in the container list, leaves the open container in
+        // use (it was dropped, and choosing one of its shortcuts still listed threw).
+        [Fact]
+        public void AnUnreadableContainerFileLeavesTheOpenContainer() => GearMainWindowTests.OnDrarenoThread(() =>
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
+            string file = Path.Combine(dir, "cy.pdg"), bad = Path.Combine(dir, "bad.ctn");
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            File.WriteAllText(bad, "");
+            using (var main = new FormMain { isModGearOK = true, OperModeOn = true })
+            {
+                GearMainWindowTests.TwelveTeeth(main, dir);
+                main.SaveFile(file);
+                FormOperModeMain oper = Open(main, dir, null, new GearShortcut("cy", file));
+                var files = (ListView)typeof(FormOperModeMain).GetField("listViewContainerFile", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oper);
+                try
+                {
+                    files.Items["bad.ctn"].Selected = true;
+                    WindowAnswers.Pressing(oper, "OK", () => typeof(FormOperModeMain).GetMethod("listViewContainerFile_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(oper, new object[] { oper, EventArgs.Empty }));
+                    oper.lstViewGearPanel.Items[0].Selected = true;
+                    DoubleClick(oper);
+                    Assert.Equal("cy", oper.activeShortcut.Name);
+                }
+                finally { oper.Hide(); File.Delete(bad); }
+            }
+        });
+
         // The operator window on a container file of these shortcuts, as the main window's Load opens it; with a
         // timer, the report server is started and the timer answers the run's dialogs.
         static FormOperModeMain Open(FormMain main, string dir, Timer answer, params GearShortcut[] shortcuts)
