@@ -231,6 +231,19 @@ namespace Tests.Drareno.Pages
             Assert.Null(new ContainerPage(1)[0]);
         }
 
+        // A container page's layout areas are its grid's cells: in add mode two pages side by side
+        // get one each, and four pages (a 2x2 grid) have no fifth.
+        [Fact]
+        public void ContainerLayoutAreasAreTheGridCells()
+        {
+            ContainerPage c = new ContainerPage(1, new PaperInfo("A4,L"));
+            c.Add(new Page(2));
+            c.Add(new Page(3));
+            Assert.Equal(c.GetLayoutArea(0).Size, c.GetLayoutArea(1).Size);
+            c.PageCount = 4;
+            Assert.Equal(RectangleF.Empty, c.GetLayoutArea(4));
+        }
+
         // A tick label of a tenth raster, as the axis makes it (value times unit factor), shows
         // one fraction digit.
         [Fact]

@@ -464,7 +464,9 @@ namespace Drareno.Pages
 
     public RectangleF GetLayoutArea (int pageNr)
     {
-      if (pageNr < 0 || pageNr > PageCount)
+      // pageNr is the slot index; the grid's cells (in add mode laid out by the occupied slots)
+      // are the valid ones.
+      if (pageNr < 0 || pageNr >= _cols * _rows)
         return RectangleF.Empty;
 
       float w = ClientWidth  / _cols;
