@@ -1803,6 +1803,7 @@ namespace RalraNor.Gear
 				activeShortcut.Name = formEdit.txtShortcutName.Text;
 				activeShortcut.Location = formEdit.txtGearFileName.Text;
 				activeShortcut.Description = formEdit.txtDescription.Text;
+				ActiveProgramName = activeShortcut.Location;
 				FillGearListToComboBox();
 				UpdateGearListView();
 				isDirty = true;

@@ -157,6 +157,33 @@ namespace Tests.Gear
             }
         });
 
+        // The chosen shortcut's gear file changed through Edit is the one its Align, Measure and Evaluate then open
+        // (they opened the file it had before).
+        [Fact]
+        public void AShortcutsGearFileChangedByEditIsTheOneItsStepsOpen() => GearMainWindowTests.OnDrarenoThread(() =>
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
+            string file = Path.Combine(dir, "cy.pdg"), other = Path.Combine(dir, "cy2.pdg");
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            using (var main = new FormMain { isModGearOK = true, OperModeOn = true })
+            using (var edit = new Timer { Interval = 100 })
+            {
+                GearMainWindowTests.TwelveTeeth(main, dir);
+                main.SaveFile(file);
+                FormOperModeMain oper = Open(main, dir, null, new GearShortcut("cy", file));
+                edit.Tick += (s, e) => Application.OpenForms.OfType<FormAddNewGear>().ToList().ForEach(f => { f.txtGearFileName.Text = other; f.btnAdd.PerformClick(); });
+                edit.Start();
+                try
+                {
+                    oper.lstViewGearPanel.Items[0].Selected = true;
+                    DoubleClick(oper);
+                    typeof(FormOperModeMain).GetMethod("toolStripButtonEdit_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oper, new object[] { oper, EventArgs.Empty });
+                    Assert.Equal(other, oper.ActiveProgramName);
+                }
+                finally { oper.Hide(); }
+            }
+        });
+
         // The operator window on a container file of these shortcuts, as the main window's Load opens it; with a
         // timer, the report server is started and the timer answers the run's dialogs.
         static FormOperModeMain Open(FormMain main, string dir, Timer answer, params GearShortcut[] shortcuts)
