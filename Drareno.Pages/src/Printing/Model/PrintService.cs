@@ -884,7 +884,6 @@ namespace Drareno.Printing.Model
                     // update without individual layout:
                     report.AutoLayout = false;
                     AliasUtil.InsertAliases(report.Template, entries);
-                    report.AutoLayout = true;
                 }
                 catch (Exception e)
                 {
@@ -895,6 +894,8 @@ namespace Drareno.Printing.Model
                 finally
                 {
                     if (reader != null) reader.Close();
+                    // Back on even when inserting threw, or the report would stop laying out.
+                    if (!report.AutoLayout) report.AutoLayout = true;
                 }
             }
         }
