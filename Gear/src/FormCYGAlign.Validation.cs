@@ -624,13 +624,17 @@ namespace RalraNor.Gear {
             FormMain pForm = (FormMain)this.MdiParent;
 
             string pathPP = GetPathFromFullFileName(this.txtPartProgramName.Text.Trim());
-            string pathProb = GetPathFromFullFileName(this.txtProbeFile.Text.Trim());
+            // The probe file may be left blank when only Measure is checked; it names no folder
+            // then, and the probe search folder is left as it is.
+            string pathProb = this.txtProbeFile.Text.Trim() == string.Empty ? null : GetPathFromFullFileName(this.txtProbeFile.Text.Trim());
             string pathAlign = GetPathFromFullFileName(this.txtAlignmentFile.Text.Trim());
 
             // The search folders are written into the measuring software's registry options, so
             // its dialogs open next to the chosen files.
             pForm.pcdApplication.WriteRegistryString("Option", "DefaultPartProgram", pathPP, true);
-            pForm.pcdApplication.WriteRegistryString("Option", "LoadProbeUserSearchDirectory", pathProb, true);
+            if (pathProb != null) {
+                pForm.pcdApplication.WriteRegistryString("Option", "LoadProbeUserSearchDirectory", pathProb, true);
+            }
             pForm.pcdApplication.WriteRegistryString("Option", "RecallAlignUserSearchDirectory", pathAlign, true);
         }
         //---------------------------------------------------------------------

@@ -1466,13 +1466,16 @@ namespace RalraNor.Gear
             
 
             PartProgramPath = GetPathFromFullFileName(this.txtPartProgramName.Text.Trim());
-            ProbeFilePath = GetPathFromFullFileName(this.txtProbeFile.Text.Trim());
+            // A blank probe file (only Measure checked) names no folder; the probe search folder
+            // is then left as it is.
+            ProbeFilePath = this.txtProbeFile.Text.Trim() == String.Empty ? null : GetPathFromFullFileName(this.txtProbeFile.Text.Trim());
             AlignFilePath = GetPathFromFullFileName(this.txtAlignmentFile.Text.Trim());
 
             // Writes the three folders into PC-DMIS option settings, where its file searches
             // start.
             Main.pcdApplication.WriteRegistryString("Option", "DefaultPartProgram", PartProgramPath, true);
-            Main.pcdApplication.WriteRegistryString("Option", "LoadProbeUserSearchDirectory", ProbeFilePath, true);
+            if (ProbeFilePath != null)
+                Main.pcdApplication.WriteRegistryString("Option", "LoadProbeUserSearchDirectory", ProbeFilePath, true);
             Main.pcdApplication.WriteRegistryString("Option", "RecallAlignUserSearchDirectory", AlignFilePath, true);
         }
 

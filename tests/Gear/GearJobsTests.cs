@@ -254,6 +254,27 @@ namespace Tests.Gear
             }
         }
 
+        // OK in the align window with only Measure checked and the probe file left blank asks whether to align
+        // and ends (the blank path threw out of the OK handler).
+        [Fact]
+        public void AlignOkWithOnlyMeasureTakesABlankProbeFile() => GearMainWindowTests.OnDrarenoThread(() =>
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                GearMainWindowTests.TwelveTeeth(main, Path.GetTempPath());
+                main.isFileOpened = true;
+                main.alignGearToolStripMenuItem_Click(main, EventArgs.Empty);
+                FormCYGAlign align = main.frmCYGAlign;
+                align.chkGenerate.Checked = false; align.chkMeasure.Checked = true; align.txtProbeFile.Text = "";
+                align.txtAlignmentFile.Text = Path.Combine(Path.GetTempPath(), "cy.aln");
+                align.txtPartProgramName.Text = Path.Combine(Path.GetTempPath(), "cy.prg");
+                WindowAnswers.Pressing(main, "No", () => typeof(FormCYGAlign).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(align, new object[] { align, EventArgs.Empty }));
+                Assert.True(main.isAlignWindowOpened);
+                align.Dispose();
+            }
+        });
+
         // OK in the measure window of a 12-tooth gear with the segments 3-5 and 8-10 reads the measured teeth and
         // places every other tooth from them: tooth i is tooth 3 turned by i - 3 pitches (reading ran out of its list
         // when the first segment did not start at tooth 1).
