@@ -4287,6 +4287,14 @@ namespace RalraNor.Gear
 
 				prtWrapper.InsertAlignmentRecall(retName, "TEMPALN", false);
 
+				// J is the tooth measured in this pass, as in the measure window's helix program: SYM_T
+				// takes its flank points and the rotate offset at the end of the pass turns (I - J + 1)
+				// = one pitch on from it.
+				if (cyBasicParams.IsSegmentGear)
+				{
+					prtWrapper.InsertVariableCommand("J", "I");
+				}
+
 				if (measParams.AAngle > 0.01)
 				{
 					data[0] = Math.Cos((90 - measParams.AAngle) * DEG2RAD);

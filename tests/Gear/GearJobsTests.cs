@@ -306,13 +306,29 @@ namespace Tests.Gear
                 {
                     // After the main window, which sets the culture of its language.
                     System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-                    CYGBasicParam gear = main.cylinderGear.BasicParams;
-                    gear.HelixAngle = 15; gear.HelixDirection = CYGearHelixDirection.Right; gear.GearType = CYGearType.Helix;
+                    RightHandHelix(main);
                     main.mesCylGear.measFeatures.featPitch.MeasDiameter = 36.5;
                 });
             }
             finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         });
+
+        // The portable program of a helical gear with the segment 1-6 turns one pitch a pass: every tooth is tooth 3 turned
+        // by the pitches between them (it turned I pitches on pass I, so tooth 3 was measured at tooth 4's place).
+        [Fact]
+        public void PortableHelixMeasureOfASegmentGearTurnsOnePitchATooth() =>
+            GearMainWindowTests.OnDrarenoThread(() => GearMainWindowTests.MeasureTwelveTeeth(false, SegmentTeeth, GearType.PortableGear, main =>
+            {
+                RightHandHelix(main);
+                main.cylinderGear.BasicParams.IsSegmentGear = true;
+                main.cylinderGear.BasicParams.SegmentIntervalsToothNo = "1-6";
+            }));
+
+        static void RightHandHelix(FormMain main)
+        {
+            CYGBasicParam gear = main.cylinderGear.BasicParams;
+            gear.HelixAngle = 15; gear.HelixDirection = CYGearHelixDirection.Right; gear.GearType = CYGearType.Helix;
+        }
 
         static void Segments(FormMain main)
         {
