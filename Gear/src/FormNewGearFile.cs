@@ -185,8 +185,7 @@ namespace RalraNor.Gear
 
 
                 // Vision and hypoid use the same registry values for the measurement and the
-                // alignment moves. The alignment speeds go through Convert.ToInt32, so they hold
-                // whole numbers only.
+                // alignment moves.
                 parent.mesCylGear = new CYGMeasure(parent.cylinderGear);
                 parent.mesCylGear.measParams.PrehitDist = Convert.ToDouble(parent.regKeys["PrehitDistance"]);
                 parent.mesCylGear.measParams.RetractDist = Convert.ToDouble(parent.regKeys["RetractDistance"]);
@@ -196,8 +195,8 @@ namespace RalraNor.Gear
                 parent.mesCylGear.measParams.ClearanceHeight = Convert.ToDouble(parent.regKeys["ClearHeight"]);
                 parent.mesCylGear.measParams.AlignPrehitDist = Convert.ToDouble(parent.regKeys["PrehitDistance"]);
                 parent.mesCylGear.measParams.AlignRetractDist = Convert.ToDouble(parent.regKeys["RetractDistance"]);
-                parent.mesCylGear.measParams.AlignTouchSpeed = Convert.ToInt32(parent.regKeys["TouchSpeed"]);
-                parent.mesCylGear.measParams.AlignMoveSpeed =  Convert.ToInt32(parent.regKeys["MoveSpeed"]); 
+                parent.mesCylGear.measParams.AlignTouchSpeed = Convert.ToDouble(parent.regKeys["TouchSpeed"]);
+                parent.mesCylGear.measParams.AlignMoveSpeed =  Convert.ToDouble(parent.regKeys["MoveSpeed"]); 
                 parent.mesCylGear.measParams.AlignClearanceDist = Convert.ToDouble(parent.regKeys["ClearDistance"]);
                 parent.mesCylGear.measParams.AlignClearanceHeight = Convert.ToDouble(parent.regKeys["ClearHeight"]);
                 parent.mesCylGear.measFeatures.featProfile.ScanDensity = Convert.ToDouble(parent.regKeys["PointDensity"]);
@@ -247,8 +246,8 @@ namespace RalraNor.Gear
                 parent.mesCylGear.measParams.ClearanceHeight = Convert.ToDouble(parent.regKeys["ClearHeight"]);
                 parent.mesCylGear.measParams.AlignPrehitDist = Convert.ToDouble(parent.regKeys["PrehitDistance"]);
                 parent.mesCylGear.measParams.AlignRetractDist = Convert.ToDouble(parent.regKeys["RetractDistance"]);
-                parent.mesCylGear.measParams.AlignTouchSpeed = Convert.ToInt32(parent.regKeys["TouchSpeed"]);
-                parent.mesCylGear.measParams.AlignMoveSpeed =  Convert.ToInt32(parent.regKeys["MoveSpeed"]); 
+                parent.mesCylGear.measParams.AlignTouchSpeed = Convert.ToDouble(parent.regKeys["TouchSpeed"]);
+                parent.mesCylGear.measParams.AlignMoveSpeed =  Convert.ToDouble(parent.regKeys["MoveSpeed"]); 
                 parent.mesCylGear.measParams.AlignClearanceDist = Convert.ToDouble(parent.regKeys["ClearDistance"]);
                 parent.mesCylGear.measParams.AlignClearanceHeight = Convert.ToDouble(parent.regKeys["ClearHeight"]);
                 parent.mesCylGear.measFeatures.featProfile.ScanDensity = Convert.ToDouble(parent.regKeys["PointDensity"]);

@@ -166,6 +166,23 @@ namespace Tests.Gear
             }
         });
 
+        // File > New of a cylindrical gear with a touch speed of 2.5 % in the options makes the file (the alignment
+        // speeds were read as whole numbers, and OK threw).
+        [Fact]
+        public void NewCylindricalFileTakesADecimalTouchSpeed() => OnDrarenoThread(() =>
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
+            using (var main = new FormMain { isModGearOK = true })
+            {
+                main.bCreateLogFile = false;
+                main.regKeys["TouchSpeed"] = "2.5";
+                string name = "h" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                NewFile(main, name, 1);
+                Assert.Equal(2.5, main.mesCylGear.measParams.AlignTouchSpeed);
+                File.Delete(Path.Combine(main.DefaultGearPath, name + ".pdg"));
+            }
+        });
+
         // File > Open of a bevel gear file cut off after its header shows the read error and lets the file go (the
         // error left the menu handler with the file still open).
         [Fact]
