@@ -387,10 +387,9 @@ namespace RalraNor.Gear {
                 }
             }
             else {
-                // For external gears the test compares against the end diameter but moves the
-                // start diameter.
+                // For external gears the test compares against the end diameter, which it moves.
                 if ((bParam.BaseCircleDiam > featProfile.EndDiameter)) {
-                    featProfile.StartDiameter = bParam.BaseCircleDiam + 0.0001 * unitFactor;
+                    featProfile.EndDiameter = bParam.BaseCircleDiam + 0.0001 * unitFactor;
                 }
             }
             // Step 2.12: Calculate different pitch diameter when beta greater than 0
@@ -547,15 +546,15 @@ namespace RalraNor.Gear {
             }
             else {
                 if ((bParam.BaseCircleDiam > rollDia)) {
-                    baseStopRollDia = bParam.BaseCircleDiam + 0.0001*unitFactor;
+                    rollDia = bParam.BaseCircleDiam + 0.0001*unitFactor;
                     if (bParam.InvoluteDefineType == InvoluteInputType.Diameter) {
-                        featProfile.StartDiameter = baseStopRollDia;
+                        featProfile.EndDiameter = rollDia;
                     }
                     else if (bParam.InvoluteDefineType == InvoluteInputType.RollLength) {
-                        featProfile.StartDiameter = GearMath.ConvertFromDiamToRollLength(baseStopRollDia, bParam.BaseCircleDiam);
+                        featProfile.EndDiameter = GearMath.ConvertFromDiamToRollLength(rollDia, bParam.BaseCircleDiam);
                     }
                     else if (bParam.InvoluteDefineType == InvoluteInputType.RollAngle) {
-                        featProfile.StartDiameter = GearMath.ConvertFromDiamToRollAngle(baseStopRollDia, bParam.BaseCircleDiam);
+                        featProfile.EndDiameter = GearMath.ConvertFromDiamToRollAngle(rollDia, bParam.BaseCircleDiam);
                     }
                 }
             }

@@ -215,7 +215,7 @@ namespace RalraNor.Gear
 				frm.mesCylGear.measFeatures.featHelix.PointsNumber = (int)frm.mesCylGear.measFeatures.featHelix.ScanDensity; ;
 			}
 
-			// for WCL usage, the start profile diameter needs to be modified correctly
+			// for WCL usage, the profile diameter the test finds inside the base circle needs to be modified correctly
 			if (basicParams.Orientation != CYGearOrientation.External &&
 				basicParams.BaseCircleDiam > dProfileMeasStart) {
 				// define the new start diameter
@@ -233,18 +233,18 @@ namespace RalraNor.Gear
 				}
 			} else if (basicParams.Orientation == CYGearOrientation.External &&
 				basicParams.BaseCircleDiam > dProfileMeasEnd) {
-				// define the new start diameter
-				dProfileMeasStart = basicParams.BaseCircleDiam + 0.0001 * conv_2MM;
+				// define the new end diameter
+				dProfileMeasEnd = basicParams.BaseCircleDiam + 0.0001 * conv_2MM;
 
 				// set to the right place
 				if (basicParams.InvoluteDefineType == InvoluteInputType.Diameter) {
-					frm.mesCylGear.measFeatures.featProfile.StartDiameter = dProfileMeasStart;
+					frm.mesCylGear.measFeatures.featProfile.EndDiameter = dProfileMeasEnd;
 				} else if (basicParams.InvoluteDefineType == InvoluteInputType.RollLength) {
-					frm.mesCylGear.measFeatures.featProfile.StartDiameter = 
-						GearMath.ConvertFromDiamToRollLength(dProfileMeasStart, basicParams.BaseCircleDiam);
+					frm.mesCylGear.measFeatures.featProfile.EndDiameter = 
+						GearMath.ConvertFromDiamToRollLength(dProfileMeasEnd, basicParams.BaseCircleDiam);
 				} else if (basicParams.InvoluteDefineType == InvoluteInputType.RollAngle) {
-					frm.mesCylGear.measFeatures.featProfile.StartDiameter = 
-						GearMath.ConvertFromDiamToRollAngle(dProfileMeasStart, basicParams.BaseCircleDiam);
+					frm.mesCylGear.measFeatures.featProfile.EndDiameter = 
+						GearMath.ConvertFromDiamToRollAngle(dProfileMeasEnd, basicParams.BaseCircleDiam);
 				}
 			}
 

@@ -293,7 +293,7 @@ namespace RalraNor.Gear
             else if ( (param.Orientation == CYGearOrientation.External) &&
                         (param.BaseCircleDiam > profileFeature.EndDiameter) )
             {
-                profileFeature.StartDiameter = param.BaseCircleDiam  + 0.0001 * unitMultiplier;
+                profileFeature.EndDiameter = param.BaseCircleDiam  + 0.0001 * unitMultiplier;
             }
 
             // thickness

@@ -1688,16 +1688,16 @@ namespace RalraNor.Gear
 				cyBasicParams.BaseCircleDiam = cyBasicParams.PitchCircleDiam * Math.Cos(cyBasicParams.TransvPressureAngle * DEG2RAD);
 			}
 
-			// The profile start is pushed just outside the base circle so the Acos of base over
+			// The profile limit tested is pushed just outside the base circle so the Acos of base over
 			// diameter in the profile math stays at or below 1. The offset is 0.00254 for metric
-			// and 0.0001 for inch. For internal gears the test compares with EndDiameter and
-			// StartDiameter is the value moved.
+			// and 0.0001 for inch. For internal gears the test compares with EndDiameter, which
+			// is the value moved.
 			if (cyBasicParams.Orientation != CYGearOrientation.Internal &&
 				cyBasicParams.BaseCircleDiam > formMain.mesCylGear.measFeatures.featProfile.StartDiameter)
 				formMain.mesCylGear.measFeatures.featProfile.StartDiameter = cyBasicParams.BaseCircleDiam + 0.0001 * factor;
 			else if (cyBasicParams.Orientation == CYGearOrientation.Internal &&
 						cyBasicParams.BaseCircleDiam > formMain.mesCylGear.measFeatures.featProfile.EndDiameter)
-				formMain.mesCylGear.measFeatures.featProfile.StartDiameter = cyBasicParams.BaseCircleDiam + 0.0001 * factor;
+				formMain.mesCylGear.measFeatures.featProfile.EndDiameter = cyBasicParams.BaseCircleDiam + 0.0001 * factor;
 
 			if (radHelixAngle > 0)
 			{

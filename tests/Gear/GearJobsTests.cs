@@ -324,6 +324,25 @@ namespace Tests.Gear
                 main.cylinderGear.BasicParams.SegmentIntervalsToothNo = "1-6";
             }));
 
+        // A profile from 41 down to 30 on the 12-tooth gear (base circle 33.83) keeps its start and ends just outside
+        // the base circle (the start was moved there instead, and the end stayed inside).
+        [Fact]
+        public void ProfileEndInsideTheBaseCircleMovesOut()
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                main.cylinderGear = new CylGear("cy");
+                CYGBasicParam gear = main.cylinderGear.BasicParams;
+                gear.ToothNum = 12; gear.NormModule = 3; gear.PressAngle = 20; gear.InvoluteDefineType = InvoluteInputType.Diameter;
+                main.mesCylGear = new CYGMeasure(main.cylinderGear);
+                CYGProfile profile = main.mesCylGear.measFeatures.featProfile;
+                profile.StartDiameter = 41; profile.EndDiameter = 30;
+                using (var measure = new FormCYGMeasure(main)) measure.CalcValues();
+                Assert.Equal(41, profile.StartDiameter);
+                Assert.Equal(gear.BaseCircleDiam, profile.EndDiameter, 2);
+            }
+        }
+
         static void RightHandHelix(FormMain main)
         {
             CYGBasicParam gear = main.cylinderGear.BasicParams;
