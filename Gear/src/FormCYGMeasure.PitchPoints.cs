@@ -474,7 +474,7 @@ namespace RalraNor.Gear
 				OUT[2] = pitch.MeasZCoord ;
 
 				//Calculate X1,Y1 and Surface angel
-				dataL[2] = OUT[5] = System.Math.Sin(Alpha);
+				dataL[2] = OUT[5] = -System.Math.Sin(Alpha);
 				dataL[0] = OUT[3] = -System.Math.Sin(Phib-Tet)*System.Math.Sqrt(1-System.Math.Pow(System.Math.Sin(Alpha),2));
 				dataL[1] = OUT[4] = -System.Math.Cos(Phib-Tet) *System.Math.Sqrt(1-System.Math.Pow(System.Math.Sin(Alpha),2));
 			}

@@ -1205,7 +1205,7 @@ namespace RalraNor.Gear
 			}
 			else
 			{
-				prPointr.K = Math.Sin(helicalAngle);
+				prPointr.K = -Math.Sin(helicalAngle);
 				prPointr.I = -Math.Sin(baseHelicalAngle - HBeta) * Math.Sqrt(1 - Math.Pow(-(Math.Sin(helicalAngle)), 2));
 				prPointr.J = -Math.Cos(baseHelicalAngle - HBeta) * Math.Sqrt(1 - Math.Pow(-(Math.Sin(helicalAngle)), 2));
 				prPointr.X = HPM * Math.Cos(-HBeta);
@@ -3726,7 +3726,7 @@ namespace RalraNor.Gear
 			}
 			else
 			{
-				dataL[2] = point6data[5] = Math.Sin(helicalAngle);
+				dataL[2] = point6data[5] = -Math.Sin(helicalAngle);
 				dataL[0] = point6data[3] = -Math.Sin(baseHelicalAngle - HBeta) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helicalAngle), 2));
 				dataL[1] = point6data[4] = -Math.Cos(baseHelicalAngle - HBeta) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helicalAngle), 2));
 				point6data[0] = HPM * Math.Cos(-HBeta);

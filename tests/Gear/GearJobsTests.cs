@@ -324,6 +324,17 @@ namespace Tests.Gear
                 main.cylinderGear.BasicParams.SegmentIntervalsToothNo = "1-6";
             }));
 
+        // The measure window's pitch points of a right-hand helical gear (15°) have normals whose Z parts are mirrored
+        // between the flanks, as the portable window's are (both flanks had sin 15°).
+        [Fact]
+        public void HelixPitchPointsOfTheTwoFlanksHaveMirroredNormals() => GearMainWindowTests.OnDrarenoThread(() =>
+            GearMainWindowTests.MeasureTwelveTeeth(false, main =>
+            {
+                CYGPitch pitch = main.mesCylGear.measFeatures.featPitch;
+                Assert.Equal(Math.Sin(Math.PI / 12), ((DrarenoBevelPoint)pitch.RightPoints[0]).K, 6);
+                Assert.Equal(-Math.Sin(Math.PI / 12), ((DrarenoBevelPoint)pitch.LeftPoints[0]).K, 6);
+            }, GearType.CylinderGear, RightHandHelix));
+
         // A profile from 41 down to 30 on the 12-tooth gear (base circle 33.83) keeps its start and ends just outside
         // the base circle (the start was moved there instead, and the end stayed inside).
         [Fact]
