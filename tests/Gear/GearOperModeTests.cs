@@ -107,7 +107,51 @@ namespace Tests.Gear
         // Remove pressed again after a removal, with no shortcut selected now, removes nothing (it took the first
         // selected item of none and threw).
         [Fact]
-        public void RemovePressedAgainAfterARemovalRemovesNothing() => GearMainWindowTests.OnDrarenoThread(() =>
+        public void RemovePressedAgainAfterARemovalRemovesNothing() => OnShortcuts((oper, file) =>
+        {
+            MethodInfo remove = typeof(FormOperModeMain).GetMethod("toolStripButtonRemove_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            WindowAnswers.Pressing(oper, "Yes", () => { remove.Invoke(oper, new object[] { oper, EventArgs.Empty }); remove.Invoke(oper, new object[] { oper, EventArgs.Empty }); });
+            Assert.Equal("other", oper.lstViewGearPanel.Items.Cast<ListViewItem>().Single().Text);
+        }, "cy", "other");
+
+        // A container file that can't be read, double-clicked in the container list, leaves the open container in
+        // use (it was dropped, and choosing one of its shortcuts still listed threw).
+        [Fact]
+        public void AnUnreadableContainerFileLeavesTheOpenContainer()
+        {
+            string bad = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName, "bad.ctn");
+            File.WriteAllText(bad, "");
+            OnShortcuts((oper, file) =>
+            {
+                var files = (ListView)typeof(FormOperModeMain).GetField("listViewContainerFile", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oper);
+                files.Items["bad.ctn"].Selected = true;
+                WindowAnswers.Pressing(oper, "OK", () => typeof(FormOperModeMain).GetMethod("listViewContainerFile_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(oper, new object[] { oper, EventArgs.Empty }));
+                oper.lstViewGearPanel.Items[0].Selected = true;
+                DoubleClick(oper);
+                Assert.Equal("cy", oper.activeShortcut.Name);
+            }, "cy");
+            File.Delete(bad);
+        }
+
+        // The chosen shortcut's gear file changed through Edit is the one its Align, Measure and Evaluate then open
+        // (they opened the file it had before).
+        [Fact]
+        public void AShortcutsGearFileChangedByEditIsTheOneItsStepsOpen() => OnShortcuts((oper, file) =>
+        {
+            string other = Path.Combine(Path.GetDirectoryName(file), "cy2.pdg");
+            using (var edit = new Timer { Interval = 100 })
+            {
+                edit.Tick += (s, e) => Application.OpenForms.OfType<FormAddNewGear>().ToList().ForEach(f => { f.txtGearFileName.Text = other; f.btnAdd.PerformClick(); });
+                edit.Start();
+                typeof(FormOperModeMain).GetMethod("toolStripButtonEdit_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oper, new object[] { oper, EventArgs.Empty });
+            }
+            Assert.Equal(other, oper.ActiveProgramName);
+        }, "cy");
+
+        // The operator window on shortcuts, named as given, to the 12-tooth gear's file (body's second argument), the
+        // first one chosen by a double-click.
+        static void OnShortcuts(Action<FormOperModeMain, string> body, params string[] names) => GearMainWindowTests.OnDrarenoThread(() =>
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
             string file = Path.Combine(dir, "cy.pdg");
@@ -116,69 +160,12 @@ namespace Tests.Gear
             {
                 GearMainWindowTests.TwelveTeeth(main, dir);
                 main.SaveFile(file);
-                FormOperModeMain oper = Open(main, dir, null, new GearShortcut("cy", file), new GearShortcut("other", file));
-                MethodInfo remove = typeof(FormOperModeMain).GetMethod("toolStripButtonRemove_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                FormOperModeMain oper = Open(main, dir, null, names.Select(n => new GearShortcut(n, file)).ToArray());
                 try
                 {
                     oper.lstViewGearPanel.Items[0].Selected = true;
                     DoubleClick(oper);
-                    WindowAnswers.Pressing(oper, "Yes", () => { remove.Invoke(oper, new object[] { oper, EventArgs.Empty }); remove.Invoke(oper, new object[] { oper, EventArgs.Empty }); });
-                    Assert.Equal("other", oper.lstViewGearPanel.Items.Cast<ListViewItem>().Single().Text);
-                }
-                finally { oper.Hide(); }
-            }
-        });
-
-        // A container file that can't be read, double-clicked in the container list, leaves the open container in
-        // use (it was dropped, and choosing one of its shortcuts still listed threw).
-        [Fact]
-        public void AnUnreadableContainerFileLeavesTheOpenContainer() => GearMainWindowTests.OnDrarenoThread(() =>
-        {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
-            string file = Path.Combine(dir, "cy.pdg"), bad = Path.Combine(dir, "bad.ctn");
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
-            File.WriteAllText(bad, "");
-            using (var main = new FormMain { isModGearOK = true, OperModeOn = true })
-            {
-                GearMainWindowTests.TwelveTeeth(main, dir);
-                main.SaveFile(file);
-                FormOperModeMain oper = Open(main, dir, null, new GearShortcut("cy", file));
-                var files = (ListView)typeof(FormOperModeMain).GetField("listViewContainerFile", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oper);
-                try
-                {
-                    files.Items["bad.ctn"].Selected = true;
-                    WindowAnswers.Pressing(oper, "OK", () => typeof(FormOperModeMain).GetMethod("listViewContainerFile_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(oper, new object[] { oper, EventArgs.Empty }));
-                    oper.lstViewGearPanel.Items[0].Selected = true;
-                    DoubleClick(oper);
-                    Assert.Equal("cy", oper.activeShortcut.Name);
-                }
-                finally { oper.Hide(); File.Delete(bad); }
-            }
-        });
-
-        // The chosen shortcut's gear file changed through Edit is the one its Align, Measure and Evaluate then open
-        // (they opened the file it had before).
-        [Fact]
-        public void AShortcutsGearFileChangedByEditIsTheOneItsStepsOpen() => GearMainWindowTests.OnDrarenoThread(() =>
-        {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
-            string file = Path.Combine(dir, "cy.pdg"), other = Path.Combine(dir, "cy2.pdg");
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
-            using (var main = new FormMain { isModGearOK = true, OperModeOn = true })
-            using (var edit = new Timer { Interval = 100 })
-            {
-                GearMainWindowTests.TwelveTeeth(main, dir);
-                main.SaveFile(file);
-                FormOperModeMain oper = Open(main, dir, null, new GearShortcut("cy", file));
-                edit.Tick += (s, e) => Application.OpenForms.OfType<FormAddNewGear>().ToList().ForEach(f => { f.txtGearFileName.Text = other; f.btnAdd.PerformClick(); });
-                edit.Start();
-                try
-                {
-                    oper.lstViewGearPanel.Items[0].Selected = true;
-                    DoubleClick(oper);
-                    typeof(FormOperModeMain).GetMethod("toolStripButtonEdit_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oper, new object[] { oper, EventArgs.Empty });
-                    Assert.Equal(other, oper.ActiveProgramName);
+                    body(oper, file);
                 }
                 finally { oper.Hide(); }
             }
