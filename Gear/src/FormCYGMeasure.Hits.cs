@@ -253,7 +253,7 @@ namespace RalraNor.Gear
             }
             else
             {
-                p1.K = Math.Sin(helixAngle);
+                p1.K = -Math.Sin(helixAngle);
                 p1.I = -Math.Sin(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helixAngle), 2.0));
                 p1.J = -Math.Cos(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(-Math.Sin(helixAngle), 2.0));
                 p1.X = pcRadius * Math.Cos(-theta0);
@@ -272,7 +272,7 @@ namespace RalraNor.Gear
             }
             else
             {
-                p2.K = -Math.Sin(helixAngle);
+                p2.K = Math.Sin(helixAngle);
                 p2.I = -Math.Sin(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(Math.Sin(helixAngle), 2.0));
                 p2.J = Math.Cos(pressureAngleRad - theta0) * Math.Sqrt(1 - Math.Pow(Math.Sin(helixAngle), 2.0));
                 p2.X = pcRadius * Math.Cos(-theta0);

@@ -335,6 +335,24 @@ namespace Tests.Gear
                 Assert.Equal(-Math.Sin(Math.PI / 12), ((DrarenoBevelPoint)pitch.LeftPoints[0]).K, 6);
             }, GearType.CylinderGear, RightHandHelix));
 
+        // Export Hits writes the pitch points of a right-hand helical gear (15°) with the normals of the measuring program,
+        // the left flank's Z part -sin 15° and the right one's +sin 15° (both had the wrong sign).
+        [Fact]
+        public void ExportedHelixPitchHitsHaveTheProgramsNormals()
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                GearMainWindowTests.TwelveTeeth(main, Path.GetTempPath());
+                RightHandHelix(main);
+                string file = Path.Combine(Path.GetTempPath(), "hits_");
+                using (var measure = new FormCYGMeasure(main) { PitchDataFile = file + "pitch.txt", ProfileDataFile = file + "profile.txt", HelixLeadDataFile = file + "helix.txt" })
+                    WindowAnswers.Pressing(main, "OK", () => typeof(FormCYGMeasure).GetMethod("btnExportHits_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(measure, new object[] { measure, EventArgs.Empty }));
+                string[] lines = File.ReadAllLines(file + "pitch.txt");
+                Assert.Equal(new[] { -0.258819, 0.258819 }, lines.Skip(1).Take(2).Select(l => Math.Round(double.Parse(l.Split(',')[5], System.Globalization.CultureInfo.InvariantCulture), 6)));
+            }
+        }
+
         // A profile from 41 down to 30 on the 12-tooth gear (base circle 33.83) keeps its start and ends just outside
         // the base circle (the start was moved there instead, and the end stayed inside).
         [Fact]
