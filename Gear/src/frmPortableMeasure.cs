@@ -4425,8 +4425,8 @@ namespace RalraNor.Gear
 				prtWrapper.InsertVariableCommand("TFR0_V", "ATAN(TFR0PNT.Y/TFR0PNT.X)");
 
 				// Helix angle at the hit's radius, tan(beta_u) = 2u / d * tan(beta). The numbers
-				// are formatted with the thread's current culture, so the text is a valid
-				// expression only where '.' is the decimal separator.
+				// are formatted in the invariant culture, so the expression has '.' as the decimal
+				// separator whatever the locale.
 				slaveID = string.Format(CultureInfo.InvariantCulture, "ATAN(2*TFR0_U/{0} * TAN({1:F4}))", featPitch.MeasDiameter, tWVal);
 
 				prtWrapper.InsertVariableCommand("H1_RAD", slaveID);
