@@ -520,6 +520,18 @@ namespace RalraNor.Gear
                         }
                         if (i == 0)
                             InsertBevelMovePoint((DrarenoBevelPoint)startCVMovePoints[i], commands);
+                        // The previous tooth's second flank may have left another tip active:
+                        // out of its gap, up, change back, and down to this flank's start.
+                        else if (!UseSingleTipAngle && NeedChangeTip((DrarenoBevelPoint)hitCVPoints[i], currentTipName, out exptipname))
+                        {
+                            DrarenoBevelPoint last = (DrarenoBevelPoint)startCCMovePoints[i - 1], next = (DrarenoBevelPoint)startCVMovePoints[i];
+                            InsertBevelMovePoint((DrarenoBevelPoint)endCCMovePoints[i - 1], commands);
+                            InsertMovePoint(new DrarenoBevelPoint(last.X, last.Y, ClearProbeDist, 0, 0, 0));
+                            currentTipName = exptipname;
+                            InsertTipCommand(currentTipName, false);
+                            InsertMovePoint(new DrarenoBevelPoint(next.X, next.Y, ClearProbeDist, 0, 0, 0));
+                            InsertBevelMovePoint(next, commands);
+                        }
 
                         InsertBevelHitPoint((DrarenoBevelPoint)hitCVPoints[i], commands);
                         // Progress grows by one per flank hit, two per tooth. This matches the
@@ -568,10 +580,10 @@ namespace RalraNor.Gear
                         if (frmMsg.StopNow)
                             return false;
 
-                        // The end move of the second flank is added only after the last tooth.
+                        // The end move of the second flank is added here only after the last tooth.
                         // Between teeth, the next tooth's first start move is skipped (it is added
-                        // only at i == 0), so the probe goes straight from one hit sequence to the
-                        // next.
+                        // only at i == 0 or with a tip change), so the probe goes straight from one
+                        // hit sequence to the next.
                         if (i == hitCVPoints.Count - 1)
                             InsertBevelMovePoint((DrarenoBevelPoint)endCCMovePoints[i], commands);
 
@@ -605,6 +617,18 @@ namespace RalraNor.Gear
                         }
                         if (i == 0)
                             InsertBevelMovePoint((DrarenoBevelPoint)startCCMovePoints[i], commands);
+                        // The previous tooth's second flank may have left another tip active:
+                        // out of its gap, up, change back, and down to this flank's start.
+                        else if (!UseSingleTipAngle && NeedChangeTip((DrarenoBevelPoint)hitCCPoints[i], currentTipName, out exptipname))
+                        {
+                            DrarenoBevelPoint last = (DrarenoBevelPoint)startCVMovePoints[i - 1], next = (DrarenoBevelPoint)startCCMovePoints[i];
+                            InsertBevelMovePoint((DrarenoBevelPoint)endCVMovePoints[i - 1], commands);
+                            InsertMovePoint(new DrarenoBevelPoint(last.X, last.Y, ClearProbeDist, 0, 0, 0));
+                            currentTipName = exptipname;
+                            InsertTipCommand(currentTipName, false);
+                            InsertMovePoint(new DrarenoBevelPoint(next.X, next.Y, ClearProbeDist, 0, 0, 0));
+                            InsertBevelMovePoint(next, commands);
+                        }
 
                         InsertBevelHitPoint((DrarenoBevelPoint)hitCCPoints[i], commands);
                         frmMsg.progressBarMsg.Value += 1;
