@@ -354,15 +354,12 @@ namespace Drareno.Controls.Tab
 					// The attributes and stats come only from a file that exists; otherwise
 					// execution falls through to the reset below.
 					if (_fileExists) {
-						// The boxes are set while _info is null, so showing the states writes no
-						// attribute to disk; only a later toggle by the user does.
-						FileInfo info			= new FileInfo(filename);
-						_info					= null;
-						attrArchive.Checked		= (info.Attributes & FileAttributes.Archive) != 0;
-						attrReadOnly.Checked	= (info.Attributes & FileAttributes.ReadOnly) != 0;
-						attrHidden.Checked		= (info.Attributes & FileAttributes.Hidden) != 0;
-						attrCompressed.Checked	= (info.Attributes & FileAttributes.Compressed) != 0;
-						_info					= info;
+						_info = new FileInfo(filename);
+						
+						attrArchive.Checked		= HasAttribute(FileAttributes.Archive);
+						attrReadOnly.Checked	= HasAttribute(FileAttributes.ReadOnly);
+						attrHidden.Checked		= HasAttribute(FileAttributes.Hidden);
+						attrCompressed.Checked	= HasAttribute(FileAttributes.Compressed);
 						attrArchive.Enabled		= attrReadOnly.Enabled = attrHidden.Enabled = attrCompressed.Enabled = true;
 
 						// Length is in bytes; for example a length of 2560 is shown as 2.5 kB.
@@ -441,11 +438,12 @@ namespace Drareno.Controls.Tab
 		
 		/// <summary>
 		/// Writes straight to the file system through FileInfo.Attributes, so each toggle takes
-		/// effect at once and not when the dialog is confirmed.
+		/// effect at once and not when the dialog is confirmed. Only a state the file doesn't hold
+		/// yet is written, so showing a file's states in the boxes writes nothing.
 		/// </summary>
 		private void SetAttribute(FileAttributes flag, bool state)
 		{
-			if (_info != null) {
+			if (_info != null && HasAttribute(flag) != state) {
 				if (state) {
 					_info.Attributes |= flag;
 				}else {
