@@ -50,29 +50,15 @@ namespace Tests.Gear
         // A shortcut renamed in the operator window's list opens under its new name (the name was not stored, and
         // the lookup gave the last shortcut instead).
         [Fact]
-        public void ShortcutRenamedInTheListOpensUnderItsNewName() => GearMainWindowTests.OnDrarenoThread(() =>
+        public void ShortcutRenamedInTheListOpensUnderItsNewName() => OnShortcuts((oper, file) =>
         {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "opermode")).FullName;
-            string file = Path.Combine(dir, "cy.pdg");
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\SOLLETIX\Gear\Options", false);
-            using (var main = new FormMain { isModGearOK = true, OperModeOn = true })
-            {
-                GearMainWindowTests.TwelveTeeth(main, dir);
-                main.SaveFile(file);
-                FormOperModeMain oper = Open(main, dir, null, new GearShortcut("cy", file), new GearShortcut("other", file));
-                try
-                {
-                    ListViewItem item = oper.lstViewGearPanel.Items[0];
-                    typeof(ListView).GetMethod("OnAfterLabelEdit", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(oper.lstViewGearPanel, new object[] { new LabelEditEventArgs(0, "pinion") });
-                    item.Text = "pinion";    // as the list takes the typed name after the event
-                    item.Selected = true;
-                    DoubleClick(oper);
-                    Assert.Equal("pinion", oper.activeShortcut.Name);
-                }
-                finally { oper.Hide(); }
-            }
-        });
+            ListViewItem item = oper.lstViewGearPanel.Items[0];
+            typeof(ListView).GetMethod("OnAfterLabelEdit", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(oper.lstViewGearPanel, new object[] { new LabelEditEventArgs(0, "pinion") });
+            item.Text = "pinion";    // as the list takes the typed name after the event
+            DoubleClick(oper);
+            Assert.Equal("pinion", oper.activeShortcut.Name);
+        }, "cy", "other");
 
         // Evaluate on a bevel gear's shortcut runs the bevel evaluation window (it went on into the cylindrical
         // evaluation, whose window is not there, and threw).
